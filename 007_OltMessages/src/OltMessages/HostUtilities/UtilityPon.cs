@@ -1,0 +1,7 @@
+using OltCommunicationLib;
+using OltMessages.ProvPon;
+using Utilities;
+
+namespace OltMessages.HostUtilities
+{
+}

@@ -1,0 +1,15 @@
+using Comm;
+using MeldeRo;
+
+namespace OltMessages
+{
+    namespace HostUtilities
+    { 
+        /// <summary>
+        /// Class where LNP domains are defined and organized
+        /// </summary>
+        public class ProvDomain : ProvBase
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using AutoPacker;
+using MeldeRo;
+
+namespace VelvaLin.Classification
+{
+    /// <summary>
+    /// OLT rule action for 'SetOutputField'
+    /// </summary>
+    [TkOltRuleActionClassifier(TkOltRuleCmd.SetOutputField)]
+    [Comment("OLT rule action for 'SetOutputField'")]
+    public class TkOltRuleActionSetOutputField : TkOltRuleAction
+    {
+        /// <summary>
+        /// The operand/field to affect with the rule, plus the value to
+        /// apply.
+        /// </summary>
+        [MessageField(PackAttributes.RepeatIndefinitely)]
+        [Comment("The operand/field to affect with the rule, plus the value to apply")]
+        public TkOltRuleFieldOperandValue operandAndValue;
+    }
+
+} // Namespace VelvaLin.Classification.

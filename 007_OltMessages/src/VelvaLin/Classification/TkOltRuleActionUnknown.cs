@@ -1,0 +1,18 @@
+using System.Runtime.ConstrainedExecution;
+using TkRunMode = Solrenor.Generic.TkRunMode;
+using AutoPacker;
+using MeldeRo;
+using TkUtils;
+
+namespace VelvaLin.Classification
+{
+  /// <summary>
+  /// A class representing an unknown <c>OLT_RULE_ACTION</c> message type.
+  /// </summary>
+  [TkOltRuleActionClassifier]
+  [Comment("Unknown rule action provisioning")]
+  public class TkOltRuleActionUnknown : TkOltRuleAction
+  {
+  }
+
+} // Namespace VelvaLin.Classification.

@@ -1,0 +1,23 @@
+namespace VelvaLin.Domain;
+
+using TkProtocol;
+using TkProtocol.Utility;
+
+/// <summary>
+/// Possible domain selector types
+/// </summary>
+[CommentAttribute("Possible domain selector types")]
+public enum TkDomainSelector : byte
+{
+    /// <summary>
+    /// None selector
+    /// </summary>
+    [CommentAttribute("None")]
+    None = 0x0,
+
+    /// <summary>
+    /// Vlan selector
+    /// </summary>
+    [CommentAttribute("VLAN ID")]
+    Vid = 0x1
+}

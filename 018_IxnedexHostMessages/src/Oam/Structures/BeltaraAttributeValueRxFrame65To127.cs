@@ -1,0 +1,178 @@
+namespace Ixnedex.Host.Messages.Oam.Structures {
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using System.ComponentModel;
+    /// <summary>
+    /// The BeltaraAttributeValueRxFrame65To127 is message StandardLeafAttribute which is used in BeltaraAttributeGetStandardLeafResponse and BeltaraAttributeSetStandardLeafRequest.
+    /// Get/Set Rx Frames 65-127 Bytes
+    /// </summary>
+    public class BeltaraAttributeValueRxFrame65To127 : BeltaraAttributeValueBase, IEquatable<BeltaraAttributeValueRxFrame65To127> {
+        /// <summary>
+        /// Only the constructor and the Value setter write this field. The setter compares against
+        /// it before raising a change event.
+        /// </summary>
+        private UInt64 value;
+        /// <summary>
+        /// Default constructor for BeltaraAttributeValueRxFrame65To127.
+        /// </summary>
+        public BeltaraAttributeValueRxFrame65To127() {
+            this.value = 0;
+            // The Leaf setter only validates. This confirms the classifier, and any other leaf
+            // would throw.
+            this.Leaf = BeltaraLeafAttribute.RxFrame65To127;
+        }
+        /// <summary>
+        /// Creates a new instance of BeltaraAttributeValueRxFrame65To127 and initialized its parameters.
+        /// </summary>
+        /// <param name="value">The value to initialize the Value property with.</param>        
+        public BeltaraAttributeValueRxFrame65To127(UInt64 value) : this() {
+            // This goes through the property. A nonzero argument raises PropertyChanged during
+            // construction, while zero raises none.
+            this.Value = value;
+        }
+        /// <summary>
+        /// Gets or sets the Value property.
+        /// </summary>
+        public UInt64 Value {
+            get {
+                return this.value;
+            }
+            set {
+                // Assigning the current value does nothing and raises no PropertyChanged.
+                if (value == this.Value) {
+                    return;
+                }
+                this.value = value;
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Value"));
+            }
+        }
+        /// <summary>
+        /// Gets a value indicating whether the Value field is valid.
+        /// </summary>
+        public bool HasValue {
+            // The field is present only while widthCache is below 128. Packing, length and
+            // unpacking all use this test.
+            get { return this.widthCache < 128; }
+        }
+        /// <summary>
+        /// Get or sets the Leaf classifier property for the BeltaraAttributeValueRxFrame65To127 message.
+        /// This property should be set to RxFrame65To127 upon assignment.
+        /// </summary>
+        public override BeltaraLeafAttribute Leaf {
+            get { return base.Leaf; }
+            set {
+                // Any other classifier throws. The matching one is accepted but not stored,
+                // because the getter reads base.Leaf.
+                if (value != BeltaraLeafAttribute.RxFrame65To127) {
+                    throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from RxFrame65To127");
+                }
+            }
+        }
+        /// <summary>
+        /// Indicates whether the parameter compares to this instance.
+        /// </summary>
+        /// <param name="other">The BeltaraAttributeValueRxFrame65To127 to compare to this instance.</param>
+        /// <returns>bool - true if it is equal, false otherwise.</returns>
+        public bool Equals(BeltaraAttributeValueRxFrame65To127 other) {
+            // A null argument compares unequal instead of throwing.
+            if ((object)other == null) {
+                return false;
+            }
+            // Value and HasValue must both match, so equal numbers with different presence compare
+            // unequal.
+            return (base.Equals(other)
+                        && this.Value.Equals(other.Value)
+                        && this.HasValue == other.HasValue);
+        }
+
+        /// <summary>
+        /// Indicates whether the parameter compares to this instance.
+        /// </summary>
+        /// <param name="other">The BeltaraAttributeValueBase to compare to this instance.</param>
+        /// <returns>bool - true if it is equal, false otherwise.</returns>
+        public override bool Equals(BeltaraAttributeValueBase other) {
+            // IsAssignableFrom also accepts derived types. Other leaf value classes compare
+            // unequal.
+            return ((object)other != null) && (typeof(BeltaraAttributeValueRxFrame65To127).IsAssignableFrom(other.GetType())) && this.Equals((BeltaraAttributeValueRxFrame65To127)other);
+        }
+
+        /// <summary>
+        /// Packs the message and its parameters into a BinaryWriter, to be sent through a communications port.
+        /// </summary>
+        /// <param name="writer">The BinaryWriter to pack the structure onto.</param>
+        public override void Pack(BinaryWriter writer) {
+            // Base fields come first, and then the value as 8 little-endian bytes from
+            // BinaryWriter.
+            base.Pack(writer);
+            // When absent nothing is written, which matches a specific length of zero.
+            if (this.HasValue) {
+                writer.Write(this.Value);
+            }
+        }
+
+        /// <summary>
+        /// Returns a copy of the structure without casting to an "object" type. Internal to the framework.
+        /// </summary>
+        /// <returns>A new instance of the structure that is cloned from this instance.</returns>
+        public BeltaraAttributeValueRxFrame65To127 CloneSpecific() {
+            // Only Value is copied. The classifier comes from the default constructor.
+            var instance = new BeltaraAttributeValueRxFrame65To127();
+            instance.Value = this.Value;
+            return instance;
+        }
+        /// <summary>
+        /// Internal to the framework.
+        /// </summary>
+        protected override int GetSpecificByteLength() {
+            var length = 0;
+            if (this.HasValue) {
+                // This is 8 bytes for the UInt64, and it must equal what Pack writes.
+                length += 8;
+            }
+            return length;
+        }
+        /// <summary>
+        /// Internal to the framework.
+        /// </summary>
+        protected override void UnpackClassifiedFields(BinaryReader reader) {
+            try {
+                // Reads exactly 8 bytes when present. A shorter stream makes ReadUInt64 throw.
+                if (this.HasValue) {
+                    this.Value = (UInt64)(reader.ReadUInt64());
+                }
+            } catch (Exception) {
+                // Any read error becomes a MessageUnpackException naming Value.
+                throw new Ixnedex.Host.MessageFramework.MessageUnpackException("Value");
+            }
+            // Leftover bytes go to unparsedBytes. For example, a 12-byte stream at position 10
+            // keeps 2 bytes. This needs a seekable stream.
+            this.unparsedBytes = new ReadOnlyCollection<Byte>(reader.ReadBytes((int)(reader.BaseStream.Length - reader.BaseStream.Position)));
+        }
+        /// <summary>
+        /// Creates a copy of the structure as an object.
+        /// </summary>
+        /// <returns>The object representation of the cloned structure.</returns>
+        public override Object Clone() {
+            return this.CloneSpecific();
+        }
+    }
+    /// <summary>
+    /// Registers the structure with the framework and gives it no length field information.
+    /// </summary>
+    internal class BeltaraAttributeValueRxFrame65To127Descriptor : Ixnedex.Host.MessageFramework.StructureDescriptor<BeltaraAttributeValueRxFrame65To127> {
+        public BeltaraAttributeValueRxFrame65To127Descriptor()
+            : base("BeltaraAttributeValueRxFrame65To127", "Beltara Attribute Value Rx Frame 65 To 127", "", Categories.Misc, (Ixnedex.Host.MessageFramework.ILengthFieldInfo)null) {
+        }
+        public override IEnumerable<Ixnedex.Host.MessageFramework.IFieldDescriptor> GetFields() {
+            // Value is the only field exposed.
+            return new Ixnedex.Host.MessageFramework.IFieldDescriptor[]
+                {
+                    new BeltaraAttributeValueRxFrame65To127_ValueFieldDescriptor(),
+                };
+        }
+    }
+}

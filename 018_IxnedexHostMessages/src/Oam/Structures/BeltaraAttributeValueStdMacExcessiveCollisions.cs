@@ -1,0 +1,181 @@
+namespace Ixnedex.Host.Messages.Oam.Structures {
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using System.ComponentModel;
+    /// <summary>
+    /// The BeltaraAttributeValueStdMacExcessiveCollisions is message StandardLeafAttribute which is used in BeltaraAttributeGetStandardLeafResponse and BeltaraAttributeSetStandardLeafRequest.
+    /// Get/Set Standard MAC Excessive Collisions
+    /// </summary>
+    public class BeltaraAttributeValueStdMacExcessiveCollisions : BeltaraAttributeValueBase, IEquatable<BeltaraAttributeValueStdMacExcessiveCollisions> {
+        /// <summary>
+        /// Only the constructor and the Value setter write this field. The setter compares against
+        /// it before raising a change event.
+        /// </summary>
+        private UInt64 value;
+        /// <summary>
+        /// Default constructor for BeltaraAttributeValueStdMacExcessiveCollisions.
+        /// </summary>
+        public BeltaraAttributeValueStdMacExcessiveCollisions() {
+            this.value = 0;
+            // The Leaf setter validates but never stores. This confirms the classifier, and a
+            // different leaf would throw.
+            this.Leaf = BeltaraLeafAttribute.StdMacExcessiveCollisions;
+        }
+        /// <summary>
+        /// Creates a new instance of BeltaraAttributeValueStdMacExcessiveCollisions and initialized its parameters.
+        /// </summary>
+        /// <param name="value">The value to initialize the Value property with.</param>        
+        public BeltaraAttributeValueStdMacExcessiveCollisions(UInt64 value) : this() {
+            // This goes through the property. A nonzero argument raises PropertyChanged during
+            // construction, while zero raises none because the field already holds 0.
+            this.Value = value;
+        }
+        /// <summary>
+        /// Gets or sets the Value property.
+        /// </summary>
+        public UInt64 Value {
+            get {
+                return this.value;
+            }
+            set {
+                // An unchanged value returns early, so no PropertyChanged is raised.
+                if (value == this.Value) {
+                    return;
+                }
+                this.value = value;
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Value"));
+            }
+        }
+        /// <summary>
+        /// Gets a value indicating whether the Value field is valid.
+        /// </summary>
+        public bool HasValue {
+            // The field counts as present only while widthCache is below 128. Pack,
+            // GetSpecificByteLength and UnpackClassifiedFields all depend on this test.
+            get { return this.widthCache < 128; }
+        }
+        /// <summary>
+        /// Get or sets the Leaf classifier property for the BeltaraAttributeValueStdMacExcessiveCollisions message.
+        /// This property should be set to StdMacExcessiveCollisions upon assignment.
+        /// </summary>
+        public override BeltaraLeafAttribute Leaf {
+            get { return base.Leaf; }
+            set {
+                // Any other classifier throws. The matching one is accepted without being stored,
+                // because the getter reads base.Leaf.
+                if (value != BeltaraLeafAttribute.StdMacExcessiveCollisions) {
+                    throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from StdMacExcessiveCollisions");
+                }
+            }
+        }
+        /// <summary>
+        /// Indicates whether the parameter compares to this instance.
+        /// </summary>
+        /// <param name="other">The BeltaraAttributeValueStdMacExcessiveCollisions to compare to this instance.</param>
+        /// <returns>bool - true if it is equal, false otherwise.</returns>
+        public bool Equals(BeltaraAttributeValueStdMacExcessiveCollisions other) {
+            // A null argument compares unequal instead of throwing.
+            if ((object)other == null) {
+                return false;
+            }
+            // Value and HasValue must both match, so equal numbers with different presence still
+            // compare unequal.
+            return (base.Equals(other)
+                        && this.Value.Equals(other.Value)
+                        && this.HasValue == other.HasValue);
+        }
+
+        /// <summary>
+        /// Indicates whether the parameter compares to this instance.
+        /// </summary>
+        /// <param name="other">The BeltaraAttributeValueBase to compare to this instance.</param>
+        /// <returns>bool - true if it is equal, false otherwise.</returns>
+        public override bool Equals(BeltaraAttributeValueBase other) {
+            // IsAssignableFrom also accepts derived types. Instances of other leaf value classes
+            // compare unequal.
+            return ((object)other != null) && (typeof(BeltaraAttributeValueStdMacExcessiveCollisions).IsAssignableFrom(other.GetType())) && this.Equals((BeltaraAttributeValueStdMacExcessiveCollisions)other);
+        }
+
+        /// <summary>
+        /// Packs the message and its parameters into a BinaryWriter, to be sent through a communications port.
+        /// </summary>
+        /// <param name="writer">The BinaryWriter to pack the structure onto.</param>
+        public override void Pack(BinaryWriter writer) {
+            // Base fields go first, and the value follows as 8 little-endian bytes written by
+            // BinaryWriter.
+            base.Pack(writer);
+            // When the field is absent nothing is written, which is consistent with a specific
+            // length of zero.
+            if (this.HasValue) {
+                writer.Write(this.Value);
+            }
+        }
+
+        /// <summary>
+        /// Returns a copy of the structure without casting to an "object" type. Internal to the framework.
+        /// </summary>
+        /// <returns>A new instance of the structure that is cloned from this instance.</returns>
+        public BeltaraAttributeValueStdMacExcessiveCollisions CloneSpecific() {
+            // Only Value is assigned on the copy. The classifier is set by the default
+            // constructor.
+            var instance = new BeltaraAttributeValueStdMacExcessiveCollisions();
+            instance.Value = this.Value;
+            return instance;
+        }
+        /// <summary>
+        /// Internal to the framework.
+        /// </summary>
+        protected override int GetSpecificByteLength() {
+            var length = 0;
+            if (this.HasValue) {
+                // This is 8 bytes for the UInt64, and it must stay equal to what Pack writes.
+                length += 8;
+            }
+            return length;
+        }
+        /// <summary>
+        /// Internal to the framework.
+        /// </summary>
+        protected override void UnpackClassifiedFields(BinaryReader reader) {
+            try {
+                // Reads exactly 8 bytes when present. A shorter stream makes ReadUInt64 throw.
+                if (this.HasValue) {
+                    this.Value = (UInt64)(reader.ReadUInt64());
+                }
+            } catch (Exception) {
+                // Any read error is replaced by a MessageUnpackException naming Value, so the
+                // original exception is not propagated.
+                throw new Ixnedex.Host.MessageFramework.MessageUnpackException("Value");
+            }
+            // Bytes after the value are kept in unparsedBytes. For example, a 16-byte stream at
+            // position 16 keeps none. Length and Position need a seekable stream.
+            this.unparsedBytes = new ReadOnlyCollection<Byte>(reader.ReadBytes((int)(reader.BaseStream.Length - reader.BaseStream.Position)));
+        }
+        /// <summary>
+        /// Creates a copy of the structure as an object.
+        /// </summary>
+        /// <returns>The object representation of the cloned structure.</returns>
+        public override Object Clone() {
+            return this.CloneSpecific();
+        }
+    }
+    /// <summary>
+    /// Registers the structure with the framework and gives it no length field information.
+    /// </summary>
+    internal class BeltaraAttributeValueStdMacExcessiveCollisionsDescriptor : Ixnedex.Host.MessageFramework.StructureDescriptor<BeltaraAttributeValueStdMacExcessiveCollisions> {
+        public BeltaraAttributeValueStdMacExcessiveCollisionsDescriptor()
+            : base("BeltaraAttributeValueStdMacExcessiveCollisions", "Beltara Attribute Value Std MAC Excessive Collisions", "", Categories.Misc, (Ixnedex.Host.MessageFramework.ILengthFieldInfo)null) {
+        }
+        public override IEnumerable<Ixnedex.Host.MessageFramework.IFieldDescriptor> GetFields() {
+            // Value is the only field exposed.
+            return new Ixnedex.Host.MessageFramework.IFieldDescriptor[]
+                {
+                    new BeltaraAttributeValueStdMacExcessiveCollisions_ValueFieldDescriptor(),
+                };
+        }
+    }
+}

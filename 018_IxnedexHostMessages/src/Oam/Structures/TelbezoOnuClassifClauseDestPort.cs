@@ -1,0 +1,267 @@
+namespace Ixnedex.Host.Messages.Oam.Structures
+{
+    #region Using Directives
+
+    using Ixnedex.Host.MessageFramework;
+
+    using System;
+    using System.ComponentModel;
+    using System.IO;
+    using System.Linq;
+
+    #endregion
+
+    /// <summary>
+    /// Wire body after the code byte: four reserved bytes, a two-byte value, then a one-byte
+    /// operator.
+    /// </summary>
+    public class TelbezoOnuClassifClauseDestPort : TelbezoOnuClassifClauseBase, IEquatable<TelbezoOnuClassifClauseDestPort>
+    {
+        private Ixnedex.Host.MessageFramework.BoundedList<byte> reserved;
+        private ushort val;
+        private TelbezoOnuClassifOperator op;
+
+        /// <summary>Initializes a new instance of the <see cref="TelbezoOnuClassifClauseDestPort" /> class.</summary>
+        public TelbezoOnuClassifClauseDestPort()
+        {
+            // The reserved list is fixed at exactly 4 entries. The Reserved setter rejects any
+            // list whose bounds differ.
+            this.reserved = new Ixnedex.Host.MessageFramework.BoundedList<byte>(4, 4);
+            this.val = 0;
+            // A new clause defaults to NeverMatch until an operator is set.
+            this.op = TelbezoOnuClassifOperator.NeverMatch;
+            // This writes through the base property because this class's own Field setter only
+            // validates and never stores.
+            base.Field = TelbezoOnuClassifField.DestPort;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TelbezoOnuClassifClauseDestPort"/> class with specific parameters.
+        /// </summary>
+        /// <param name="val">The val.</param>
+        /// <param name="op">The op.</param>
+        public TelbezoOnuClassifClauseDestPort(ushort val, TelbezoOnuClassifOperator op)
+            : this()
+        {
+            this.Val = val;
+            this.Op = op;
+        }
+
+        public Ixnedex.Host.MessageFramework.BoundedList<byte> Reserved
+        {
+            get
+            {
+                return this.reserved;
+            }
+
+            set
+            {
+                if (value == this.Reserved)
+                {
+                    return;
+                }
+
+                if (value == null)
+                {
+                    throw new ArgumentNullException();
+                }
+
+                // A replacement list must keep the 4..4 bounds, or Pack and GetSpecificByteLength
+                // would disagree.
+                if (value.MinimumEntries != this.reserved.MinimumEntries || value.MaximumEntries != this.reserved.MaximumEntries)
+                {
+                    throw new ArgumentException("MinimumEntries and MaximumEntries must match current value");
+                }
+
+                this.reserved = value;
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Reserved"));
+            }
+        }
+
+        public ushort Val
+        {
+            get
+            {
+                return this.val;
+            }
+
+            set
+            {
+                if (value == this.Val)
+                {
+                    return;
+                }
+
+                this.val = value;
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Val"));
+            }
+        }
+
+        public TelbezoOnuClassifOperator Op
+        {
+            get
+            {
+                return this.op;
+            }
+
+            set
+            {
+                if (value == this.Op)
+                {
+                    return;
+                }
+
+                this.op = value;
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Op"));
+            }
+        }
+
+        /// <summary>
+        /// The setter only rejects other codes and never stores, so Field stays DestPort.
+        /// </summary>
+        public override TelbezoOnuClassifField Field
+        {
+            get
+            {
+                return base.Field;
+            }
+
+            set
+            {
+                if (value != TelbezoOnuClassifField.DestPort)
+                {
+                    throw new MessageFrameworkOperationException("Classifier value cannot be changed from DestPort");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Determines whether the specified <see cref="TelbezoOnuClassifClauseDestPort"  /> is equal to this instance.
+        /// </summary>
+        /// <param name="other">The <see cref="TelbezoOnuClassifClauseDestPort" /> to compare with this instance.</param>
+        /// <returns>
+        /// 	<see langword="true" /> if the specified object is equal to this instance;
+        /// otherwise, <see langword="false" />.
+        /// </returns>
+        public bool Equals(TelbezoOnuClassifClauseDestPort other)
+        {
+            if (other == null)
+            {
+                return false;
+            }
+
+            if (base.Equals(other) && this.Reserved.EntriesEqual(other.Reserved) && this.Val.Equals(other.Val) && this.Op.Equals(other.Op))
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Determines whether the specified <see cref="TelbezoOnuClassifClauseBase"  /> is equal to this instance.
+        /// </summary>
+        /// <param name="other">The <see cref="TelbezoOnuClassifClauseBase" /> to compare with this instance.</param>
+        /// <returns>
+        /// 	<see langword="true" /> if the specified object is equal to this instance;
+        /// otherwise, <see langword="false" />.
+        /// </returns>
+        public override bool Equals(TelbezoOnuClassifClauseBase other)
+        {
+            if (other == null)
+            {
+                return false;
+            }
+
+            // The type test runs before the cast, so a clause of another type returns false
+            // instead of throwing.
+            return (typeof(TelbezoOnuClassifClauseDestPort).IsAssignableFrom(other.GetType())) && this.Equals((TelbezoOnuClassifClauseDestPort)other);
+        }
+
+        /// <summary>Packs the message into the specified writer.</summary>
+        /// <param name="writer">The writer to use.</param>
+        public override void Pack(BinaryWriter writer)
+        {
+            base.Pack(writer);
+            for (int i = 0; i < this.Reserved.Count; i++)
+            {
+                writer.Write(this.Reserved[i]);
+            }
+
+            // BinaryWriter writes a ushort little-endian. For example, 80 (0x0050) becomes the
+            // bytes 50 00, and ReadUInt16 reverses this.
+            writer.Write(this.Val);
+            writer.Write((byte)this.Op);
+        }
+
+        /// <summary>Returns a new fully initialized instance of TelbezoOnuClassifClauseDestPort class.</summary>
+        /// <returns>A new instance of the message.</returns>
+        public TelbezoOnuClassifClauseDestPort CloneSpecific()
+        {
+            TelbezoOnuClassifClauseDestPort toReturn = new TelbezoOnuClassifClauseDestPort();
+            // The list is cloned so that the copy never shares reserved bytes with the source.
+            toReturn.Reserved = this.Reserved.Clone();
+            toReturn.Val = this.Val;
+            toReturn.Op = this.Op;
+            return toReturn;
+        }
+
+        /// <summary>Gets the byte length of specific parts of the message.</summary>
+        /// <returns>The length of the specific part of the message.</returns>
+        protected override int GetSpecificByteLength()
+        {
+            int length = 0;
+            length += 4; // Reserved
+            // The ushort value takes two bytes, which is the only size difference from the VlanPri
+            // body.
+            length += 2; // Val
+            length += 1; // Op
+            return length;
+        }
+
+        /// <summary>Unpacks all the classified fields.</summary>
+        /// <param name="reader">The reader to unpack from.</param>
+        protected override void UnpackClassifiedFields(BinaryReader reader)
+        {
+            try
+            {
+                for (int i = 0; i < this.Reserved.Count; i++)
+                {
+                    this.Reserved[i] = reader.ReadByte();
+                }
+            }
+            catch (System.Exception)
+            {
+                throw new MessageUnpackException("Reserved");
+            }
+
+            try
+            {
+                // This reads two bytes little-endian, matching Pack.
+                this.Val = reader.ReadUInt16();
+            }
+            catch (System.Exception)
+            {
+                throw new MessageUnpackException("Val");
+            }
+
+            try
+            {
+                // The cast does not validate the byte. An undefined operator value is stored as it
+                // is.
+                this.Op = (TelbezoOnuClassifOperator)reader.ReadByte();
+            }
+            catch (System.Exception)
+            {
+                throw new MessageUnpackException("Op");
+            }
+        }
+
+        /// <summary>Clones this instance.</summary>
+        /// <returns>A duplicate of this instance.</returns>
+        public override object Clone()
+        {
+            return this.CloneSpecific();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using Utilities;
+
+using Ixnedex.Host.MessageFramework;
+
+namespace Ixnedex.Host.Messages.Tip
+{
+}

@@ -1,0 +1,8 @@
+using Utilities;
+
+using Ixnedex.Host.MessageFramework;
+using OltCommunicationLib;
+
+namespace Ixnedex.Host.Messages.Tip
+{
+}

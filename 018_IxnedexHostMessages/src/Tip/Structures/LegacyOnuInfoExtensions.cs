@@ -1,0 +1,10 @@
+namespace Ixnedex.Host.Messages.Tip.Structures
+{
+    /// <summary>
+    /// Ixnedex is the only defined value, 0x0001.
+    /// </summary>
+    public enum LegacyOnuInfoExtensions : ushort
+    {
+        Ixnedex = 0x0001
+    }
+}

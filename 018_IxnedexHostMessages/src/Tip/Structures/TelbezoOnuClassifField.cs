@@ -1,0 +1,29 @@
+namespace Ixnedex.Host.Messages.Tip.Structures
+{
+    /// <summary>
+    /// Byte-sized classification field code. Values run 0 to 18 with no gaps, so inserting a member
+    /// shifts every later code.
+    /// </summary>
+    public enum TelbezoOnuClassifField : byte
+    {
+        Da = 0,
+        Sa = 1,
+        VlanPri = 2,
+        VlanId = 3,
+        EthType = 4,
+        DestIp = 5,
+        SourceIp = 6,
+        IpType = 7,
+        IpTos = 8,
+        IpPrec = 9,
+        SourcePort = 10,
+        DestPort = 11,
+        IpVer = 12,
+        IpFlowLabel = 13,
+        DstIpv6 = 14,
+        SrcIpv6 = 15,
+        DstIpv6Pre = 16,
+        SrcIpv6Pre = 17,
+        NxtHdr = 18
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Ixnedex.Host.MessageFramework;
+
+/* Structure TelbezoOnuClassifOperator 
+* TELBEZO classification operators 
+*/
+namespace Ixnedex.Host.Messages.Tip.Structures
+{
+	//Enum Descriptor 
+	internal class TelbezoOnuClassifOperatorDescriptor : EnumDescriptor<TelbezoOnuClassifOperator,byte>
+	{
+		public TelbezoOnuClassifOperatorDescriptor() : base("TelbezoOnuClassifOperator", "Telbezo ONU Classif Operator", "TELBEZO classification operators", Categories.Telbezo, false) 
+		{
+		}
+
+		public override System.Collections.Generic.IEnumerable<EnumEntryDescriptor<byte>> GetEntries()
+		{
+			// Each value is carried as one byte on the wire. Zero is NeverMatch, the default Op
+			// used by the clause classes.
+			return new EnumEntryDescriptor<byte>[]
+			{
+					new EnumEntryDescriptor<byte>("NeverMatch","Never Match", "Never match", 0), 
+					new EnumEntryDescriptor<byte>("Equal","Equal", "LHS == RHS", 1), 
+					new EnumEntryDescriptor<byte>("NotEqual","Not Equal", "LHS != RHS", 2), 
+					new EnumEntryDescriptor<byte>("Lteq","Lteq", "LHS <= RHS", 3), 
+					new EnumEntryDescriptor<byte>("Gteq","Gteq", "LHS >= RHS", 4), 
+					new EnumEntryDescriptor<byte>("Exist","Exist", "Match if the field exists", 5), 
+					new EnumEntryDescriptor<byte>("NotExist","Not Exist", "Match if the field does not exist", 6), 
+					new EnumEntryDescriptor<byte>("AlwaysMatch","Always Match", "Always match", 7), 
+			};
+		}
+	}
+}

@@ -1,0 +1,2 @@
+namespace Ixnedex.Host.Messages.Version1 {
+}

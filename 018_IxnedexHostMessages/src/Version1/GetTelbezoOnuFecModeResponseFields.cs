@@ -1,0 +1,3 @@
+namespace Ixnedex.Host.Messages.Version1
+{
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using Ixnedex.Host.MessageFramework;
+using Utilities;
+
+namespace Ixnedex.Host.Messages.Tip {
+	/// <summary>
+	/// This descriptor ties message ID 319 to its request and response types, names and fields. The
+	/// field list is the same in every role because the link is both the ID and the only data.
+	/// </summary>
+	internal sealed class ClearAllOltDynamicMacTableForLinkDescriptor : MessageDescriptor {
+		/// <summary>
+		/// The request and response MessageID properties return this constant, so changing it
+		/// renumbers both on the wire.
+		/// </summary>
+		internal const UInt16 MESSAGE_ID = 319;
+
+		public override Type RequestType {
+			get { return typeof(ClearAllOltDynamicMacTableForLinkRequest); }
+		}
+
+		public override Type ResponseType {
+			get { return typeof(ClearAllOltDynamicMacTableForLinkResponse); }
+		}
+
+		public override UInt16 MessageID {
+			get { return MESSAGE_ID; }
+		}
+
+		public override string ShortName {
+			get { return "ClearAllOltDynamicMacTableForLink"; }
+		}
+
+		public override string LongName {
+			get { return "Clear All OLT Dynamic MAC Table for Link"; }
+		}
+
+		public override string Description {
+			get { return "Clear all dynamic entries for link"; }
+		}
+
+		public override ICategory Category {
+			get { return Categories.Classification; }
+		}
+
+		/// <summary>
+		/// There are no converters, since this message maps to no other message type.
+		/// </summary>
+		public override IEnumerable<IMessageConverter> RequestConverters {
+			get {
+				return new IMessageConverter[] {
+				};
+			}
+		}
+
+		public override IEnumerable<IMessageConverter> ResponseConverters {
+			get {
+				return new IMessageConverter[] {
+				};
+			}
+		}
+
+		public override IEnumerable<IFieldDescriptor> GetAllFields() {
+			return new IFieldDescriptor[] {
+				new LinkIDFieldDescriptor()
+			};
+		}
+
+		/// <summary>
+		/// The link is the ID field, which is the same value the SendResult mismatch check
+		/// compares.
+		/// </summary>
+		public override IEnumerable<IFieldDescriptor> GetIDFields() {
+			return new IFieldDescriptor[] {
+				new LinkIDFieldDescriptor()
+			};
+		}
+
+		public override IEnumerable<IFieldDescriptor> GetRequestFields() {
+			return new IFieldDescriptor[] {
+				new LinkIDFieldDescriptor()
+			};
+		}
+
+		public override IEnumerable<IFieldDescriptor> GetResponseFields() {
+			return new IFieldDescriptor[] {
+				new LinkIDFieldDescriptor()
+			};
+		}
+
+		/// <summary>
+		/// This accessor reads and writes Link on either the request or the response, and throws
+		/// for any other parent type.
+		/// </summary>
+		private class LinkIDFieldDescriptor : FieldDescriptor<MacAddress> {
+			public override string ShortName {
+				get { return "Link"; }
+			}
+
+			public override string LongName {
+				get { return "Link"; }
+			}
+
+			public override string Description {
+				get { return "Link to clear entries for"; }
+			}
+
+			public override MacAddress GetValue(object parent) {
+				if (parent == null) throw new ArgumentNullException("parent");
+				if ((parent is ClearAllOltDynamicMacTableForLinkRequest)) return ((ClearAllOltDynamicMacTableForLinkRequest)parent).Link;
+				if ((parent is ClearAllOltDynamicMacTableForLinkResponse)) return ((ClearAllOltDynamicMacTableForLinkResponse)parent).Link;
+				throw new ArgumentException("parent was not of correct type for this field");
+			}
+
+			/// <summary>
+			/// Assigning through the Link property means a null value throws ArgumentNullException.
+			/// </summary>
+			public override void SetValue(object parent, MacAddress value) {
+				if (parent == null) throw new ArgumentNullException("parent");
+				if ((parent is ClearAllOltDynamicMacTableForLinkRequest)) {
+					((ClearAllOltDynamicMacTableForLinkRequest)parent).Link = value;
+					return;
+				}
+				if ((parent is ClearAllOltDynamicMacTableForLinkResponse)) {
+					((ClearAllOltDynamicMacTableForLinkResponse)parent).Link = value;
+					return;
+				}
+				throw new ArgumentException("parent was not of correct type for this field");
+			}
+
+		}
+
+	}
+}

@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using Ixnedex.Host.MessageFramework;
+using OltCommunicationLib;
+
+namespace Ixnedex.Host.Messages.Tip
+{
+    /// <summary>
+    /// Describes message 503 to the generic message editor. The field split is the reverse of
+    /// message 502: the request carries the data and the response echoes only DestID.
+    /// </summary>
+    internal sealed class SetIpv4DhcpOption82DataForDestinationDescriptor : MessageDescriptor
+    {
+
+        public override Type RequestType
+        {
+            get { return typeof(SetIpv4DhcpOption82DataForDestinationRequest); }
+        }
+
+        public override Type ResponseType
+        {
+            get { return typeof(SetIpv4DhcpOption82DataForDestinationResponse); }
+        }
+
+        public override ushort MessageID
+        {
+            get { return 503; }
+        }
+
+        public override string ShortName
+        {
+            get { return "SetIpv4DhcpOption82DataForDestination"; }
+        }
+
+        public override string LongName
+        {
+            get { return "Set IPv4 DHCP Option 82 Data for Destination"; }
+        }
+        public override string Description { get { return "Destination-based DHCP Option 82 data"; } }
+
+        public override ICategory Category
+        {
+            get { return Categories.Layer3; }
+        }
+
+        /// <summary>
+        /// A Set request converts into the Get response (502) it should yield, copying DestID and a
+        /// clone of Data.
+        /// </summary>
+        public override IEnumerable<IMessageConverter> RequestConverters
+        {
+            get
+            {
+                return new IMessageConverter[]
+                        {
+                            new MessageConverter<SetIpv4DhcpOption82DataForDestinationRequest, GetIpv4DhcpOption82DataForDestinationResponse>(
+                                "To Get IPv4 DHCP Option 82 Data for Destination Response", 502,
+                                new MessagePartConverter<SetIpv4DhcpOption82DataForDestinationRequest, GetIpv4DhcpOption82DataForDestinationResponse>(ToGetResponse))
+                        };
+            }
+        }
+
+        /// <summary>
+        /// A Set response converts into a Get request (502) for the same DestID, to read back what
+        /// was written.
+        /// </summary>
+        public override IEnumerable<IMessageConverter> ResponseConverters
+        {
+            get
+            {
+                return new IMessageConverter[]
+                        {
+                            new MessageConverter<SetIpv4DhcpOption82DataForDestinationResponse, GetIpv4DhcpOption82DataForDestinationRequest>(
+                                "To Get IPv4 DHCP Option 82 Data for Destination Request", 502,
+                                new MessagePartConverter<SetIpv4DhcpOption82DataForDestinationResponse, GetIpv4DhcpOption82DataForDestinationRequest>(ToGetRequest))
+                        };
+            }
+        }
+
+        private static GetIpv4DhcpOption82DataForDestinationResponse ToGetResponse(SetIpv4DhcpOption82DataForDestinationRequest source)
+        {
+            return source.ToGetResponse();
+        }
+
+        private static GetIpv4DhcpOption82DataForDestinationRequest ToGetRequest(SetIpv4DhcpOption82DataForDestinationResponse source)
+        {
+            return source.ToGetRequest();
+        }
+
+        /// <summary>
+        /// This has the same body as the nested class of the same name in the 502 descriptor; both
+        /// are private, so a change to one must be made to the other by hand.
+        /// </summary>
+        private class DestIDIDFieldDescriptor : FieldDescriptor<ushort>
+        {
+
+            public override string ShortName
+            {
+                get { return "DestID"; }
+            }
+
+            public override string LongName
+            {
+                get { return "Dest I D"; }
+            }
+
+            public override string Description { get { return "Target destination ID"; } }
+
+            public override ushort GetValue(object parent)
+            {
+                // A null parent is reported apart from a wrong type, so the caller can tell a
+                // missing message from an unrelated one.
+                if(parent == null) { throw new ArgumentNullException("parent"); }
+                if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { return ((GetIpv4DhcpOption82DataForDestinationRequest)parent).DestID; }
+                if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { return ((GetIpv4DhcpOption82DataForDestinationResponse)parent).DestID; }
+                if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { return ((SetIpv4DhcpOption82DataForDestinationRequest)parent).DestID; }
+                if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { return ((SetIpv4DhcpOption82DataForDestinationResponse)parent).DestID; }
+                // Reached only when the parent is none of the four message types that carry
+                // DestID.
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+
+            public override void SetValue(object parent, ushort value)
+            {
+                    if(parent == null) { throw new ArgumentNullException("parent"); }
+                    if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { ((GetIpv4DhcpOption82DataForDestinationRequest)parent).DestID = value; return; }
+                    if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { ((GetIpv4DhcpOption82DataForDestinationResponse)parent).DestID = value; return; }
+                    if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { ((SetIpv4DhcpOption82DataForDestinationRequest)parent).DestID = value; return; }
+                    if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { ((SetIpv4DhcpOption82DataForDestinationResponse)parent).DestID = value; return; }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+        }
+
+        /// <summary>
+        /// DataCount is derived from Data.Count and has no setter, so the editor shows it read-only
+        /// and changes go through Data.
+        /// </summary>
+        private class DataCountResponseFieldDescriptor : FieldDescriptor<byte>
+        {
+            public override string ShortName
+            {
+                get { return "DataCount"; }
+            }
+
+            public override string LongName
+            {
+                get { return "Data Count"; }
+            }
+
+            public override string Description { get { return "Number of elements in Data"; } }
+
+            /// <summary>
+            /// Returning false keeps the editor from calling SetValue, which this descriptor does
+            /// not override.
+            /// </summary>
+            public override bool CanSetValue
+            {
+                get { return false; }
+            }
+
+            public override byte GetValue(object parent)
+            {
+                if(parent == null) { throw new ArgumentNullException("parent"); }
+                if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { return ((GetIpv4DhcpOption82DataForDestinationResponse)parent).DataCount; }
+                if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { return ((SetIpv4DhcpOption82DataForDestinationRequest)parent).DataCount; }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+        }
+
+        /// <summary>
+        /// Data exists only on the Set request and the Get response. The word Response in the class
+        /// name is kept as it stands, even though the field is on the request here.
+        /// </summary>
+        private class DataResponseFieldDescriptor : FieldDescriptor<BoundedList<byte>>
+        {
+
+            public override string ShortName
+            {
+                get { return "Data"; }
+            }
+
+            public override string LongName
+            {
+                get { return "Data"; }
+            }
+
+            public override string Description
+            {
+                get { return "Arbitrary DHCP option 82 data"; }
+            }
+
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Array; }
+            }
+
+            public override IListFieldInfo GetListInfo()
+            {
+                // The same descriptor is handed in as the list-item descriptor; the null arguments
+                // leave the other list settings unset.
+                return new ListFieldInfo<byte>(null, null, new DataResponseFieldDescriptor(), null);
+            }
+
+            public override BoundedList<byte> GetValue(object parent)
+            {
+                if(parent == null) { throw new ArgumentNullException("parent"); }
+                if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { return ((GetIpv4DhcpOption82DataForDestinationResponse)parent).Data; }
+                if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { return ((SetIpv4DhcpOption82DataForDestinationRequest)parent).Data; }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+
+            /// <summary>
+            /// The value goes through the owner's Data setter, which throws if the bounds of the
+            /// new list differ from the current ones.
+            /// </summary>
+            public override void SetValue(object parent, BoundedList<byte> value)
+            {
+                    if(parent == null) { throw new ArgumentNullException("parent"); }
+                    if (parent != null && typeof(GetIpv4DhcpOption82DataForDestinationResponse).IsAssignableFrom(parent.GetType())) { ((GetIpv4DhcpOption82DataForDestinationResponse)parent).Data = value; return; }
+                    if (parent != null && typeof(SetIpv4DhcpOption82DataForDestinationRequest).IsAssignableFrom(parent.GetType())) { ((SetIpv4DhcpOption82DataForDestinationRequest)parent).Data = value; return; }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+        }
+
+        /// <summary>
+        /// The order sets the field order shown in the editor: DestID first, then the count, then
+        /// the bytes, as they lie on the wire.
+        /// </summary>
+        public override IEnumerable<IFieldDescriptor> GetAllFields()
+        {
+            return new IFieldDescriptor[] { new DestIDIDFieldDescriptor(), new DataCountResponseFieldDescriptor(), new DataResponseFieldDescriptor() };
+        }
+
+        /// <summary>
+        /// DestID is the only ID field; it is what SendResult checks between request and response.
+        /// </summary>
+        public override IEnumerable<IFieldDescriptor> GetIDFields()
+        {
+            return new IFieldDescriptor[] { new DestIDIDFieldDescriptor() };
+        }
+
+        public override IEnumerable<IFieldDescriptor> GetRequestFields()
+        {
+            // The Set request carries all three fields in the order Pack writes them.
+            return new IFieldDescriptor[] { new DestIDIDFieldDescriptor(), new DataCountResponseFieldDescriptor(), new DataResponseFieldDescriptor() };
+        }
+
+        public override IEnumerable<IFieldDescriptor> GetResponseFields()
+        {
+            // The Set response echoes only DestID.
+            return new IFieldDescriptor[] { new DestIDIDFieldDescriptor() };
+        }
+    }
+}

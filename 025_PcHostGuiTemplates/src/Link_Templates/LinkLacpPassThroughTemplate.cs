@@ -1,0 +1,79 @@
+using PcHostGui.Templates.Common_Templates;
+using PcHostGui.Templates.ONU_Templates;
+using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Utils.Internal;
+
+namespace PcHostGui.Templates.Link_Templates
+{
+    /// <summary>
+    /// Link-level template; the ONU product list limits it to the two base ONU products named here.
+    /// </summary>
+    [OnuLinkSettings("LACP Pass Through",
+        OltProductIDs.Bcm96335_Olt2G |
+        OltProductIDs.Bcm96348_Olt2Gv2 |
+        OltProductIDs.Bcm96358_Olt2GNonBlocking |
+        OltProductIDs.Bcm3590_Olt2GPlus |
+        OltProductIDs.Bcm6334_Olt1G |
+        OltProductIDs.Bcm6362_Olt1G,
+        OnuProductIDs.Bcm96334_OnuBaseProductId |
+        OnuProductIDs.Bcm96362_OnuBaseProductId
+        )]
+    public class LinkLacpPassThroughTemplate : FrameForwardingTemplate
+    {
+        /// <summary>
+        /// Holds only when the parent of this template is a LinkTemplate; any other parent makes
+        /// the cast throw.
+        /// </summary>
+        public LinkTemplate Link
+        {
+            get { return (LinkTemplate)Parent; }
+        }
+
+        public override FirstClassDeviceTemplate FirstClassDevice
+        {
+            get { return Link; }
+        }
+
+        public override OnuTemplate Onu
+        {
+            get { return Link.Onu; }
+        }
+
+        public LinkLacpPassThroughTemplate()
+        { }
+
+        /// <summary>
+        /// The target label is built from the ONU-based label of the link in the context of its
+        /// OLT, so the link must be attached to an ONU that is attached to an OLT.
+        /// </summary>
+        protected override bool ApplySingleInner()
+        {
+            var request = new SetOnuLacpConfigurationRequest()
+            {
+                Target = Link.OnuBasedLabel.ToTaggedLabel(Onu.Olt.Context),
+                Bitmap = Bitmap
+            };
+            return request.TrySend(Comm.Comm).IsSuccess;
+        }
+
+        /// <summary>
+        /// Reads the pass-through bitmap from the device; on failure the current bitmap is left as
+        /// it was.
+        /// </summary>
+        protected override bool RevertSingleInner()
+        {
+            var request = new GetOnuLacpConfigurationRequest()
+            {
+                Target = Link.OnuBasedLabel.ToTaggedLabel(Onu.Olt.Context)
+            };
+
+            var result = request.TrySend(Comm.Comm);
+            if (!result.IsSuccess)
+            {
+                return false;
+            }
+            Bitmap = result.Response.Bitmap;
+            return true;
+        }
+    }
+}

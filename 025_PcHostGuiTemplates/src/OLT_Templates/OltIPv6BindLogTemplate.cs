@@ -1,0 +1,7 @@
+using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Utils.Ixnedex;
+
+namespace PcHostGui.Templates.OLT_Templates {
+    [OltSettings("IPv6 Bind Log", Ixnedex.Utils.Internal.OltProductIDs.OltAndRelatedProducts)]
+    public class OltIPv6BindLogTemplate : OltSettingsTemplate { }
+}

@@ -1,0 +1,18 @@
+using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Utils.Internal;
+
+namespace PcHostGui.Templates.ONU_Templates
+{
+    /// <summary>
+    /// Appears only for the one ONU product and the Ixnedex vendor OAM type; all behaviour comes
+    /// from the base template.
+    /// </summary>
+    [OnuSettings("Egress Shaping", OltProductIDs._4Port_Olsp, OnuProductIDs.Onutica_SP, VendorOamTypes.Ixnedex)]
+    public class OnuEgressShapingTemplate : OnuSettingsTemplate
+    {
+        public OnuEgressShapingTemplate() : base()
+        {
+        }
+    }
+}

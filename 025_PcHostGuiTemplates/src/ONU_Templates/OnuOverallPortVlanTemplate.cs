@@ -1,0 +1,24 @@
+using OltCommunicationLib;
+using PcHostGui.Utilities;
+using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Utils.Internal;
+using Utilities.Attributes;
+using Ixnedex.Host.Messages.Tip.Structures;
+using Utilities.ExtensibleObject;
+
+namespace PcHostGui.Templates.ONU_Templates
+{
+    /// <summary>
+    /// Carries no settings of its own; the attribute alone registers it under this name for the
+    /// listed products.
+    /// </summary>
+    [OnuSettings("Port VLAN", OltProductIDs.Rts7505EqPioneerOlt, OnuProductIDs.Rts7320RgDuelFeFxsCatv)]    
+    public class OnuOverallPortVlanTemplate : OnuSettingsTemplate
+    {
+        public OnuOverallPortVlanTemplate()
+            : base()
+        {
+         
+        }
+    }
+}

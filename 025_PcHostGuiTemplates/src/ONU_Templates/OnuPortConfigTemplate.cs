@@ -1,0 +1,20 @@
+using PcHostGui.Templates.Common_Templates;
+using Utilities;
+
+namespace PcHostGui.Templates.ONU_Templates
+{
+	using Ixnedex.Utils.Internal;
+	using Ixnedex.Utils.Ixnedex;
+
+	/// <summary>
+	/// This type applies to user ports only, across all OLT and ONU product IDs.
+	/// </summary>
+	[OnuPortSettings("Port Config", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
+	public class OnuPortConfigTemplate : PortConfigTemplate
+	{
+		public OnuPortConfigTemplate()
+			: base()
+		{
+		}
+	}
+}

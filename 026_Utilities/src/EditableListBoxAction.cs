@@ -1,0 +1,12 @@
+namespace Utilities
+{
+    public enum EditableListBoxAction
+    {
+        Open,
+        Add,
+        Duplicate,
+        Remove,
+        Up,
+        Down
+    }
+}

@@ -1,0 +1,4 @@
+namespace Utilities.Editors
+{
+    public delegate void BitmapEditorEnabledEventHandler(object sender, BitmapEditorEnabledEventArgs e);
+}

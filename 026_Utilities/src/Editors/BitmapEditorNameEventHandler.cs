@@ -1,0 +1,5 @@
+namespace Utilities.Editors
+{
+    public delegate void BitmapEditorNameEventHandler(object sender, BitmapEditorNameEventArgs e);
+
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Utilities.Editors
+{
+    public enum IntegerBoxDisplayMode 
+    {
+        Decimal,
+        Hex
+    }    
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Xml;
+
+namespace Utilities.ExtensibleObject
+{
+    [Flags]
+    public enum ExtensibleFieldBehaviors
+    {
+        None             = 0x00,
+        IncludeInEquality = 0x01,
+        IncludeInClone = 0x02,
+        IncludeInXml = 0x04,
+        IncludeInBytes = 0x08,
+        /// <summary>
+        /// Union of the four Include bits (0x01|0x02|0x04|0x08); TreatAsReference is kept outside
+        /// it and must be added separately.
+        /// </summary>
+        IncludeInAll = 0x0f,
+        TreatAsReference = 0x10
+    }
+
+    public interface IExtensibleObject : ICloneable
+    {
+        object Tag { get; set; }
+        /// <summary>
+        /// Fields write to XML only if marked IncludeInXml, and to bytes only if marked
+        /// IncludeInBytes.
+        /// </summary>
+        void ToXml(XmlElement element);
+        void FromXml(XmlElement element);
+        /// <summary>
+        /// FromBytes must accept the exact layout ToBytes produces.
+        /// </summary>
+        byte[] ToBytes();
+        void FromBytes(byte[] bytes);
+    }
+
+}

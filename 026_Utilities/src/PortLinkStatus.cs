@@ -1,0 +1,8 @@
+namespace Utilities
+{
+    public enum PortLinkStatus : byte
+    {
+        NotLinked = 0,
+        Linked = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace Utilities
+{
+    public enum PortNegotiation : byte
+    {
+        Manual = 0,
+        Auto = 1
+    }
+}

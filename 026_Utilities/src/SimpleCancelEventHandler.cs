@@ -1,0 +1,4 @@
+namespace Utilities
+{
+    public delegate void SimpleCancelEventHandler<T>(object sender, SimpleCancelEventArgs<T> e);
+}

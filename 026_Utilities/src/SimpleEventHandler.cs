@@ -1,0 +1,4 @@
+namespace Utilities
+{
+    public delegate void SimpleEventHandler<T>(object sender, SimpleEventArgs<T> e);
+}

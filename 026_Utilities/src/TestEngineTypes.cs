@@ -1,0 +1,9 @@
+namespace Utilities
+{
+    public enum TestEngineTypes
+    {
+        Ixnedex,
+        Ntt
+    }
+
+}

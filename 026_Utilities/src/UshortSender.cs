@@ -1,0 +1,4 @@
+namespace Utilities
+{
+    public delegate void UshortSender(ushort u);
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace Utilities
+{
+    public delegate void ValueChangedHandler(Control pControl);
+}

@@ -1,0 +1,5 @@
+namespace Utilities.WpfControls
+{
+    public delegate void CommandCompletedEventHandler(object sender, CommandCompletedEventArgs e);
+    
+}
