@@ -171,7 +171,7 @@ namespace AutoPacker
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public class MessageFieldAttribute : Attribute
+	public partial class MessageFieldAttribute : Attribute
 	{
 		PackAttributes packAttrs;
 
@@ -182,7 +182,7 @@ namespace AutoPacker
 
 		public MessageFieldAttribute(PackAttributes packAttrs)
 		{
-			this.packAttrs = packAttrs;
+			this.packAttrs = WithDirection(packAttrs);
 		}
 
 	}

@@ -93,6 +93,13 @@ namespace AutoPacker
 		{
 			if ((attrs.pa & PackAttributes.ContinuousStream)!=0)
 				return -1; //Continue until all bytes read
+			if (attrs.sizeValue > 0)
+				return attrs.sizeValue;
+			if (!string.IsNullOrEmpty(attrs.sizeFieldName))
+			{
+				object size = m.GetType().GetField(attrs.sizeFieldName).GetValue(m);
+				return size is Array ? ((Array)size).Length : Convert.ToInt32(size);
+			}
 			if (count >0)
 			{
 				FieldAttrs countField = BuildFieldAttrs(m.GetType(), fields[count-1]);

@@ -390,6 +390,8 @@ namespace AutoPacker
 		public int tlvLengthSpecial;
 		public int tlvLengthModify;
 		public int countValue;
+		public int sizeValue;
+		public string sizeFieldName;
 		/// <summary>
 		/// Each Check method sets its flags only when exactly one matching attribute is found.
 		/// Otherwise the fields keep their previous values, so one FieldAttrs should be used per
@@ -427,7 +429,21 @@ namespace AutoPacker
 			// see if there is an attribute specifying pack method
 			object[] attrs = field.GetCustomAttributes(typeof(MessageFieldAttribute), true);
 			if (attrs.Length == 1)
-				pa = ((MessageFieldAttribute)attrs[0]).PackAttribute;
+			{
+				MessageFieldAttribute mfa = (MessageFieldAttribute)attrs[0];
+				pa = mfa.PackAttribute;
+				sizeValue = mfa.SizeValue;
+				sizeFieldName = mfa.SizeBasedOnFieldName;
+			}
+			if ((pa & PackAttributes.ContinueOnlyIfDataLeft) != 0 && !dataLeft)
+			{
+				dataLeft = true;
+				dataLeftCount = 1;
+			}
+			if (field.GetCustomAttributes(typeof(FieldCountUntilEndAttribute), true).Length != 0)
+				pa |= PackAttributes.ContinuousStream;
+			if (field.GetCustomAttributes(typeof(FieldIsCountAttribute), true).Length != 0)
+				pa |= PackAttributes.CountField;
 		}
 
 		public void CheckTlvLength(FieldInfo field)
@@ -469,6 +485,21 @@ namespace AutoPacker
 			}
 			catch (NotSupportedException)
 			{
+			}
+			catch (ReflectionTypeLoadException e)
+			{
+				// Under Mono the WPF types of a mixed WinForms/WPF assembly cannot load; the types
+				// that did load are scanned the same way.
+				foreach (Type t in e.Types)
+				{
+					if (t == null || !t.IsVisible)
+						continue;
+					foreach (Object attr in t.GetCustomAttributes(false))
+					{
+						if (attr is ObjectClassifierAttribute)
+							FixUpOne((ObjectClassifierAttribute)attr, t);
+					}
+				}
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace ComtrolControl {
 	/// <summary>
 	/// Serial port that interfaces via a comtrol controller.
 	/// </summary>
- public class ComtrolSerialPort : GenericSerialPort.SerialPortBase, IDisposable {
+ public partial class ComtrolSerialPort : GenericSerialPort.SerialPortBase, IDisposable {
   #region private fields
   internal ComtrolComm comm;
   #endregion
@@ -179,7 +179,7 @@ namespace ComtrolControl {
   }
 
   public static GenericSerialPort.SerialPortAddr CreateAddrFromXml(XmlTextReader txt) {
-   if (txt.Name != "SerialPort" && txt.GetAttribute("type") != typeof(ComtrolSerialPort).GetType().FullName) {
+   if (txt.Name != "SerialPort" && txt.GetAttribute("Type") != typeof(ComtrolSerialPort).GetType().FullName) {
     throw new InvalidOperationException("Cannot parse comtrol");
    }
    var ip = new IpAddress(txt.GetAttribute("ComtrolIp"));
@@ -193,7 +193,7 @@ namespace ComtrolControl {
   }
 
   public static ComtrolSerialPort CreateFromXml(XmlTextReader txt) {
-   if (txt.Name != "SerialPort" && txt.GetAttribute("type") != typeof(ComtrolSerialPort).GetType().FullName) {
+   if (txt.Name != "SerialPort" && txt.GetAttribute("Type") != typeof(ComtrolSerialPort).GetType().FullName) {
     throw new InvalidOperationException("Cannot parse comtrol");
    }
    var ip = new IpAddress(txt.GetAttribute("ComtrolIp"));

@@ -25,6 +25,7 @@ namespace FrameLib
         /// 802.1ad service (outer) tag type.
         /// </summary>
         SVlan = 0x88A8,
+        Vlan = CVlan,
 
         /// <summary>
         /// Type field denotes an IPv6 packet

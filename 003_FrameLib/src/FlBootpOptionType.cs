@@ -93,6 +93,7 @@ namespace FrameLib
         FQDomainName = 81,
         /* 82 - 118 already reserved */
         RelayAgent = 82,
+        RelayAgentInformation = RelayAgent, RenewalTimeValue = RenewalTime, IpAddressLeaseTime = AddressLeaseTime, ServerIdentifier = DhcpServerId,
         /// <summary>
         /// This sits inside the range reserved by the comment above, not at a real option position.
         /// </summary>

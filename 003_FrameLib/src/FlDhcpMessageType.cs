@@ -16,5 +16,7 @@ namespace FrameLib
         DhcpNak = 6,
         DhcpRelease = 7,
         DhcpInform = 8,
+        Discovery = DhcpDiscover, Offer = DhcpOffer, Request = DhcpRequest, Decline = DhcpDecline,
+        Ack = DhcpAck, Nak = DhcpNak, Release = DhcpRelease, Inform = DhcpInform,
     };
 }

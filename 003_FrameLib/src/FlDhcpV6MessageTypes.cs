@@ -18,5 +18,6 @@ namespace FrameLib
         InformationRequest = 11,
         RelayForward = 12,
         RelayReply = 13
+        , RelayForw = RelayForward, RelayRepl = RelayReply
     }
 }

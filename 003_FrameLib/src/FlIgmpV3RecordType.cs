@@ -16,5 +16,6 @@ namespace FrameLib
         ChangeToExclude     = 0x04,
         AllowNewSources     = 0x05,
         BlockOldSources     = 0x06
+        , ModeIsInclude = Include
     }
 }

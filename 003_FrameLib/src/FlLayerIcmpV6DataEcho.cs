@@ -66,7 +66,7 @@ namespace FrameLib
             pWriter.Write(this.GetLayerLength());
             // Three zero bytes and then the next-header byte finish the pseudo-header.
             pWriter.Write(new byte[3]);
-            pWriter.Write((byte)0x01);
+            pWriter.Write((byte)0x3A);
 
             this.Pack(pWriter);
 

@@ -48,7 +48,7 @@ namespace FrameLib
 
         public override string ToString()
         {
-            return ClassPrinter.WriteObject(this);
+            return ClassPrinter.WriteObject(this, true);
         }
 
         protected override ushort GetLayerLength()

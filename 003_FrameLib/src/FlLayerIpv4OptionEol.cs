@@ -11,7 +11,7 @@ namespace FrameLib
         public FlLayerIpv4OptionEol()
         {
             // The EOL option is the single type byte, with no length or data following it.
-            Type = new FlIpv4OptionType(true, Ipv4OptionClass.Control, Ipv4OptionNumber.EndOfOptionList);
+            Type = new FlIpv4OptionType(false, Ipv4OptionClass.Control, Ipv4OptionNumber.EndOfOptionList);
         }
 
         public FlLayerIpv4OptionEol(System.IO.BinaryReader b)

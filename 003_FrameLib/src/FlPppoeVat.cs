@@ -49,7 +49,7 @@ namespace FrameLib
 
         public override string ToString()
         {
-            return ClassPrinter.WriteObject(this);
+            return ClassPrinter.WriteObject(this, true);
         }
     }
 }

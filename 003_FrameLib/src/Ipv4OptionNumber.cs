@@ -13,5 +13,6 @@ namespace FrameLib
         EndOfList= 0,
         NoOperation = 1,
         RouterAlert = 20
+        , EndOfOptionList = EndOfList
     };
 }

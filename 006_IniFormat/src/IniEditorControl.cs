@@ -42,7 +42,7 @@ namespace IniFormat
 		}
 
 		private IniInfoCollection info;
-		public IniInfoCollection IniInfo
+		public IniInfoCollection IniInfos
 		{
 			get
 			{ return info; }
@@ -224,7 +224,7 @@ namespace IniFormat
 
 		private void AddValueField( CollapseBox pBox, string pName, string pValue )
 		{
-			IniInfo valueInfo = this.IniInfo[ pBox.Text, pName ];
+			IniInfo valueInfo = this.IniInfos[ pBox.Text, pName ];
 			// A field whose info has no description gets no row at all.
 			if ( valueInfo != null && valueInfo.Description == null )
 				return;

@@ -204,6 +204,13 @@ namespace IniFormat {
 		}
 
 		/// <summary>
+		/// Create a data set with no file name yet, for loading from and saving to streams
+		/// (set FileName before "Save()").
+		/// </summary>
+		public IniFile() : this(null) {
+		}
+
+		/// <summary>
 		/// Return a list of all the category names.
 		/// </summary>
 		public string[] GetAllCategories() {

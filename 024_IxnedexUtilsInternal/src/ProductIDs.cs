@@ -36,7 +36,12 @@ namespace Ixnedex.Utils.Internal
         OneGig = TK3721Family,
         TwoGig = TK3723Family,
         TenGig = TK4721Family,
-        TwoGigPlus = TwoGig | TenGig
+        TwoGigPlus = TwoGig | TenGig,
+
+        // Names other parts write for the sets above.
+        AnyOlt = All, AllOLts = All, FlagsAll = All, Olt = All, OltAndRelatedProducts = All,
+        AllIxlaRixProducts = All,
+        UNSPECIFIED = None
     }
 
     /// <summary>
@@ -101,7 +106,16 @@ namespace Ixnedex.Utils.Internal
         NotTK3713Plus = TK3701Family | TK3711Family,
         ExternalSwitch = TK4D13 | TK4D14 | TK4D15 | TK6D15 | TK80D5 | TK81D5,
         NotExternalSwitch = All & ~ExternalSwitch,
-        Telbezo = TK4315 | TK4D15 | Customer
+        Telbezo = TK4315 | TK4D15 | Customer,
+
+        // Names other parts write for the sets above.
+        AllOnus = All, Any = All,
+        UNSPECIFIED = None,
+        Gigiabit = Gigabit,
+        HasExternalSwitch = ExternalSwitch,
+        _3713Plus = TK3713Plus,
+        AllTk3713 = TK3713Family,
+        _3713_37143Plus = TK3714Family
     }
 
     public static class ProductIDs
@@ -172,12 +186,12 @@ namespace Ixnedex.Utils.Internal
         /// True when the code's chip is in the given set; unknown codes map to None and always give
         /// false.
         /// </summary>
-        public static bool Is(ushort productCode, OltProductIDs productID)
+        public static bool Is(this ushort productCode, OltProductIDs productID)
         {
             return ((ToOltProductID(productCode) & productID) != 0);
         }
 
-        public static bool Is(ushort productCode, OnuProductIDs productID)
+        public static bool Is(this ushort productCode, OnuProductIDs productID)
         {
             return ((ToOnuProductID(productCode) & productID) != 0);
         }

@@ -200,7 +200,14 @@ namespace Ixnedex.Utils.Internal
         Boot,
         App,
         Personality,
-        Diagnostic
+        Diagnostic,
+
+        // Names other parts write for the same load types.
+        Application = App, Application0 = App,
+        Boot0 = Boot,
+        Persistence0 = Personality,
+        Hardware = Personality,
+        Diagnostic0 = Diagnostic
     }
 
     [Flags]

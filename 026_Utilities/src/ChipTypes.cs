@@ -3,7 +3,7 @@ using System;
 namespace Utilities
 {
     [Flags]
-    public enum ChipTypes
+    public enum ChipTypes : long
     {
         /// <summary>
         /// None is zero, so a bitwise test against None is always false; test membership with
@@ -32,6 +32,25 @@ namespace Utilities
         ONU_4701 = 0x00080000,
         OLT_4730 = 0x00100000,
         UnknownOnuType = 0x00200000,
+        /// <summary>
+        /// Chip names 007 uses (ManagementOnu.OnuMaxLinks). TK3713 and TK3723 are the same chips
+        /// as ASIC_3713 and ASIC_3723; the others are bits of their own, above UnknownOnuType,
+        /// which is why the enum is 64-bit.
+        /// </summary>
+        TK3713 = ASIC_3713,
+        TK3723 = ASIC_3723,
+        LynstarOnu1 = 0x00400000,
+        LynstarOnu4 = 0x00800000,
+        LynstarOnu6 = 0x01000000,
+        TK3733 = 0x02000000,
+        TK3723R = 0x04000000,
+        TK3723BC = 0x08000000,
+        TK3751BC = 0x10000000,
+        TK3753BC = 0x20000000,
+        TK3731BCT = 0x40000000,
+        TK3733BCR = 0x80000000,
+        TK3751BCR = 0x100000000,
+        TK3711BCA = 0x200000000,
         /// <summary>
         /// Any_ and ASIC_Any masks with the same bits are equal values, so enum names and parsing
         /// may show either name for that value.
@@ -64,11 +83,11 @@ namespace Utilities
         /// </summary>
         All_2GigOnus = Any_3714 | Any_4315 | Any_3715,
         /// <summary>
-        /// All is the 22 low bits (0x003FFFFF), exactly covering every single chip flag up to
-        /// UnknownOnuType; a new flag above 0x00200000 must widen All or the Not_ masks will
+        /// All is the 34 low bits (0x3FFFFFFFF), exactly covering every single chip flag up to
+        /// TK3711BCA; a new flag above 0x200000000 must widen All or the Not_ masks will
         /// silently drop it.
         /// </summary>
-        All = 0x003FFFFF
+        All = 0x3FFFFFFFF
 
     }
 }

@@ -13,6 +13,14 @@ namespace Utilities
 	/// </summary>
 	public static class ClassPrinter
 	{
+		/// <summary>
+		/// Public fields only.
+		/// </summary>
+		public static string WriteObject(Object o)
+		{
+			return WriteObject(o, false);
+		}
+
 		public static string WriteObject(Object o, bool outputProperties)
 		{
 			StringBuilder sb = new StringBuilder();

@@ -30,6 +30,7 @@ namespace Utilities
 		IgnoreLoadInfo = 0x02
 	}
 	
+#if NEVER_DEFINED_026_PACKATTRIBUTES // duplicate of AutoPacker.PackAttributes (001), which every reader uses
 	[Flags]
 	public enum PackAttributes : int
 	{
@@ -80,4 +81,5 @@ namespace Utilities
 		ParamCountU32 = 0x001020BC,
 		AutonomousFlag = 0x10000000
 	}
+#endif
 }

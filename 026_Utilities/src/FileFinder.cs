@@ -9,9 +9,9 @@ namespace Utilities
     {
       get
       {
-        // File of the executing assembly, taken from its CodeBase URI with the scheme prefix
-        // removed.
-        return new FileInfo(Assembly.GetExecutingAssembly().CodeBase.Replace(@"file:///", ""));
+        // File of the executing assembly, taken from its CodeBase URI. LocalPath keeps the
+        // leading '/' of a Unix path, which removing "file:///" dropped under Mono.
+        return new FileInfo(new System.Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
       }
     }
   }

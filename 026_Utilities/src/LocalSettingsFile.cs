@@ -42,8 +42,23 @@ namespace Utilities
         {
             get
             {
-                return ApplicationDeployment.IsNetworkDeployed;
+                // Mono's System.Deployment has no ApplicationDeployment: loading the type throws
+                // TypeLoadException there, and such a run is never a ClickOnce deployment.
+                try
+                {
+                    return IsNetworkDeployed();
+                }
+                catch (TypeLoadException)
+                {
+                    return false;
+                }
             }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool IsNetworkDeployed()
+        {
+            return ApplicationDeployment.IsNetworkDeployed;
         }
 
         /// <summary>

@@ -15,6 +15,11 @@ namespace Utilities
     public class MacAddress : IComparable, ICloneable, ICanWriteToXml, IPackable, IComparable<MacAddress>, IEquatable<MacAddress>, IHasByteLength
     {
         /// <summary>
+        /// Number of bytes in a MAC address.
+        /// </summary>
+        public const int OctetCount = 6;
+
+        /// <summary>
         /// Gets the MacAddress factory.
         /// </summary>
         public static MacAddressFactory Factory { get { return factory; } }

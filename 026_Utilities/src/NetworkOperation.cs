@@ -16,6 +16,27 @@ namespace Utilities
         /// Combined mask of every operation except DisableOlt; values are single bits so a
         /// SmartAction can hold any mix of them.
         /// </summary>
-        NetworkEnable = EnableOlt | RegisterLinks | EnableAllLinkSlas
+        NetworkEnable = EnableOlt | RegisterLinks | EnableAllLinkSlas,
+
+        /// <summary>
+        /// Names 007 uses for the two steps above: waiting for the links to register, and
+        /// enabling every link.
+        /// </summary>
+        WaitForDiscover = RegisterLinks,
+        EnableAllOnus = EnableAllLinkSlas,
+
+        /// <summary>
+        /// Per-network steps 007 names as the pre/post operations of port, bridge and layer-3
+        /// changes. Each is a bit of its own; ManagementOlt.PerformNetworkOperations acts only on
+        /// the four bits above, so these run no step there.
+        /// </summary>
+        FireDatapathStatusChanges = 16,
+        UpdateCamAndBuildDb = 32,
+        RepullNetwork = 64,
+        Reliable = 128,
+        Upstream = 256,
+        UpstreamAndDownstream = 512,
+        VoiceToData = 1024,
+        PublicTrustedData = 2048
     }
 }

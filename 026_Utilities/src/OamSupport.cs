@@ -8,7 +8,7 @@ namespace Utilities
         /// <summary>
         /// Both bits may be set together to mark support for both OAM types.
         /// </summary>
-        Tek = 0x01,
+        Ixnedex = 0x01,
         Telbezo = 0x02,
     }
 }

@@ -15,6 +15,24 @@ namespace Utilities
         Ipv6ExHdrWindow,
         Ipv6ExHdrChecksum,
         Ipv6ExHdrUrgentPointer,
-        Ipv6ExHdrOptionsAndpadding
+        Ipv6ExHdrOptionsAndpadding,
+
+        /// <summary>
+        /// Presets 007's UtilityOnuLueFieldSelectors maps to a layer, dword, bit and width.
+        /// </summary>
+        IPv4TOS = Ipv4Tos,
+        IPv6Priority = 14,
+        OuterVid,
+        OuterTagType,
+        CDMACName,
+        UDA,
+        InnerDot1p,
+        OuterIPv4TOS,
+        OuterIPv6Priority,
+        InnerVid,
+        InnerTagType,
+        PPPoEDiscoveryPacketCode,
+        PPPoEType,
+        PPPoESessionID
     }
 }

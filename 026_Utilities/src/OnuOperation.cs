@@ -14,6 +14,13 @@ namespace Utilities
         /// ResetOnu | RegisterLinks = 6; ResetNvsOnuAndReregister adds ResetNvs for 7.
         /// </summary>
         ResetAndReregister = ResetOnu | RegisterLinks,
-        ResetNvsOnuAndReregister = ResetNvs | ResetAndReregister
+        ResetNvsOnuAndReregister = ResetNvs | ResetAndReregister,
+
+        /// <summary>
+        /// Names 007's ManagementOnu.PerformOnuOperation uses for the three steps above.
+        /// </summary>
+        WriteDefaults = ResetNvs,
+        Reset = ResetOnu,
+        Reregister = RegisterLinks
     }
 }

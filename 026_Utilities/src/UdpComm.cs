@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using SocketServer;
 
 namespace Utilities
 {
@@ -37,7 +38,7 @@ namespace Utilities
 			
 		#region Events
 
-		public event SimpleEventHandler<byte[]> DataReceived;
+		public event EventHandler<UdpDataReceivedEventArgs> DataReceived;
 
 		#endregion
 
@@ -63,6 +64,29 @@ namespace Utilities
 				commToSock[comm] = sinfo;
 			}
 			return comm;
+		}
+
+		/// <summary>
+		/// Same as GetComm, for callers that hold the two end points.
+		/// </summary>
+		public UdpComm(IPEndPoint local, IPEndPoint remote)
+		{
+			LocalIP = local.Address;
+			LocalPort = local.Port;
+			RemoteIP = remote.Address;
+			RemotePort = remote.Port;
+
+			SocketInfo sinfo = GetSocketForLocal(LocalIP, LocalPort);
+
+			lock (sinfo)
+			{
+				sinfo.UdpComms.Add(this);
+			}
+
+			lock (commToSock)
+			{
+				commToSock[this] = sinfo;
+			}
 		}
 
 		#endregion
@@ -163,7 +187,7 @@ namespace Utilities
 						{
 							// Each matching comm gets the same copied array, so handlers should
 							// not modify it.
-							comm.OnDataReceived(new SimpleEventArgs<byte[]>(newBuffer));
+							comm.OnDataReceived(new UdpDataReceivedEventArgs(newBuffer));
 						}
 					}
 					// Re-arms the receive; if a handler throws, this line is skipped and the
@@ -211,6 +235,21 @@ namespace Utilities
 
 		private UdpComm()
 		{ }
+
+		private ushort nextCorrTag;
+		private readonly object corrTagLock = new object();
+
+		/// <summary>
+		/// Correlation tag for the next request sent through this comm: 0, 1, ... 65535, then 0
+		/// again.
+		/// </summary>
+		public ushort GetNextCorrTag()
+		{
+			lock (corrTagLock)
+			{
+				return nextCorrTag++;
+			}
+		}
 
 		public void Send(byte[] data)
 		{
@@ -277,7 +316,7 @@ namespace Utilities
 		}
 
 
-		protected virtual void OnDataReceived(SimpleEventArgs<byte[]> e)
+		protected virtual void OnDataReceived(UdpDataReceivedEventArgs e)
 		{
 			if (DataReceived != null)
 			{

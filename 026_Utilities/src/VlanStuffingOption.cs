@@ -10,6 +10,10 @@ namespace Utilities
         /// </summary>
         Enable = 1,
         Disable = 0,
-        Default = 2
+        Default = 2,
+        /// <summary>
+        /// 007's name for Enable: insert VLAN tags.
+        /// </summary>
+        Insert = Enable
     }
 }

@@ -27,6 +27,15 @@ namespace Ixnedex.Host.MessageFramework
             this.ClassifierField = classifierField;
         }
 
+        /// <summary>
+        /// A classified structure without a length field.
+        /// </summary>
+        public ClassifiedStructureDescriptor(string shortName, string longName, string description,
+            ICategory category, FieldDescriptor<TClassifier> classifierField)
+            : this(shortName, longName, description, category, null, classifierField)
+        {
+        }
+
         #endregion Constructors
 
         #region Public Members

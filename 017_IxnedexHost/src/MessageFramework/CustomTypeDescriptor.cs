@@ -7,10 +7,17 @@ namespace Ixnedex.Host.MessageFramework
     /// </summary>
     public abstract class CustomTypeDescriptor<TType> : ICustomTypeDescriptor
     {
-        public string ShortName { get; private set; }
-        public string LongName { get; private set; }
-        public string Description { get; private set; }
-        public ICategory Category { get; private set; }
+        public virtual string ShortName { get; private set; }
+        public virtual string LongName { get; private set; }
+        public virtual string Description { get; private set; }
+        public virtual ICategory Category { get; private set; }
+
+        /// <summary>
+        /// For descriptors that override the properties above instead of passing their values.
+        /// </summary>
+        protected CustomTypeDescriptor()
+        {
+        }
 
         public CustomTypeDescriptor(string shortName, string longName, string description, ICategory category)
         {

@@ -19,6 +19,14 @@ namespace Ixnedex.Host.MessageFramework
       IsFlags = isFlags;
     }
 
+    /// <summary>
+    /// An enum whose values are not flags.
+    /// </summary>
+    public EnumDescriptor(string shortName, string longName, string description, ICategory category)
+      : this(shortName, longName, description, category, false)
+    {
+    }
+
     public abstract IEnumerable<EnumEntryDescriptor<TBase>> GetEntries();
 
     #region IEnumDescriptor Members

@@ -31,7 +31,7 @@ namespace Ixnedex.Host.MessageFramework
         /// </summary>
         /// <param name="parent">The parent structure.</param>
         /// <returns>The value of this field in the given structure.</returns>
-        public override object GetValue(object parent)
+        public override TField GetValue(object parent)
         {
             // A null parent is rejected before the type test, because "is" would be false for null
             // and would otherwise surface as a misleading wrong-type error.

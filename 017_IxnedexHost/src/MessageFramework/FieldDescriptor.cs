@@ -11,11 +11,11 @@ namespace Ixnedex.Host.MessageFramework
   {
     #region Properties
 
-    public string ShortName { get; private set; }
+    public virtual string ShortName { get; private set; }
 
-    public string LongName { get; private set; }
+    public virtual string LongName { get; private set; }
 
-    public string Description { get; private set; }
+    public virtual string Description { get; private set; }
 
     /// <summary>
     /// Callers must check HasDefaultValue first; the default implementation throws.
@@ -51,6 +51,21 @@ namespace Ixnedex.Host.MessageFramework
       Description = description;
     }
 
+    /// <summary>
+    /// A field without a description.
+    /// </summary>
+    public FieldDescriptor(string shortName, string longName)
+      : this(shortName, longName, "")
+    {
+    }
+
+    /// <summary>
+    /// For field descriptors that override the name properties instead of passing their values.
+    /// </summary>
+    protected FieldDescriptor()
+    {
+    }
+
     public virtual bool CanGetValue { get { return true; } }
 
     public virtual bool CanSetValue { get { return true; } }
@@ -67,7 +82,7 @@ namespace Ixnedex.Host.MessageFramework
     /// <summary>
     /// Overridden by the two-parameter subclass, which casts the parent to its own type.
     /// </summary>
-    public virtual object GetValue(object parent)
+    public virtual TField GetValue(object parent)
     {
       throw new NotSupportedException();
     }
@@ -123,7 +138,12 @@ namespace Ixnedex.Host.MessageFramework
     {
     }
 
-    public override object GetValue(object parent)
+    public FieldDescriptor(string shortName, string longName)
+      : base(shortName, longName)
+    {
+    }
+
+    public override TField GetValue(object parent)
     {
       if (parent == null) throw new ArgumentNullException("parent");
       // An InvalidCastException results if the parent is not a TParent.

@@ -13,5 +13,37 @@ namespace Ixnedex.Host.MessageFramework
         /// </summary>
         Default,
         Hexadecimal,
+
+        // Further display hints of the message sets; viewers that do not know one show the
+        // field as Default.
+        List,
+        TextBox,
+        Inline,
+        Raw,
+        Input,
+        Table,
+        TableColumns,
+        Plain,
+        Ascii,
+        Advanced,
+        Aggregate,
+        Edit,
+        Expanded,
+        Flags,
+        Full,
+        Hidden,
+        ReadWrite,
+        Reserved,
+        Summarized,
+        TextArea,
+        ValueOnly,
+        VariableFixedList,
+
+        // Second names used by the message sets for the two modes above.
+        Hex = Hexadecimal,
+        Hex8 = Hexadecimal,
+        HexOnly = Hexadecimal,
+        FixedHex = Hexadecimal,
+        Automatic = Default,
     }
 }

@@ -28,6 +28,36 @@ namespace Ixnedex.Host.MessageFramework
         /// <summary>
         /// The field is for OLT only firmware support, and will not be sent to the board.
         /// </summary>
-        OltFirmwareOnly = 4
+        OltFirmwareOnly = 4,
+
+        /// <summary>
+        /// Second names of Optional: the field's presence is read and written through
+        /// GetHasValue/SetHasValue.
+        /// </summary>
+        HasField = Optional,
+        IsOptional = Optional,
+        HasValueFlag = Optional,
+
+        /// <summary>
+        /// Editor hints used by the message sets.
+        /// </summary>
+        Hidden = 8,
+        Fixed = 16,
+        FixedLength = Fixed,
+        ReadOnly = 32,
+        UserDefinable = 64,
+        TransmitFromSubSet = 128,
+        AutomaticComplexHex = 256,
+        TrackChildLength = 512,
+        Required = 1024,
+        List = 2048,
+        IgnoreList = 4096,
+        HasFieldRange = 8192,
+        Custom = 16384,
+        ArraySizesSame = 32768,
+        AlwaysIgnored = 65536,
+        Hex = 131072,
+        Hexadecimal = Hex,
+        HexEdit = 262144,
     }
 }

@@ -33,6 +33,38 @@ namespace Ixnedex.Host.MessageFramework
             this.DelimiterValue = delimiterValue;
         }
 
+        /// <summary>
+        /// A list without limits, count field or delimiter.
+        /// </summary>
+        public ListFieldInfo()
+            : this(null, null, null, null)
+        {
+        }
+
+        /// <summary>
+        /// A list with the given limits and no count field or delimiter.
+        /// </summary>
+        public ListFieldInfo(int? minLength, int? maxLength)
+            : this(minLength, maxLength, null, null)
+        {
+        }
+
+        /// <summary>
+        /// A list with the given limits whose length is given by a count field.
+        /// </summary>
+        public ListFieldInfo(int? minLength, int? maxLength, IFieldDescriptor countField)
+            : this(minLength, maxLength, countField, null)
+        {
+        }
+
+        /// <summary>
+        /// A list without limits whose length is given by a count field.
+        /// </summary>
+        public ListFieldInfo(IFieldDescriptor lenField)
+            : this(null, null, lenField, null)
+        {
+        }
+
         #endregion Constructors
 
         #region Public Properties

@@ -14,13 +14,13 @@ namespace Ixnedex.Host.MessageFramework
     /// </summary>
     public abstract class MessageDescriptor : IMessageDescriptor
     {
-        public System.Type RequestType { get; private set; }
-        public System.Type ResponseType { get; private set; }
-        public ushort MessageID { get; private set; }
-        public string ShortName { get; private set; }
-        public string LongName { get; private set; }
-        public string Description { get; private set; }
-        public ICategory Category { get; private set; }
+        public virtual System.Type RequestType { get; private set; }
+        public virtual System.Type ResponseType { get; private set; }
+        public virtual ushort MessageID { get; private set; }
+        public virtual string ShortName { get; private set; }
+        public virtual string LongName { get; private set; }
+        public virtual string Description { get; private set; }
+        public virtual ICategory Category { get; private set; }
 
         /// <summary>
         /// Subclasses override these to add options or converters; by default they are empty
@@ -43,6 +43,13 @@ namespace Ixnedex.Host.MessageFramework
             LongName = longName;
             Description = description;
             Category = category;
+        }
+
+        /// <summary>
+        /// For descriptors that override the properties above instead of passing their values.
+        /// </summary>
+        protected MessageDescriptor()
+        {
         }
 
         /// <summary>

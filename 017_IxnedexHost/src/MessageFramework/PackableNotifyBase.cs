@@ -37,6 +37,11 @@ namespace Ixnedex.Host.MessageFramework
                 propertyChanged(this, e);
         }
 
+        protected void OnPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
+        }
+
         #endregion Protected Methods
 
         #region INotifyPropertyChanged Interface

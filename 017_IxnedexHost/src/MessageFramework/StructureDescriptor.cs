@@ -13,12 +13,27 @@ namespace Ixnedex.Host.MessageFramework
         /// <summary>
         /// Set once at construction and may be null; it is passed in as given.
         /// </summary>
-        public ILengthFieldInfo LengthFieldInfo { get; private set; }
+        public virtual ILengthFieldInfo LengthFieldInfo { get; private set; }
 
         public StructureDescriptor(string shortName, string longName, string description, ICategory category, ILengthFieldInfo lengthFieldInfo)
             : base(shortName, longName, description, category)
         {
             this.LengthFieldInfo = lengthFieldInfo;
+        }
+
+        /// <summary>
+        /// A structure without a length field.
+        /// </summary>
+        public StructureDescriptor(string shortName, string longName, string description, ICategory category)
+            : this(shortName, longName, description, category, null)
+        {
+        }
+
+        /// <summary>
+        /// For descriptors that override the properties instead of passing their values.
+        /// </summary>
+        protected StructureDescriptor()
+        {
         }
     }
 }

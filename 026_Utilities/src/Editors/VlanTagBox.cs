@@ -31,9 +31,8 @@ namespace Utilities.Editors
             get
             {
                 string[] vals = Text.Split('|');
-                // Parses the three fields from the text; the VID field is cast to byte and passed
-                // where the COS goes, and the COS field where the VID goes.
-                return new VlanTag((ushort)byte.Parse(vals[0]), vals[1] == "1", (Priority)(byte)ushort.Parse(vals[2]));
+                // Parses the three fields from the text "COS|CFI|VID" into VlanTag(vid, cfi, cos).
+                return new VlanTag(ushort.Parse(vals[2]), vals[1] == "1", (Priority)byte.Parse(vals[0]));
             }
 
             set
