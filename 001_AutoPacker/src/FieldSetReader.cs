@@ -114,9 +114,7 @@ namespace AutoPacker
 				{
 					if (fields[i].Name == attrs.countFieldPriorName)
 					{
-						// The length is taken from the field just before the named one, not the
-						// named field itself, so the named field must not be first.
-						int il = Convert.ToInt32(fields[i-1].GetValue(m));
+						int il = Convert.ToInt32(fields[i].GetValue(m));
 						// Masks out flag bits carried in the count; for example a count of 0x8005
 						// with ignore bits 0x8000 gives 5.
 						return (int)(il & (~attrs.countFieldIgnoreBits));

@@ -87,7 +87,7 @@ namespace AutoPacker
                 Debug(info, "No pack attributes on: " + fi + "\n");
                 return PackAttributes.AlwaysPackAndUnpack;
             }
-            return ((MessageFieldAttribute)attrs[0]).PackAttribute;
+            return MessageFieldAttribute.FlagsOf((MessageFieldAttribute)attrs[0], fi);
         }
 
         bool ShouldPack(StringBuilder info, MessageTypes packOn, PackAttributes msgDef)

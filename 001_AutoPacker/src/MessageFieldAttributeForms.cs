@@ -27,12 +27,31 @@ namespace AutoPacker
 		/// <summary>
 		/// Every AutoPackAttributes field is packed and unpacked always; IS_COUNT makes it the count
 		/// of the array that follows and FILL_TO_END reads the array to the end of the data.
+		/// AUTO_SIZE sizes the array from the data: with PREPEND_COUNT by a count before it (a U8
+		/// count, or the field a CountFieldPrior names), without it the array takes the rest of the
+		/// data.
 		/// </summary>
 		public MessageFieldAttribute(AutoPackAttributes autoPackAttrs)
 			: this(PackAttributes.AlwaysPackAndUnpack
 				| ((autoPackAttrs & AutoPackAttributes.IS_COUNT) != 0 ? PackAttributes.CountField : PackAttributes.Never)
-				| ((autoPackAttrs & AutoPackAttributes.FILL_TO_END) != 0 ? PackAttributes.ContinuousStream : PackAttributes.Never))
+				| ((autoPackAttrs & AutoPackAttributes.FILL_TO_END) != 0 ? PackAttributes.ContinuousStream : PackAttributes.Never)
+				| ((autoPackAttrs & (AutoPackAttributes.AUTO_SIZE | AutoPackAttributes.PREPEND_COUNT)) == AutoPackAttributes.AUTO_SIZE
+					? PackAttributes.ContinuousStream : PackAttributes.Never))
 		{
+			prependCount = (autoPackAttrs & AutoPackAttributes.PREPEND_COUNT) != 0;
+		}
+
+		bool prependCount;
+
+		/// <summary>
+		/// The flags the field is packed and unpacked with: a PREPEND_COUNT array gets its U8 count
+		/// written before it, unless a CountFieldPrior names the field that holds its count.
+		/// </summary>
+		internal static PackAttributes FlagsOf(MessageFieldAttribute mfa, System.Reflection.FieldInfo field)
+		{
+			if (mfa.prependCount && field.GetCustomAttributes(typeof(CountFieldPriorAttribute), true).Length == 0)
+				return mfa.PackAttribute | PackAttributes.CountFieldU8;
+			return mfa.PackAttribute;
 		}
 
 		/// <summary>

@@ -35,5 +35,27 @@ namespace AutoPacker
 		/// </summary>
 		AutoMessage = (int)(PackAttributes.AutonomousFlag | PackAttributes.UnpackOnGet),
 		AutonomousFlag = (int)PackAttributes.AutonomousFlag,
+
+		// Names the message classes of OltMessages use for these kinds. A kind that is only a request or
+		// only a reply of no particular operation covers every kind, as DefaultAction.
+		Get = GetMessage, GetRequest = GetMessage, GetResponse = GetMessage, GetReqMsg = GetMessage,
+		GetMessageBits = GetMessage, ReadRequest = GetMessage, RespGetResult = GetMessage,
+		Set = SetMessage, SetRequest = SetMessage, SetResponse = SetMessage, SetReqMsg = SetMessage,
+		SetMessageBits = SetMessage, WriteRequest = SetMessage, OLT_SET_VALUE = SetMessage,
+		Delete = DeleteMessage, Remove = DeleteMessage, ClearMessage = DeleteMessage, DeleteMessageBits = DeleteMessage,
+		Add = AddMessage, Post = AddMessage, AddMessageBits = AddMessage,
+		Action = ActMessage, Command = ActMessage, CmdrCommand = ActMessage, ActionMessageBits = ActMessage,
+		Autonomous = AutoMessage, AutonomousMessage = AutoMessage, Unsolicited = AutoMessage, Asynch = AutoMessage,
+		Notify = AutoMessage, Indication = AutoMessage, IndicationMessage = AutoMessage, Auto = AutoMessage,
+		Automated = AutoMessage, MultiAuto = AutoMessage, AlarmMessageBits = AutoMessage, EventLogMessage = AutoMessage,
+		AutonomousMessageBit = AutonomousFlag,
+		Request = DefaultAction, RequestMessage = DefaultAction, SendMessage = DefaultAction,
+		HostAndOltRequest = DefaultAction, MassMgmtRequest = DefaultAction, MassMgmtResponse = DefaultAction,
+		MeldeRoUtilityToOlt = DefaultAction, OltToMeldeRoUtility = DefaultAction, ConfigMessage = DefaultAction,
+		Response = DefaultAction, Reply = DefaultAction, OltResponse = DefaultAction, Acknowledgement = DefaultAction,
+		Acknowledgment = DefaultAction, Confirmation = DefaultAction, ConfirmMessage = DefaultAction, Raw = DefaultAction,
+		ONU_RESP_OP_B = DefaultAction, TK_OP_ONLY = DefaultAction,
+		// Marks a message of the 16-bit CPU interface; it selects no kind of its own.
+		CPU16 = None,
 	}
 }

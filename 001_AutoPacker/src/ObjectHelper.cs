@@ -431,7 +431,7 @@ namespace AutoPacker
 			if (attrs.Length == 1)
 			{
 				MessageFieldAttribute mfa = (MessageFieldAttribute)attrs[0];
-				pa = mfa.PackAttribute;
+				pa = MessageFieldAttribute.FlagsOf(mfa, field);
 				sizeValue = mfa.SizeValue;
 				sizeFieldName = mfa.SizeBasedOnFieldName;
 			}

@@ -16,11 +16,6 @@ namespace FrameLib
             layer = new FlLayerMldV2();
         }
 
-        public FlFrameMldV2(FlLayerMldV2 mldV2)
-        {
-            layer = mldV2;
-        }
-
         public FlFrameMldV2(BinaryReader b)
             : this()
         {

@@ -12,6 +12,6 @@ namespace FrameLib
         Query = 0x11,
         Report = 0x16,
         Leave = 0x17
-        , LeaveGroup = Leave, QueryResponse = Query
+        , LeaveGroup = Leave, QueryResponse = Report
     };
 }

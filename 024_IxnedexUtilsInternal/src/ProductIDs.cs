@@ -68,6 +68,12 @@ namespace Ixnedex.Utils.Internal
         TK8115 = 0x020000,
         TK81D5 = 0x040000,
         TK3401 = 0x080000,
+        // Boards 012 tests for (OnuQueueConfig, PersTree); no product code maps to these bits, so
+        // Is() is false for them, and All leaves them out.
+        X800_905APC1P4C2 = 0x100000,
+        X800_809A1P4C2 = 0x200000,
+        X800_909A1P4C2 = 0x400000,
+        XG_OCTANE = 0x800000,
         TK3701Family = TK3701,
         TK3711Family = TK3711,
         TK3713Family = TK3713 | TK4D13,

@@ -97,6 +97,8 @@ namespace MiroRa
         /// take this value.
         /// </summary>
         OamTelbezoVlanSpecialTransparent = 0xff,
+        Transparent = OamTelbezoVlanTransparent, Tag = OamTelbezoVlanTag, Translation = OamTelbezoVlanTranslation,
+        Aggregation = OamTelbezoVlanAggregate, Trunk = OamTelbezoVlanTrunk, SpecialTransparent = OamTelbezoVlanSpecialTransparent,
     }
 
     public enum TelbezoMcastLabel : byte
@@ -130,6 +132,7 @@ namespace MiroRa
         FileTxAck = 0x08,
         Churning = 0x09,
         Dba = 0x0A
+        , ExtVarResponse = ExtVarResp
     }
 
     /// <summary>
@@ -203,6 +206,8 @@ namespace MiroRa
         Ipv6DestPrefix,
         Ipv6SrcPrefix,
         Ipv6NextHeader
+        , IpdaV6 = Ipv4v6, IpdaV6Flow = Ipv6FlowLabel, IpdaV6Dest = Ipv6Dest, IpdaV6Src = Ipv6Src,
+        IpdaV6DestPrefix = Ipv6DestPrefix, IpdaV6SrcPrefix = Ipv6SrcPrefix, IpdaV6NextHeader = Ipv6NextHeader
     }
 
     /// <summary>
@@ -272,7 +277,7 @@ namespace MiroRa
     public class DefaultTelbezoVendorExtended : TelbezoVendorExtendedBase
     {
         // pads to 1 oam fragment size with variables
-        [MessageField(PackAttributes.PadAtEnd + PackAttributes.ByteArray)]
+        [MessageField(PackAttributes.PadAtEnd | PackAttributes.ByteArray)]
         public byte[] val = new byte[0];
 
         /// <summary>

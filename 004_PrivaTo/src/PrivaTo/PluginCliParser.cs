@@ -3,7 +3,11 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using AutoPacker;
 using Utilities;
+using TekOpCode = PrivaTo.BeltaraOpCode;
+using TekVendorExtendedBase = PrivaTo.BeltaraVendorExtendedBase;
+using TekVendorExtendedClassifier = PrivaTo.BeltaraVendorExtendedClassifier;
 
+#if NEVER_DEFINED_PLUGINCLIPARSER_TEK_SET_REQUEST // older copy of the Beltara set-request classes (BeltaraVariables.cs, BeltaraVariableBases.cs), written against Tek* enums that exist as Beltara*
 namespace PrivaTo
 {
 	// Token: 0x0200008E RID: 142
@@ -94,6 +98,7 @@ namespace PrivaTo
 	}
 }
 
+#endif
 namespace PrivaTo
 {
 	// Token: 0x20000242 RID: 578
@@ -145,6 +150,7 @@ namespace PrivaTo
 	}
 }
 
+#if NEVER_DEFINED_PLUGINCLIPARSER_TEK_SET_RESPONSE // older copy of the Beltara set request/response classes (Eoam_Set_Response.cs); same OUI and opcode as BeltaraVarSetResp
 namespace PrivaTo
 {
 	// Token: 0x0200024A RID: 586
@@ -312,6 +318,7 @@ namespace PrivaTo
 	}
 }
 
+#endif
 namespace StandardOam
 {
 	// Token: 0x0200008B RID: 139
@@ -371,6 +378,7 @@ namespace StandardOam
 	}
 }
 
+#if NEVER_DEFINED_PLUGINCLIPARSER_TELBEZO_SET_RESPONSE // older copy of TelbezoVariableSetResp (OamTelbezo_GeneralMessaging.cs); same opcode
 namespace MiroRa
 {
 	// Token: 0x02000120 RID: 288
@@ -428,6 +436,7 @@ namespace MiroRa
 	}
 }
 
+#endif
 namespace MiroRa
 {
 	// Token: 0x0200014B RID: 331
@@ -454,6 +463,7 @@ namespace MiroRa
 	}
 }
 
+#if NEVER_DEFINED_PLUGINCLIPARSER_TELBEZO_SET_RESPONSE_CLASSIFIER // classifier of the Telbezo set-response copy above
 namespace MiroRa
 {
 	// Token: 0x02000169 RID: 361
@@ -473,6 +483,7 @@ namespace MiroRa
 	}
 }
 
+#endif
 namespace MiroRa
 {
 	/// <summary>
@@ -548,6 +559,7 @@ namespace MiroRa
 	}
 }
 
+#if NEVER_DEFINED_PLUGINCLIPARSER_TELBEZO_CHURNING_KEY_RESPONSE // older copy of TelbezoChurningKeyResp (OamTelbezo_Churning.cs); same code
 namespace MiroRa
 {
 	// Token: 0x020001E3 RID: 483
@@ -568,3 +580,4 @@ namespace MiroRa
 		public byte[] leftOver = new byte[0];
 	}
 }
+#endif

@@ -284,7 +284,7 @@ namespace PrivaTo
     public class UnknownBeltaraVarSetReqAttrLeaf : BeltaraExtSetReqAttr
     {
         // pads to 1 oam fragment size with variables
-        [MessageField(PackAttributes.PadAtEnd + PackAttributes.ByteArray)]
+        [MessageField(PackAttributes.PadAtEnd | PackAttributes.ByteArray)]
         [CountFieldPrior("length", 128)]
         public byte[] val = new byte[0];
     }

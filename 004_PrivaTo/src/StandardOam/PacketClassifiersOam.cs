@@ -60,6 +60,7 @@ namespace StandardOam
         VarResp,
         Loopback,
         VendorOui = 0xfe
+        , VarResponse = VarResp
     }
 
     // Link event opcodes- Subtype to OAM_OP_EVENT_NOTIF 

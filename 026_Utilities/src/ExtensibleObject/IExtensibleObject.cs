@@ -16,7 +16,23 @@ namespace Utilities.ExtensibleObject
         /// it and must be added separately.
         /// </summary>
         IncludeInAll = 0x0f,
-        TreatAsReference = 0x10
+        TreatAsReference = 0x10,
+
+        // The names the callers use, as combinations of the bits above.
+        /// <summary>What an unmarked public read/write property gets.</summary>
+        Default = IncludeInAll,
+        NotExtensible = None,
+        ExcludeFromAll = None,
+        /// <summary>Back-references (a parent): the clone keeps the same object; not compared, not saved.</summary>
+        DontSave = IncludeInClone | TreatAsReference,
+        Unsortable = IncludeInClone | TreatAsReference,
+        /// <summary>The class writes the member as its own XML element; the generic XML code leaves it out.</summary>
+        SaveAsXmlElement = IncludeInEquality | IncludeInClone | IncludeInBytes,
+        Syncable = IncludeInAll,
+        /// <summary>An enum written to XML by name instead of by number.</summary>
+        EnumString = IncludeInAll | 0x20,
+        /// <summary>Loading fills the object already held (e.g. a list) instead of replacing it.</summary>
+        PreserveObject = IncludeInAll | 0x40
     }
 
     public interface IExtensibleObject : ICloneable

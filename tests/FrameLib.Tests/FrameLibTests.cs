@@ -1,0 +1,180 @@
+using System.Linq;
+using FrameLib;
+using Utilities;
+using Xunit;
+
+namespace FrameLib.Tests
+{
+    public class FrameLibTests
+    {
+        static readonly MacAddress HostMac = new MacAddress("0011-2233-4455");
+        static readonly MacAddress ServerMac = new MacAddress("00AA-BBCC-DDEE");
+        readonly FlLore lore = new FlLore();
+
+        static byte[] Bytes(string hex)
+        {
+            return util.StringToByteArray(hex.Replace(" ", ""));
+        }
+
+        // Ethernet / IPv4 / ICMP echo, packed with lengths, checksums and padding filled in, then parsed back.
+        [Fact]
+        public void IcmpEchoInIpv4PacksToTheWireFormatAndParsesBack()
+        {
+            FlLayerIpv4 ip = new FlLayerIpv4();
+            ip.Source = new IpAddress("10.0.0.1");
+            ip.Dest = new IpAddress("10.0.0.2");
+            ip.Protocol = IpProtocol.Icmp;
+            FlLayerIcmpV4 icmp = new FlLayerIcmpV4();
+            icmp.Echo = new FlLayerIcmpV4DataEcho(7, 1, new byte[] { 1, 2, 3, 4 });
+            FlFrame frame = new FlFrame();
+            frame.Eth.Dest = ServerMac;
+            frame.Eth.Source = HostMac;
+            frame.Eth.Type = EthTypes.Ipv4;
+            frame.Ipv4 = new FlFrameIpv4(ip);
+            frame.Ipv4.IcmpV4 = new FlFrameIcmpV4(icmp);
+
+            frame.FillDynamicFields();
+
+            byte[] expected = Bytes("00AABBCCDDEE 001122334455 0800"
+                + "4500 0020 0000 0000 0101 A5DB 0A000001 0A000002"
+                + "0800 F3F1 0007 0001 01020304"
+                + "0000000000000000000000000000");
+            Assert.Equal(expected, frame.ToBytes());
+
+            FlFrame parsed = new FlFrame(expected);
+            Assert.True(lore.Ipv4.HasSrc(parsed, new IpAddress("10.0.0.1")));
+            Assert.True(lore.Ipv4.HasValidChecksum(parsed));
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, parsed.Ipv4.IcmpV4.IcmpV4.Echo.Data.ToArray());
+            Assert.Equal(14, parsed.Trailer.Count);
+            Assert.Equal("Eth Ipv4 IcmpV4 ", parsed.GetProtocolString());
+        }
+
+        // The DHCP discover of the factory: broadcast, UDP 68 -> 67, BOOTP with the magic cookie,
+        // message type Discover and the end option.
+        [Fact]
+        public void DhcpDiscoverFromTheFactoryParsesAsBootp()
+        {
+            FlFrame frame = new FlFactoryDhcpV4().Discovery(HostMac, 0x12345678);
+
+            FlFrame parsed = new FlFrame(frame.ToBytes());
+
+            Assert.True(lore.Eth.HasDest(parsed, MacAddress.Broadcast));
+            Assert.True(lore.Ipv4.HasValidChecksum(parsed));
+            FlLayerUdp udp = parsed.Ipv4.Udp.Udp;
+            Assert.Equal(FlUdpPorts.Dhcpv4Server, udp.DestinationPort);
+            // 8 UDP bytes + 236 fixed BOOTP bytes + cookie 4 + message type 3 + end 1.
+            Assert.Equal(252, udp.UdpLength);
+            Assert.Equal(udp.Checksum, udp.CalculateV4Checksum(parsed.Ipv4.Ipv4, parsed.Ipv4.Udp.BootP.BootP));
+            FlLayerBootP bootp = parsed.Ipv4.Udp.BootP.BootP;
+            Assert.Equal(0x12345678u, bootp.Xid);
+            Assert.Equal(HostMac, bootp.ChAddr);
+            Assert.IsType<FlBootpMagicCookie>(bootp.Options[0]);
+            Assert.Equal(FlDhcpMessageType.DhcpDiscover, ((FlBootpDhcpOption)bootp.Options[1]).MessageType);
+            Assert.Equal(FlBootpOptionType.End, bootp.Options.Last().Type);
+        }
+
+        // An IGMPv2 join on a VLAN: classified by the lore as a report for the group, from the
+        // sender, with router alert and valid checksums.
+        [Fact]
+        public void IgmpV2JoinOnAVlanIsClassifiedAsAReport()
+        {
+            IpAddress group = new IpAddress("239.1.1.1");
+            FlUtilSourceIpv4 host = new FlUtilSourceIpv4(HostMac, new IpAddress("10.0.0.5"),
+                new FlEthVlan(EthTypes.CVlan, new VlanTag(100)));
+            FlFrame join = new FlFactoryIgmpV2().Join(host, group);
+
+            FlFrame parsed = new FlFrame(join.ToBytes());
+
+            Assert.Equal(100, parsed.Eth.Vlans.Single().Vlan.Vid);
+            Assert.True(lore.IgmpV2.HasSrc(parsed, host));
+            Assert.True(lore.IgmpV2.IsReport(parsed));
+            Assert.False(lore.IgmpV2.IsQuery(parsed));
+            Assert.True(lore.IgmpV2.HasGrp(parsed, group));
+            Assert.True(lore.IgmpV2.HasValidChecksum(parsed));
+            Assert.True(lore.Ipv4.HasRouterAlert(parsed));
+            Assert.Equal(new MacAddress("0100-5E01-0101"), parsed.Eth.Dest);
+        }
+
+        // An MLDv1 done message (hop-by-hop router alert + padding, then MLD) is read back as MLDv1
+        // and classified as a leave.
+        [Fact]
+        public void MldV1LeaveWithHopByHopHeaderIsClassifiedAsLeave()
+        {
+            Ipv6Address group = new Ipv6Address("FF0E::1:2");
+            FlUtilSourceIpv6 host = new FlUtilSourceIpv6(HostMac, new Ipv6Address("FE80::1"));
+            FlFrame leave = new FlFactoryMldV1().Leave(host, group);
+
+            FlFrame parsed = new FlFrame(leave.ToBytes());
+
+            Assert.IsType<FlIpv6ExtHdrHopByHop>(parsed.Ipv6.Ipv6.ExtHdrs.Single());
+            Assert.True(lore.Ipv6.HasRouterAlert(parsed, RouterAlert.Mld));
+            Assert.True(lore.MldV1.IsLeave(parsed));
+            Assert.True(lore.MldV1.HasGrp(parsed, group));
+            Assert.True(lore.MldV1.HasValidChecksum(parsed));
+        }
+
+        // A neighbour solicitation from the ICMPv6 factory carries a checksum over the IPv6
+        // pseudo-header; parsed back it is an ICMPv6 neighbour solicitation for the target.
+        [Fact]
+        public void NeighborSolicitationChecksumCoversThePseudoHeader()
+        {
+            Ipv6Address src = new Ipv6Address("FE80::1");
+            Ipv6Address dst = new Ipv6Address("FF02::1:FF00:2");
+            Ipv6Address target = new Ipv6Address("FE80::2");
+            FlFrame frame = new FlFactoryIcmpV6().NeighborSolicitation(HostMac, new MacAddress("3333-FF00-0002"), src, dst, target);
+
+            byte[] bytes = frame.ToBytes();
+            // The ICMPv6 message starts after Ethernet (14) and IPv6 (40) headers; 24 bytes long.
+            byte[] pseudo = src.ToArray().Concat(dst.ToArray())
+                .Concat(new byte[] { 0, 0, 0, 24, 0, 0, 0, 58 })
+                .Concat(bytes.Skip(54).Take(24)).ToArray();
+            Assert.Equal(0, IPV4HeaderCheckSum.CalculateIpV4HeaderChecksum(pseudo));
+
+            FlFrame parsed = new FlFrame(bytes);
+            Assert.Equal(target, parsed.Ipv6.IcmpV6.IcmpV6.NeighborSolicitation.TargetAddress);
+            Assert.Equal(24, parsed.Ipv6.Ipv6.Header.PayloadLength);
+        }
+
+        // PPPoE discovery offer: the tags come back with their types and the payload length.
+        [Fact]
+        public void PppoeOfferCarriesServiceAndConcentratorNames()
+        {
+            FlFrame offer = new FlFactoryPppoeDiscovery().Offer(ServerMac, HostMac, "internet", "ac1");
+
+            FlFrame parsed = new FlFrame(offer.ToBytes());
+
+            FlLayerPppoeDiscovery pppoe = parsed.PppoeDiscovery.Pppoe;
+            Assert.Equal(FlPppoeCode.Pado, pppoe.Code);
+            Assert.Equal(4 + 8 + 4 + 3, pppoe.Length);
+            Assert.Equal("internet", ((FlPppoeTagServiceName)pppoe.Tags[0]).Name);
+            Assert.Equal(FlPppoeTagType.AccessConcentratorName, pppoe.Tags[1].Type);
+        }
+
+        // The property grid shows a frame as its layers plus the trailer.
+        [Fact]
+        public void PropertyGridShowsTheLayersOfAFrame()
+        {
+            FlFrame frame = new FlFactoryArp().ArpRequest(HostMac, new IpAddress("10.0.0.1"), new IpAddress("10.0.0.2"));
+
+            var names = System.ComponentModel.TypeDescriptor.GetProperties(frame)
+                .Cast<System.ComponentModel.PropertyDescriptor>().Select(p => p.Name);
+
+            Assert.Equal(new[] { "Eth", "Arp", "Trailer" }, names);
+        }
+
+        // A frame cut inside the IPv4 payload: the IPv4 header parses, the UDP layer cannot be read,
+        // so the bytes after the IP header stay in the trailer and no UDP layer is made.
+        [Fact]
+        public void TruncatedUdpPayloadIsLeftInTheTrailer()
+        {
+            FlFrame frame = new FlFactoryDhcpV4().Discovery(HostMac, 1);
+            byte[] cut = frame.ToBytes().Take(14 + 20 + 5).ToArray();
+
+            FlFrame parsed = new FlFrame(cut);
+
+            Assert.NotNull(parsed.Ipv4);
+            Assert.Null(parsed.Ipv4.Udp);
+            Assert.Equal(5, parsed.Trailer.Count);
+        }
+    }
+}

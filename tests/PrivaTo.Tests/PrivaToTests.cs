@@ -1,0 +1,89 @@
+using System.IO;
+using AutoPacker;
+using MiroRa;
+using PrivaTo;
+using StandardOam;
+using Utilities;
+using Xunit;
+
+namespace PrivaTo.Tests
+{
+    public class PrivaToTests
+    {
+        // OAMPDU header: slow-protocols multicast, source, EtherType 0x8809, subtype 3, flags 0x0050.
+        const string Header = "0180C2000002 001122334455 8809 03 0050";
+
+        static byte[] Bytes(string hex)
+        {
+            return util.StringToByteArray(hex.Replace(" ", ""));
+        }
+
+        static OamFrameHeader Unpack(byte[] frame)
+        {
+            BigEndianBinaryReader reader = new BigEndianBinaryReader(new MemoryStream(frame));
+            return (OamFrameHeader)SendingUtil.Default.AutoUnpackByClassification(
+                typeof(OamFrameHeader), reader, MessageTypes.GetMessage, MessageTypes.OnlyUnpack);
+        }
+
+        // A Beltara (OUI 00-0D-B6) variable request for one attribute leaf, ended by the
+        // termination branch: packed by AutoPacker to the OAM bytes, and classified back.
+        [Fact]
+        public void BeltaraVariableRequestPacksToTheOamBytesAndUnpacksByClassification()
+        {
+            BeltaraVariableGet get = new BeltaraVariableGet();
+            get.src = new MacAddress("0011-2233-4455");
+            get.flags = OamFlags.LocalStable | OamFlags.RemoteStable;
+            get.opcode = OamOpCode.VendorOui;
+            get.oui = Oui.Tek;
+            get.op = BeltaraOpCode.ExtVarRequest;
+            BeltaraExtVariableRequest txFrames = new BeltaraExtVariableRequest();
+            txFrames.branch = BeltaraBranch.OamBeltaraBranchAttribute;
+            txFrames.leaf = BeltaraLeafs.OamExtAttrTxFrames;
+            get.vars = new BeltaraVariableGetBase[] { txFrames, new BeltaraVariableGetEnd() };
+
+            MemoryStream ms = new MemoryStream();
+            get.Pack(new BigEndianBinaryWriter(ms), MessageTypes.SetMessage);
+
+            // Code 0xFE, OUI, Beltara opcode 1 (variable request), branch 7 leaf 0x0002, branch 0.
+            byte[] expected = Bytes(Header + "FE 000DB6 01 07 0002 00");
+            Assert.Equal(expected, ms.ToArray());
+
+            BeltaraVariableGet parsed = Assert.IsType<BeltaraVariableGet>(Unpack(expected));
+            Assert.Equal(Oui.Tek, parsed.oui);
+            Assert.Equal(2, parsed.vars.Length);
+            Assert.Equal(BeltaraLeafs.OamExtAttrTxFrames, Assert.IsType<BeltaraExtVariableRequest>(parsed.vars[0]).leaf);
+            Assert.IsType<BeltaraVariableGetEnd>(parsed.vars[1]);
+        }
+
+        // A Telbezo (OUI 11-11-11) extended variable response: the container's width byte bounds
+        // the firmware version value.
+        [Fact]
+        public void TelbezoFirmwareVersionResponseIsReadWithinItsWidth()
+        {
+            // Code 0xFE, OUI, Telbezo opcode 2 (variable response), branch 0xC7 leaf 0x0002 width 2.
+            byte[] frame = Bytes(Header + "FE 111111 02 C7 0002 02 0310");
+
+            TelbezoVariableGetResponse parsed = Assert.IsType<TelbezoVariableGetResponse>(Unpack(frame));
+
+            OamFirmwareVerResponse firmware = Assert.IsType<OamFirmwareVerResponse>(parsed.vars[0]);
+            Assert.Equal(2, firmware.length);
+            Assert.Equal(new byte[] { 0x03, 0x10 }, firmware.firm.version);
+        }
+
+        // A standard event notification: sequence number, an organization specific event TLV
+        // (its length counts its own header) and the end TLV, which takes the padding.
+        [Fact]
+        public void EventNotificationTlvsAreSplitByTheirLengths()
+        {
+            byte[] frame = Bytes(Header + "01 0005 FE 07 000DB6 AABB 00 000000");
+
+            OamLinkEventTlv parsed = Assert.IsType<OamLinkEventTlv>(Unpack(frame));
+
+            Assert.Equal(5, parsed.seqNum);
+            OamOneLinkEventTlvVendor vendor = Assert.IsType<OamOneLinkEventTlvVendor>(parsed.tlvs[0]);
+            Assert.Equal(Oui.Tek, vendor.oui);
+            Assert.Equal(new byte[] { 0xAA, 0xBB }, vendor.val);
+            Assert.Equal(3, Assert.IsType<OamOneLinkEventTlvEnd>(parsed.tlvs[1]).val.Length);
+        }
+    }
+}
