@@ -144,6 +144,14 @@ namespace AutoPacker
             PackAttributes msgDef = GetMsgDef(msgType, curAttrs);
             if (!CanUnpackField(b, msgType, msgDef, curAttrs)) return;
 
+            // The writer puts a U8, U16 or U32 count before an array whose flags ask for one
+            // (FieldSetWriter.PackCountAttributes); that count is the length.
+            if ((curAttrs.pa & (PackAttributes.CountFieldU8 | PackAttributes.CountFieldU16 | PackAttributes.CountFieldU32)) != 0)
+            {
+                HandleCountField(m, b, field, curAttrs.pa);
+                length = ((Array)field.GetValue(m)).Length;
+            }
+
             // A length of -1 reads one element at a time until the stream ends or an element's
             // class has EndContinuousUnpackAttribute.
             if (length == -1)

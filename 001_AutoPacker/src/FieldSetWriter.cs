@@ -38,6 +38,23 @@ namespace AutoPacker
         }
 
         /// <summary>
+        /// Writes the first numToWrite public fields in declaration order; a negative count writes
+        /// them all.
+        /// </summary>
+        public void WritePublicFields(StringBuilder info, object m, BinaryWriter b, int numToWrite, MessageTypes packOn, MessageTypes mask)
+        {
+            int i = 0;
+            foreach (FieldInfo fi in Utilities.FieldGetter.GetFieldsInDeclareOrder(m.GetType()))
+            {
+                if (i++ == numToWrite)
+                {
+                    return;
+                }
+                fieldWriter.WriteField(info, fi.GetValue(m), b, packOn, mask);
+            }
+        }
+
+        /// <summary>
         /// Packs the fields of an object in declaration order, honouring the message field attributes.
         /// </summary>
         public void AutoPack(StringBuilder info, object m, BinaryWriter b, MessageTypes msgType, MessageTypes mask)

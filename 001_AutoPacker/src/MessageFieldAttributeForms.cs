@@ -17,6 +17,14 @@ namespace AutoPacker
 		}
 
 		/// <summary>
+		/// Two flag sets, e.g. a field description and a message context: the field has both.
+		/// </summary>
+		public MessageFieldAttribute(PackAttributes packAttrs, PackAttributes morePackAttrs)
+			: this(packAttrs | morePackAttrs)
+		{
+		}
+
+		/// <summary>
 		/// The flags as a number, e.g. 0x20BC for Param.
 		/// </summary>
 		public MessageFieldAttribute(int packAttrs)

@@ -215,6 +215,15 @@ namespace AutoPacker
 			WritePublicFields(m, b, MessageTypes.OnlyPack);
 		}
 
+		/// <summary>
+		/// Writes only the first numToWrite public fields in declaration order, the counterpart of
+		/// ReadPublicFields(m, b, numToRead).
+		/// </summary>
+		public void WritePublicFields(Object m, BinaryWriter b, int numToWrite)
+		{
+			fieldSetWriter.WritePublicFields(new StringBuilder(), m, b, numToWrite, MessageTypes.OnlyPack, MessageTypes.OnlyPack);
+		}
+
 		public void WritePublicFields(Object m, BinaryWriter b, MessageTypes packOn)
 		{
 			WritePublicFields(m, b, packOn, MessageTypes.OnlyPack);

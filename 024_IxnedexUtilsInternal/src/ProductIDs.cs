@@ -17,6 +17,10 @@ namespace Ixnedex.Utils.Internal
         TK4721 = 0x08,
         TK4730 = 0x10,
         TK4731 = 0x20,
+        // Products OnuRuleCommon (014) tests for; no product code maps to these bits, so Is() is
+        // false for them, and All leaves them out.
+        XPON = 0x40,
+        FPON = 0x80,
         TK3721Family = 
                  TK3721 |
                  TK21C2,
@@ -74,6 +78,12 @@ namespace Ixnedex.Utils.Internal
         X800_809A1P4C2 = 0x200000,
         X800_909A1P4C2 = 0x400000,
         XG_OCTANE = 0x800000,
+        // ONU families OnuRuleCommon (014) tests for; no product code maps to these bits, so Is()
+        // is false for them, and All leaves them out.
+        Ixnedex_As01 = 0x1000000,
+        Ixnedex_As05 = 0x2000000,
+        Ixnedex_Ac2k = 0x4000000,
+        Ixnedex_Ac5k = 0x8000000,
         TK3701Family = TK3701,
         TK3711Family = TK3711,
         TK3713Family = TK3713 | TK4D13,

@@ -57,6 +57,26 @@ namespace AutoPacker.Tests
         public ShapeClassifierAttribute() { }
     }
 
+    // A variable container: the array after the width field takes its count from it (flag bit 7
+    // masked off), then an array with a count before it and one taking the rest.
+    public class Container : AutoPackable
+    {
+        [MessageField]
+        public ushort leaf;
+
+        [MessageField]
+        public byte length;
+
+        [MessageField, CountFieldPrior("length", 0x80)]
+        public byte[] val = new byte[0];
+
+        [MessageField(AutoPackAttributes.BY_REF | AutoPackAttributes.AUTO_SIZE | AutoPackAttributes.PREPEND_COUNT)]
+        public ushort[] words = new ushort[0];
+
+        [MessageField(AutoPackAttributes.BY_REF | AutoPackAttributes.AUTO_SIZE)]
+        public byte[] rest = new byte[0];
+    }
+
     public class AutoPackerTests
     {
         static byte[] PackSet(AutoPackable message)
@@ -102,6 +122,23 @@ namespace AutoPacker.Tests
 
             Assert.Throws<UnpackedIDWithWrongIdentifier>(() =>
                 new Reading().Unpack(new BigEndianBinaryReader(new MemoryStream(bytes)), MessageTypes.GetMessage));
+        }
+
+        [Fact]
+        public void ArraysAreSizedByTheNamedCountFieldByACountBeforeThemOrByTheRestOfTheData()
+        {
+            Container sent = new Container { leaf = 0x00AC, length = 0x82, val = new byte[] { 1, 2 }, words = new ushort[] { 0x0304 }, rest = new byte[] { 9 } };
+
+            byte[] bytes = PackSet(sent);
+
+            Assert.Equal(new byte[] { 0x00, 0xAC, 0x82, 1, 2, 1, 0x03, 0x04, 9 }, bytes);
+
+            Container got = new Container();
+            got.Unpack(new BigEndianBinaryReader(new MemoryStream(bytes)), MessageTypes.GetMessage);
+
+            Assert.Equal(new byte[] { 1, 2 }, got.val);
+            Assert.Equal(new ushort[] { 0x0304 }, got.words);
+            Assert.Equal(new byte[] { 9 }, got.rest);
         }
 
         [Fact]

@@ -55,6 +55,41 @@ namespace PrivaTo.Tests
             Assert.IsType<BeltaraVariableGetEnd>(parsed.vars[1]);
         }
 
+        // A Beltara set request: the containers are counted before the list; an attribute value
+        // is bounded by its length, an action without arguments has width 0x80.
+        [Fact]
+        public void BeltaraSetRequestCountsItsContainersAndBoundsTheirValues()
+        {
+            BeltaraVariableSetRequest set = new BeltaraVariableSetRequest();
+            set.src = new MacAddress("0011-2233-4455");
+            set.flags = OamFlags.LocalStable | OamFlags.RemoteStable;
+            set.opcode = OamOpCode.VendorOui;
+            set.oui = Oui.Tek;
+            set.op = BeltaraOpCode.SetRequest;
+            BeltaraVarSetReqAttrDynLearnAgeLimit ageLimit = new BeltaraVarSetReqAttrDynLearnAgeLimit();
+            ageLimit.branch = BeltaraBranch.OamBeltaraBranchAttribute;
+            ageLimit.leaf = BeltaraLeafs.OamExtAttrDynLearnAgeLimit;
+            ageLimit.length = 2;
+            ageLimit.ageLimit = 300;
+            BeltaraVarSetReqActionEraseNvs erase = new BeltaraVarSetReqActionEraseNvs();
+            erase.branch = BeltaraBranch.OamBeltaraBranchAction;
+            erase.act = BeltaraActions.OamExtActEraseNvs;
+            erase.length = 0x80;
+            set.vars = new BeltaraVarSetReqBase[] { ageLimit, erase, new BeltaraVariableSetReqEnd() };
+
+            MemoryStream ms = new MemoryStream();
+            set.Pack(new BigEndianBinaryWriter(ms), MessageTypes.SetMessage);
+
+            // Beltara opcode 3 (set request), 3 containers, attribute 0x0083 = 300, action 0x0095, end.
+            byte[] expected = Bytes(Header + "FE 000DB6 03 03 07 0083 02 012C 09 0095 80 00");
+            Assert.Equal(expected, ms.ToArray());
+
+            BeltaraVariableSetRequest parsed = Assert.IsType<BeltaraVariableSetRequest>(Unpack(expected));
+            Assert.Equal(300, Assert.IsType<BeltaraVarSetReqAttrDynLearnAgeLimit>(parsed.vars[0]).ageLimit);
+            Assert.Empty(Assert.IsType<BeltaraVarSetReqActionEraseNvs>(parsed.vars[1]).val);
+            Assert.IsType<BeltaraVariableSetReqEnd>(parsed.vars[2]);
+        }
+
         // A Telbezo (OUI 11-11-11) extended variable response: the container's width byte bounds
         // the firmware version value.
         [Fact]

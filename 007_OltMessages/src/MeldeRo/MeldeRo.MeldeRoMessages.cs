@@ -5,6 +5,7 @@ using Utilities;
 using AutoPacker;
 using OltMessages;
 using OltCommunicationLib;
+using ReturnCodes = OltMessages.ReturnCodes;
 
 namespace MeldeRo
 {
@@ -53,7 +54,7 @@ namespace MeldeRo
         public AutoPackMessage msg;             // length in len - msgId - corrTag - 4 bytes
         public bool IsNotOkResponse()
         {
-            return ReturnCodes.OK != rc;
+            return ReturnCodes.Ok != rc;
         }
     }
 
@@ -82,6 +83,14 @@ namespace MeldeRo
         {
             get;
             private set;
+        }
+
+        /// <summary>
+        /// A request: the associated type is MessageTypes.Request.
+        /// </summary>
+        public TkMessageClassifierAttribute(ushort messageID)
+            : this(messageID, MessageTypes.Request)
+        {
         }
 
         public TkMessageClassifierAttribute(ushort messageID, MessageTypes assocType)
@@ -129,6 +138,20 @@ namespace MeldeRo
             }
             catch (NotSupportedException)
             { } // happens for dynamic assemblies
+            catch (ReflectionTypeLoadException e)
+            {
+                // Some types could not be loaded (under Mono, those built on WPF); the public
+                // types that did load are scanned.
+                foreach (Type t in e.Types)
+                {
+                    if (t == null || !t.IsVisible)
+                        continue;
+                    foreach (TkMessageClassifierAttribute attr in t.GetCustomAttributes(typeof(TkMessageClassifierAttribute), false))
+                    {
+                        FixUpOne(attr, t);
+                    }
+                }
+            }
         }
 
         /// <summary>

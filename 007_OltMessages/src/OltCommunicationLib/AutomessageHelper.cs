@@ -167,7 +167,7 @@ namespace OltCommunicationLib
             }
         }
 
-        void myOlt_OnAutonomousMessageSeen(object sender, OltMessaging.TkAutoMessageEventArgs e)
+        void myOlt_OnAutonomousMessageSeen(object sender, TkAutoMessageEventArgs e)
         {
             // Types are matched exactly by GetType, so subclasses of a listed type are not
             // captured.

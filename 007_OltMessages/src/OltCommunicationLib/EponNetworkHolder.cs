@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 using OltMessages;
 using System.Collections.Concurrent;

@@ -50,7 +50,7 @@ namespace OltCommunicationLib
                     }
                 }
 
-                this.State = gotAall ? MessageCorellatorState.Complete : MessageCorellatorState.Multi;
+                this.State = gotAall ? MessageCorellatorState.Complete : MessageCorellatorState.CollectingMultiPart;
             }
             else
             {

@@ -117,6 +117,18 @@ public void RegisterMessageSet(IMessageSet messageSet)
 {
   MessageManagement = new MessageManagement(messageSet);
 }
+public void RegisterMessageManagement(MessageManagement messageManagement)
+{
+  MessageManagement = messageManagement;
+}
+/// <summary>
+/// Handles the bytes as if the OLT had sent them: they raise the same events as received
+/// traffic and complete a waiting transaction with the same correlation tag.
+/// </summary>
+public void SpoofMessageReceive(byte[] bytes)
+{
+  ReactToAnyMessageReceived(bytes);
+}
 
 public void Connect()
 {
@@ -224,7 +236,7 @@ public SendMessageResponse Send(IMessageRequest request, IMessageResponse respon
     }
   }
 
-  return new SendMessageResponse(request, responseToFill, sendRawResponse.SentBytes, sendRawResponse.ReceivedBytes, sendRawResponse.SentHeader, sendRawResponse.ReceivedHeader);
+  return new SendMessageResponse(request, responseToFill, sendRawResponse.SentBytes, sendRawResponse.ReceivedBytes, sendRawResponse.SentHeader, sendRawResponse.ReceivedHeader) { MessageManagement = MessageManagement };
 }
 public SendRawMessageResponse SendRaw(byte[] request)
 {
@@ -241,6 +253,7 @@ public SendRawMessageResponse SendRaw(byte[] request, TimeSpan timeout)
 
   var requestHeader = MessageHeader.UnpackTx(request);
   var result = SendRawInternal(request, requestHeader, timeout);
+  result.MessageManagement = MessageManagement;
 
   // Only SendRaw can throw on a failed return code; Send returns the result either way.
   if ( Settings.ThrowExceptionOnFailedReturnCodes &&
@@ -309,6 +322,18 @@ private void AssignSerialConnection(SerialPortBase port)
   hostSerialProcessor.Start();
 }
 private SendRawMessageResponse SendRawInternal(byte[] requestBytes, MessageHeader requestHeader, TimeSpan timeout)
+{
+  // A reply saying the OLT had no OAM bandwidth sends the request again, up to
+  // OamBandwidthErrorRetries more times.
+  var response = SendRawWithTimeoutRetries(requestBytes, requestHeader, timeout);
+  for ( int r = 0; r < Settings.OamBandwidthErrorRetries &&
+                   response.ReceivedHeader != null &&
+                   response.ReceivedHeader.HasReturnCode &&
+                   response.ReceivedHeader.ReturnCode == ReturnCodes.NoOAMBandwidth; ++r )
+    response = SendRawWithTimeoutRetries(requestBytes, requestHeader, timeout);
+  return response;
+}
+private SendRawMessageResponse SendRawWithTimeoutRetries(byte[] requestBytes, MessageHeader requestHeader, TimeSpan timeout)
 {
   // A zero timeout skips the retry loop and sends exactly once. Otherwise each timeout is retried
   // TimeoutRetries times, and the final call below lets its timeout exception reach the caller, so
@@ -400,7 +425,7 @@ private void TransmitBytes(byte[] bytes)
       throw new InvalidOperationException();
   }
 }
-private ushort RequestCorrTag()
+public ushort RequestCorrTag()
 {
   lock ( corrTagSync )
   {
@@ -505,7 +530,7 @@ private void ReactToResponseMessageReceived(MessageHeader header, byte[] bytes)
   else
     OnUncorrelatedResponseReceived(new UncorrelatedResponseEventArgs(GetTimeStamp(), bytes, header));
 }
-private TimeSpan GetTimeStamp()
+public TimeSpan GetTimeStamp()
 {
   var ticksInMicro = stopWatch.Ticks_us - stopWatchTicksAtStart;
   // The stopwatch counts microseconds, and TimeSpan ticks are 100 ns. For example, 1500 µs becomes

@@ -81,12 +81,29 @@ namespace OltCommunicationLib
             }
         }
 
-        public OltMessages.ReturnCodes ReturnCode
+        public ReturnCodes ReturnCode
         {
             get
             {
                 return ReceivedHeader.ReturnCode;
             }
+        }
+
+        /// <summary>
+        /// The message set the sent bytes belong to; null when not known.
+        /// </summary>
+        public MessageManagement MessageManagement { get; private set; }
+
+        public MessageHeader SentHeader { get; private set; }
+
+        public byte[] SentBytes { get; private set; }
+
+        public FailedReturnCodeException(MessageManagement messageManagement, MessageHeader sentHeader, byte[] sentBytes, MessageHeader receivedHeader, byte[] receivedBytes)
+            : this(receivedHeader, receivedBytes)
+        {
+            this.MessageManagement = messageManagement;
+            this.SentHeader = sentHeader;
+            this.SentBytes = sentBytes;
         }
 
         /// <summary>

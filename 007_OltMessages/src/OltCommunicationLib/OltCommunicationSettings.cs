@@ -11,6 +11,10 @@ namespace OltCommunicationLib
 		public TimeSpan DefaultResponseTimeout { get; set; }
 		public TimeSpan DelayBetweenMessages { get; set; }
 		public int TimeoutRetries { get; set; }
+		/// <summary>
+		/// How often a request is sent again when the reply says the OLT had no OAM bandwidth.
+		/// </summary>
+		public int OamBandwidthErrorRetries { get; set; }
 
 		public bool ThrowExceptionOnFailedReturnCodes { get; set; }
 

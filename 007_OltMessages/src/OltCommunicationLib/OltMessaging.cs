@@ -16,6 +16,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Utilities;
+using Message = OltMessages.Message;
+using ByteConverter = Utilities.ByteConverter;
 
 namespace OltCommunicationLib
 {
@@ -52,7 +54,7 @@ namespace OltCommunicationLib
     /// can happen at ANY time, there is no guarantee except the mutual exclusion.
     /// </para>
     /// </remarks>
-    public class OltMessaging : ILegacyOltComm
+    public partial class OltMessaging : ILegacyOltComm
     {
         #region constants
 
@@ -824,7 +826,7 @@ namespace OltCommunicationLib
                         // Out-of-bandwidth errors back off for the bandwidth timeout and then use
                         // their own retry budget first. Only when that budget is spent does the
                         // failure fall through to the normal retry count.
-                        if (((FailedReturnCodeException)e).ReturnCode == ReturnCodes.emsOutOfBandwidth )
+                        if (((FailedReturnCodeException)e).ReturnCode == ReturnCodes.NoOAMBandwidth )
                         {
                             Statistics.OamOutOfBandwidthBackoffMs += (uint)ds.OutOfBandwdithTimeout;
                             Thread.Sleep(ds.OutOfBandwdithTimeout);
@@ -1446,7 +1448,7 @@ namespace OltCommunicationLib
           
 
             // Sequence 0 with success is a complete single-part autonomous message.
-            if (seqnum == 0 && rc == ReturnCodes.emsSuccess)
+            if (seqnum == 0 && rc == ReturnCodes.Ok)
             {
                 //This message has no data, just alert someone and move on...
                 try
@@ -1464,7 +1466,7 @@ namespace OltCommunicationLib
                 return;
             }
             
-            if (rc == ReturnCodes.emsContinuationExpected && seqnum == 0)
+            if (rc == ReturnCodes.MultiPart && seqnum == 0)
             {
                 //we interpret this as being started, so fall through
                 lock (multiAutonomousBuffer)
@@ -1488,7 +1490,7 @@ namespace OltCommunicationLib
                     }
                 }
             }
-            else if (rc == ReturnCodes.emsContinuationExpected && seqnum != 0)
+            else if (rc == ReturnCodes.MultiPart && seqnum != 0)
             {
                 MultiAutoBufferElement phase1Element = null;
                 lock (multiAutonomousBuffer)
@@ -1522,7 +1524,7 @@ namespace OltCommunicationLib
 
                 }
             }
-            else if (rc == ReturnCodes.emsSuccess && seqnum != 0)
+            else if (rc == ReturnCodes.Ok && seqnum != 0)
             {
                 MultiAutoBufferElement phase1Element = null;
                 lock (multiAutonomousBuffer)
@@ -1597,7 +1599,7 @@ namespace OltCommunicationLib
                     //If we receive a multi-part response give it to the person who sent the message
                     //and don't tell them we are done, set their result to be none and say the one we got was part
                     //of a mutti-part response.
-                    if (rc == ReturnCodes.emsContinuationExpected || rc == ReturnCodes.emsSuccess)
+                    if (rc == ReturnCodes.MultiPart || rc == ReturnCodes.Ok)
                     {
                         // Multi-part replies must arrive with sequence 0, 1, 2 and so on. Any gap
                         // fails the whole send as out of sequence.
@@ -1618,7 +1620,7 @@ namespace OltCommunicationLib
                             {
                                 sentMsg.data = ConcatinateArray(sentMsg.data, SubArray(msg, 10));
                             }
-                            if (rc == ReturnCodes.emsSuccess)
+                            if (rc == ReturnCodes.Ok)
                             {
                                 sentMsg.result = MessageSendResults.Success;
                                 BigEndianBinaryWriter bw = new BigEndianBinaryWriter(new MemoryStream(sentMsg.data));
@@ -1631,7 +1633,7 @@ namespace OltCommunicationLib
                             }
                         }
                     }
-                    else if (rc != ReturnCodes.emsMoreToCome)
+                    else if (rc != ReturnCodes.MoreToCome)
                     {
                         //This is what we normally expect (most messages are single part after all)
                         sentMsg.responseSent = true;
@@ -1679,14 +1681,15 @@ namespace OltCommunicationLib
             ReturnCodes rc;
             ushort seqNum;
             Message.UnpackHeader(msg, out mid, out corrTag, out dataLen, out rc, out seqNum);
+            ReportTkAutonomous(msg, mid);
             // Id ranges decide the routing. The multi-part autonomous range is checked first, so
             // it must sit at or above the plain autonomous range.
-            if (mid >= MessageIds.AutonomousMessagesMultipartFirst)
+            if (mid >= MessageIds.AutonomousMultiStart)
             {
                 //We are in the form where one autonomous can be many messages
                 HandleMultiPartAutonomous(msg, corrTag, rc, seqNum);
             }
-            else if (mid >= MessageIds.AutonomousMessagesFirst)
+            else if (mid >= MessageIds.AutonomousMessageStart)
             {
                 try
                 {
@@ -1856,7 +1859,7 @@ namespace OltCommunicationLib
                             Statistics.BadResponseRx++;
                             // The exception is rethrown with the sent header and bytes attached,
                             // so the caller sees both sides of the failed exchange.
-                            throw new FailedReturnCodeException(GlobalMessageManagement.Tip, MessageHeader.UnpackTx(sentData), sentData, e.ReceivedHeader, e.ReceivedBytes);
+                            throw new FailedReturnCodeException(MessageManagement, MessageHeader.UnpackTx(sentData), sentData, e.ReceivedHeader, e.ReceivedBytes);
                         }
 
                         Statistics.SuccessfulRxTransactions++;

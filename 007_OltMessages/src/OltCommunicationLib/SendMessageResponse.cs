@@ -66,6 +66,7 @@ namespace OltCommunicationLib
                     other.SentHeader,
                     other.ReceivedHeader)
         {
+            MessageManagement = other.MessageManagement;
         }
     }
 }

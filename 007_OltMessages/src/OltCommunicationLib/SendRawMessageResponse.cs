@@ -1,3 +1,5 @@
+using Ixnedex.Host.MessageFramework;
+
 namespace OltCommunicationLib
 {
     /// <summary>
@@ -60,7 +62,7 @@ namespace OltCommunicationLib
             }
         }
 
-        public OltMessages.ReturnCodes ReturnCode
+        public ReturnCodes ReturnCode
         {
             get
             {
@@ -91,6 +93,32 @@ namespace OltCommunicationLib
                     return true;
                 return ReceivedHeader.IsReturnCodeValid;
             }
+        }
+
+        /// <summary>
+        /// True when a reply came back with a failed return code.
+        /// </summary>
+        public bool IsReturnCodeError
+        {
+            get
+            {
+                return ReceivedHeader != null && !IsSuccess;
+            }
+        }
+
+        /// <summary>
+        /// The message set of the connection that made the exchange (may be null); carried into
+        /// FailedReturnCodeException so that the sent request can be printed.
+        /// </summary>
+        public MessageManagement MessageManagement { get; internal set; }
+
+        /// <summary>
+        /// Throws FailedReturnCodeException when the reply carries a failed return code.
+        /// </summary>
+        public void ThrowErrorExceptions()
+        {
+            if (!IsSuccess)
+                throw new FailedReturnCodeException(MessageManagement, SentHeader, SentBytes, ReceivedHeader, ReceivedBytes);
         }
 
         public SendRawMessageResponse(

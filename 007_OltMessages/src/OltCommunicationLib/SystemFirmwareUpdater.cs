@@ -36,7 +36,7 @@ namespace OltCommunicationLib
             //id network
             EponNetworkHolder eNetwork;
             //get information on the interface
-            HostIfGetOltInformation getInfo = new HostIfGetOltInformation();
+            GetOltInformationMessage getInfo = new GetOltInformationMessage();
             this.SendMsg(getInfo);
             //send discIdNetwork
             eNetwork = new EponNetworkHolder(this.myOlt);

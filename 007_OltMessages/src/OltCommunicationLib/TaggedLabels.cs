@@ -90,7 +90,7 @@ namespace OltCommunicationLib
         public override void Pack(BinaryWriter b)
         {
             base.Pack(b);
-            queue.Pack(b);
+            queue.Pack(b, MessageTypes.DefaultAction);
         }
 
         public override bool Equals(object obj)

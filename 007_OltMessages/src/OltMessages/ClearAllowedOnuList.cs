@@ -1,6 +1,5 @@
 using AutoPacker;
 using Utilities;
-using OltCommunicationLib.Primitives;
 
 namespace OltMessages
 {

@@ -31,7 +31,7 @@ namespace OltMessages
         /// </summary>
         public void SetToGetMessage()
         {
-            SetType(MessageTypes.GetType, MessageIds.TransmitEthernetFrame);
+            SetType(MessageTypes.GetMessage, MessageIds.TransmitEthernetFrame);
         }
     }
 }

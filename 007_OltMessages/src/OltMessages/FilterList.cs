@@ -25,7 +25,7 @@ namespace OltMessages
 			b.Write((byte)this.filters.Length);
 			foreach (FilterRule filterRule in this.filters)
 			{
-				filterRule.Pack(b);
+				filterRule.Pack(b, AutoPacker.MessageTypes.DefaultAction);
 			}
 		}
 

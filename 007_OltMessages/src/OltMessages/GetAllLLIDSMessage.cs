@@ -4,7 +4,7 @@ namespace OltMessages
     /// This message gets the MAC of each LLID
     /// known to the OLT.
     /// </summary>
-    public class GetAllLLIDSMessage : AutoPacker.AutoPackMessage, MessageIds.IGetMessage, MessageIds.INoLabel
+    public class GetAllLLIDSMessage : AutoPackMessage, IGetMessage, INoLabel
     {
         #region IGetMessage Members
 

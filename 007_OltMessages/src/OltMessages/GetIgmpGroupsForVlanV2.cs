@@ -1,5 +1,4 @@
 using Utilities;
-using XmlAutoDoc;
 using AutoPacker;
 using System.Xml.Serialization;
 using OltCommunicationLib;

@@ -4,7 +4,7 @@ namespace OltMessages
     /// This message gets the MAC of each LLID
     /// discovered on a PON port.
     /// </summary>
-    public class GetLLIDSMessage : AutoPacker.AutoPackMessage, MessageIds.IGetMessage, MessageIds.INoLabel
+    public class GetLLIDSMessage : AutoPackMessage, IGetMessage, INoLabel
     {
         #region IGetMessage Members
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using AutoPacker;
 using Utilities;
+using MiroRa;
 
 namespace OltMessages
 {

@@ -7,7 +7,7 @@ namespace OltMessages
     /// Gets or sets the bridging mode of the OLT,
     /// optionally for a given link.
     /// </summary>
-    public class HostIfBridgingMode : AutoPacker.AutoPackMessage, MessageIds.ISetMessage, MessageIds.IGetMessage
+    public class HostIfBridgingMode : AutoPackMessage, ISetMessage, IGetMessage
     {
         #region IMessaging Members
 

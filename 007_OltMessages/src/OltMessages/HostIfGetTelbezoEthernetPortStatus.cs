@@ -1,7 +1,6 @@
 namespace OltMessages
 {
     using AutoPacker;
-    using OLTCommunication;
 
     /// <summary>
     /// Get request for Ethernet port status; both counts come before both arrays on the wire.

@@ -1,6 +1,7 @@
 using OltCommunicationLib;
 using AutoPacker;
 using Utilities;
+using MiroRa;
 
 namespace OltMessages
 {

@@ -11,7 +11,7 @@ namespace OltMessages
     {
         public HostIfGetTelbezoOnuSerialNumber()
         {
-            SetType(MessageTypes.GetType, MessageIds.TelbezoGetOnuSerial);
+            SetType(MessageTypes.GetMessage, MessageIds.TelbezoGetOnuSerial);
         }
         [MessageField(PackAttributes.PackAlways)]
         public uint vendorId;

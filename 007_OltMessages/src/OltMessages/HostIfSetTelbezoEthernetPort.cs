@@ -2,7 +2,6 @@ namespace OltMessages
 {
 	using Utilities;
 	using AutoPacker;
-	using OLTCommunication;
 
 	/// <summary>
 	/// Set request for an Ethernet port's flow control, auto-negotiation and PHY admin state.

@@ -1,7 +1,6 @@
 namespace OltMessages
 {
 	using AutoPacker;
-	using OLTCommunication;
 	using Utilities;
 
 	/// <summary>

@@ -2,7 +2,6 @@ namespace OltMessages
 {
 	using AutoPacker;
 	using Utilities;
-	using OLTCommunication;
 
 	/// <summary>
 	/// Message carrying a link's service-level settings; the same field layout serves both get and

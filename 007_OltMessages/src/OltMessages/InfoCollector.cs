@@ -64,7 +64,7 @@ namespace OltMessages
                     }
                     catch (FailedReturnCodeException ex)
                     {
-                        if (ex.ReturnCode != ReturnCodes.NotSupported)
+                        if (ex.ReturnCode != OltCommunicationLib.ReturnCodes.CommandNotSupported)
                             throw;
                         // Remembers the older version so later calls start there rather than
                         // repeating the rejected request.
@@ -83,7 +83,7 @@ namespace OltMessages
                     }
                     catch (FailedReturnCodeException ex)
                     {
-                        if (ex.ReturnCode != ReturnCodes.NotSupported)
+                        if (ex.ReturnCode != OltCommunicationLib.ReturnCodes.CommandNotSupported)
                             throw;
                         // Switches back to the newer version; when both are rejected, the loop
                         // ends and the call throws.

@@ -2,7 +2,6 @@ using System;
 using AutoPacker;
 using Utilities;
 using OltMessages;
-using TkSharedTypes;
 
 namespace OltMessages
 {

@@ -1,5 +1,4 @@
 using System;
-using Utilites;
 using AutoPacker;
 namespace OltMessages
 {

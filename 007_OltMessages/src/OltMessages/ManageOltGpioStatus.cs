@@ -1,6 +1,5 @@
 using System;
 using AutoPacker;
-using OltCommunicationLib.Primitives;
 using Utilities;
 
 namespace OltMessages

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Utilities;
-using XmlAutoDoc;
 using AutoPacker;
 using System.Xml.Serialization;
 

@@ -8,7 +8,7 @@ namespace OltMessages
 	public class ManageOnuClassification : Message, IGetMessage, ISetMessage, IPortLabel, ICloneable
 	{
 		#region Public Members
-		public OltCommunicationLib.PortLabel onuToModify = OltCommunicationLib.PortLabel.Default;
+		public Utilities.PortLabel onuToModify = Utilities.PortLabel.Default;
 		public byte numRules;
 		/// <summary>
 		/// Always holds eight slots even when fewer rules are active; numRules gives how many
@@ -94,7 +94,7 @@ namespace OltMessages
 			return ret;
 		}
 
-		public ManageOnuClassification(OltCommunicationLib.PortLabel prt) : base() {
+		public ManageOnuClassification(Utilities.PortLabel prt) : base() {
 			this.MyPortLabel = prt;
 			for (int i=0;i<this.rules.Length;i++)
 			{
@@ -168,7 +168,7 @@ namespace OltMessages
 			{
 				BinaryReader reader;
 				base.Unpack(data, out reader);
-				this.onuToModify = new OltCommunicationLib.PortLabel(reader);
+				this.onuToModify = new Utilities.PortLabel(reader);
 				if (setMsg == true)
 				{
 					return;
@@ -192,7 +192,7 @@ namespace OltMessages
 		#endregion
 
 		#region IPortLabel Members
-		public OltCommunicationLib.PortLabel MyPortLabel
+		public Utilities.PortLabel MyPortLabel
 		{
 			get
 			{
@@ -217,7 +217,7 @@ namespace OltMessages
 				// Slots left null by an earlier unpack make this line throw.
 				toRet.rules[i] = (OnuClassificationRule)this.rules[i].Clone();
 			}
-			toRet.onuToModify = (OltCommunicationLib.PortLabel)this.onuToModify.Clone();
+			toRet.onuToModify = (Utilities.PortLabel)this.onuToModify.Clone();
 			return toRet;
 		}
 

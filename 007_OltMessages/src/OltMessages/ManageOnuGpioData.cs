@@ -14,7 +14,7 @@ namespace OltMessages {
         /// <summary>
         /// 0x0004 is combined into the field flags as given; its meaning is set by the packer.
         /// </summary>
-        [MessageField(PackAttributes.ADDRESS_QUERY_KEY|0x0004)]
+        [MessageField(PackAttributes.ADDRESS_QUERY_KEY|(PackAttributes)0x0004)]
         public uint gpioRequested;
 
         [MessageField(0x0084)]  //Ignored on set messages

@@ -89,12 +89,12 @@ namespace OltMessages
 
         public void SetLength(System.Reflection.FieldInfo fiToSet, int newLength)
         {
-            AutoPacker.ICanGetSetLengthHelper.SetLength(this, fiToSet, newLength);
+            ICanGetSetLengthHelper.SetLength(this, fiToSet, newLength);
         }
 
         public void SetLength(string countFieldName, int newLength)
         {
-            AutoPacker.ICanGetSetLengthHelper.SetLength(this, countFieldName, newLength);
+            ICanGetSetLengthHelper.SetLength(this, countFieldName, newLength);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Utilities;
-using XmlAutoDoc;
 using AutoPacker;
 using System.Xml.Serialization;
 

@@ -1,5 +1,4 @@
 using System;
-using Comm;
 using MeldeRo;
 using System.Collections;
 using Utilities;

@@ -16,6 +16,11 @@ namespace OltMessages
   /// </summary>
   public class MessageRecord : IComparable
   {
+    /// <summary>
+    /// The message set whose names the display header shows; "Unknown" when not set.
+    /// </summary>
+    public static MessageManagement MessageManagement { get; set; }
+
     // ---------------------------------
     // -- Private Constants And Types --
     // ---------------------------------
@@ -293,7 +298,7 @@ namespace OltMessages
 
     private string GetDisplayHeader()
     {
-      string msgName = GlobalMessageManagement.Tip.GetMessageName(this.MessageID);
+      string msgName = MessageManagement != null ? MessageManagement.GetMessageName(this.MessageID) : "Unknown";
       string buffer = string.Format("{0} <Type {1}> Tag {2}", msgName, MessageID, CorrTag);
 
       // Only responses carry a return code, so only they show one.
@@ -310,7 +315,7 @@ namespace OltMessages
 
       try
       {
-        return MessageHeader.GetReturnCodeName((ReturnCodes)this.RetCode);
+        return MessageHeader.GetReturnCodeName((OltCommunicationLib.ReturnCodes)this.RetCode);
       }
       catch
       {

@@ -1,4 +1,5 @@
 using AutoPacker;
+using static AutoPacker.PackAttributes;
 using Utilities;
 
 namespace OltMessages

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using AutoPacker;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.OltCommunication.MessageDatabase;
-using Ixnedex.Host.OltCommunication.Property;
 using Utilities;
 
 namespace OltMessages {

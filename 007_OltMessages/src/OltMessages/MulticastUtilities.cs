@@ -1,5 +1,6 @@
 using System;
 using AutoPacker;
+using static AutoPacker.PackAttributes;
 using Utilities;
 
 

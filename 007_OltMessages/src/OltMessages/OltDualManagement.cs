@@ -69,7 +69,7 @@ namespace OltMessages
       public byte reserved;
 
       public OltRuleActionCopyOutputField()
-         : this(OltRuleFieldOperand.Union, OltRuleFieldSelect.PonVlan0Cos) { }
+         : this(OltRuleFieldOperand.Vlan0Cos, OltRuleFieldSelect.SVlan0) { }
 
       public OltRuleActionCopyOutputField(OltRuleFieldOperand operand, OltRuleFieldSelect source)
       {

@@ -140,7 +140,7 @@ namespace OltMessages
             msg.IgmpSlaMaxBandwidth = 100000;
             msg.DelaySensitive = 0;
             msg.MaxBurstSize = 2;
-            msg.IpAddress = 0;
+            msg.IpAddress = new IpAddress(0);
             msg.flags = HxIgmpOptionBits.HxIgmpOptNone;
         }
 

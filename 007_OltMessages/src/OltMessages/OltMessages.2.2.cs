@@ -94,7 +94,7 @@ namespace OltMessages
     public class ChannelProv : IPackable
     {
         public uint bandwidth;
-        public IpAddress group = (IpAddress)0;
+        public IpAddress group = new IpAddress(0);
 
         public ChannelProv() { }
         public ChannelProv(BinaryReader b)

@@ -5,12 +5,12 @@ namespace OltMessages
     /// <summary>
     /// The capture-to-host action carries no payload, so its length is zero.
     /// </summary>
-    [OltRuleActionClassifier(OltRuleActions.CaptureToHost)]
+    [OltRuleActionClassifier(OltRuleActions.CaptureToHostPreMod)]
     public class OltRuleActionCaptureToHost : OltRuleAction
     {
         public OltRuleActionCaptureToHost()
         {
-            this.action = OltRuleActions.CaptureToHost;
+            this.action = OltRuleActions.CaptureToHostPreMod;
             this.length = 0;
         }
 

@@ -14,7 +14,7 @@ namespace OltMessages
 		public OnuFiltersManagementMessage() : base()
 		{
 			// The entity must be a port label here, because MyPortLabel casts to this type.
-			this.entity = new OltCommunicationLib.OnuTaggedUserPortLabel(OltCommunicationLib.PortLabel.Default);
+			this.entity = new OltCommunicationLib.OnuTaggedPortLabel(Utilities.PortLabel.Default);
 			this.SetToGetMessage();
 		}
 
@@ -39,10 +39,10 @@ namespace OltMessages
 		#endregion
 
 		#region IPortLabel members
-		public OltCommunicationLib.PortLabel MyPortLabel {
+		public Utilities.PortLabel MyPortLabel {
 			// Throws an invalid cast if entity has been set to any other label type.
-			get { return ((OltCommunicationLib.OnuTaggedUserPortLabel)entity).portLbl; }
-			set { entity = new OltCommunicationLib.OnuTaggedUserPortLabel(value); }
+			get { return ((OltCommunicationLib.OnuTaggedPortLabel)entity).portLbl; }
+			set { entity = new OltCommunicationLib.OnuTaggedPortLabel(value); }
 		}
 		#endregion
 	}

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using OltMessages;
-using OltCommunication;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.Messages.Tip.Messages;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.MessageData;
 using Utilities;
-using OltServices.EponMed;
 using AutoPacker;
 using System.Reflection;
 using System.Linq;
@@ -141,8 +136,8 @@ namespace OltMessages
         /// </summary>
         public OnuInformation(GetOnuInformationMessageV0 goim)
         {
-            SetVars(goim.linkMac, 0, goim.IEEOui, goim.productCode, goim.productVersion, goim.llidAssigned, goim.rangeValue, 0, Ixnedex.Host.Messages.Tip.Structures.OnuVendorTypes.Ixnedex, Ixnedex.Host.Messages.Tip.Structures.OnuReportingFormats.Standard, 0,
-                Ixnedex.Host.Messages.Tip.Structures.EponSpeeds.OneUpOneDownGigabit, 0);
+            SetVars(goim.linkMac, 0, goim.IEEOui, goim.productCode, goim.productVersion, goim.llidAssigned, goim.rangeValue, 0, Ixnedex.Host.Messages.Tip.Structures.OnuVendorTypes.Ixnedex, Ixnedex.Host.Messages.Tip.Structures.OnuReportingFormats.Ixnedex, 0,
+                Ixnedex.Host.Messages.Tip.Structures.EponSpeeds.OneG, 0);
             // The Ixnedex extension is a separate field in this format, not part of the list. If
             // present it is added first, so it takes priority in the firmwareVersion and onuMac
             // lookups. Its OUI is forced to Tek, and its length, extension version and laser info
@@ -608,7 +603,7 @@ namespace OltMessages
         public UInt16 length;
     }
 
-    [InfoTlvClassifier(Oui.Telbezo)]
+    [InfoTlvClassifier((object)null)]
     public class InfoTlvTelbezo : InfoTlv
     {
         [MessageField(AutoPacker.PackAttributes.ConvertToBigEndian | AutoPacker.PackAttributes.Promote1To0 | AutoPacker.PackAttributes.Promote1To2 | AutoPacker.PackAttributes.Promote2To1)]
@@ -709,7 +704,7 @@ namespace OltMessages
         public UInt16 length;
     }
 
-    [InfoTlvClassifierV0(Oui.Velbenex)]
+    [InfoTlvClassifierV0((object)null)]
     public class InfoTlvVelbenexV0 : InfoTlvV0
     {
         public static object GetClassifier()
@@ -718,7 +713,7 @@ namespace OltMessages
         }
     }
 
-    [InfoTlvClassifier(Oui.Lorretor)]
+    [InfoTlvClassifier((object)null)]
     public class InfoTlvLorretor : InfoTlv
     {
         public static object GetClassifier()
@@ -727,7 +722,7 @@ namespace OltMessages
         }
     }
 
-    [InfoTlvClassifier(Oui.Kt)]
+    [InfoTlvClassifier((object)null)]
     public class InfoTlvKt : InfoTlv
     {
         /// <summary>

@@ -1,7 +1,6 @@
 using Utilities;
 using AutoPacker;
 using OltCommunicationLib;
-using OltCommunicationLib.Primitives;
 
 namespace OltMessages
 {

@@ -33,6 +33,16 @@ namespace OltMessages
 		/// </summary>
 		[MessageField(PackAttributes.PackNotDefault | PackAttributes.FieldHolds0xFF)]
 		public byte clauseCount;
+		public FilterRule()
+		{
+		}
+		/// <summary>
+		/// Reads a rule as packed by Pack.
+		/// </summary>
+		public FilterRule(System.IO.BinaryReader b)
+		{
+			Unpack(b, MessageTypes.DefaultAction);
+		}
 		public void SetLength(System.Reflection.FieldInfo fiToSet, int newLength)
 		{
 			ICanGetSetLengthHelper.SetLength(this, fiToSet, newLength);

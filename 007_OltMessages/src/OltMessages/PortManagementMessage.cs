@@ -37,15 +37,15 @@ namespace OltMessages
         /// </summary>
         [MessageField(PackAttributes.BigEndian | PackAttributes.Optional)]
         [MessageContinueOnlyIfDataLeft(1)]
-        public MdiPortMode mdiMode;
+        public PortMdiMode mdiMode;
 
         [MessageField(PackAttributes.BigEndian | PackAttributes.Optional)]
         [MessageContinueOnlyIfDataLeft(1)]
-        public FecPortMode upstreamFec;
+        public PortFecMode upstreamFec;
 
         [MessageField(PackAttributes.BigEndian | PackAttributes.Optional)]
         [MessageContinueOnlyIfDataLeft(1)]
-        public FecPortMode downstreamFec;
+        public PortFecMode downstreamFec;
 
         /// <summary>
         /// Marked Always, unlike the optional settings, so the port label is packed in every form

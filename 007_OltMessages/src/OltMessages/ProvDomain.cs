@@ -1,4 +1,3 @@
-using Comm;
 using MeldeRo;
 
 namespace OltMessages

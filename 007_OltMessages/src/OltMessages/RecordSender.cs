@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Utilities;
 using System.Threading;
-using Utilities.ProtocolParsing;
 using OltCommunicationLib;
 
 namespace OltMessages

@@ -9,7 +9,7 @@ namespace OltMessages
     {
         public RestoreCli()
         {
-            SetType(MessageTypes.GetType, MessageIds.TelbezoRestoreHost);
+            SetType(MessageTypes.GetMessage, MessageIds.TelbezoRestoreHost);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace OltMessages
 
 		public MacAddress LinkLabel {
 			get { return queueToGetSet.QueueMac; }
-			set { queueToGetSet = new OltCommunicationLib.QueueLabel(new OltCommunicationLib.PortLabel(value,0), 0); }
+			set { queueToGetSet = new OltCommunicationLib.QueueLabel(new Utilities.PortLabel(value,0), 0); }
 		}
 
 		#endregion

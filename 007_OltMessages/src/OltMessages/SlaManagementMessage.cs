@@ -38,7 +38,7 @@ namespace OltMessages
 		{
 			this.direction = dir;
 			// Addresses port 0, queue 0 of the given link.
-			this.queueToGetSet = new OltCommunicationLib.QueueLabel(new OltCommunicationLib.PortLabel(llToGetSet.linkMac, 0), 0);
+			this.queueToGetSet = new OltCommunicationLib.QueueLabel(new Utilities.PortLabel(llToGetSet.linkMac, 0), 0);
 			this.SetToGetMessage();
 		}
 

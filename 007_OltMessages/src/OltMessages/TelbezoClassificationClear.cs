@@ -1,4 +1,3 @@
-using OltCommunicationLib.Primitives;
 using AutoPacker;
 using Utilities;
 

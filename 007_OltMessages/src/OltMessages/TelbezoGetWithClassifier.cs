@@ -3,7 +3,6 @@ namespace OltMessages
 	using System;
 	using AutoPacker;
 	using Utilities;
-	using OLTCommunication;
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class TelbezoHostGetGroupClassifierAttribute : ObjectClassifierAttribute

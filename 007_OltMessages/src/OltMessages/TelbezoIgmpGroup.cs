@@ -3,7 +3,6 @@ namespace OltMessages
 	using System;
 	using AutoPacker;
 	using Utilities;
-	using OLTCommunication;
 
 	/// <summary>
 	/// Marks a group-set subclass with the host label value that selects it when unpacking.

@@ -4,7 +4,7 @@ namespace OltMessages
     /// One field layout serves both the get and set requests for the TELBEZO interoperability settings;
     /// only the message id changes.
     /// </summary>
-    public class TelbezoManagementMessage : AutoPacker.AutoPackMessage, MessageIds.IGetMessage, MessageIds.ISetMessage
+    public class TelbezoManagementMessage : AutoPackMessage, IGetMessage, ISetMessage
     {
         #region IMessaging implementation
         public void SetToGetMessage()

@@ -1,5 +1,4 @@
 using System;
-using OltCommunicationLib.Primitives;
 using AutoPacker;
 using Utilities;
 

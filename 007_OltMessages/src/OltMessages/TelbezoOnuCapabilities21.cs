@@ -1,6 +1,5 @@
 using Utilities;
 using AutoPacker;
-using OLTCommunication;
 
 namespace OltMessages
 {

@@ -1,6 +1,5 @@
 using System;
 using Utilities;
-using OLTCommunication;
 using AutoPacker;
 
 namespace OltMessages

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Utilities;
 using OltMessages;
-using Utilities.DebugUtils;
 using AutoPacker;
 
 namespace VelvaLin

@@ -1,6 +1,5 @@
 using System;
 using Utilities;
-using Utilities.DebugUtils;
 using AutoPacker;
 
 namespace VelvaLin

@@ -1,5 +1,4 @@
 using Utilities;
-using Utilities.DebugUtils;
 using AutoPacker;
 
 namespace VelvaLin

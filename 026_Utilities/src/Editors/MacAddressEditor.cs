@@ -10,8 +10,9 @@ namespace Utilities.Editors
     /// WPF editor for a MAC address: a text box plus a "..." button that offers the addresses of a
     /// selection tree (e.g. OLT / ONU / link MACs) as a menu.
     /// </summary>
-    public class MacAddressEditor : DockPanel
+    public class MacAddressEditor : UserControl
     {
+        private readonly DockPanel panel = new DockPanel();
         private readonly TextBox text = new TextBox() { MinWidth = 110 };
         private readonly Button btnSelect = new Button() { Content = "...", Margin = new Thickness(2, 0, 0, 0) };
         private ValueGetter<IEnumerable<SelectionTreeNode<MacAddress>>> selectors;
@@ -21,9 +22,10 @@ namespace Utilities.Editors
 
         public MacAddressEditor()
         {
-            SetDock(btnSelect, Dock.Right);
-            Children.Add(btnSelect);
-            Children.Add(text);
+            DockPanel.SetDock(btnSelect, Dock.Right);
+            panel.Children.Add(btnSelect);
+            panel.Children.Add(text);
+            Content = panel;
             text.Text = value.ToString();
             btnSelect.Visibility = Visibility.Collapsed;
             btnSelect.Click += (s, e) => ShowSelectors();

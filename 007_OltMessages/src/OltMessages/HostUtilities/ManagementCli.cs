@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Threading;
 using Utilities;
 using GenericSerialPort;
-using OltMessages.NetworkApi;
 
 namespace OltMessages.HostUtilities
 {

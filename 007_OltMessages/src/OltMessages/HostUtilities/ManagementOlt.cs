@@ -479,7 +479,7 @@ namespace OltMessages.HostUtilities
                 catch (OltCommunicationLib.FailedReturnCodeException e)
                 {
                     ///some OLTs do not support this feature.
-                    if (e.ReturnCode != OltCommunicationLib.ReturnCodes.ERR_VALUE_NOT_ALLOWED)
+                    if (e.ReturnCode != OltCommunicationLib.ReturnCodes.ParameterOutOfRange)
                         throw;
                 }
             }

@@ -1,6 +1,4 @@
-using Compatibility;
 using OltCommunicationLib;
-using OltCommunicationLib.MessageUtilities;
 using OltMessages;
 using System;
 using System.Collections;

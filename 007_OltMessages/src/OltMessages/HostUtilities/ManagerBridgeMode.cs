@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Text;
 using Utilities;
-using OltMessages.NetworkApi;
 
 namespace OltMessages.HostUtilities
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using OltCommunicationLib;
 using VelvaLin;
-using Provisioning;
 using Utilities;
 using MeldeRo;
 using VelvaLin.OltLowLevel;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Threading;
 using System.Collections;
 using Utilities;
-using OltMessages.HostMessages;
 using OltCommunicationLib;
 
 namespace OltMessages.HostUtilities
@@ -16,7 +15,7 @@ namespace OltMessages.HostUtilities
 	public class ManagerStats
 	{
 		OltMessaging								olt;
-		HostIfGetOltInformation			oltInfo;
+		GetOltInformationMessage			oltInfo;
 		AutonomousMessageCapture		amc;
 		/// <summary>
 		/// Maps each entity to the StatisticsField array from its latest refresh; each refresh
@@ -47,7 +46,7 @@ namespace OltMessages.HostUtilities
 		{
 			if (oltInfo==null)
 			{
-				oltInfo=new HostIfGetOltInformation();
+				oltInfo=new GetOltInformationMessage();
 				SendMsg(oltInfo);
 			}
 			return oltInfo.oltMac;
@@ -945,57 +944,57 @@ namespace OltMessages.HostUtilities
 		/// </summary>
 		public void RefreshIgmpGlobalStats(StatsFlags flags)
 		{
-			RefreshStats(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),flags,new StatsGrp[]{StatsGrp.IgmpGlobal});
+			RefreshStats(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),flags,new StatsGrp[]{StatsGrp.IgmpGlobal});
 		}
 
 		public void RefreshIgmpGlobalStats(StatsFlags flags,params StatsGrp[] stats)
 		{
-			RefreshStats(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),flags,stats);
+			RefreshStats(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),flags,stats);
 		}
 
 		public void RefreshIgmpGlobalStats(StatsFlags flags,params StatsGrpAndId[] stats)
 		{
-			RefreshStats(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),flags,stats);
+			RefreshStats(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),flags,stats);
 		}
 
 		public ulong GetIgmpGlobalStatValue(StatsGrpAndId stat)
 		{
-			return GetStatValue(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),stat);
+			return GetStatValue(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),stat);
 		}
 
 		public StatsFlags GetIgmpGlobalStatFlags(StatsGrpAndId stat)
 		{
-			return GetStatFlags(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),stat);
+			return GetStatFlags(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),stat);
 		}
 
 		public StatisticsField[] GetIgmpGlobalAllStats()
 		{
-			return GetAllStats(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())));
+			return GetAllStats(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())));
 		}
 
 		public StatsGrpAndId[] GetIgmpGlobalAllStatIds()
 		{
-			return GetAllStatIds(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())));
+			return GetAllStatIds(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())));
 		}
 
 		public bool HasIgmpGlobalStats(params StatsGrpAndId[] stats)
 		{
-			return HasStats(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),stats);
+			return HasStats(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),stats);
 		}
 
 		public void SetIgmpGlobalStatsAlarm(StatsFlags flags,StatsAlarmInfoBase alarm,params StatsGrpAndId[] stats)
 		{
-			SetAlarm(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())),flags,alarm,stats);
+			SetAlarm(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())),flags,alarm,stats);
 		}
 
 		public AutonomousAlarmMessage[] GetIgmpGlobalStatsAlarms()
 		{
-			return GetAlarms(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())));
+			return GetAlarms(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())));
 		}
 
 		public void ClearIgmpGlobalStatsAlarms()
 		{
-			ClearAlarms(new OltTaggedAppLabel(OltAppId.Igmp,new TaggedOltLabel(GetOltMac())));
+			ClearAlarms(new OltTaggedAppLabel(OltAppId.IGMP,new TaggedOltLabel(GetOltMac())));
 		}
 
 
@@ -1005,57 +1004,57 @@ namespace OltMessages.HostUtilities
 		/// </summary>
 		public void RefreshIgmpDomainStats(ushort domain,StatsFlags flags)
 		{
-			RefreshStats(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),flags,new StatsGrp[]{StatsGrp.IgmpDomain});
+			RefreshStats(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),flags,new StatsGrp[]{StatsGrp.IgmpDomain});
 		}
 
 		public void RefreshIgmpDomainStats(ushort domain,StatsFlags flags,params StatsGrp[] stats)
 		{
-			RefreshStats(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),flags,stats);
+			RefreshStats(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),flags,stats);
 		}
 
 		public void RefreshIgmpDomainStats(ushort domain,StatsFlags flags,params StatsGrpAndId[] stats)
 		{
-			RefreshStats(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),flags,stats);
+			RefreshStats(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),flags,stats);
 		}
 
 		public ulong GetIgmpDomainStatValue(ushort domain,StatsGrpAndId stat)
 		{
-			return GetStatValue(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),stat);
+			return GetStatValue(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),stat);
 		}
 
 		public StatsFlags GetIgmpDomainStatFlags(ushort domain,StatsGrpAndId stat)
 		{
-			return GetStatFlags(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),stat);
+			return GetStatFlags(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),stat);
 		}
 
 		public StatisticsField[] GetIgmpDomainAllStats(ushort domain)
 		{
-			return GetAllStats(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)));
+			return GetAllStats(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)));
 		}
 
 		public StatsGrpAndId[] GetIgmpDomainAllStatIds(ushort domain)
 		{
-			return GetAllStatIds(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)));
+			return GetAllStatIds(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)));
 		}
 
 		public bool HasIgmpDomainStats(ushort domain,params StatsGrpAndId[] stats)
 		{
-			return HasStats(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),stats);
+			return HasStats(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),stats);
 		}
 
 		public void SetIgmpDomainStatsAlarm(ushort domain,StatsFlags flags,StatsAlarmInfoBase alarm,params StatsGrpAndId[] stats)
 		{
-			SetAlarm(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)),flags,alarm,stats);
+			SetAlarm(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)),flags,alarm,stats);
 		}
 
 		public AutonomousAlarmMessage[] GetIgmpDomainStatsAlarms(ushort domain)
 		{
-			return GetAlarms(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)));
+			return GetAlarms(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)));
 		}
 
 		public void ClearIgmpDomainStatsAlarms(ushort domain)
 		{
-			ClearAlarms(new OltTaggedAppLabel(OltAppId.Igmp,new OltTaggedDomainLabel(domain)));
+			ClearAlarms(new OltTaggedAppLabel(OltAppId.IGMP,new OltTaggedDomainLabel(domain)));
 		}
 		#endregion
 	}

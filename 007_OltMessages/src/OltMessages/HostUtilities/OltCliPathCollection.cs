@@ -1,6 +1,5 @@
 using System.Collections;
 using Utilities;
-using OltMessages.NetworkApi;
 
 namespace OltMessages.HostUtilities
 {

@@ -1,6 +1,5 @@
 using System;
 using Utilities;
-using OltMessages.NetworkApi;
 
 namespace OltMessages.HostUtilities
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Utilities;
-using Ixnedex.Host.Messages.OnuManagementAndControl;
 
 namespace OltMessages.HostUtilities {
     /// <summary>

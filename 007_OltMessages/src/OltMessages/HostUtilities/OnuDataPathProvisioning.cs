@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Utilities;
 using OltCommunicationLib;
-using Ixnedex.Host.Messages.OnuManagementAndControl;
 using System.Collections;
 
 namespace OltMessages.HostUtilities {
@@ -432,7 +431,7 @@ namespace OltMessages.HostUtilities {
         public static BetterOnuRuleClause ClauseAlwaysTrue() {
             // The NONE operator with value 0 on Destination is what this code uses as a clause
             // that always matches.
-            return new BetterOnuRuleClause(OnuFieldSelect.Destination, 0, FilterOperators.NONE);
+            return new BetterOnuRuleClause(OnuFieldSelect.Da, 0, FilterOperators.AlwaysMatch);
         }
 
         /// <summary>
@@ -466,13 +465,13 @@ namespace OltMessages.HostUtilities {
                     clauses = new BetterOnuRuleClause[2];
                     // The GT and LT clauses carry the pair's lower and upper values, which the
                     // summary calls self inclusive.
-                    clauses[0] = new BetterOnuRuleClause(field, boundaries[boundCounter], FilterOperators.GT);
-                    clauses[1] = new BetterOnuRuleClause(field, boundaries[boundCounter + 1], FilterOperators.LT);
+                    clauses[0] = new BetterOnuRuleClause(field, boundaries[boundCounter], FilterOperators.GreaterThanOrEqualTo);
+                    clauses[1] = new BetterOnuRuleClause(field, boundaries[boundCounter + 1], FilterOperators.LessThanOrEqualTo);
                     boundCounter += 2;
                 }
                 else {
                     clauses = new BetterOnuRuleClause[1];
-                    clauses[0] = new BetterOnuRuleClause(field, boundaries[boundCounter], FilterOperators.GT);
+                    clauses[0] = new BetterOnuRuleClause(field, boundaries[boundCounter], FilterOperators.GreaterThanOrEqualTo);
                 }
 
                 // Rule order follows the pairs, which preserves the sequential flow-table order
@@ -535,7 +534,7 @@ namespace OltMessages.HostUtilities {
         /// priority specified. (Only upstream).
         /// </summary>
         /// <param name="uniPort">Port to configure. (Ex: EnumOnuPort.UNI1)</param>
-        /// <param name="field">Field to process (Ex: OnuFieldSelect.Source)</param>
+        /// <param name="field">Field to process (Ex: OnuFieldSelect.Sa)</param>
         /// <param name="startLlid">Link to process frames on. (They will be mapped incrementally to each
         /// range starting with this link using command filter rules)</param>
         /// <param name="min">Mininum address.</param>
@@ -605,7 +604,7 @@ namespace OltMessages.HostUtilities {
                 // queues 0, 1 and 0. The counter array is indexed by the numeric PortDest value.
                 ddrs[i] = new DownstreamDestinationRule(pri, association[i], (QueueDest)llidIncrementer[(int)association[i]], 
                     DestinationRuleAction.SetDestinationForward, 
-                    new BetterOnuRuleClause(OnuFieldSelect.Source, (ulong)i, FilterOperators.EQ));
+                    new BetterOnuRuleClause(OnuFieldSelect.Sa, (ulong)i, FilterOperators.EqualTo));
 
                 // The count is updated after the rule is built, so the first LLID on each port
                 // gets queue 0.
@@ -824,7 +823,7 @@ namespace OltMessages.HostUtilities {
         public static void ConfigureRules(RuleHolder ruleHolder, params MacAddress[] onus) {
             // Append adds to the existing table. Rules already on the ONU stay and come before
             // these in the table.
-            ConfigureRules(ruleHolder, OnuRulesMessageFlags.Append, onus);
+            ConfigureRules(ruleHolder, OnuRulesMessageFlags.None, onus);
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Ixnedex.Host.Messages.OnuManagementAndControl;
 using Utilities;
 using System.Collections;
 

@@ -1,6 +1,5 @@
 using System;
 
-using OltMessages.Bridge;
 using OltCommunicationLib;
 
 using Utilities;

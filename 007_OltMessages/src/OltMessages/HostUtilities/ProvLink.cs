@@ -6,7 +6,6 @@ using System.Threading;
 
 using AutoPacker;
 using OltCommunicationLib;
-using PacketParser;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 
@@ -147,7 +146,7 @@ namespace OltMessages.HostUtilities
 			ArrayList remainingLinks = new ArrayList(links);
 
 			// capture link register events
-			OltCommAccessPoint ap = OltCommAccessPoint.GetOltConnection(0);
+			OltMessaging ap = OltCommAccessPoint.GetOltConnection(0);
 			AutonomousMessageCapture amc = new AutonomousMessageCapture(ap);
 			amc.StartCapture(new Type[]{typeof(AutonomousLinkDiscoveredMessage)});
 			

@@ -3,7 +3,7 @@ using Utilities;
 
 namespace OltMessages.HostUtilities
 {
-  public class ProvOnu : ProvBase
+  public partial class ProvOnu : ProvBase
   {
     #region Global Synchronous Commands
 

@@ -283,7 +283,7 @@ namespace OltMessages.HostUtilities {
 			SendMsg(request);
 		}
 
-		public static void SetDbaDropdownWeights(PortLabel oltEponPort, ushort[] weightPerLevel) {
+		public static void SetDbaDropdownWeights(PortLabel oltEponPort, params ushort[] weightPerLevel) {
 			HostIfDbaDropdownWeights request = new HostIfDbaDropdownWeights();
 			request.oltEpon = oltEponPort;
 			request.level = weightPerLevel;
@@ -309,7 +309,7 @@ namespace OltMessages.HostUtilities {
 		/// The levels array must hold at least 8 entries or this throws IndexOutOfRangeException.
 		/// Extra entries are ignored.
 		/// </summary>
-		public static void SetDbaPollingRate(PortLabel oltEponPort, ushort[] levels) {
+		public static void SetDbaPollingRate(PortLabel oltEponPort, params ushort[] levels) {
 			HostIfDbaPollingRateHighResolution request = new HostIfDbaPollingRateHighResolution();
 			request.oltEpon = oltEponPort;
 			request.level0 = levels[0];

@@ -1,4 +1,3 @@
-using Ixnedex.Host.Messages.OnuManagementAndControl;
 
 namespace OltMessages.HostUtilities {
     public class QueueConfigHolder {

@@ -1,6 +1,5 @@
 using System;
 using OltCommunicationLib;
-using OltMessages.ProvPortSla;
 using Utilities;
 
 namespace OltMessages.HostUtilities

@@ -4,12 +4,7 @@ using System.Linq;
 
 using VelvaLin.OltManagement;
 using VelvaLin.Security;
-using VelvaLin.MeldeRoUtilities;
-using VelvaLin.Login;
 using VelvaLin.SwitchProvisioning;
-using VelvaLin.VoipProvisioning;
-using VelvaLin.OamExchange;
-using VelvaLin.BeltaraControlProtocol;
 
 using MeldeRo;
 using AutoPacker;

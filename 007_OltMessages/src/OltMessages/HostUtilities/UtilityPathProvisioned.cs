@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Utilities;
 using OltCommunicationLib;
-using OltMessages.ProvPath;
 
 namespace OltMessages.HostUtilities
 {

@@ -1,5 +1,4 @@
 using OltCommunicationLib;
-using OltMessages.ProvPon;
 using Utilities;
 
 namespace OltMessages.HostUtilities

@@ -1,6 +1,5 @@
 using System;
 using OltCommunicationLib;
-using OltMessages.ProvQueueSla;
 using Utilities;
 
 namespace OltMessages.HostUtilities

@@ -114,6 +114,8 @@ namespace VelvaLin.Alarms
         Threshold = 1,
         [Comment("Alarm generated when counter does not fall in range")]
         Range = 2,
+        [Comment("Alarm generated when counter exceeds threshold for the soak time")]
+        Soak = 3,
         [Comment("Alarm generated when counter exceeds threshold (using signed integers)")]
         ThresholdSigned = 4,
         [Comment("For testing purposes, causes the alarm to ping-pong between active and inactive")]

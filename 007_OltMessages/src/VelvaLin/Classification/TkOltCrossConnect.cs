@@ -1,8 +1,6 @@
 using System.Runtime.ConstrainedExecution;
-using TkRunMode = Solrenor.Generic.TkRunMode;
 using AutoPacker;
 using MeldeRo;
-using TkUtils;
 
 namespace VelvaLin.Classification
 {

@@ -1,8 +1,6 @@
 namespace VelvaLin.Classification;
 
 using System;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// OLT global rule flags

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.ConstrainedExecution;
-using TkRunMode = Solrenor.Generic.TkRunMode;
 using AutoPacker;
 using MeldeRo;
 

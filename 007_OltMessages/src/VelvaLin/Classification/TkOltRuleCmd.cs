@@ -1,8 +1,6 @@
 namespace VelvaLin.Classification;
 
 using System.Linq;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// OLT rule commands

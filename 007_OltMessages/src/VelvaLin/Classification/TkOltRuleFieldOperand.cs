@@ -1,7 +1,5 @@
 namespace VelvaLin.Classification;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Field operands for the rules that manipulate output fields

@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.ConstrainedExecution;
-using TkRunMode = Solrenor.Generic.TkRunMode;
 using AutoPacker;
 using MeldeRo;
-using TkUtils;
 
 namespace VelvaLin.Classification
 {

@@ -1,7 +1,5 @@
 namespace VelvaLin.Classification;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Ways to select priority

@@ -1,7 +1,5 @@
 namespace VelvaLin.Developer;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// LUE Data port table select

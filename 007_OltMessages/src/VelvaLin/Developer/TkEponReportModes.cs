@@ -1,8 +1,6 @@
 namespace VelvaLin.Developer;
 
 using System;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Possible report modes for EPON ONUs

@@ -1,8 +1,6 @@
 namespace VelvaLin.Domain;
 
 using System;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Possible options for destination learning behavior

@@ -1,7 +1,5 @@
 namespace VelvaLin.Domain;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Different possible ways to allocate a link within a domain

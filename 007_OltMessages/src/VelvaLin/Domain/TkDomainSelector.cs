@@ -1,7 +1,5 @@
 namespace VelvaLin.Domain;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Possible domain selector types

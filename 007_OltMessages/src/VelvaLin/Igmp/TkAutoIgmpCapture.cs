@@ -1,6 +1,5 @@
 using MeldeRo;
 using AutoPacker;
-using Comm;
 namespace VelvaLin.Igmp
 {
     /// <summary>
@@ -8,7 +7,7 @@ namespace VelvaLin.Igmp
     /// </summary>
     [Comment("An IGMP frame that was captured by the OLT and sent to the host")]
     [TkMessageClassifier((ushort)32792, (MessageTypes.Response | MessageTypes.EventLogMessage))]
-    public class TkAutoIgmpCapture : OltMessages.HostUtilities.TkAutonomousMessage
+    public class TkAutoIgmpCapture : TkAutonomousMessage
     {
 
         /// <summary>

@@ -1,8 +1,6 @@
 namespace VelvaLin.Igmp;
 
 using System;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Flags to specify data about a captured IGMP frame

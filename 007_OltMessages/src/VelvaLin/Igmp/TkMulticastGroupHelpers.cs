@@ -1,7 +1,6 @@
 using System;
 using MeldeRo;
 using AutoPacker;
-using Comm;
 using System.Collections.Generic;
 using Utilities;
 using OltMessages.HostUtilities;

@@ -1,7 +1,5 @@
 namespace VelvaLin.Igmp;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Modes in which an IGMP group can be joined

@@ -1,7 +1,5 @@
 namespace VelvaLin.Igmp;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// A mask defining which fields are present in a TkMulticastLabel

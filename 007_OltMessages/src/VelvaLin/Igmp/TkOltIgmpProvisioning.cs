@@ -1,7 +1,6 @@
 using System;
 using MeldeRo;
 using AutoPacker;
-using Comm;
 using System.Runtime.InteropServices;
 namespace VelvaLin.Igmp
 {

@@ -3,7 +3,7 @@ using MeldeRo;
 
 namespace VelvaLin.Igmp
 {
-    [TkMessageClassifier(((ushort)ConversationTypes.HmGetCfgReq8), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]	
+    [TkMessageClassifier(((ushort)ConversationTypes.HmOnuGetCfgReq8), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]	
     [TkMessageClassifier(((ushort)ConversationTypes.HmSetCfgInd8), ((MessageTypes)MessageTypes.SetMessage))]
     [Comment("ONU IGMP Leave Forwarding")]
     public class TkOnuIgmpLeaveForwarding : TkMessage

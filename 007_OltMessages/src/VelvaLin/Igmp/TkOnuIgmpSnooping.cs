@@ -19,7 +19,7 @@ namespace VelvaLin.Igmp
         public byte queueForClassification;
     }
 
-    [TkMessageClassifier(((ushort)ConversationTypes.HmGetCfgReq1), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
+    [TkMessageClassifier(((ushort)ConversationTypes.HmOnuGetCfgReq1), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
     [TkMessageClassifier(((ushort)ConversationTypes.HmSetCfgInd1), ((MessageTypes)MessageTypes.SetMessage))]
     [Comment("ONU IGMP Snooping configuration")]
     public class TkOnuIgmpSnooping : TkMessage

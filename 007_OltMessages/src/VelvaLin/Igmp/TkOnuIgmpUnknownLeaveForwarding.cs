@@ -1,7 +1,5 @@
 namespace VelvaLin.Igmp;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// IGMP leave forwarding behaviors

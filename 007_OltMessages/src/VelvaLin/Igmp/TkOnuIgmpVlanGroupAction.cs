@@ -1,7 +1,5 @@
 namespace VelvaLin.Igmp;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// What actions to take when no groupings are found on a received IGMP frame

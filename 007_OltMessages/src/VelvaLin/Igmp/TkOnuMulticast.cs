@@ -1,7 +1,6 @@
 using System;
 using AutoPacker;
 using MeldeRo;
-using TkUtilities;
 
 namespace VelvaLin.Igmp
 {               
@@ -93,7 +92,7 @@ namespace VelvaLin.Igmp
         public TkCountListU8<TkOnuMulticastDomainPort> ports;
     }
     
-    [TkMessageClassifier(((ushort)ConversationTypes.HmGetCfgReq2), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
+    [TkMessageClassifier(((ushort)ConversationTypes.HmOnuGetCfgReq2), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
     [TkMessageClassifier(((ushort)ConversationTypes.HmGetCfgCfm2), ((MessageTypes)MessageTypes.ConfirmMessage))]
     [Comment("Manage ONU Multicast Domains")]
     public class TkOnuMulticastDomains : TkMessage
@@ -127,7 +126,7 @@ namespace VelvaLin.Igmp
         public TkCountListU8<byte> domainIDs;
     }
     
-    [TkMessageClassifier(((ushort)ConversationTypes.HmGetCfgReq4), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
+    [TkMessageClassifier(((ushort)ConversationTypes.HmOnuGetCfgReq4), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
     [TkMessageClassifier(((ushort)ConversationTypes.HmSetCfgInd4), ((MessageTypes)MessageTypes.SetMessage))]
     [Comment("Manage extended ONU IP multicast snooping parameters")]
     public class TkOnuMulticastExtendedSnoopingParams : TkMessage

@@ -2,8 +2,6 @@ namespace VelvaLin.Igmp;
 
 using System;
 using System.Linq;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Options pertaining to multicast domains

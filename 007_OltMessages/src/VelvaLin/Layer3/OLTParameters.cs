@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using BaseLib;
-using Callanor;
 
 namespace VelvaLin.Layer3
 {

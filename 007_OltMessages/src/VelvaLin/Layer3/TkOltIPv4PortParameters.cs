@@ -1,7 +1,6 @@
 using System;
 using MeldeRo;
 using AutoPacker;
-using Comm;
 using Utilities;
 
 namespace VelvaLin.Layer3

@@ -1,7 +1,6 @@
 using System;
 using MeldeRo;
 using AutoPacker;
-using Comm;
 namespace VelvaLin.NetworkParams
 {
     /// <summary>
@@ -187,7 +186,7 @@ namespace VelvaLin.NetworkParams
     /// </summary>
     [TkMessageClassifier((UInt16)329, MessageTypes.Indication)]
     [Comment("Request OLT Firmware restart")]
-    [MessageVisibility(MeldeRo.MessageVisibility.Developer)]
+    [MessageVisibility(MessageVisibility.Developer)]
     public class TkOltFirmwareRestart : TkMessage
     {
 

@@ -1,6 +1,4 @@
 using System;
-using BaseLib;
-using Callanor;
 
 namespace VelvaLin.NetworkParams
 {

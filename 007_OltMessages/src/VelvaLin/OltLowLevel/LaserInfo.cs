@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using BaseLib;
 
 namespace VelvaLin.OltLowLevel
 {

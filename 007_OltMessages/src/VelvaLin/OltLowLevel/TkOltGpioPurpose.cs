@@ -1,4 +1,3 @@
-using BaseLib;
 
 namespace VelvaLin.OltLowLevel
 {

@@ -1,7 +1,6 @@
 using System;
 using AutoPacker;
 using MeldeRo;
-using Serialization;
 
 namespace VelvaLin.OltLowLevel
 {

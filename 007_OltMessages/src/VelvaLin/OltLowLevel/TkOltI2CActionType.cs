@@ -1,5 +1,4 @@
 using System.Linq;
-using BaseLib;
 
 
 namespace VelvaLin.OltLowLevel

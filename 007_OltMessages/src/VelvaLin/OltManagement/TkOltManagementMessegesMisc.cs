@@ -4,8 +4,6 @@ namespace VelvaLin.OltManagement
     using System.Linq;
     using System.Collections.Generic;
     using AutoPacker;
-    using AutoPacker.Utilities;
-    using Tk.Libraries.Handlers;
     using MeldeRo;
     using Utilities;
 

@@ -2,9 +2,7 @@ namespace VelvaLin.OnuManagement
 {
     using System;
     using System.Linq;
-    using Tk.Libraries.Handlers;
     using AutoPacker;
-    using AutoPacker.Utilities;
     using MeldeRo;
     using Utilities;
 

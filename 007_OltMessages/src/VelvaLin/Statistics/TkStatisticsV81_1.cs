@@ -1,7 +1,6 @@
 using System;
 using AutoPacker;
 using MeldeRo;
-using TekDi;
 using System.Windows.Forms;
 using System.Reflection;
 

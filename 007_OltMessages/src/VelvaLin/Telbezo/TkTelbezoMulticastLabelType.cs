@@ -1,7 +1,5 @@
 namespace VelvaLin.Telbezo;
 
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Types of TELBEZO multicast labels

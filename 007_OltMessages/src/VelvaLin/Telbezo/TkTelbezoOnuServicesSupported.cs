@@ -1,8 +1,6 @@
 namespace VelvaLin.Telbezo;
 
 using System;
-using TkProtocol;
-using TkProtocol.Utility;
 
 /// <summary>
 /// Possible services to support for a TELBEZO ONU

@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using OltCommunicationLib;
+using Utilities;
+using Xunit;
+
+namespace OltMessagesTests
+{
+    public class MessageCodecTests
+    {
+        private static byte[] Part(ushort seq, ReturnCodes rc, params byte[] body)
+        {
+            var header = new MessageHeader { MessageID = 0x0042, CorrelationTag = 9, MessageLength = (ushort)(body.Length + 4), ReturnCode = rc, SequenceNumber = seq };
+            var ms = new MemoryStream();
+            header.Pack(ms);
+            ms.Write(body, 0, body.Length);
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void PackRequest_WritesIdTagAndLengthBeforeThePayload()
+        {
+            byte[] bytes = MessagePacker.PackRequest(new EchoRequest { Value = 0x0102 }, 0x0A0B);
+
+            Assert.Equal(new byte[] { 0x00, 0x42, 0x0A, 0x0B, 0x00, 0x02, 0x01, 0x02 }, bytes);
+        }
+
+        [Fact]
+        public void MessageCorrelator_JoinsMultiPartRepliesInSequenceOrder()
+        {
+            var correlator = new MessageCorrelator(9);
+            byte[][] parts = { Part(0, ReturnCodes.MultiPart, 1, 2), Part(1, ReturnCodes.MultiPart, 3), Part(2, ReturnCodes.MultiPartLast, 4) };
+
+            foreach (int i in new[] { 2, 0 })
+                correlator.RegisterReceived(MessageHeader.UnpackRx(parts[i]), parts[i]);
+            Assert.Equal(MessageCorellatorState.CollectingMultiPart, correlator.State);
+
+            correlator.RegisterReceived(MessageHeader.UnpackRx(parts[1]), parts[1]);
+
+            Assert.Equal(MessageCorellatorState.Complete, correlator.State);
+            Assert.Equal(parts[2].Take(10).Concat(new byte[] { 1, 2, 3, 4 }).ToArray(), correlator.GetFullBytes());
+        }
+    }
+}
