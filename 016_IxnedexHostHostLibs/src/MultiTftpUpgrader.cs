@@ -183,7 +183,7 @@ namespace Ixnedex.Host.HostLibs
 
             TftpUpgradePacketRequest.SendResult res = req.TrySend(oltComm);
 
-            if (res.ReceivedHeader == null || res.ReturnCode == ReturnCodes.Unknown)
+            if (res.ReceivedHeader == null || res.ReturnCode == ReturnCodes.IdUnknown)
             {
                 return new TftpLegacyUpgrader();
             }

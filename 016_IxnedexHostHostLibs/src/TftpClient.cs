@@ -60,7 +60,8 @@ namespace Ixnedex.Host.HostLibs
         /// by it. RequestFile also uses it to spot the last DATA, which is any chunk shorter than
         /// this.
         /// </summary>
-        private int blockSize = 512;
+        private int blockSize = DefaultBlockSize;
+        public const int DefaultBlockSize = 512;
         public int BlockSize
         {
             get

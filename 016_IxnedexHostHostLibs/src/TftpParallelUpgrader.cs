@@ -7,6 +7,9 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using System.Threading;
 using FrameLib;
 using Utilities;
+using TaggedLabel = Ixnedex.Host.Messages.Tip.Structures.TaggedLabel;
+using TaggedOltLabel = Ixnedex.Host.Messages.Tip.Structures.TaggedOltLabel;
+using TaggedOnuLabel = Ixnedex.Host.Messages.Tip.Structures.TaggedOnuLabel;
 
 namespace Ixnedex.Host.HostLibs
 {
@@ -380,7 +383,7 @@ namespace Ixnedex.Host.HostLibs
                     // replies only replace result.
                     for (int i = 0; i < 6; i++)
                     {
-                        if (status.StatusCode == TftpSessionStatusCode.Successful)
+                        if (status.StatusCode == TftpSessionStatusCode.CompletedSuccess)
                         {
                             break;
                         }
@@ -400,7 +403,7 @@ namespace Ixnedex.Host.HostLibs
                     TftpDevice device = GetDeviceForTaggedLabel(status.Device);
                     if (device != null)
                     {
-                        DeviceStatus[device] = status.StatusCode;
+                        DeviceStatus[device] = (TftpDeviceStatus)status.StatusCode;
                     }
                 }
             }
@@ -557,7 +560,7 @@ namespace Ixnedex.Host.HostLibs
                                 return device;
                             }
                             break;
-                        case TaggedLabel.OnuMac:
+                        case TaggedLabel.Onu:
                             if (device.Type.IsOnu() && ((TaggedOnuLabel)label).Label.Equals(device.Mac))
                             {
                                 return device;

@@ -160,7 +160,7 @@ namespace Ixnedex.Host.HostLibs
                     if (d == null)
                         continue;
 
-                    this.DeviceStatus[d] = i.StatusCode;
+                    this.DeviceStatus[d] = (DeviceStatus)i.StatusCode;
                 }
             }
 
@@ -265,11 +265,11 @@ namespace Ixnedex.Host.HostLibs
                     // compare; with an empty device list the method returns null.
                     switch (label.Tag)
                     {
-                        case TaggedLabel.TaggedOnuLabel:
+                        case TaggedLabel.Onu:
                             if (d.Type == DeviceType.Onu && ((TaggedOnuLabel)label).Label.Equals(d.Mac))
                                 return d;
                             break;
-                        case TaggedLabel.TaggedOltLabel:
+                        case TaggedLabel.Olt:
                             if (d.Type == DeviceType.Olt && ((TaggedOltLabel)label).Label.Equals(d.Mac))
                                 return d;
                             break;

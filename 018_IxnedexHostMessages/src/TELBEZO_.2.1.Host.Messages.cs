@@ -3,7 +3,6 @@ namespace Ixnedex.Host.Messages
     using System;
 
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.Messages.Pon;
     using Utilities;
 
     namespace Tip

@@ -3,6 +3,7 @@ namespace Ixnedex.Host.Messages
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;
+    using Ixnedex.Host.Messages.Oam;
 
     /// <summary>
     /// The values are 32-bit and serve as the status codes the descriptor below maps to. Changing a

@@ -6,7 +6,10 @@ namespace Ixnedex.Host.Messages
 	using System.Linq;
 	using System.Security.Cryptography;
 	using Utilities;
+	using Ixnedex.Host.Messages.Oam;
+	using Ixnedex.Host.Messages.Oam.Structures;
 
+#if NEVER_DEFINED_018_DUPLICATE
 	/// <summary>
 	/// The numeric values are the byte values used by the action descriptor below. Renumbering them
 	/// changes what is encoded.
@@ -18,6 +21,7 @@ namespace Ixnedex.Host.Messages
 		Clear = 2,
 		List = 3
 	}
+#endif
 
 	/// <summary>
 	/// Multicast control body whose entries are GDA MAC-only records. It carries an explicit count

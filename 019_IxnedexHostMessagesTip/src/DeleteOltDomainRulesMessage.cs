@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.MessageValidation;
 using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
 using Utilities;

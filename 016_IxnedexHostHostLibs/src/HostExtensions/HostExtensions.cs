@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Ixnedex.Host.Messages.Oam.Structures;
+using TelbezoExtAttributeValueBase = Ixnedex.Host.Messages.Oam.Structures.TelbezoExtAttributeValueBase;
+using TelbezoLeafExtAttribute = Ixnedex.Host.Messages.Oam.Structures.TelbezoLeafExtAttribute;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
@@ -131,7 +132,7 @@ namespace Ixnedex.Host.HostLibs.HostExtensions
         {
             // A port with a 10G upstream reports its upstream port when the OLT supplies one.
             // Every other case uses the downstream port.
-            if ((GetMaxUpstreamSpeed(info) == EponSpeeds.Speed10G)
+            if ((GetMaxUpstreamSpeed(info) == EponSpeeds.TenG)
                 &&
                 (info.InfoFromOlt.HasUpstreamEponPort))
             {
@@ -152,7 +153,7 @@ namespace Ixnedex.Host.HostLibs.HostExtensions
             {
                 // The order of this list sets the priority: the first speed whose bit is set wins.
                 // With no speed bits set, the result falls back to 1G.
-                foreach (EponSpeeds speed in new EponSpeeds[] { EponSpeeds.Speed10G, EponSpeeds.Speed10GSymm, EponSpeeds.Speed1G })
+                foreach (EponSpeeds speed in new EponSpeeds[] { EponSpeeds.TenG, EponSpeeds.TwoG, EponSpeeds.OneG })
                 {
                     if (((byte)info.InfoFromOlt.UpstreamSpeeds & (byte)speed) != 0)
                     {
@@ -161,7 +162,7 @@ namespace Ixnedex.Host.HostLibs.HostExtensions
                 }
             }
 
-            return EponSpeeds.Speed1G;
+            return EponSpeeds.OneG;
         }
 
         public static MacAddress GetOnuMac(this GetOnuInformationResponse info)
@@ -264,61 +265,61 @@ namespace Ixnedex.Host.HostLibs.HostExtensions
             // fields are returned whole.
             switch (val.Field)
             {
-                case TelbezoOnuClassifField.FieldDstMac:
+                case TelbezoOnuClassifField.Da:
                     return new Ipv6Address(0, (ulong)((TelbezoOnuClassifClauseDa)val).Val.ToLong());
 
-                case TelbezoOnuClassifField.FieldSrcMac:
+                case TelbezoOnuClassifField.Sa:
                     return new Ipv6Address(0, (ulong)((TelbezoOnuClassifClauseSa)val).Val.ToLong());
 
-                case TelbezoOnuClassifField.FieldVlanPri:
+                case TelbezoOnuClassifField.VlanPri:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseVlanPri)val).Val);
 
-                case TelbezoOnuClassifField.FieldVlanId:
+                case TelbezoOnuClassifField.VlanId:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseVlanId)val).Val);
 
-                case TelbezoOnuClassifField.FieldEthType:
+                case TelbezoOnuClassifField.EthType:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseEthType)val).Val);
 
-                case TelbezoOnuClassifField.FieldDstIp:
+                case TelbezoOnuClassifField.DestIp:
                     return new Ipv6Address(0, (ulong)((TelbezoOnuClassifClauseDestIp)val).Val.Address);
 
-                case TelbezoOnuClassifField.FieldSrcIp:
+                case TelbezoOnuClassifField.SourceIp:
                     return new Ipv6Address(0, (ulong)((TelbezoOnuClassifClauseSourceIp)val).Val.Address);
 
-                case TelbezoOnuClassifField.FieldIpType:
+                case TelbezoOnuClassifField.IpType:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseIpType)val).Val);
 
-                case TelbezoOnuClassifField.FieldIpTos:
+                case TelbezoOnuClassifField.IpTos:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseIpTos)val).Val);
                 
-                case TelbezoOnuClassifField.FieldIpPrec:
+                case TelbezoOnuClassifField.IpPrec:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseIpPrec)val).Val);
 
-                case TelbezoOnuClassifField.FieldSrcL4Port:
+                case TelbezoOnuClassifField.SourcePort:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseSourcePort)val).Val);
 
-                case TelbezoOnuClassifField.FieldDstL4Port:
+                case TelbezoOnuClassifField.DestPort:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseDestPort)val).Val);
 
-                case TelbezoOnuClassifField.FieldIpVer:
+                case TelbezoOnuClassifField.IpVer:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseIpVer)val).Val);
 
-                case TelbezoOnuClassifField.FieldDstFlowLabel:
+                case TelbezoOnuClassifField.IpFlowLabel:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseIpFlowLabel)val).Val);
 
-                case TelbezoOnuClassifField.FieldDstIpv6:
+                case TelbezoOnuClassifField.DstIpv6:
                     return ((TelbezoOnuClassifClauseDstIpv6)val).Val;
 
-                case TelbezoOnuClassifField.FieldSrcIpv6:
+                case TelbezoOnuClassifField.SrcIpv6:
                     return ((TelbezoOnuClassifClauseSrcIpv6)val).Val;
 
-                case TelbezoOnuClassifField.FieldDstIpv6Pre:
+                case TelbezoOnuClassifField.DstIpv6Pre:
                     return ((TelbezoOnuClassifClauseDstIpv6Pre)val).Val;
 
-                case TelbezoOnuClassifField.FieldSrcIpv6Pre:
+                case TelbezoOnuClassifField.SrcIpv6Pre:
                     return ((TelbezoOnuClassifClauseSrcIpv6Pre)val).Val;
 
-                case TelbezoOnuClassifField.FieldNxtHdr:
+                case TelbezoOnuClassifField.NxtHdr:
                     return new Ipv6Address(0, ((TelbezoOnuClassifClauseNxtHdr)val).Val);
 
                 default:
@@ -333,7 +334,7 @@ namespace Ixnedex.Host.HostLibs.HostExtensions
         {
             MessageWalker mw = new MessageWalker(GlobalMessageManagement.Tip, val);
 
-            TelbezoOnuClassifOperator retVal = TelbezoOnuClassifOperator.EqualTo;
+            TelbezoOnuClassifOperator retVal = TelbezoOnuClassifOperator.Equal;
             bool found = false;
 
             mw.Walk(delegate(MessageElement elem)

@@ -5,6 +5,7 @@ using Ixnedex.Utils.Internal;
 using Ixnedex.Host.Messages.Tip;
 using Utilities;
 using System.IO;
+using TkfHeader = Ixnedex.Utils.Internal.TkfHeader;
 
 namespace Ixnedex.Host.HostLibs.TftpUpgrade
 {

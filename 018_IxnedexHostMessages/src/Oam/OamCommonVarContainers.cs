@@ -469,11 +469,11 @@ namespace Ixnedex.Host.Messages.Oam
                     new SubStructureDescriptor<TekBranch>(typeof(TekVarContainerUnknown)),
                     new SubStructureDescriptor<TekBranch>(typeof(TekVarContainerEnd),
                                                                 (TekBranch)(byte)0),
-                    new SubStructureDescriptor<TekBranch>(typeof(TekVarContainerNameBinding),
+                    new SubStructureDescriptor<TekBranch>(typeof(BeltaraVarContainerNameBinding),
                                                                 (TekBranch)(byte)6),
                     new SubStructureDescriptor<TekBranch>(typeof(TekVarContainerAttribute),
                                                                 (TekBranch)(byte)7),
-                    new SubStructureDescriptor<TekBranch>(typeof(TekVarContainerAction),
+                    new SubStructureDescriptor<TekBranch>(typeof(BeltaraVarContainerAction),
                                                                 (TekBranch)(byte)9),
                 };
             }
@@ -522,7 +522,7 @@ namespace Ixnedex.Host.Messages.Oam
                 :base()
             {
                 // An unknown attribute stands in until one is set, so the field is never null.
-                this.attribute = new TekAttributeValueUnknown();
+                this.attribute = new BeltaraAttributeValueUnknown();
                 base.Branch = TekBranch.Attribute;
             }
 

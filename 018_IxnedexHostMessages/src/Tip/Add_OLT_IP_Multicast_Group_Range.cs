@@ -465,7 +465,7 @@ namespace Ixnedex.Host.Messages.Tip {
             "AddOltIPMulticastGroupRange",
             "Add OLT IP Multicast Group Range",
             "Manage OLT IGMP info per-group range",
-            Host.Messages.Categories.Igmp)
+            Categories.Igmp)
         {}
 
         #region IMessageDescriptor Members

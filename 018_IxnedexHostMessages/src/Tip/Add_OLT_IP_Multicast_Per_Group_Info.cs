@@ -97,7 +97,7 @@ namespace Ixnedex.Host.Messages.Tip {
             "AddOltIPMulticastPerGroupInfo",
             "Add OLT IP Multicast Per Group Info",
             "Manage OLT IGMP info per-group",
-            Host.Messages.Categories.Igmp)
+            Categories.Igmp)
         {}
 
         #region IMessageDescriptor Members

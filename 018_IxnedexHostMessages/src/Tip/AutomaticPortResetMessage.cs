@@ -6,7 +6,6 @@ using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
 using Utilities;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.Messages.Tip.Enums;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip

@@ -92,10 +92,10 @@ namespace Ixnedex.Host.Messages.Tip
         {
             // No minimum or maximum bound on the list; its length comes from the count field.
             return new ListFieldInfo<AutoMsgGenerationEntry>(
-              minimum: null,
-              maximum: null,
-              descriptor: new GetAutonomousMessageGeneration_Response_EntriesCountFieldDescriptor(),
-              finalListCountUpdater: null);
+              minLength: null,
+              maxLength: null,
+              countField: new GetAutonomousMessageGeneration_Response_EntriesCountFieldDescriptor(),
+              delimiterValue: null);
         }
 
         public override BoundedList<AutoMsgGenerationEntry> GetValue(GetAutonomousMessageGenerationResponseBase parent) { return parent.Entries; }

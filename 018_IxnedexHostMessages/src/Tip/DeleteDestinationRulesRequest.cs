@@ -49,7 +49,7 @@ namespace Ixnedex.Host.Messages.Tip
 
 		public SendResult TrySend(OltCommunication olt)
 		{
-			SendRawMessageResponse response;
+			SendMessageResponse response;
 			response = olt.Send(
 				(IMessageRequest)this
 				, new DeleteDestinationRulesResponse()
@@ -65,7 +65,7 @@ namespace Ixnedex.Host.Messages.Tip
 
 		public SendResult TrySend(OltCommunication olt, TimeSpan timeout)
 		{
-			SendRawMessageResponse response;
+			SendMessageResponse response;
 			response = olt.Send(
 				(IMessageRequest)this
 				, new DeleteDestinationRulesResponse()
@@ -82,7 +82,7 @@ namespace Ixnedex.Host.Messages.Tip
 
 		public SendResult TrySend(OltCommunication olt, int timeoutMs)
 		{
-			SendRawMessageResponse response;
+			SendMessageResponse response;
 			response = olt.Send(
 				(IMessageRequest)this
 				, new DeleteDestinationRulesResponse()

@@ -89,7 +89,7 @@ namespace Ixnedex.Host.Messages.Tip
 		/// </summary>
 		public SendResult TrySend(OltCommunication olt)
 		{
-			SendRawMessageResponse response;
+			SendMessageResponse response;
 			response = olt.Send(
 				(IMessageRequest)this
 				, new DeleteIpv6StaticBindingsResponse()
@@ -105,7 +105,7 @@ namespace Ixnedex.Host.Messages.Tip
 
 		public SendResult TrySend(OltCommunication olt, TimeSpan timeout)
 		{
-			SendRawMessageResponse response;
+			SendMessageResponse response;
 			response = olt.Send(
 				(IMessageRequest)this
 				, new DeleteIpv6StaticBindingsResponse()
@@ -122,7 +122,7 @@ namespace Ixnedex.Host.Messages.Tip
 
 		public SendResult TrySend(OltCommunication olt, int timeoutMs)
 		{
-			SendRawMessageResponse response;
+			SendMessageResponse response;
 			response = olt.Send(
 				(IMessageRequest)this
 				, new DeleteIpv6StaticBindingsResponse()

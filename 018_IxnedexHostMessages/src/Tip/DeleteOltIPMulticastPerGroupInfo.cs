@@ -5,7 +5,6 @@ using Utilities;
 using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.InvalidConverters;
 namespace Ixnedex.Host.Messages.Tip
 {
     /// <summary>

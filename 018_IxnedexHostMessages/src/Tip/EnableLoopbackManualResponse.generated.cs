@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.ComponentModel;
 using Ixnedex.Host.MessageFramework;
+using Utilities;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip

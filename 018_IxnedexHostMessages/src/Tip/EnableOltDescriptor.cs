@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using CLIClasses;
 
 namespace Ixnedex.Host.Messages.Tip
 {

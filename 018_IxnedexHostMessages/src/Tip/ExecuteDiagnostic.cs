@@ -430,7 +430,7 @@ namespace Ixnedex.Host.Messages.Tip
         {
             // The maximum of 100 matches the list bound, and the count field ties the displayed
             // count to this list.
-            return new ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.OltDiagnosticRequestSingle>(maxEntries: 100, countField: new ExecuteDiagnostic_Request_RequestTestsCountFieldDescriptor());
+            return new ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.OltDiagnosticRequestSingle>(minLength: null, maxLength: 100, countField: new ExecuteDiagnostic_Request_RequestTestsCountFieldDescriptor());
         }
         public override BoundedList<Ixnedex.Host.Messages.Tip.Structures.OltDiagnosticRequestSingle> GetValue(ExecuteDiagnosticRequest parent)
         {
@@ -465,7 +465,7 @@ namespace Ixnedex.Host.Messages.Tip
 
         public override IListFieldInfo GetListInfo()
         {
-            return new ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.OltDiagnosticResultSingle>(maxEntries: 100, countField: new ExecuteDiagnostic_Response_TestResultsCountFieldDescriptor());
+            return new ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.OltDiagnosticResultSingle>(minLength: null, maxLength: 100, countField: new ExecuteDiagnostic_Response_TestResultsCountFieldDescriptor());
         }
         public override BoundedList<Ixnedex.Host.Messages.Tip.Structures.OltDiagnosticResultSingle> GetValue(ExecuteDiagnosticResponse parent)
         {

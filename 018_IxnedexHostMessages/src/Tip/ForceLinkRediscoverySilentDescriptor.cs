@@ -83,8 +83,8 @@ namespace Ixnedex.Host.Messages.Tip
 	{
 		public ForceLinkRediscoverySilent_Request_LinkMacFieldDescriptor() :
 		base(
-			name:			"LinkMac",
-			title:			"Link Mac",
+			shortName:			"LinkMac",
+			longName:			"Link Mac",
 			description:	""
 		)
 		{

@@ -415,7 +415,7 @@ namespace Ixnedex.Host.Messages.Tip
     public override IListFieldInfo GetListInfo()
     {
       return new ListFieldInfo<MacAddress>(
-        listCountDescriptor: new GetDestinationDynamicEntries_Response_MacsCountFieldDescriptor());
+        lenField: new GetDestinationDynamicEntries_Response_MacsCountFieldDescriptor());
     }
     public override BoundedList<MacAddress> GetValue(GetDestinationDynamicEntriesResponseBase parent)
     {

@@ -25,7 +25,7 @@ namespace Ixnedex.Host.Messages.Tip
 	/// </summary>
 	internal class GetDestinationMacMovedListDescriptor : MessageDescriptor
 	{
-		public GetDestinationMacMovedListDescriptor() : base(typeof(GetDestinationMacMovedListRequest), typeof(GetDestinationMacMovedListResponse), 583, "GetDestinationMacMovedList", "Get Destination MAC Moved List", "Gets the list of MAC source addresses that a destination has seen upstread but are learned by another destination.", MessageDescriptor.Categories.Classification) { }
+		public GetDestinationMacMovedListDescriptor() : base(typeof(GetDestinationMacMovedListRequest), typeof(GetDestinationMacMovedListResponse), 583, "GetDestinationMacMovedList", "Get Destination MAC Moved List", "Gets the list of MAC source addresses that a destination has seen upstread but are learned by another destination.", Categories.Classification) { }
 
 		public override IEnumerable<IMessageConverter> RequestConverters
 		{

@@ -621,7 +621,7 @@ namespace Ixnedex.Host.Messages.Tip
 		public GetDestinationStaticEntriesDescriptor()
 			: base(typeof(GetDestinationStaticEntriesRequest), typeof(GetDestinationStaticEntriesResponse),
 			(ushort)469, "GetDestinationStaticEntries", "Get Destination Static Entries",
-			"Get static entries per destination", MessageDescriptor.Categories.Classification)
+			"Get static entries per destination", Categories.Classification)
 		{
 		}
 

@@ -6,7 +6,6 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
 
 using OltCommunicationLib;
-using OltCommunicationLib.RawMessageResponse;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Validators;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip

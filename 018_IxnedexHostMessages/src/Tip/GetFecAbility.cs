@@ -7,7 +7,6 @@ using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
-using Ixnedex.Host.Messages.Tip.Descriptor.Validator;
 using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
 

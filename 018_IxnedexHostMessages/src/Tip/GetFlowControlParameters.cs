@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageInfrastructure;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip

@@ -6,7 +6,6 @@ using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 using OltCommunicationLib;
-using Exceptions = OltCommunicationLib.Exceptions;
 
 namespace Ixnedex.Host.Messages.Tip
 {

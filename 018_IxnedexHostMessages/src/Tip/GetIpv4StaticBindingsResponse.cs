@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using Exceptions = OltCommunicationLib.Exceptions;
 
 namespace Ixnedex.Host.Messages.Tip
 {

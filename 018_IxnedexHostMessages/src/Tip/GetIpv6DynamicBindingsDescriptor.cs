@@ -17,7 +17,7 @@ namespace Ixnedex.Host.Messages.Tip
             typeof(GetIpv6DynamicBindingsResponse),
             483,
            "GetIpv6DynamicBindings",
-            "Get IPv6 Dynamic Bindings","Retrieve OLT IPv6 dynamic bindings", MessageFramework.Categories.Layer3)
+            "Get IPv6 Dynamic Bindings","Retrieve OLT IPv6 dynamic bindings", Categories.Layer3)
         {
         }
 

@@ -188,7 +188,7 @@ namespace Ixnedex.Host.Messages.Tip
         }
     }
 
-    class GetL3AllIPBridgingEntries_Response_LinkEntriesFieldDescriptor : FieldDescriptor<BoundedList<Persistent.Tip.Structures.OltL3LinkEntries>, GetL3AllIPBridgingEntriesResponseBase>
+    class GetL3AllIPBridgingEntries_Response_LinkEntriesFieldDescriptor : FieldDescriptor<BoundedList<Structures.OltL3LinkEntries>, GetL3AllIPBridgingEntriesResponseBase>
     {
         public GetL3AllIPBridgingEntries_Response_LinkEntriesFieldDescriptor()
             : base("LinkEntries", "Link Entries", "List of links with IP bridging entries")
@@ -201,16 +201,16 @@ namespace Ixnedex.Host.Messages.Tip
         /// </summary>
         public override IListFieldInfo GetListInfo()
         {
-            return new ListFieldInfo<Persistent.Tip.Structures.OltL3LinkEntries>(
+            return new ListFieldInfo<Structures.OltL3LinkEntries>(
                 null, null, new GetL3AllIPBridgingEntries_Response_LinkEntriesCountFieldDescriptor());
         }
 
-        public override BoundedList<Persistent.Tip.Structures.OltL3LinkEntries> GetValue(GetL3AllIPBridgingEntriesResponseBase parent)
+        public override BoundedList<Structures.OltL3LinkEntries> GetValue(GetL3AllIPBridgingEntriesResponseBase parent)
         {
             return parent.LinkEntries;
         }
 
-        public override void SetValue(GetL3AllIPBridgingEntriesResponseBase parent, BoundedList<Persistent.Tip.Structures.OltL3LinkEntries> value)
+        public override void SetValue(GetL3AllIPBridgingEntriesResponseBase parent, BoundedList<Structures.OltL3LinkEntries> value)
         {
             parent.LinkEntries = value;
         }

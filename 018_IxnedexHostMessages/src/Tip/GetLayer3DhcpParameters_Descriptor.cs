@@ -26,7 +26,7 @@ namespace Ixnedex.Host.Messages.Tip
 			{
 				// A fresh array is built on each call, so callers cannot change a shared list.
 				return new IMessageConverter[] {
-					new MessageConverter<GetLayer3DhcpParametersRequest, SetLayer3DhcpParametersResponse>("Set Layer 3 DHCP Parameters Response", MessageID.SetLayer3DhcpParametersResponse, ToSetResponse),
+					new MessageConverter<GetLayer3DhcpParametersRequest, SetLayer3DhcpParametersResponse>("Set Layer 3 DHCP Parameters Response", Tip.MessageID.SetLayer3DhcpParametersResponse, ToSetResponse),
 				};
 			}
 		}
@@ -41,7 +41,7 @@ namespace Ixnedex.Host.Messages.Tip
 				// This converter exposes ToSetRequest, so a response that has been read can be
 				// turned into a Set request.
 				return new IMessageConverter[] {
-					new MessageConverter<GetLayer3DhcpParametersResponse, SetLayer3DhcpParametersRequest>("Set Layer 3 DHCP Parameters Request", MessageID.SetLayer3DhcpParametersRequest, ToSetRequest),
+					new MessageConverter<GetLayer3DhcpParametersResponse, SetLayer3DhcpParametersRequest>("Set Layer 3 DHCP Parameters Request", Tip.MessageID.SetLayer3DhcpParametersRequest, ToSetRequest),
 				};
 			}
 		}

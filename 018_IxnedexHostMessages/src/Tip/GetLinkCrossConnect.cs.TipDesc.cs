@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
 using Utilities;
-using Ixnedex.Host.Messages.Tip.Enums;
-using Ixnedex.Host.Messages.Tip.SubStructures;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 

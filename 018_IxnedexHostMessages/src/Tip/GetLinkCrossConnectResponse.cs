@@ -4,8 +4,6 @@ using System.IO;
 using OltCommunicationLib;
 
 using Utilities;
-using Ixnedex.Host.Messages.Tip.Enums;
-using Ixnedex.Host.Messages.Tip.SubStructures;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip

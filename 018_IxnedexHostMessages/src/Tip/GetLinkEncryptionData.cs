@@ -224,10 +224,10 @@ namespace Ixnedex.Host.Messages.Tip
 
         #region IMessagePart Members
         /// <summary>
-        /// The response shares the ID 0x0285 with its request; the matching set message uses
-        /// 0x0286.
+        /// The response shares the ID 0x028D with its request; the matching set message uses
+        /// 0x028E.
         /// </summary>
-        ushort IMessagePart.MessageID { get { return 0x0285; } }
+        ushort IMessagePart.MessageID { get { return 0x028D; } }
         #endregion
 
         #region IEquatable<GetLinkEncryptionDataResponse> Members
@@ -303,7 +303,7 @@ namespace Ixnedex.Host.Messages.Tip
             : base(
             typeof(GetLinkEncryptionDataRequest),
             typeof(GetLinkEncryptionDataResponse),
-            0x0285,
+            0x028D,
             "GetLinkEncryptionData",
             "Get Link Encryption Data",
             "",

@@ -5,7 +5,6 @@ using System.IO;
 using OltCommunicationLib;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using PackHelper = Ixnedex.Host.MessageFramework.PackHelperNamespace.PackHelper;
 
 #endregion
 

@@ -16,7 +16,7 @@ namespace Ixnedex.Host.Messages.Tip
             typeof(GetListOfBlockedLinksResponse),
             69,
            "GetListOfBlockedLinks",
-            "Get List of Blocked Links","Gets a list of links currently blocked by the OLT", MessageFramework.Categories.OnuManagement)
+            "Get List of Blocked Links","Gets a list of links currently blocked by the OLT", Categories.OnuManagement)
         {
         }
 

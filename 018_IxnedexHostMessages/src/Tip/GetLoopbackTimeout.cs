@@ -299,7 +299,7 @@ namespace Ixnedex.Host.Messages.Tip
             {
                 return new IMessageConverter[]
                 {
-                    new MessageConverter<GetLoopbackTimeoutRequest, SetLoopbackTimeoutResponse>("Set Loopback Timeout Response", 0x0003, delegate(GetLoopbackTimeoutRequest source) { return source.ToSetResponse(); }, null),
+                    new MessageConverter<GetLoopbackTimeoutRequest, SetLoopbackTimeoutResponse>("Set Loopback Timeout Response", 0x0003, delegate(GetLoopbackTimeoutRequest source) { return source.ToSetResponse(); }),
                 };
             }
         }
@@ -309,7 +309,7 @@ namespace Ixnedex.Host.Messages.Tip
             {
                 return new IMessageConverter[]
                 {
-                    new MessageConverter<GetLoopbackTimeoutResponse, SetLoopbackTimeoutRequest>("Set Loopback Timeout Request", 0x0003, delegate(GetLoopbackTimeoutResponse source) { return source.ToSetRequest(); }, null),
+                    new MessageConverter<GetLoopbackTimeoutResponse, SetLoopbackTimeoutRequest>("Set Loopback Timeout Request", 0x0003, delegate(GetLoopbackTimeoutResponse source) { return source.ToSetRequest(); }),
                 };
             }
         }

@@ -117,7 +117,7 @@ namespace Ixnedex.Host.Messages.Tip
 			// Records are compared entry by entry with EntriesEqual, not by list reference.
 			return 
                 this.Target.Equals(other.Target) &&
-				this.PrecedenceRecords.EntriesEqual<Ixnedex.Host.Messages.Tip.Structures.OamExtensionSetPrecedenceRecord>(other.PrecedenceRecords) &&
+				this.PrecedenceRecords.EntriesEqual(other.PrecedenceRecords) &&
 				true;
 		}
 

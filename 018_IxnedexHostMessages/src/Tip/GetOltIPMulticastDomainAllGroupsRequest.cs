@@ -4,7 +4,6 @@ using Utilities;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
 using System.IO;
-using Ixnedex.Host.Messages.Tip.Field_Descriptors;
 using OltCommunicationLib;
 using System.ComponentModel;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.Messages.Tip.Commands;
 using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
 namespace Ixnedex.Host.Messages.Tip

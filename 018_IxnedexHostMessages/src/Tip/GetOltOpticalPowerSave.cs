@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 namespace Ixnedex.Host.Messages.Tip
 {
 	public class GetOltOpticalPowerSaveResponseBase : PackableNotifyBase, IEquatable<GetOltOpticalPowerSaveResponseBase>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
+using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip
 {

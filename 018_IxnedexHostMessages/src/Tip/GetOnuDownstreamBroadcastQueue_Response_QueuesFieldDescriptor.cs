@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Net.Mime;
 using OltCommunicationLib;
-using OltCommunicationLib.Models;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 using Ixnedex.Host.Messages.Tip;

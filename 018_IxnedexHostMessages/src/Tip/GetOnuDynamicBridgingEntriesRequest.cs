@@ -4,8 +4,6 @@ using Ixnedex.Host.MessageFramework;
 using System.IO;
 using Utilities;
 using OltCommunicationLib;
-using Utilities.PacketParsing;
-using Utilities.IOHelpers;
 
 namespace Ixnedex.Host.Messages.Tip {
     /// <summary>

@@ -4,8 +4,6 @@ using System.Linq;
 using Ixnedex.Host.MessageFramework;
 using System.IO;
 using Utilities;
-using Utilities.PacketParsing;
-using Utilities.IOHelpers;
 
 namespace Ixnedex.Host.Messages.Tip {
     /// <summary>

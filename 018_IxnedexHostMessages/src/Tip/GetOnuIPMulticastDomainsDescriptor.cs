@@ -12,7 +12,7 @@ namespace Ixnedex.Host.Messages.Tip
 	class GetOnuIPMulticastDomainsDescriptor : MessageDescriptor
 	{
 		public GetOnuIPMulticastDomainsDescriptor()
-			: base(typeof(GetOnuIPMulticastDomainsRequest), typeof(GetOnuIPMulticastDomainsResponse), (ushort)429, "GetOnuIPMulticastDomains", "Get ONU IP Multicast Domains", "Manage ONU Multicast Domains", MessageDescriptor.Categories.Igmp) { }
+			: base(typeof(GetOnuIPMulticastDomainsRequest), typeof(GetOnuIPMulticastDomainsResponse), (ushort)429, "GetOnuIPMulticastDomains", "Get ONU IP Multicast Domains", "Manage ONU Multicast Domains", Categories.Igmp) { }
 
 		public override IEnumerable<IMessageConverter> RequestConverters
 		{

@@ -12,6 +12,7 @@ namespace Ixnedex.Host.Messages.Tip
 	/// </summary>
 	public class GetOnuIPMulticastDomainsRequest : GetOnuIPMulticastDomainsRequestBase, IMessageRequest, IEquatable<GetOnuIPMulticastDomainsRequest>
 	{
+		public const ushort MESSAGE_ID = 429;
 		public GetOnuIPMulticastDomainsRequest() {}
 		public GetOnuIPMulticastDomainsRequest(MacAddress onu)
 			: this()

@@ -11,6 +11,7 @@ namespace Ixnedex.Host.Messages.Tip
 	/// </summary>
 	public class GetOnuIPMulticastDomainsResponse : GetOnuIPMulticastDomainsResponseBase, IMessageResponse, IEquatable<GetOnuIPMulticastDomainsResponse>
 	{
+		public const ushort MESSAGE_ID = 429;
 		public GetOnuIPMulticastDomainsResponse() { }
 
 		#region IMessagePart Members

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.Structures.Converters;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip

@@ -693,7 +693,7 @@ namespace Ixnedex.Host.Messages.Tip
         /// name and the description.
         /// </summary>
         public GetOnuLoadInformationDescriptor() :
-            base(typeof(GetOnuLoadInformationRequest), typeof(GetOnuLoadInformationResponse), (ushort)169, "GetOnuLoadInformation", "Get ONU Load Information", "Gathers information about the firmware loads on the ONU", MessageDescriptor.Categories.OnuManagement)
+            base(typeof(GetOnuLoadInformationRequest), typeof(GetOnuLoadInformationResponse), (ushort)169, "GetOnuLoadInformation", "Get ONU Load Information", "Gathers information about the firmware loads on the ONU", Categories.OnuManagement)
         {
         }
         #endregion

@@ -8,7 +8,6 @@ using Ixnedex.Host.MessageFramework;
 using Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.MessageParts;
 using System.ComponentModel;
 
 #endregion

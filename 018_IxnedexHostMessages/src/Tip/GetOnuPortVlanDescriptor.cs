@@ -194,7 +194,7 @@ namespace Ixnedex.Host.Messages.Tip
         {
             // Links the list to its count descriptor so that tools show the two together, just as
             // Pack writes the count directly ahead of the entries.
-            return new MessageFramework.ListFieldInfo<OnuPortVlanSingle>(countFieldDescriptor: new GetOnuPortVlan_Response_VlansCountFieldDescriptor());
+            return new MessageFramework.ListFieldInfo<OnuPortVlanSingle>(lenField: new GetOnuPortVlan_Response_VlansCountFieldDescriptor());
         }
 
         public override BoundedList<OnuPortVlanSingle> GetValue(GetOnuPortVlanResponseBase parent) { return parent.Vlans; }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.Field_Descriptors;
 using OltCommunicationLib;
 
 namespace Ixnedex.Host.Messages.Tip

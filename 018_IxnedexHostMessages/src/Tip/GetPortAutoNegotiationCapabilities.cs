@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.Messages.Tip.Commands;
 using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
 using Utilities;

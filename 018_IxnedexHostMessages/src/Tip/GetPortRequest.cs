@@ -6,7 +6,6 @@ using OltCommunicationLib;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
 
-using Ixnedex.Host.Messages.Tip.Fields;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 using FieldsAndPropertiesDict = System.Collections.Generic.Dictionary<Ixnedex.Host.MessageFramework.IFieldDescriptor, System.Collections.Generic.IEnumerable<System.ComponentModel.PropertyDescriptor>>;

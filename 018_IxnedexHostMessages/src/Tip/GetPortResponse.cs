@@ -7,6 +7,7 @@ using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 using Utilities;
+using PortSpeed = Ixnedex.Host.Messages.Tip.Structures.PortSpeed;
 namespace Ixnedex.Host.Messages.Tip
 {
     /// <summary>

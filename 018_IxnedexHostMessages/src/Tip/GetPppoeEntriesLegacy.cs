@@ -6,7 +6,6 @@ using OltCommunicationLib;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
 
-using Ixnedex.Host.Messages.Tip.Fields;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 using FieldsAndPropertiesDict = System.Collections.Generic.Dictionary<Ixnedex.Host.MessageFramework.IFieldDescriptor, System.Collections.Generic.IEnumerable<System.ComponentModel.PropertyDescriptor>>;
@@ -413,7 +412,7 @@ namespace Ixnedex.Host.Messages.Tip
                      256, 
                      "GetPppoeEntriesLegacy",
                      "Get PPPoE Entries (Legacy)",
-                     "Get OLT PPPoE entries", Fields.Categories.Pppoe)
+                     "Get OLT PPPoE entries", Categories.Pppoe)
             {
             }
 

@@ -11,10 +11,10 @@ namespace Ixnedex.Host.Messages.Tip
 	/// <summary>
 	/// Get PPPoE Parameters (Legacy) Request
 	/// </summary>
-	[MessageFramework.Message(MessageID, "GetPppoeParametersLegacy", "Get PPPoE Parameters (Legacy)", "OLT PPPoE Parameters", Categories.Pppoe)]
 	public class GetPppoeParametersLegacyRequest : GetPppoeParametersLegacyRequestBase, Ixnedex.Host.MessageFramework.IMessageRequest, IEquatable<GetPppoeParametersLegacyRequest>
 
 	{
+		public const ushort MessageID = 254;
 		/// <summary>
 		/// Constructor
 		/// </summary>

@@ -13,9 +13,9 @@ namespace Ixnedex.Host.Messages.Tip
 	/// <summary>
 	/// Get PPPoE Parameters (Legacy) Response
 	/// </summary>
-	[MessageFramework.Message(MessageID, "GetPppoeParametersLegacy", "Get PPPoE Parameters (Legacy)", "OLT PPPoE Parameters", Categories.Pppoe)]
 	public class GetPppoeParametersLegacyResponse : GetPppoeParametersLegacyResponseBase, Ixnedex.Host.MessageFramework.IMessageResponse, IEquatable<GetPppoeParametersLegacyResponse>
 	{
+		public const ushort MessageID = 254;
 		/// <summary>
 		/// Constructor
 		/// </summary>

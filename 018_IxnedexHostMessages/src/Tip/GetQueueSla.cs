@@ -9,7 +9,6 @@ using Utilities;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.Events;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -6,7 +6,6 @@ using Ixnedex.Host.MessageFramework;
 using Utilities;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.Messages.Tip.Events;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Utility;
 
 
 namespace Ixnedex.Host.Messages.Tip
@@ -13,12 +12,12 @@ namespace Ixnedex.Host.Messages.Tip
     {
         public GetTdmConfigDescriptor()
             : base(
-            requestPlaceholderType: typeof(GetTdmConfigRequest),
+            requestType: typeof(GetTdmConfigRequest),
             responseType: typeof(GetTdmConfigResponse),
             messageID: 0x276,
 
-            name: "GetTdmConfig",
-            friendlyName: "Get Tdm Config",
+            shortName: "GetTdmConfig",
+            longName: "Get Tdm Config",
             description: "",
             category: Categories.SlaControl)
         {

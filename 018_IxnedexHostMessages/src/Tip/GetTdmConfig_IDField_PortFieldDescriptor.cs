@@ -1,7 +1,6 @@
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using Ixnedex.Host.OltCommunicationLib;
-using Ixnedex.Host.Utility;
+using OltCommunicationLib;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -1,6 +1,5 @@
 using System;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Utility;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -148,8 +148,8 @@ namespace Ixnedex.Host.Messages.Tip
 		public GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor()
 			:
 			base(
-				name:			"TargetOnu",
-				title:			"Target ONU",
+				shortName:			"TargetOnu",
+				longName:			"Target ONU",
 				description:	"Target ONU MAC address"
 			)
 		{
@@ -188,8 +188,8 @@ namespace Ixnedex.Host.Messages.Tip
 	{
 		public GetTelbezo21ActivePonInterfaceAdministration_Response_PonNumberFieldDescriptor() :
 		base(
-			name:			"PonNumber",
-			title:			"Pon Number",
+			shortName:			"PonNumber",
+			longName:			"Pon Number",
 			description:	"Active PON Port Number"
 		)
 		{

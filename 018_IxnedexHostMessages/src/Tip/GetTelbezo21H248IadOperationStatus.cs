@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Telbezo;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
 using Utilities;

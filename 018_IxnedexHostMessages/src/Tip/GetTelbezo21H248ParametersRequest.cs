@@ -11,7 +11,7 @@ namespace Ixnedex.Host.Messages.Tip
     /// The GET TELBEZO 2.1 H248 stack parameters Request.
     /// Gets TELBEZO 2.1 H248 parameters from an ONU.
     /// </summary>
-    public class GetTelbezo21H248ParametersRequest : GetTelbezo21H248ParametersRequestBase, IEquatable<GetTelbezo21H248ParametersRequest>, ICloneable
+    public class GetTelbezo21H248ParametersRequest : GetTelbezo21H248ParametersRequestBase, IMessageRequest, IEquatable<GetTelbezo21H248ParametersRequest>, ICloneable
     {
         #region Constructors
         /// <summary>

@@ -10,7 +10,7 @@ namespace Ixnedex.Host.Messages.Tip
     /// The TELBEZO 21 H248 stack paramters Response.
     /// Contains the TELBEZO 2.1 H248 paramters for the ONU you asked for.
     /// </summary>
-    public class GetTelbezo21H248ParametersResponse : GetTelbezo21H248ParametersResponseBase, IEquatable<GetTelbezo21H248ParametersResponse>, ICloneable
+    public class GetTelbezo21H248ParametersResponse : GetTelbezo21H248ParametersResponseBase, IMessageResponse, IEquatable<GetTelbezo21H248ParametersResponse>, ICloneable
     {
         #region Constructors
         /// <summary>

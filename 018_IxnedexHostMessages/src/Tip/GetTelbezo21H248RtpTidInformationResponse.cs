@@ -358,6 +358,7 @@ namespace Ixnedex.Host.Messages.Tip
             parent.NumRtpTids = value;
         }
     }
+#if NEVER_DEFINED_018_DUPLICATE
     /// <summary>
     /// SetValue goes through the response setter, so a list whose bounds are not 32/32 is rejected
     /// with ArgumentException.
@@ -375,4 +376,5 @@ namespace Ixnedex.Host.Messages.Tip
             parent.FirstRtpTidName = value;
         }
     }
+#endif
 }

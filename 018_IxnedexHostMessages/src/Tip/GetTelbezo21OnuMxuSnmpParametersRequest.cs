@@ -7,7 +7,6 @@ using Utilities;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
 
-using StringParameter = Ixnedex.Host.MessageFramework.StringParameter;
 #endregion
 
 namespace Ixnedex.Host.Messages.Tip

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using OltCommunicationLib;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.DescriptorUtils;
 
 using Utilities;
 
@@ -651,9 +650,9 @@ namespace Ixnedex.Host.Messages.Tip
             // Fixed at 16 bytes, with minimum equal to maximum; the account is held as raw ASCII
             // bytes, not a string.
             return new ListFieldInfo<byte>(
-                minimumEntries:16,maximumEntries:16,
-                countSource:null,
-                countSpecification:null
+                minLength:16,maxLength:16,
+                countField:null,
+                delimiterValue:null
             );
         }
         /// <summary>
@@ -698,9 +697,9 @@ namespace Ixnedex.Host.Messages.Tip
         {
             // Fixed at 32 bytes, with minimum equal to maximum.
             return new ListFieldInfo<byte>(
-                minimumEntries:32,maximumEntries:32,
-                countSource:null,
-                countSpecification:null
+                minLength:32,maxLength:32,
+                countField:null,
+                delimiterValue:null
             );
         }
         /// <summary>
@@ -745,9 +744,9 @@ namespace Ixnedex.Host.Messages.Tip
         {
             // Fixed at 16 bytes, the same as the account.
             return new ListFieldInfo<byte>(
-                minimumEntries:16,maximumEntries:16,
-                countSource:null,
-                countSpecification:null
+                minLength:16,maxLength:16,
+                countField:null,
+                delimiterValue:null
             );
         }
         /// <summary>

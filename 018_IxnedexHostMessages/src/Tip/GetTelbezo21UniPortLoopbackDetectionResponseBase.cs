@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Telbezo;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 namespace Ixnedex.Host.Messages.Tip

@@ -5,6 +5,7 @@ using Utilities;
 
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 
 namespace Ixnedex.Host.Messages.Tip
 {

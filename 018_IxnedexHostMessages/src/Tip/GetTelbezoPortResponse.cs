@@ -4,7 +4,6 @@ using System.IO;
 using Utilities;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip

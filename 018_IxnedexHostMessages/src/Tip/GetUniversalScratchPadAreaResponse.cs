@@ -13,9 +13,9 @@ namespace Ixnedex.Host.Messages.Tip
 	/// <summary>
 	/// Get Universal Scratch Pad Area Response
 	/// </summary>
-	[MessageFramework.Message(MessageID, "GetUniversalScratchPadArea", "Get Universal Scratch Pad Area", "OLT scratchpad read/write", Categories.OltLowLevel)]
 	public class GetUniversalScratchPadAreaResponse : GetUniversalScratchPadAreaResponseBase, Ixnedex.Host.MessageFramework.IMessageResponse, IEquatable<GetUniversalScratchPadAreaResponse>
 	{
+		public const ushort MessageID = 77;
 		/// <summary>
 		/// Constructor
 		/// </summary>

@@ -10,7 +10,6 @@ using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 using OltCommunicationLib;
-using OltCommunicationLib.Prompt;
 
 
 namespace Ixnedex.Host.Messages.Tip

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Utility;
 
 namespace Ixnedex.Host.Messages.Tip
 {
@@ -12,12 +11,12 @@ namespace Ixnedex.Host.Messages.Tip
     {
         public L3DynamicIPBindDescriptor()
             : base(
-            requestPlaceholderType:null,
+            requestType:null,
             responseType: typeof(L3DynamicIPBindMessage),
             messageID: 0x8007,
 
-            name: "L3DynamicIPBind",
-            friendlyName: "L3 Dynamic IP Bind",
+            shortName: "L3DynamicIPBind",
+            longName: "L3 Dynamic IP Bind",
             description: "Sent by the OLT when a dynamic IP/MAC binding has completed",
             category: Categories.Layer3)
         {

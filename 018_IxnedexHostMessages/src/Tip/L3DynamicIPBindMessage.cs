@@ -1,7 +1,6 @@
 using System;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using Ixnedex.Host.Utility;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -1,5 +1,5 @@
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Utility;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Formatters;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
 namespace Ixnedex.Host.Messages.Tip

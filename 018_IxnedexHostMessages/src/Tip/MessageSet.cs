@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Host.Messages.Tip.Enumerations;
 namespace Ixnedex.Host.Messages.Tip
 {
     /// <summary>
@@ -596,7 +597,7 @@ namespace Ixnedex.Host.Messages.Tip
                 new EapFrameDescriptor(),
                 new OltGpioChangeAlertDescriptor(),
                 new EthernetFrameDescriptor(),
-                new VendorOamPduDescriptor(),
+                new Oam.VendorOamPduDescriptor(),
                 new L3DynamicIPBindDescriptor(),
                 new L3DynamicIPUnbindDescriptor(),
                 new PppoeSessionBindForLegacyBridgingModesDescriptor(),

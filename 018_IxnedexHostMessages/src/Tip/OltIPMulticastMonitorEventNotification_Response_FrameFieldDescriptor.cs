@@ -1,7 +1,6 @@
 using System;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication.Frames;
 
 
 namespace Ixnedex.Host.Messages.Tip

@@ -5,7 +5,6 @@ using System.IO;
 using Utilities;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.WellKnown;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
+using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -7,7 +7,6 @@ namespace Ixnedex.Host.Messages.Tip
     using Utilities;
 
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.Messages.Pon;
 
     /// <summary>
     /// A get request with no fields of its own; everything on the wire comes from the base class.
@@ -218,7 +217,6 @@ namespace Ixnedex.Host.Messages.Tip
     using Utilities;
 
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.Messages.Pon;
 
     /// <summary>
     /// Carries the advertised Mode that the terminal reports.

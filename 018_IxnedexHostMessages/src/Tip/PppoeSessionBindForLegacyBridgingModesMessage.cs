@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using Ixnedex.Host.OltCommunication;
 using System.IO;
-using Ixnedex.Host.Messages.Common;
 using System.Xml.Serialization;
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using Ixnedex.Host.Messages.Common;
 namespace Ixnedex.Host.Messages.Tip
 {
 /// <summary>

@@ -14,7 +14,7 @@ namespace Ixnedex.Host.Messages.Tip
   {
 
     public ReadWriteOltI2cDescriptor()
-      : base(typeof(ReadWriteOltI2cRequest), typeof(ReadWriteOltI2cResponse), 450, "ReadWriteOltI2c", "Read/Write OLT I2C", "Manages read/write requests to the OLT I2C bus", Messages.Categories.OltLowLevel)
+      : base(typeof(ReadWriteOltI2cRequest), typeof(ReadWriteOltI2cResponse), 450, "ReadWriteOltI2c", "Read/Write OLT I2C", "Manages read/write requests to the OLT I2C bus", Categories.OltLowLevel)
     {
     }
 

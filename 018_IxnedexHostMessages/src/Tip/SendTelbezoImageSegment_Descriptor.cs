@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using CLIClasses;
 
 namespace Ixnedex.Host.Messages.Tip
 {

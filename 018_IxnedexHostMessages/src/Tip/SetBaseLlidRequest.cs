@@ -259,7 +259,7 @@ namespace Ixnedex.Host.Messages.Tip
             {
                 // A Set request maps onto a Get response (651) carrying both fields.
                 return new MessageFramework.IMessageConverter[] {
-                    new MessageFramework.MessageConverter<SetBaseLlidRequest, GetBaseLlidResponse>("Get Base LLID Response", new MessageFramework.MessagePartConverter<SetBaseLlidRequest, GetBaseLlidResponse>(ToGetResponse), 0x028B /* 651 */)
+                    new MessageFramework.MessageConverter<SetBaseLlidRequest, GetBaseLlidResponse>("Get Base LLID Response", converter: new MessageFramework.MessagePartConverter<SetBaseLlidRequest, GetBaseLlidResponse>(ToGetResponse), linkedMessageID: 0x028B /* 651 */)
                 };
             }
         }
@@ -271,7 +271,7 @@ namespace Ixnedex.Host.Messages.Tip
                 // A Set response holds only the interface, so it maps onto the Get request for
                 // that interface.
                 return new MessageFramework.IMessageConverter[] {
-                    new MessageFramework.MessageConverter<SetBaseLlidResponse, GetBaseLlidRequest>("Get Base LLID Request", new MessageFramework.MessagePartConverter<SetBaseLlidResponse, GetBaseLlidRequest>(ToGetRequest), 0x028B /* 651 */)
+                    new MessageFramework.MessageConverter<SetBaseLlidResponse, GetBaseLlidRequest>("Get Base LLID Request", converter: new MessageFramework.MessagePartConverter<SetBaseLlidResponse, GetBaseLlidRequest>(ToGetRequest), linkedMessageID: 0x028B /* 651 */)
                 };
             }
         }
@@ -282,8 +282,8 @@ namespace Ixnedex.Host.Messages.Tip
         public override IEnumerable<MessageFramework.IFieldDescriptor> GetAllFields()
         {
             return new MessageFramework.IFieldDescriptor[] {
-                new Fields.GetBaseLlid_IDField_DefaultFieldDescriptor(),
-				new Fields.GetBaseLlid_Response_BaseLlidFieldDescriptor()
+                new GetBaseLlid_IDField_DefaultFieldDescriptor(),
+				new GetBaseLlid_Response_BaseLlidFieldDescriptor()
             };
         }
 
@@ -293,15 +293,15 @@ namespace Ixnedex.Host.Messages.Tip
         public override IEnumerable<MessageFramework.IFieldDescriptor> GetIDFields()
         {
             return new MessageFramework.IFieldDescriptor[] {
-                new Fields.GetBaseLlid_IDField_DefaultFieldDescriptor()
+                new GetBaseLlid_IDField_DefaultFieldDescriptor()
             };
         }
 
         public override IEnumerable<MessageFramework.IFieldDescriptor> GetRequestFields()
         {
             return new MessageFramework.IFieldDescriptor[] {
-                new Fields.GetBaseLlid_IDField_DefaultFieldDescriptor(),
-				new Fields.GetBaseLlid_Response_BaseLlidFieldDescriptor()
+                new GetBaseLlid_IDField_DefaultFieldDescriptor(),
+				new GetBaseLlid_Response_BaseLlidFieldDescriptor()
             };
         }
 
@@ -311,7 +311,7 @@ namespace Ixnedex.Host.Messages.Tip
         public override IEnumerable<MessageFramework.IFieldDescriptor> GetResponseFields()
         {
             return new MessageFramework.IFieldDescriptor[] {
-                new Fields.GetBaseLlid_IDField_DefaultFieldDescriptor()
+                new GetBaseLlid_IDField_DefaultFieldDescriptor()
             };
         }
     }

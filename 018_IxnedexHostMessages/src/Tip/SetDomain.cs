@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Utilities;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using OltCommunicationLib;
 
 namespace Ixnedex.Host.Messages.Tip

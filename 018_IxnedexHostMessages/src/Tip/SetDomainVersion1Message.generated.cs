@@ -3,8 +3,6 @@ namespace Ixnedex.Host.Messages.Tip
 	using System;
 	using System.Collections.Generic;
 	using Ixnedex.Host.MessageFramework;
-	using Ixnedex.Host.OltCommunication;
-	using Ixnedex.Host.Utilites;
 	using Ixnedex.Host.Messages.Tip.Structures;
 
 	/// <summary>

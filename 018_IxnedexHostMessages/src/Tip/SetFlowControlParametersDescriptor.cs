@@ -4,9 +4,7 @@ using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Tip
 {
-    using GetFlowControlParametersResponse = Messages.Tip.GetFlowControlParametersResponse;
     
-    using GetFlowControlParametersRequest = Messages.Tip.GetFlowControlParametersRequest;
 
     
     /// <summary>
@@ -23,8 +21,8 @@ namespace Ixnedex.Host.Messages.Tip
                 requestType: typeof(SetFlowControlParametersRequest),
                 responseType: typeof(SetFlowControlParametersResponse),
                 messageID: 0x000F,
-                name: "SetFlowControlParameters",
-                title: "Set Flow Control Parameters",
+                shortName: "SetFlowControlParameters",
+                longName: "Set Flow Control Parameters",
                 description: "Manage OLT flow control parameters",
                 category: Categories.PortManagement
             )
@@ -41,8 +39,8 @@ namespace Ixnedex.Host.Messages.Tip
                 // Maps a set request to the implied get response (ID 0x000E).
                 return new IMessageConverter[] {
                     new MessageConverter<SetFlowControlParametersRequest, GetFlowControlParametersResponse>(
-                        typeName: "Get Flow Control Parameters Response",
-                        messageID: 0x000E,
+                        name: "Get Flow Control Parameters Response",
+                        linkedMessageID: 0x000E,
                         converter: ToGetResponse
                     ),
                 };
@@ -60,8 +58,8 @@ namespace Ixnedex.Host.Messages.Tip
                 // Maps a set reply to the get request for the same port (ID 0x000E).
                 return new IMessageConverter[] {
                     new MessageConverter<SetFlowControlParametersResponse, GetFlowControlParametersRequest>(
-                        typeName: "Get Flow Control Parameters Request",
-                        messageID: 0x000E,
+                        name: "Get Flow Control Parameters Request",
+                        linkedMessageID: 0x000E,
                         converter: ToGetRequest
                     ),
                 };

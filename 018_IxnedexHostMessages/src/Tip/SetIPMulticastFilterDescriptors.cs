@@ -2,6 +2,7 @@ using Ixnedex.Host.MessageFramework;
 using System.Collections.Generic;
 using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -760,11 +760,11 @@ namespace Ixnedex.Host.Messages.Tip
 		/// The value 520 must equal the MessageID declared on both message classes.
 		/// </summary>
 		public SetIpv4PortParametersDescriptor() : base(typeof(SetIpv4PortParametersRequest), typeof(SetIpv4PortParametersResponse),
-			mtidPartB: 520,
-			key: "SetIpv4PortParameters",
-			name: "Set IPv4 Port Parameters",
+			messageID: 520,
+			shortName: "SetIpv4PortParameters",
+			longName: "Set IPv4 Port Parameters",
 			description: "Manage IPv4 parameters per OLT LNP port",
-			categories: Categories.Layer3
+			category: Categories.Layer3
 		) { }
 		
 

@@ -1,4 +1,4 @@
-using Ixnedex.Host.OltCommunicationLib;
+using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 

@@ -4,9 +4,7 @@ using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Tip
 {
-    using GetLinkEncryptionModeResponse = Messages.Tip.GetLinkEncryptionModeResponse;
     
-    using GetLinkEncryptionModeRequest = Messages.Tip.GetLinkEncryptionModeRequest;
 
     
     /// <summary>
@@ -23,8 +21,8 @@ namespace Ixnedex.Host.Messages.Tip
                 requestType: typeof(SetLinkEncryptionModeRequest),
                 responseType: typeof(SetLinkEncryptionModeResponse),
                 messageID: 0x008C,
-                name: "SetLinkEncryptionMode",
-                title: "Set Link Encryption Mode",
+                shortName: "SetLinkEncryptionMode",
+                longName: "Set Link Encryption Mode",
                 description: "Manage encryption mode and key exchange timeout for link",
                 category: Categories.Security
             )
@@ -42,8 +40,8 @@ namespace Ixnedex.Host.Messages.Tip
                 // 0x008B), so a set can be shown as the state it would leave behind.
                 return new IMessageConverter[] {
                     new MessageConverter<SetLinkEncryptionModeRequest, GetLinkEncryptionModeResponse>(
-                        typeName: "Get Link Encryption Mode Response",
-                        messageID: 0x008B,
+                        name: "Get Link Encryption Mode Response",
+                        linkedMessageID: 0x008B,
                         converter: ToGetResponse
                     ),
                 };
@@ -62,8 +60,8 @@ namespace Ixnedex.Host.Messages.Tip
                 // (ID 0x008B).
                 return new IMessageConverter[] {
                     new MessageConverter<SetLinkEncryptionModeResponse, GetLinkEncryptionModeRequest>(
-                        typeName: "Get Link Encryption Mode Request",
-                        messageID: 0x008B,
+                        name: "Get Link Encryption Mode Request",
+                        linkedMessageID: 0x008B,
                         converter: ToGetRequest
                     ),
                 };

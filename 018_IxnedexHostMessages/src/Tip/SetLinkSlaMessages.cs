@@ -785,11 +785,11 @@ namespace Ixnedex.Host.Messages.Tip
 		/// The value 397 must equal the MessageID declared on both message classes.
 		/// </summary>
 		public SetLinkSlaDescriptor() : base(typeof(SetLinkSlaRequest), typeof(SetLinkSlaResponse),
-			mtidPartB: 397,
-			key: "SetLinkSla",
-			name: "Set Link SLA",
+			messageID: 397,
+			shortName: "SetLinkSla",
+			longName: "Set Link SLA",
 			description: "Manage per-link SLA parameters",
-			categories: Categories.SlaControl
+			category: Categories.SlaControl
 		) { }
 		
 

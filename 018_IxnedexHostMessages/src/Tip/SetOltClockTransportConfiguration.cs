@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Utilities;
-using Ixnedex.Host.Common;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
@@ -196,12 +195,12 @@ namespace Ixnedex.Host.Messages.Tip {
 			result.ThrowErrorExceptions();
 			return result;
 		} // public SendResult Send(OltCommunication olt, int timeoutMs)
-		public class SendResult : OltCommunication.SendMessageResponse {
+		public class SendResult : SendMessageResponse {
 			/// <summary>
 			/// This result does no ID check, because the response has no fields to compare with the
 			/// request.
 			/// </summary>
-			internal SendResult(OltCommunication.SendMessageResponse result)
+			internal SendResult(SendMessageResponse result)
 				: base(result) {
 				}
 

@@ -10,7 +10,7 @@ namespace Ixnedex.Host.Messages.Tip
     internal class SetOltEponStrobesParametersDescriptor : MessageDescriptor
     {
         public SetOltEponStrobesParametersDescriptor()
-                : base(typeof(SetOltEponStrobesParametersRequest), typeof(SetOltEponStrobesParametersResponse), (ushort)MessageID.SetOltEponStrobesParameters, "SetOltEponStrobesParameters", "Set OLT EPON Strobes Parameters", "Configure OLT strobes", Categories.Developer)
+                : base(typeof(SetOltEponStrobesParametersRequest), typeof(SetOltEponStrobesParametersResponse), (ushort)Tip.MessageID.SetOltEponStrobesParameters, "SetOltEponStrobesParameters", "Set OLT EPON Strobes Parameters", "Configure OLT strobes", Categories.Developer)
         {
         }
 
@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Tip
                 // Lets a Set request be presented as a Get response under the Get message ID,
                 // using the request's ToGetResponse.
                 yield return new MessageConverter<SetOltEponStrobesParametersRequest, GetOltEponStrobesParametersResponse>(
-                "Get OLT EPON Strobes Parameters  Response", (ushort)MessageID.GetOltEponStrobesParameters,new MessagePartConverter<SetOltEponStrobesParametersRequest, GetOltEponStrobesParametersResponse>(ToGetResponse));
+                "Get OLT EPON Strobes Parameters  Response", (ushort)Tip.MessageID.GetOltEponStrobesParameters,new MessagePartConverter<SetOltEponStrobesParametersRequest, GetOltEponStrobesParametersResponse>(ToGetResponse));
             }
         }
 
@@ -31,7 +31,7 @@ namespace Ixnedex.Host.Messages.Tip
             {
                 // Lets a Set reply be presented as a Get request for the same port.
                 yield return new MessageConverter<SetOltEponStrobesParametersResponse, GetOltEponStrobesParametersRequest>(
-                "Get OLT EPON Strobes Parameters  Request", (ushort)MessageID.GetOltEponStrobesParameters,new MessagePartConverter<SetOltEponStrobesParametersResponse, GetOltEponStrobesParametersRequest>(ToGetRequest));
+                "Get OLT EPON Strobes Parameters  Request", (ushort)Tip.MessageID.GetOltEponStrobesParameters,new MessagePartConverter<SetOltEponStrobesParametersResponse, GetOltEponStrobesParametersRequest>(ToGetRequest));
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Utilities;
-using Ixnedex.Host.Common;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
@@ -144,8 +143,8 @@ namespace Ixnedex.Host.Messages.Tip {
 		/// Wraps the raw send result with typed Request and Response, and rejects a successful
 		/// reply that belongs to a different port.
 		/// </summary>
-		public class SendResult : OltCommunication.SendMessageResponse {
-			internal SendResult(OltCommunication.SendMessageResponse result)
+		public class SendResult : SendMessageResponse {
+			internal SendResult(SendMessageResponse result)
 				: base(result) {
 				// The port is the ID field; if a reply names another port it is not an answer to
 				// this request, so it is refused rather than handed back. The check runs only on
@@ -155,7 +154,7 @@ namespace Ixnedex.Host.Messages.Tip {
 					// of TrySend as well as Send, not only through ThrowErrorExceptions.
 					throw new IDFieldMismatchException(string.Format("ID field mismatch! {0} value was {1}, is now {2}", "EponPort", this.Request.EponPort, this.Response.EponPort));
 				}
-			} // internal SendResult(OltCommunication.SendMessageResponse result)
+			} // internal SendResult(SendMessageResponse result)
 
 			public new SetOnuHoldoverRequest Request {
 				get {

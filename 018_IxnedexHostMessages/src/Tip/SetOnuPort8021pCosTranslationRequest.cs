@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
-using Ixnedex.Host.Messages.Enumerations;
-using Ixnedex.Host.Messages.Exceptions;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Enumerations;
 using Ixnedex.Host.Messages.Tip.Structures;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
-using Ixnedex.Host.GeneratedUi;
 using Utilities;
 using System.Drawing.Design;
 using System.Linq;

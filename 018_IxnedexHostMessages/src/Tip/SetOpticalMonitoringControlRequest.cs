@@ -2,8 +2,6 @@ using System;
 using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
-using Ixnedex.Host.Messages.Enumerations;
-using Ixnedex.Host.Messages.Exceptions;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Enumerations;
 using Ixnedex.Host.Messages.Tip.Structures;

@@ -6,6 +6,7 @@ using Utilities;
 using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
+using PortSpeed = Ixnedex.Host.Messages.Tip.Structures.PortSpeed;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -13,6 +13,7 @@ namespace Ixnedex.Host.Messages.Tip
 	/// </summary>
 	public class SetPppoeParametersLegacyRequest : GetPppoeParametersLegacyResponseBase, IMessageRequest, IEquatable<SetPppoeParametersLegacyRequest>
 	{
+		public const ushort MessageID = 255;
 		/// <summary>
 		/// Parameterless so the framework can create an empty request and fill it by Unpack; every
 		/// field keeps its type default until set.
@@ -244,6 +245,7 @@ namespace Ixnedex.Host.Messages.Tip
 	/// </summary>
 	public class SetPppoeParametersLegacyResponse : GetPppoeParametersLegacyRequestBase, IMessageResponse, IEquatable<SetPppoeParametersLegacyResponse>
 	{
+		public const ushort MessageID = 255;
 		/// <summary>
 		/// The Set response derives from the empty Get-request base, so a successful reply carries
 		/// no data and packs to zero bytes.

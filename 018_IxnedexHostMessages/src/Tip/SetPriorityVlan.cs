@@ -6,7 +6,6 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
 using OltCommunicationLib;
 using System.ComponentModel;
-using OltCommunicationLib.TipV2Messages;
 
 namespace Ixnedex.Host.Messages.Tip
 {
@@ -569,7 +568,7 @@ namespace Ixnedex.Host.Messages.Tip
     internal class SetPriorityVlanDescriptor : MessageDescriptor
     {
         public SetPriorityVlanDescriptor()
-            : base(typeof(SetPriorityVlanRequest), typeof(SetPriorityVlanResponse), 126, "SetPriorityVlan", "Set Priority VLAN", "Link Priority VLAN", OltCommunicationLib.TipV2Messages.Categories.Classification)
+            : base(typeof(SetPriorityVlanRequest), typeof(SetPriorityVlanResponse), 126, "SetPriorityVlan", "Set Priority VLAN", "Link Priority VLAN", Categories.Classification)
         {
         }
 

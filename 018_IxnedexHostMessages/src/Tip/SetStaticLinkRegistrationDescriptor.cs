@@ -1,7 +1,6 @@
 // THIS FILE IS AUTO GENERATED. ANY HAND MODIFICATIONS MAY BE OVERWRITTEN BY LATER CODEGENS.
 using System.Collections.Generic;
 using Utilities;
-using Ixnedex.Host.Messages.Onu;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
 namespace Ixnedex.Host.Messages.Tip

@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Tip
     using Ixnedex.Host.MessageFramework;
     using Ixnedex.Host.Messages.Tip.Structures;
     using OltCommunicationLib;
+    using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 
     /// <summary>
     /// Each descriptor binds one request field to a name, a display label and a help text, and

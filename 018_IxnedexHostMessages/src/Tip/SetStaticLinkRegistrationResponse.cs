@@ -4,7 +4,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Net.NetworkInformation;
 using Utilities;
-using Ixnedex.Host.Messages.Onu;
 using Ixnedex.Host.Messages.Oam.Structures;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;

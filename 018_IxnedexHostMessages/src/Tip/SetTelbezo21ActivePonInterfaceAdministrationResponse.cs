@@ -127,7 +127,7 @@ namespace Ixnedex.Host.Messages.Tip
   {
 
     public SetTelbezo21ActivePonInterfaceAdministrationDescriptor()
-      : base(typeof(SetTelbezo21ActivePonInterfaceAdministrationRequest), typeof(SetTelbezo21ActivePonInterfaceAdministrationResponse), 601, "SetTelbezo21ActivePonInterfaceAdministration", "Set TELBEZO 2.1 Active PON Interface Administration", "Set TELBEZO 2.1 Active PON Interface Administration", Messages.Categories.Telbezo)
+      : base(typeof(SetTelbezo21ActivePonInterfaceAdministrationRequest), typeof(SetTelbezo21ActivePonInterfaceAdministrationResponse), 601, "SetTelbezo21ActivePonInterfaceAdministration", "Set TELBEZO 2.1 Active PON Interface Administration", "Set TELBEZO 2.1 Active PON Interface Administration", Categories.Telbezo)
     {
     }
 
@@ -174,15 +174,15 @@ namespace Ixnedex.Host.Messages.Tip
       // These descriptors are the get message's field descriptors, reused here, so renaming them
       // in the get message also affects this descriptor.
       return new IFieldDescriptor[]{
-          new Messages.GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor(),
-          new Messages.GetTelbezo21ActivePonInterfaceAdministration_Response_PonNumberFieldDescriptor()
+          new GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor(),
+          new GetTelbezo21ActivePonInterfaceAdministration_Response_PonNumberFieldDescriptor()
       };
     }
 
     public override IEnumerable<IFieldDescriptor> GetIDFields()
     {
       return new IFieldDescriptor[]{
-          new Messages.GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor()
+          new GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor()
       };
     }
 
@@ -191,8 +191,8 @@ namespace Ixnedex.Host.Messages.Tip
       // The request side lists both the ONU and the PON number, because a set request carries the
       // value to apply.
       return new IFieldDescriptor[]{
-          new Messages.GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor(),
-          new Messages.GetTelbezo21ActivePonInterfaceAdministration_Response_PonNumberFieldDescriptor()
+          new GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor(),
+          new GetTelbezo21ActivePonInterfaceAdministration_Response_PonNumberFieldDescriptor()
       };
     }
 
@@ -201,7 +201,7 @@ namespace Ixnedex.Host.Messages.Tip
       // The response side lists only the ONU, matching the response, which holds nothing beyond
       // its base.
       return new IFieldDescriptor[]{
-          new Messages.GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor()
+          new GetTelbezo21ActivePonInterfaceAdministration_IDField_TargetOnuFieldDescriptor()
       };
     }
     #endregion

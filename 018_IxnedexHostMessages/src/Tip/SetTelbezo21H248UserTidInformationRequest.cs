@@ -269,7 +269,7 @@ namespace Ixnedex.Host.Messages.Tip
             {
                 // A Set request maps onto a Get response (612) with the same content.
                 return new IMessageConverter[] {
-                    new MessageConverter<SetTelbezo21H248UserTidInformationRequest, GetTelbezo21H248UserTidInformationResponse>("Get TELBEZO 2.1 H248 User TID Information Response", new MessagePartConverter<SetTelbezo21H248UserTidInformationRequest, GetTelbezo21H248UserTidInformationResponse>(ToGetResponse), 0x0264 /* 612 */)
+                    new MessageConverter<SetTelbezo21H248UserTidInformationRequest, GetTelbezo21H248UserTidInformationResponse>("Get TELBEZO 2.1 H248 User TID Information Response", converter: new MessagePartConverter<SetTelbezo21H248UserTidInformationRequest, GetTelbezo21H248UserTidInformationResponse>(ToGetResponse), linkedMessageID: 0x0264 /* 612 */)
                 };
             }
         }
@@ -281,7 +281,7 @@ namespace Ixnedex.Host.Messages.Tip
                 // A Set response carries only the port, so it maps onto the Get request for that
                 // port.
                 return new IMessageConverter[] {
-                    new MessageConverter<SetTelbezo21H248UserTidInformationResponse, GetTelbezo21H248UserTidInformationRequest>("Get TELBEZO 2.1 H248 User TID Information Request", new MessagePartConverter<SetTelbezo21H248UserTidInformationResponse, GetTelbezo21H248UserTidInformationRequest>(ToGetRequest), 0x0264 /* 612 */)
+                    new MessageConverter<SetTelbezo21H248UserTidInformationResponse, GetTelbezo21H248UserTidInformationRequest>("Get TELBEZO 2.1 H248 User TID Information Request", converter: new MessagePartConverter<SetTelbezo21H248UserTidInformationResponse, GetTelbezo21H248UserTidInformationRequest>(ToGetRequest), linkedMessageID: 0x0264 /* 612 */)
                 };
             }
         }
@@ -295,8 +295,8 @@ namespace Ixnedex.Host.Messages.Tip
         public override IEnumerable<IFieldDescriptor> GetAllFields()
         {
             return new IFieldDescriptor[] {
-                new Fields.GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor(),
-				new Fields.GetTelbezo21H248UserTidInformation_Response_NameFieldDescriptor()
+                new GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor(),
+				new GetTelbezo21H248UserTidInformation_Response_NameFieldDescriptor()
             };
         }
 
@@ -306,15 +306,15 @@ namespace Ixnedex.Host.Messages.Tip
         public override IEnumerable<IFieldDescriptor> GetIDFields()
         {
             return new IFieldDescriptor[] {
-                new Fields.GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor()
+                new GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor()
             };
         }
 
         public override IEnumerable<IFieldDescriptor> GetRequestFields()
         {
             return new IFieldDescriptor[] {
-                new Fields.GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor(),
-				new Fields.GetTelbezo21H248UserTidInformation_Response_NameFieldDescriptor()
+                new GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor(),
+				new GetTelbezo21H248UserTidInformation_Response_NameFieldDescriptor()
             };
         }
 
@@ -325,7 +325,7 @@ namespace Ixnedex.Host.Messages.Tip
         public override IEnumerable<IFieldDescriptor> GetResponseFields()
         {
             return new IFieldDescriptor[] {
-                new Fields.GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor()
+                new GetTelbezo21H248UserTidInformation_IDField_TargetPortFieldDescriptor()
             };
         }
     }

@@ -4,6 +4,7 @@ using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
+using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 namespace Ixnedex.Host.Messages.Tip
 {
     

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunicationLib;
+using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Tr069;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip

@@ -2,10 +2,8 @@ using System;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunicationLib;
-using Ixnedex.Host.MessageFramework.Tr069;
+using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Structures;
 
 namespace Ixnedex.Host.Messages.Tip
 {

@@ -3,7 +3,6 @@ using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Structures;
 
 namespace Ixnedex.Host.Messages.Tip
 {

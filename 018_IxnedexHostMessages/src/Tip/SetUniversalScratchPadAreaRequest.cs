@@ -14,6 +14,7 @@ namespace Ixnedex.Host.Messages.Tip
     /// </summary>
     public class SetUniversalScratchPadAreaRequest : GetUniversalScratchPadAreaResponseBase, IMessageRequest, IEquatable<SetUniversalScratchPadAreaRequest>, ICloneable
     {
+        public const ushort MessageID = 78;
         /// <summary>
         /// Constructor
         /// </summary>

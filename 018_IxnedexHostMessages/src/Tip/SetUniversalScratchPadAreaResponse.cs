@@ -13,6 +13,7 @@ namespace Ixnedex.Host.Messages.Tip
     /// </summary>
     public class SetUniversalScratchPadAreaResponse : GetUniversalScratchPadAreaRequestBase, IMessageResponse, IEquatable<SetUniversalScratchPadAreaResponse>, ICloneable
     {
+        public const ushort MessageID = 78;
         /// <summary>
         /// Constructor
         /// </summary>

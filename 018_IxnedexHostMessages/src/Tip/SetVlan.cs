@@ -8,7 +8,6 @@ using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
-using Exp = Utilities.ExpandAttribute;
 
 #endregion
 

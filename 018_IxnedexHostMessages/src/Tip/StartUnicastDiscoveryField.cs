@@ -8,7 +8,7 @@ namespace Ixnedex.Host.Messages.Tip
     /// Registers message 535 with its request and response types, display names and Developer
     /// category. This metadata must agree with the two message classes.
     /// </summary>
-    internal class StartUnicastDiscoveryDescriptor : MessageDescriptor
+    internal partial class StartUnicastDiscoveryDescriptor : MessageDescriptor
     {
         public StartUnicastDiscoveryDescriptor() : 
                 base(typeof(StartUnicastDiscoveryRequest), typeof(StartUnicastDiscoveryResponse), (ushort)535, "StartUnicastDiscovery", "Start Unicast Discovery", "Start Unicast Discovery Process", Categories.Developer)
@@ -19,6 +19,8 @@ namespace Ixnedex.Host.Messages.Tip
         /// Marked as internal, so the message is flagged apart from ordinary ones.
         /// </summary>
         public override MessageOptions Options { get { return MessageOptions.InternalMessage; } }
+
+        partial void SortFields(IFieldDescriptor[] fields);
         
         public override System.Collections.Generic.IEnumerable<Ixnedex.Host.MessageFramework.IMessageConverter> RequestConverters
         {

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
 
-namespace Ixnedex.Host.Messages.Tip {
+namespace Ixnedex.Host.Messages.Tip.Structures {
 	/// <summary>
 	/// One statistic in the OnuLinkTx group, packed as the base fields followed by a single element
 	/// byte.

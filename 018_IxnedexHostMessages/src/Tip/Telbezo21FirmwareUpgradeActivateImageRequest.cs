@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.StandardConversion;
 using Utilities;
 using OltCommunicationLib;
 

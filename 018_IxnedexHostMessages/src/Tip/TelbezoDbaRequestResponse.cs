@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using OltCommunicationLib;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.DescriptorUtils;
 using Ixnedex.Host.Messages.Tip.Persistent;
 
 using Utilities;
@@ -372,9 +371,9 @@ namespace Ixnedex.Host.Messages.Tip
             // No fixed bounds on the entries; the count comes from QSetsCount, and on the wire
             // that is a single byte.
             return new ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.TelbezoDbaQueueSet>(
-                minimumEntries:null,maximumEntries:null,
-                countSource:new GetTelbezoDba_Response_QSetsCountFieldDescriptor(),
-                countSpecification:null
+                minLength:null,maxLength:null,
+                countField:new GetTelbezoDba_Response_QSetsCountFieldDescriptor(),
+                delimiterValue:null
             );
         }
         /// <summary>

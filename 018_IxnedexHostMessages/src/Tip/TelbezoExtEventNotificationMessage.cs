@@ -7,6 +7,7 @@ namespace Ixnedex.Host.Messages.Tip
     using Ixnedex.Host.MessageFramework;
 
 	using Ixnedex.Host.Messages.Tip.Structures;
+	using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 
 	/// <summary>
 	/// Alarm notification, message ID 32805. There is a fixed header of 20 bytes, then a variable

@@ -4,6 +4,7 @@ namespace Ixnedex.Host.Messages.Tip
     using Ixnedex.Host.MessageFramework;
 	using Ixnedex.Host.Messages.Tip.Structures;
 	using Ixnedex.Host.Messages.Tip;
+	using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 
 	/// <summary>
 	/// Exposes Ctcoui for generic editing. A null value throws through the property setter.

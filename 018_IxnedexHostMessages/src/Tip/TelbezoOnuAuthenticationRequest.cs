@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.StandardConversion;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
 using OltCommunicationLib;

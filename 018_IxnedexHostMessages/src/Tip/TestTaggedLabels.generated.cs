@@ -7,6 +7,7 @@ using OltCommunicationLib;
 using Utilities;
 using System.ComponentModel;
 using Ixnedex.Host.MessageFramework;
+using TaggedLabel = Ixnedex.Host.Messages.Tip.Structures.TaggedLabel;
 
 
 namespace Ixnedex.Host.Messages.Tip

@@ -12,9 +12,7 @@ namespace Ixnedex.Host.Messages.Tip
     using Ixnedex.Host.Messages.Tip;
     using Ixnedex.Host.Messages.Tip.Structures;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.MessageContent;
     using Utilities;
-    using Utilities.Logging;
 
     /// <summary>
     /// Delete Onu Optical Power Save Request Message Declaration
@@ -190,7 +188,6 @@ namespace Ixnedex.Host.Messages.Tip
     using Ixnedex.Host.Messages.Tip;
     using Ixnedex.Host.Messages.Tip.Structures;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.MessageContent;
     using Utilities;
 
     /// <summary>
@@ -284,7 +281,6 @@ namespace Ixnedex.Host.Messages.Tip
     using Ixnedex.Host.Messages.Tip;
     using Ixnedex.Host.Messages.Tip.Structures;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.MessageContent;
     using Utilities;
 
     /// <summary>
@@ -301,7 +297,7 @@ namespace Ixnedex.Host.Messages.Tip
                 "DeleteOnuOpticalPowerSave",
                 "Delete Onu Optical Power Save Provisioning",
                 "",
-                MessageDescriptor.Categories.NetworkParams)
+                Categories.NetworkParams)
         { }
 
         public override IEnumerable<IMessageConverter> RequestConverters

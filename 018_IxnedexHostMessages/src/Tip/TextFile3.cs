@@ -9,7 +9,6 @@ using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.MessageContent;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip

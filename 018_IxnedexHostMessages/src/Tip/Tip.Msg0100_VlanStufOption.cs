@@ -14,6 +14,7 @@ namespace Ixnedex.Host.Messages.Tip
     /// </summary>
     public class GetVlanStuffingOptionRequest : GetVlanStuffingOptionRequestBase, IMessageRequest, IEquatable<GetVlanStuffingOptionRequest>
     {
+        public const string RequestName = "Get VLAN Stuffing Option Request";
         #region Constructors
 
 		/// <summary>
@@ -209,6 +210,7 @@ namespace Ixnedex.Host.Messages.Tip
 
     public class GetVlanStuffingOptionResponse : GetVlanStuffingOptionResponseBase, IMessageResponse, IEquatable<GetVlanStuffingOptionResponse>
     {
+        public const string ResponseName = "Get VLAN Stuffing Option Response";
         #region Constructors
 
         /// <summary>

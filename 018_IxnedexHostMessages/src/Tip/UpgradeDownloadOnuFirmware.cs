@@ -5,7 +5,6 @@ namespace Ixnedex.Host.Messages.Tip
     using System.ComponentModel;
     using System.IO;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.Attributes;
     using Utilities;
     using OltCommunicationLib;
 

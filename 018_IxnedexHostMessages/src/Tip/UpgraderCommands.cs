@@ -14,7 +14,6 @@ namespace Ixnedex.Host.Messages.Tip
     /// Request for message 11. The whole payload is the raw TFTP frame, with no length prefix or
     /// other fields, so its size on the wire equals TftpFrame.Count.
     /// </summary>
-    [Category(Categories.Tftp)]
     [Description("Starts/continues an OLT firmware upgrade sequence")]
     public class UpgradeDownloadOltFirmwareRequest : PackableNotifyBase, IMessageRequest, IEquatable<UpgradeDownloadOltFirmwareRequest>
     {

@@ -396,11 +396,11 @@ namespace Ixnedex.Host.Messages.Tip
   internal class WriteOnuI2cDeviceDescriptor : MessageDescriptor
   {
     public WriteOnuI2cDeviceDescriptor()
-      : base	(messageRequestType : typeof(WriteOnuI2cDeviceRequest),
-				messageResponseType : typeof(WriteOnuI2cDeviceResponse),
+      : base	(requestType : typeof(WriteOnuI2cDeviceRequest),
+				responseType : typeof(WriteOnuI2cDeviceResponse),
 				messageID : 0x0067,
-				tag : "WriteOnuI2cDevice",
-				title : "Write ONU I2C Device",
+				shortName : "WriteOnuI2cDevice",
+				longName : "Write ONU I2C Device",
 				description : "ONU I2c write",
         category : Categories.OnuLowLevel
 				)
@@ -473,8 +473,8 @@ namespace Ixnedex.Host.Messages.Tip
     /// One descriptor serves both request and response, since Onu is the shared ID field.
     /// </summary>
     public WriteOnuI2cDevice_IDField_OnuFieldDescriptor()
-      : base	(tag : "Onu",
-				title : "ONU",
+      : base	(shortName : "Onu",
+				longName : "ONU",
 				description : "ONU that has the I2C device"
 				)
 		{
@@ -503,8 +503,8 @@ namespace Ixnedex.Host.Messages.Tip
   internal class WriteOnuI2cDevice_Request_I2cDeviceAddrFieldDescriptor : FieldDescriptor<byte, WriteOnuI2cDeviceRequest>
   {
     public WriteOnuI2cDevice_Request_I2cDeviceAddrFieldDescriptor()
-      : base	(tag : "I2cDeviceAddr",
-				title : "I2c Device Addr",
+      : base	(shortName : "I2cDeviceAddr",
+				longName : "I2c Device Addr",
 				description : "I2C device address"
 				)
 		{
@@ -524,8 +524,8 @@ namespace Ixnedex.Host.Messages.Tip
   internal class WriteOnuI2cDevice_Request_ToWriteCountFieldDescriptor : FieldDescriptor<ushort, WriteOnuI2cDeviceRequest>
   {
     public WriteOnuI2cDevice_Request_ToWriteCountFieldDescriptor()
-      : base	(tag : "ToWriteCount",
-				title : "To Write Count",
+      : base	(shortName : "ToWriteCount",
+				longName : "To Write Count",
 				description : "Number of elements in To Write"
 				)
 		{
@@ -551,8 +551,8 @@ namespace Ixnedex.Host.Messages.Tip
   internal class WriteOnuI2cDevice_Request_ToWriteFieldDescriptor : FieldDescriptor<BoundedList<byte>, WriteOnuI2cDeviceRequest>
   {
     public WriteOnuI2cDevice_Request_ToWriteFieldDescriptor()
-      : base	(tag : "ToWrite",
-				title : "To Write",
+      : base	(shortName : "ToWrite",
+				longName : "To Write",
 				description : "Data to write to the I2C device"
 				)
 		{
@@ -565,10 +565,10 @@ namespace Ixnedex.Host.Messages.Tip
       // Null min and max mean the descriptor sets no count limits; the shown count field lets
       // tools display the list length next to the data.
       return new ListFieldInfo<byte>	(
-										minCount : null,
-										maxCount : null,
+										minLength : null,
+										maxLength : null,
 										countField : new WriteOnuI2cDevice_Request_ToWriteCountFieldDescriptor(),
-										countFieldRef : null
+										delimiterValue : null
 										);
     }
 

@@ -4,8 +4,6 @@ using System.ComponentModel;
 
 using Ixnedex.Host.MessageFramework;
 
-using Ixnedex.Host.Messages.Generic.Persistent;
-using Ixnedex.Host.Messages.Ethernet.Structures;
 using Ixnedex.Host.Messages.Oam.Structures;
 
 namespace Ixnedex.Host.Messages.Oam.Persistent

@@ -27,7 +27,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			yield return new SubStructureDescriptor<WellKnownOui>( typeof(VendorExtendedOamUnknown) );
 			yield return new SubStructureDescriptor<WellKnownOui>( typeof(VendorExtendedOamTelbezo), WellKnownOui.Telbezo );
-			yield return new SubStructureDescriptor<WellKnownOui>( typeof(VendorExtendedOamBeltara), WellKnownOui.Beltara );
+			yield return new SubStructureDescriptor<WellKnownOui>( typeof(VendorExtendedOamBeltara), WellKnownOui.Tek );
 			yield return new SubStructureDescriptor<WellKnownOui>( typeof(VendorExtendedOamLorretor), WellKnownOui.Lorretor );
 		}
 	}

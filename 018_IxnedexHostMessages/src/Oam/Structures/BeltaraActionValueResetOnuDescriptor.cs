@@ -15,9 +15,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraActionValueResetOnuDescriptor()
             :
-            base(  typeName: "BeltaraActionValueResetOnu",
-                   displayName: "Beltara Action Value Reset ONU",
-                   description: ""
+            base(  shortName: "BeltaraActionValueResetOnu",
+                   longName: "Beltara Action Value Reset ONU",
+                   description: "", category: Categories.Misc
                 )
         {
         }

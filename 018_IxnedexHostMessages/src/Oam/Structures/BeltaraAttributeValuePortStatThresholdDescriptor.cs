@@ -15,9 +15,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValuePortStatThresholdDescriptor()
             :
-            base(  typeName: "BeltaraAttributeValuePortStatThreshold",
-                   displayName: "Beltara Attribute Value Port Stat Threshold",
-                   description: ""
+            base(  shortName: "BeltaraAttributeValuePortStatThreshold",
+                   longName: "Beltara Attribute Value Port Stat Threshold",
+                   description: "", category: Categories.Misc
                 )
         {
         }

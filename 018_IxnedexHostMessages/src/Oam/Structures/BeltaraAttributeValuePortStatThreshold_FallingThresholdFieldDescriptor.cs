@@ -14,8 +14,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValuePortStatThreshold_FallingThresholdFieldDescriptor()
             :
-            base(typeName: "FallingThreshold",
-                 displayName: "Falling Threshold",
+            base(shortName: "FallingThreshold",
+                 longName: "Falling Threshold",
                  description: "")
         {
         }

@@ -14,8 +14,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValuePortStatThreshold_RisingThresholdFieldDescriptor()
             :
-            base(typeName: "RisingThreshold",
-                 displayName: "Rising Threshold",
+            base(shortName: "RisingThreshold",
+                 longName: "Rising Threshold",
                  description: "")
         {
         }

@@ -14,8 +14,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValuePortStatThreshold_StatisticIdFieldDescriptor()
             :
-            base(typeName: "StatisticId",
-                 displayName: "Statistic ID",
+            base(shortName: "StatisticId",
+                 longName: "Statistic ID",
                  description: "")
         {
         }

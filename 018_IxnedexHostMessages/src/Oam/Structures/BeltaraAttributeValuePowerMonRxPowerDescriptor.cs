@@ -15,9 +15,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValuePowerMonRxPowerDescriptor()
             :
-            base(  typeName: "BeltaraAttributeValuePowerMonRxPower",
-                   displayName: "Beltara Attribute Value Power Mon Rx Power",
-                   description: ""
+            base(  shortName: "BeltaraAttributeValuePowerMonRxPower",
+                   longName: "Beltara Attribute Value Power Mon Rx Power",
+                   description: "", category: Categories.Misc
                 )
         {
         }

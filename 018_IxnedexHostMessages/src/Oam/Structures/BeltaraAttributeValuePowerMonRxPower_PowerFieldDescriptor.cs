@@ -15,8 +15,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValuePowerMonRxPower_PowerFieldDescriptor()
             :
-            base(typeName: "Power",
-                 displayName: "Power",
+            base(shortName: "Power",
+                 longName: "Power",
                  description: "")
         {
         }

@@ -6,7 +6,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     internal class BeltaraAttributeValuePowerMonVccDescriptor : Ixnedex.Host.MessageFramework.StructureDescriptor<BeltaraAttributeValuePowerMonVcc>
     {
         public BeltaraAttributeValuePowerMonVccDescriptor() : 
-                base("BeltaraAttributeValuePowerMonVcc", "Beltara Attribute Value Power Mon Vcc", "", Ixnedex.Host.Messages.Categories.Misc, null)
+                base("BeltaraAttributeValuePowerMonVcc", "Beltara Attribute Value Power Mon Vcc", "", Categories.Misc, null)
         {
         }
 

@@ -16,9 +16,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValueRxDelayDescriptor()
             :
-            base(typeName: "BeltaraAttributeValueRxDelay",
-                 displayName: "Beltara Attribute Value Rx Delay",
-                 description: "")
+            base(shortName: "BeltaraAttributeValueRxDelay",
+                 longName: "Beltara Attribute Value Rx Delay",
+                 description: "", category: Categories.Misc)
         {
         }
         #endregion

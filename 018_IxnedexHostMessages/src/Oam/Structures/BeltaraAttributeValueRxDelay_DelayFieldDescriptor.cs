@@ -14,8 +14,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public BeltaraAttributeValueRxDelay_DelayFieldDescriptor()
             :
-            base(typeName: "Delay",
-                 displayName: "Delay",
+            base(shortName: "Delay",
+                 longName: "Delay",
                  description: "")
         {
         }

@@ -1,5 +1,5 @@
 namespace Ixnedex.Host.Messages.Oam.Structures {
-    using Utilites;
+    using Utilities;
 
     /// <summary>
     /// Exposes Value to the framework. SetValue uses the property, so an unchanged value raises no

@@ -70,7 +70,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 // A cached width of 128 or more suppresses the value; an empty cache means it is
                 // present.
-                if (widthCache.HasValue && widthCache.Value >= 128) return false;
+                if (widthCache >= 128) return false;
                 return true;
             }
         }

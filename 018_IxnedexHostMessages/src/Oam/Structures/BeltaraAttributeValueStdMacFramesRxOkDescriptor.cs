@@ -6,7 +6,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     internal class BeltaraAttributeValueStdMacFramesRxOkDescriptor : Ixnedex.Host.MessageFramework.StructureDescriptor<BeltaraAttributeValueStdMacFramesRxOk>
     {
         public BeltaraAttributeValueStdMacFramesRxOkDescriptor() : 
-                base("BeltaraAttributeValueStdMacFramesRxOk", "Beltara Attribute Value Std MAC Frames Rx Ok", "", Ixnedex.Host.Messages.Categories.Misc, null)
+                base("BeltaraAttributeValueStdMacFramesRxOk", "Beltara Attribute Value Std MAC Frames Rx Ok", "", Categories.Misc, null)
         {
         }
 

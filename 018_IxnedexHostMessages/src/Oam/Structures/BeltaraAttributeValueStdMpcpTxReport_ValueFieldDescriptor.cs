@@ -1,5 +1,5 @@
 namespace Ixnedex.Host.Messages.Oam.Structures {
-    using Utilites;
+    using Utilities;
 
     /// <summary>
     /// Exposes the Value field to the messaging framework. Writes go through the Value property, so

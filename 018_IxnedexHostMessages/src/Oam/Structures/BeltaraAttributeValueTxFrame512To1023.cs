@@ -70,7 +70,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 // A cached width of 128 or more means no value follows; with no width cached the
                 // 8-byte value is assumed present.
-                if (widthCache.HasValue && widthCache.Value >= 128) return false;
+                if (widthCache >= 128) return false;
                 return true;
             }
         }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

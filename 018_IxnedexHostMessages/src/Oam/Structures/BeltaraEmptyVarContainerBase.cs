@@ -131,12 +131,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 					retVal3.UnpackClassifiedFields( reader );
 					return retVal3;
 				case BeltaraBranch.Action:
-					var retVal4 = new BeltaraEmptyVarContainerAction();
+					var retVal4 = new TekEmptyVarContainerAction();
 					retVal4.Branch = branchLocal;
 					retVal4.UnpackClassifiedFields( reader );
 					return retVal4;
 				default:
-					var retValUnknown = new BeltaraEmptyVarContainerUnknown();
+					var retValUnknown = new TekEmptyVarContainerUnknown();
 					retValUnknown.Branch = branchLocal;
 					retValUnknown.UnpackClassifiedFields( reader );
 					return retValUnknown;

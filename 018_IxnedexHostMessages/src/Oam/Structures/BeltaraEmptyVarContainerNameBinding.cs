@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraEmptyVarContainerNameBinding() {
             // A placeholder context object is used so ObjectContext is never null.
-            objectContext = new BeltaraObjectContextUnknown();
+            objectContext = new TekObjectContextUnknown();
             // The base property is set directly because this class's own Branch setter stores
             // nothing.
             base.Branch = BeltaraBranch.NameBinding;

@@ -6,7 +6,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     internal class BeltaraIgmpSnoopingPortConfigDescriptor : Ixnedex.Host.MessageFramework.StructureDescriptor<BeltaraIgmpSnoopingPortConfig>
     {
         public BeltaraIgmpSnoopingPortConfigDescriptor() : 
-                base("BeltaraIgmpSnoopingPortConfig", "Beltara IGMP Snooping Port Config", "", Ixnedex.Host.Messages.Categories.Misc, null)
+                base("BeltaraIgmpSnoopingPortConfig", "Beltara IGMP Snooping Port Config", "", Categories.Misc, null)
         {
         }
 

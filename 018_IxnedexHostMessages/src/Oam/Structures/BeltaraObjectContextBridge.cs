@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Constraints;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

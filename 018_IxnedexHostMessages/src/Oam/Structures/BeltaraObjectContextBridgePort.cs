@@ -73,7 +73,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 // A length of 128 or more in the cached header means no port byte follows; when
                 // nothing is cached the port is assumed present.
-                if (lengthCache.HasValue && lengthCache.Value >= 128) return false;
+                if (lengthCache >= 128) return false;
                 return true;
             }
         }

@@ -5,6 +5,7 @@ using System.IO;
 using System.ComponentModel;
 
 using Ixnedex.Host.MessageFramework;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
@@ -234,13 +235,13 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 					retVal2.UnpackClassifiedFields( reader );
 					return retVal2;
 				case BeltaraObjectType.PortObject:
-					var retVal3 = new BeltaraObjectContextPort();
+					var retVal3 = new TekObjectContextPort();
 					retVal3.ObjectType = objectTypeLocal;
 					retVal3.lengthCache = tmpLength;
 					retVal3.UnpackClassifiedFields( reader );
 					return retVal3;
 				case BeltaraObjectType.AllQueues:
-					var retVal6 = new BeltaraObjectContextAllQueues();
+					var retVal6 = new TekObjectContextAllQueues();
 					retVal6.ObjectType = objectTypeLocal;
 					retVal6.lengthCache = tmpLength;
 					retVal6.UnpackClassifiedFields( reader );
@@ -270,7 +271,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 					retVal10.UnpackClassifiedFields( reader );
 					return retVal10;
 				default:
-					var retValUnknown = new BeltaraObjectContextUnknown();
+					var retValUnknown = new TekObjectContextUnknown();
 					retValUnknown.ObjectType = objectTypeLocal;
 					retValUnknown.lengthCache = tmpLength;
 					retValUnknown.UnpackClassifiedFields( reader );

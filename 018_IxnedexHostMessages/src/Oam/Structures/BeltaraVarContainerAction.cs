@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public BeltaraVarContainerAction() {
             // A placeholder action object is used so Action is never null, even before unpacking
             // or assignment.
-            action = new BeltaraActionValueUnknown();
+            action = new TekActionValueUnknown();
             // The base property is set directly because this class's own Branch setter stores
             // nothing.
             base.Branch = BeltaraBranch.Action;

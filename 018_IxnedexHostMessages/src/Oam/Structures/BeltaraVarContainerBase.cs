@@ -91,7 +91,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 			if (branch == BeltaraBranch.End)
 			{
-				BeltaraVarContainerEnd result = new BeltaraVarContainerEnd();
+				TekVarContainerEnd result = new TekVarContainerEnd();
 				// Each subclass setter accepts only its own branch value, so assigning the byte
 				// just read keeps the check consistent.
 				result.Branch = branch;
@@ -107,7 +107,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			}
 			else if (branch == BeltaraBranch.Attribute)
 			{
-				BeltaraVarContainerAttribute result = new BeltaraVarContainerAttribute();
+				TekVarContainerAttribute result = new TekVarContainerAttribute();
 				result.Branch = branch;
 				result.UnpackClassifiedFields(reader);
 				return result;
@@ -121,7 +121,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			}
 			else
 			{
-				BeltaraVarContainerUnknown result = new BeltaraVarContainerUnknown();
+				TekVarContainerUnknown result = new TekVarContainerUnknown();
 				result.Branch = branch;
 				result.UnpackClassifiedFields(reader);
 				return result;

@@ -20,7 +20,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			// Starts with an unknown object context so the field is never null before it is set or
 			// unpacked.
-			objectContext = new BeltaraObjectContextUnknown();
+			objectContext = new TekObjectContextUnknown();
 			base.Branch = BeltaraBranch.NameBinding;
 		}
 

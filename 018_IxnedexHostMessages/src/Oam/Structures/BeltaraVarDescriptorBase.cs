@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Constraints;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
@@ -93,19 +92,19 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             catch (Exception) { throw new MessageUnpackException("Branch"); }
             if (spec == BeltaraBranch.End)
             {
-                var msg = new BeltaraVarDescriptorEnd{Branch = spec};
+                var msg = new TekVarDescriptorEnd{Branch = spec};
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }
             if (spec == BeltaraBranch.NameBinding)
             {
-                var msg = new BeltaraVarDescriptorNameBinding{Branch = spec};
+                var msg = new TekVarDescriptorNameBinding{Branch = spec};
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }
             if (spec == BeltaraBranch.Attribute)
             {
-                var msg = new BeltaraVarDescriptorAttribute{Branch = spec};
+                var msg = new TekVarDescriptorAttribute{Branch = spec};
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }
@@ -116,7 +115,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 return msg;
             }
             // Unknown branches are kept in BeltaraVarDescriptorUnknown instead of throwing.
-            var msgu = new BeltaraVarDescriptorUnknown{Branch = spec};
+            var msgu = new TekVarDescriptorUnknown{Branch = spec};
             msgu.UnpackClassifiedFields(reader);
             return msgu;
         }

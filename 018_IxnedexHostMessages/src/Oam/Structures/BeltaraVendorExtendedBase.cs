@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Constraints;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
@@ -96,19 +95,19 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 // The opcode is assigned to a subclass that already fixes it, so its setter
                 // accepts the same value.
-                var msg = new BeltaraVendorExtendedInfo{Op = spec};
+                var msg = new TekVendorExtendedInfo{Op = spec};
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }
             if (spec == BeltaraOpCode.GetRequest)
             {
-                var msg = new BeltaraVendorExtendedGetRequest{Op = spec};
+                var msg = new TekVendorExtendedGetRequest{Op = spec};
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }
             if (spec == BeltaraOpCode.GetResponse)
             {
-                var msg = new BeltaraVendorExtendedGetResponse{Op = spec};
+                var msg = new TekVendorExtendedGetResponse{Op = spec};
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }

@@ -31,9 +31,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             return new[]
             {
                 new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedUnknown)),
-                new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedInfo), BeltaraOpCode.Info),
-                new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedGetRequest), BeltaraOpCode.GetRequest),
-                new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedGetResponse), BeltaraOpCode.GetResponse),
+                new SubStructureDescriptor<BeltaraOpCode>(typeof(TekVendorExtendedInfo), BeltaraOpCode.Info),
+                new SubStructureDescriptor<BeltaraOpCode>(typeof(TekVendorExtendedGetRequest), BeltaraOpCode.GetRequest),
+                new SubStructureDescriptor<BeltaraOpCode>(typeof(TekVendorExtendedGetResponse), BeltaraOpCode.GetResponse),
                 new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedSetRequest), BeltaraOpCode.SetRequest),
                 new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedSetResponse), BeltaraOpCode.SetResponse),
                 new SubStructureDescriptor<BeltaraOpCode>(typeof(BeltaraVendorExtendedMulticastRegister), BeltaraOpCode.MulticastRegister),

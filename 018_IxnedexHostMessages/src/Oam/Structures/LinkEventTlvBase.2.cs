@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security.Permissions;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication.Emulation;
 using Utilities;
 
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 
 using Ixnedex.Host.MessageFramework;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

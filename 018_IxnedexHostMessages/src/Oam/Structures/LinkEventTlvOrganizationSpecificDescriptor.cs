@@ -14,9 +14,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public LinkEventTlvOrganizationSpecificDescriptor()
             :
-            base(  typeName: "LinkEventTlvOrganizationSpecific",
-                   displayName: "Link Event TLV Organization Specific",
-                   description: ""
+            base(  shortName: "LinkEventTlvOrganizationSpecific",
+                   longName: "Link Event TLV Organization Specific",
+                   description: "", category: Categories.Misc
                 )
         {
         }

@@ -12,8 +12,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public LinkEventTlvOrganizationSpecific_ValueFieldDescriptor()
             :
-            base(typeName: "Value",
-                 displayName: "Value",
+            base(shortName: "Value",
+                 longName: "Value",
                  description: "")
         {
         }

@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
-using BeltaraPacket = Ixnedex.Host.MessageFramework.BeltaraPacket;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

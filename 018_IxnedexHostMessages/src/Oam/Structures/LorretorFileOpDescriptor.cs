@@ -15,11 +15,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public LorretorFileOpDescriptor()
             :
-            base(typeName: "LorretorFileOp",
-                 displayName: "LORRETOR File Op",
+            base(shortName: "LorretorFileOp",
+                 longName: "LORRETOR File Op",
                  description: "",
                  category: Categories.Misc,
-                 isFlaggable: false
+                 isFlags: false
                 )
         {
         }
@@ -32,15 +32,15 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // the high byte of the 16-bit value.
             return new EnumEntryDescriptor< UInt16  >[]
             {
-                   new EnumEntryDescriptor< UInt16  >( name: "Head", displayName: "Head", description: "",
+                   new EnumEntryDescriptor< UInt16  >( shortName: "Head", longName: "Head", description: "",
                    value: (UInt16)LorretorFileOp.Head /* 0 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "Data", displayName: "Data", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "Data", longName: "Data", description: "",
                    value: (UInt16)LorretorFileOp.Data /* 256 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "End", displayName: "End", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "End", longName: "End", description: "",
                    value: (UInt16)LorretorFileOp.End /* 512 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "Index", displayName: "Index", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "Index", longName: "Index", description: "",
                    value: (UInt16)LorretorFileOp.Index /* 768 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "Ack", displayName: "Ack", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "Ack", longName: "Ack", description: "",
                    value: (UInt16)LorretorFileOp.Ack /* 29184 */)
             };
         }

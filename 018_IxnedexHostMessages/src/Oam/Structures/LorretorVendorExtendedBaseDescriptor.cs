@@ -17,10 +17,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public LorretorVendorExtendedBaseDescriptor()
             :
-            base(typeName: "LorretorVendorExtendedBase",
-                 displayName: "LORRETOR Vendor Extended Base",
+            base(shortName: "LorretorVendorExtendedBase",
+                 longName: "LORRETOR Vendor Extended Base",
                  description: "",
-                 defaultField: new LorretorVendorExtendedBase_OpFieldDescriptor())
+                 category: Categories.Misc, classifierField: new LorretorVendorExtendedBase_OpFieldDescriptor())
         {
         }
         #endregion
@@ -40,7 +40,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             return new SubStructureDescriptor<LorretorOpCode>[]
             {
                 new SubStructureDescriptor<LorretorOpCode>( typeof(Ixnedex.Host.Messages.Oam.Structures.LorretorVendorExtendedUnknown) ),
-                new SubStructureDescriptor<LorretorOpCode>( typeof(Ixnedex.Host.Messages.Oam.Structures.LorretorVendorExtendedFirmwareUpdate), typeValue: (LorretorOpCode)(Byte)114 )
+                new SubStructureDescriptor<LorretorOpCode>( typeof(Ixnedex.Host.Messages.Oam.Structures.LorretorVendorExtendedFirmwareUpdate), classifierValue: (LorretorOpCode)(Byte)114 )
             };
         }
         #endregion

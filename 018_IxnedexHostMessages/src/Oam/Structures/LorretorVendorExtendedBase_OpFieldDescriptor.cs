@@ -12,8 +12,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public LorretorVendorExtendedBase_OpFieldDescriptor()
             :
-            base(typeName: "Op",
-                 displayName: "Op",
+            base(shortName: "Op",
+                 longName: "Op",
                  description: "")
         {
         }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Ixnedex.Host.MessageFramework;
 using System.ComponentModel.Composition;
-using Ixnedex.Host.Messages.Communications;
 using System.ComponentModel;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
@@ -15,7 +14,6 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// Package leaf identifiers, carried as 16-bit values on the wire.
     /// </summary>
     [Export(typeof(IDescriptorFactory))]
-    [CategoryPriority(Categories.Misc, 8)]
     internal class VarLeafPackageDescriptor : EnumDescriptor<VarLeafPackage, UInt16>
     {
         public VarLeafPackageDescriptor()

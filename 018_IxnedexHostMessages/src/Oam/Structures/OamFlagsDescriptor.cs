@@ -15,11 +15,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public OamFlagsDescriptor()
             :
-            base(typeName: "OamFlags",
-                 displayName: "Oam Flags",
+            base(shortName: "OamFlags",
+                 longName: "Oam Flags",
                  description: "",
                  category: Categories.Misc,
-                 isFlaggable: true
+                 isFlags: true
                 )
         {
         }
@@ -32,19 +32,19 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // to 3.
             return new EnumEntryDescriptor< UInt16  >[]
             {
-                   new EnumEntryDescriptor< UInt16  >( name: "LinkFault", displayName: "Link Fault", description: "",
+                   new EnumEntryDescriptor< UInt16  >( shortName: "LinkFault", longName: "Link Fault", description: "",
                    value: (UInt16)OamFlags.LinkFault /* 1 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "DyingGasp", displayName: "Dying Gasp", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "DyingGasp", longName: "Dying Gasp", description: "",
                    value: (UInt16)OamFlags.DyingGasp /* 2 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "CriticalEvent", displayName: "Critical Event", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "CriticalEvent", longName: "Critical Event", description: "",
                    value: (UInt16)OamFlags.CriticalEvent /* 4 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "LocalEvaluating", displayName: "Local Evaluating", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "LocalEvaluating", longName: "Local Evaluating", description: "",
                    value: (UInt16)OamFlags.LocalEvaluating /* 8 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "LocalStable", displayName: "Local Stable", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "LocalStable", longName: "Local Stable", description: "",
                    value: (UInt16)OamFlags.LocalStable /* 16 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "RemoteEvaluating", displayName: "Remote Evaluating", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "RemoteEvaluating", longName: "Remote Evaluating", description: "",
                    value: (UInt16)OamFlags.RemoteEvaluating /* 32 */)
-                   , new EnumEntryDescriptor< UInt16  >( name: "RemoteStable", displayName: "Remote Stable", description: "",
+                   , new EnumEntryDescriptor< UInt16  >( shortName: "RemoteStable", longName: "Remote Stable", description: "",
                    value: (UInt16)OamFlags.RemoteStable /* 64 */)
             };
         }

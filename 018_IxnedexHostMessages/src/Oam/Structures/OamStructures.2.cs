@@ -75,6 +75,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// </summary>
     public enum TekObjectType : ushort
     {
+        Unknown = 0x0000,
         LogicalLink  = 0x0001,
         PortObject = 0x0003,
         AllQueues = 0x0004,
@@ -259,6 +260,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// </summary>
     public enum WellKnownOui : uint
     {
+        Unknown = 0x000000,
         Telbezo         = 0x111111,
         Tek         = 0x000DB6,
         Kt          = 0xAAAAAA,
@@ -346,6 +348,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// </summary>
     public enum TekLeafAttribute : ushort
     {
+        None = 0x0000,
         StdMacId = 0x0001,
         StdMacFramesTxOk = 0x0002,
         StdMacSingleCollFrames = 0x0003,

@@ -33,7 +33,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // Field defaults are set before the branch classifier, so a default instance packs as
             // UnknownExtAct with Success.
             leaf = TelbezoLeafExtAction.UnknownExtAct;
-            error = OamErrorCode.Success;
+            error = OamErrorCode.NoError;
             // The classifier is written through base.Branch because the override below rejects
             // every value except ExtAction.
             base.Branch = TelbezoBranch.ExtAction;

@@ -6,7 +6,6 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     using System.ComponentModel;
     using System.IO;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.Utilities.Validation;
 
     /// <summary>Accessor/Mutator class</summary>
     public class OrganizationSpecificInfoUnknown : OrganizationSpecificInfoBase, IEquatable<OrganizationSpecificInfoUnknown>

@@ -190,7 +190,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // unpacked as OrganizationSpecificLinkEventUnknown.
             if (oui == WellKnownOui.Tek)
             {
-                OrganizationSpecificLinkEventTek tmp = new OrganizationSpecificLinkEventTek();
+                OrganizationSpecificLinkEventBeltara tmp = new OrganizationSpecificLinkEventBeltara();
                 // The OUI is set on the new object because the common fields were already consumed
                 // by this method rather than by the instance's own Unpack.
                 tmp.Oui = oui;
@@ -239,7 +239,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             return new SubStructureDescriptor<WellKnownOui>[]
             {
                 new SubStructureDescriptor<WellKnownOui>(typeof(OrganizationSpecificLinkEventUnknown)),
-                new SubStructureDescriptor<WellKnownOui>(typeof(OrganizationSpecificLinkEventTek), WellKnownOui.Tek),
+                new SubStructureDescriptor<WellKnownOui>(typeof(OrganizationSpecificLinkEventBeltara), WellKnownOui.Tek),
             };
         }
         private class OrganizationSpecificLinkEventBaseLengthFieldInfo: ILengthFieldInfo

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 
 #endregion
@@ -48,7 +47,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 			// Set through base because the override setter below only accepts Beltara and stores
 			// nothing.
-			base.Oui = WellKnownOui.Beltara;
+			base.Oui = WellKnownOui.Tek;
 		}
 
 		public OrganizationSpecificLinkEventBeltara(BeltaraAlarmCode alarmCode, bool raised, ushort port, ushort link, ushort queue, BeltaraAlarmContext alarmContext) 
@@ -173,7 +172,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			// Assigning Beltara again is a silent no-op; any other value throws, so the classifier
 			// written by Pack always matches this type.
 			set
-			{if(value != WellKnownOui.Beltara) throw new MessageFrameworkOperationException("Classifier value cannot be changed from Beltara"); }
+			{if(value != WellKnownOui.Tek) throw new MessageFrameworkOperationException("Classifier value cannot be changed from Beltara"); }
 		}
 		#endregion
 

@@ -198,7 +198,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else if (leaf == TekLeafAction.ResetOnu)
             {
-                TekActionValueResetOnu structure = new TekActionValueResetOnu();
+                BeltaraActionValueResetOnu structure = new BeltaraActionValueResetOnu();
                 structure.Leaf = leaf;
                 structure.widthCache = width;
                 structure.UnpackClassifiedFields(reader);
@@ -230,7 +230,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else if (leaf == TekLeafAction.EraseNvs)
             {
-                TekActionValueEraseNvs structure = new TekActionValueEraseNvs();
+                BeltaraActionValueEraseNvs structure = new BeltaraActionValueEraseNvs();
                 structure.Leaf = leaf;
                 structure.widthCache = width;
                 structure.UnpackClassifiedFields(reader);
@@ -254,7 +254,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else if (leaf == TekLeafAction.GetIgmpGroupInfo)
             {
-                TekActionValueGetIgmpGroupInfo structure = new TekActionValueGetIgmpGroupInfo();
+                BeltaraActionValueGetIgmpGroupInfo structure = new BeltaraActionValueGetIgmpGroupInfo();
                 structure.Leaf = leaf;
                 structure.widthCache = width;
                 structure.UnpackClassifiedFields(reader);
@@ -270,7 +270,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else if (leaf == TekLeafAction.GetOamRate)
             {
-                TekActionValueGetOamRate structure = new TekActionValueGetOamRate();
+                BeltaraActionValueGetOamRate structure = new BeltaraActionValueGetOamRate();
                 structure.Leaf = leaf;
                 structure.widthCache = width;
                 structure.UnpackClassifiedFields(reader);
@@ -278,7 +278,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else if (leaf == TekLeafAction.SetOamRate)
             {
-                TekActionValueSetOamRate structure = new TekActionValueSetOamRate();
+                BeltaraActionValueSetOamRate structure = new BeltaraActionValueSetOamRate();
                 structure.Leaf = leaf;
                 structure.widthCache = width;
                 structure.UnpackClassifiedFields(reader);
@@ -286,7 +286,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else if (leaf == TekLeafAction.GetLoadInfo)
             {
-                TekActionValueGetLoadInfo structure = new TekActionValueGetLoadInfo();
+                BeltaraActionValueGetLoadInfo structure = new BeltaraActionValueGetLoadInfo();
                 structure.Leaf = leaf;
                 structure.widthCache = width;
                 structure.UnpackClassifiedFields(reader);

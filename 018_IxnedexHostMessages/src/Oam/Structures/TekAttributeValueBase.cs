@@ -233,7 +233,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacMultipleCollFrames)
         	{
-        		TekAttributeValueStdMacMultipleCollFrames temp = new TekAttributeValueStdMacMultipleCollFrames();
+        		BeltaraAttributeValueStdMacMultipleCollFrames temp = new BeltaraAttributeValueStdMacMultipleCollFrames();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -242,7 +242,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacFramesRxOk)
         	{
-        		TekAttributeValueStdMacFramesRxOk temp = new TekAttributeValueStdMacFramesRxOk();
+        		BeltaraAttributeValueStdMacFramesRxOk temp = new BeltaraAttributeValueStdMacFramesRxOk();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -269,7 +269,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacOctetsTxOk)
         	{
-        		TekAttributeValueStdMacOctetsTxOk temp = new TekAttributeValueStdMacOctetsTxOk();
+        		BeltaraAttributeValueStdMacOctetsTxOk temp = new BeltaraAttributeValueStdMacOctetsTxOk();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -287,7 +287,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacExcessiveCollisions)
         	{
-        		TekAttributeValueStdMacExcessiveCollisions temp = new TekAttributeValueStdMacExcessiveCollisions();
+        		BeltaraAttributeValueStdMacExcessiveCollisions temp = new BeltaraAttributeValueStdMacExcessiveCollisions();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -305,7 +305,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacMcastFramesTxOk)
         	{
-        		TekAttributeValueStdMacMcastFramesTxOk temp = new TekAttributeValueStdMacMcastFramesTxOk();
+        		BeltaraAttributeValueStdMacMcastFramesTxOk temp = new BeltaraAttributeValueStdMacMcastFramesTxOk();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -377,7 +377,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacCtrlPauseTx)
         	{
-        		TekAttributeValueStdMacCtrlPauseTx temp = new TekAttributeValueStdMacCtrlPauseTx();
+        		BeltaraAttributeValueStdMacCtrlPauseTx temp = new BeltaraAttributeValueStdMacCtrlPauseTx();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -386,7 +386,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMacCtrlPauseRx)
         	{
-        		TekAttributeValueStdMacCtrlPauseRx temp = new TekAttributeValueStdMacCtrlPauseRx();
+        		BeltaraAttributeValueStdMacCtrlPauseRx temp = new BeltaraAttributeValueStdMacCtrlPauseRx();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -440,7 +440,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMpcpTxRegRequest)
         	{
-        		TekAttributeValueStdMpcpTxRegRequest temp = new TekAttributeValueStdMpcpTxRegRequest();
+        		BeltaraAttributeValueStdMpcpTxRegRequest temp = new BeltaraAttributeValueStdMpcpTxRegRequest();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -449,7 +449,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMpcpTxReport)
         	{
-        		TekAttributeValueStdMpcpTxReport temp = new TekAttributeValueStdMpcpTxReport();
+        		BeltaraAttributeValueStdMpcpTxReport temp = new BeltaraAttributeValueStdMpcpTxReport();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -458,7 +458,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMpcpRxGate)
         	{
-        		TekAttributeValueStdMpcpRxGate temp = new TekAttributeValueStdMpcpRxGate();
+        		BeltaraAttributeValueStdMpcpRxGate temp = new BeltaraAttributeValueStdMpcpRxGate();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -467,7 +467,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.StdMpcpRxRegister)
         	{
-        		TekAttributeValueStdMpcpRxRegister temp = new TekAttributeValueStdMpcpRxRegister();
+        		BeltaraAttributeValueStdMpcpRxRegister temp = new BeltaraAttributeValueStdMpcpRxRegister();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -512,7 +512,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxFrameTooShort)
         	{
-        		TekAttributeValueRxFrameTooShort temp = new TekAttributeValueRxFrameTooShort();
+        		BeltaraAttributeValueRxFrameTooShort temp = new BeltaraAttributeValueRxFrameTooShort();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -521,7 +521,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxFrame64)
         	{
-        		TekAttributeValueRxFrame64 temp = new TekAttributeValueRxFrame64();
+        		BeltaraAttributeValueRxFrame64 temp = new BeltaraAttributeValueRxFrame64();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -530,7 +530,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxFrame65To127)
         	{
-        		TekAttributeValueRxFrame65To127 temp = new TekAttributeValueRxFrame65To127();
+        		BeltaraAttributeValueRxFrame65To127 temp = new BeltaraAttributeValueRxFrame65To127();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -548,7 +548,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxFrame256To511)
         	{
-        		TekAttributeValueRxFrame256To511 temp = new TekAttributeValueRxFrame256To511();
+        		BeltaraAttributeValueRxFrame256To511 temp = new BeltaraAttributeValueRxFrame256To511();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -575,7 +575,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxFrame1519Plus)
         	{
-        		TekAttributeValueRxFrame1519Plus temp = new TekAttributeValueRxFrame1519Plus();
+        		BeltaraAttributeValueRxFrame1519Plus temp = new BeltaraAttributeValueRxFrame1519Plus();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -620,7 +620,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.TxFrame512To1023)
         	{
-        		TekAttributeValueTxFrame512To1023 temp = new TekAttributeValueTxFrame512To1023();
+        		BeltaraAttributeValueTxFrame512To1023 temp = new BeltaraAttributeValueTxFrame512To1023();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -638,7 +638,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.TxFrame1519Plus)
         	{
-        		TekAttributeValueTxFrame1519Plus temp = new TekAttributeValueTxFrame1519Plus();
+        		BeltaraAttributeValueTxFrame1519Plus temp = new BeltaraAttributeValueTxFrame1519Plus();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -683,7 +683,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.TxBytesDelayed)
         	{
-        		TekAttributeValueTxBytesDelayed temp = new TekAttributeValueTxBytesDelayed();
+        		BeltaraAttributeValueTxBytesDelayed temp = new BeltaraAttributeValueTxBytesDelayed();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -692,7 +692,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.TxBytesUnused)
         	{
-        		TekAttributeValueTxBytesUnused temp = new TekAttributeValueTxBytesUnused();
+        		BeltaraAttributeValueTxBytesUnused temp = new BeltaraAttributeValueTxBytesUnused();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -701,7 +701,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxDelayThreshold)
         	{
-        		TekAttributeValueRxDelayThreshold temp = new TekAttributeValueRxDelayThreshold();
+        		BeltaraAttributeValueRxDelayThreshold temp = new BeltaraAttributeValueRxDelayThreshold();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -728,7 +728,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.RxBytesDropped)
         	{
-        		TekAttributeValueRxBytesDropped temp = new TekAttributeValueRxBytesDropped();
+        		BeltaraAttributeValueRxBytesDropped temp = new BeltaraAttributeValueRxBytesDropped();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -746,7 +746,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.PortStatThreshold)
         	{
-        		TekAttributeValuePortStatThreshold temp = new TekAttributeValuePortStatThreshold();
+        		BeltaraAttributeValuePortStatThreshold temp = new BeltaraAttributeValuePortStatThreshold();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -764,7 +764,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.EncryptKeyExpiryTime)
         	{
-        		TekAttributeValueEncryptKeyExpiryTime temp = new TekAttributeValueEncryptKeyExpiryTime();
+        		BeltaraAttributeValueEncryptKeyExpiryTime temp = new BeltaraAttributeValueEncryptKeyExpiryTime();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -791,7 +791,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.VlanEthertype)
         	{
-        		TekAttributeValueVlanEthertype temp = new TekAttributeValueVlanEthertype();
+        		BeltaraAttributeValueVlanEthertype temp = new BeltaraAttributeValueVlanEthertype();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -881,7 +881,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.NvsScratchpad)
         	{
-        		TekAttributeValueNvsScratchpad temp = new TekAttributeValueNvsScratchpad();
+        		BeltaraAttributeValueNvsScratchpad temp = new BeltaraAttributeValueNvsScratchpad();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -908,7 +908,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.DownBurstToll)
         	{
-        		TekAttributeValueDownBurstToll temp = new TekAttributeValueDownBurstToll();
+        		BeltaraAttributeValueDownBurstToll temp = new BeltaraAttributeValueDownBurstToll();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -926,7 +926,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.PowerMonTemperature)
         	{
-        		TekAttributeValuePowerMonTemperature temp = new TekAttributeValuePowerMonTemperature();
+        		BeltaraAttributeValuePowerMonTemperature temp = new BeltaraAttributeValuePowerMonTemperature();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -935,7 +935,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.PowerMonVcc)
         	{
-        		TekAttributeValuePowerMonVcc temp = new TekAttributeValuePowerMonVcc();
+        		BeltaraAttributeValuePowerMonVcc temp = new BeltaraAttributeValuePowerMonVcc();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -962,7 +962,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         	else
         		if (theLeaf == TekLeafAttribute.PowerMonRxPower)
         	{
-        		TekAttributeValuePowerMonRxPower temp = new TekAttributeValuePowerMonRxPower();
+        		BeltaraAttributeValuePowerMonRxPower temp = new BeltaraAttributeValuePowerMonRxPower();
         		temp.Leaf = theLeaf;
         		temp.widthCache = wid;
         		temp.UnpackClassifiedFields(reader);
@@ -1007,7 +1007,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
             // Any leaf without a matching branch falls through to the generic type. The original
             // leaf and width are kept, so the record can still be written back.
-            TekAttributeValueUnknown temp2 = new TekAttributeValueUnknown();
+            BeltaraAttributeValueUnknown temp2 = new BeltaraAttributeValueUnknown();
         	temp2.Leaf = theLeaf;
         	temp2.widthCache = wid;
         	// The generic type reads from the same width-limited reader as the typed branches.

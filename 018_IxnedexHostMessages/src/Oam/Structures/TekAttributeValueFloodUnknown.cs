@@ -6,7 +6,7 @@ using System.IO;
 using System.Diagnostics.CodeAnalysis;
 
 using Utilities;
-using MessageFramework;
+using Ixnedex.Host.MessageFramework;
 
 #pragma warning disable 1591
 #pragma warning disable 1591

@@ -2,10 +2,7 @@ using System;
 using System.IO;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
-using Ixnedex.Host.Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Automation;
-using Ixnedex.Host.OltCommunication;
 
 namespace Ixnedex.Host.Messages.Oam.Structures {
 	/// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixnedex.Host.Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Automation;
-using Ixnedex.Host.OltCommunication;
 
 namespace Ixnedex.Host.Messages.Oam.Structures {
 	/// <summary>

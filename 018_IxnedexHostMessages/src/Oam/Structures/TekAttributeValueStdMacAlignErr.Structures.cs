@@ -177,7 +177,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekAttributeValueStdMacAlignErrDescriptor : StructureDescriptor<TekAttributeValueStdMacAlignErr>
 		{
-			public TekAttributeValueStdMacAlignErrDescriptor() : base(name: "TekAttributeValueStdMacAlignErr", description: "Tek Attribute Value Std MAC Align Err", category: Categories.Misc)
+			public TekAttributeValueStdMacAlignErrDescriptor() : base(shortName: "TekAttributeValueStdMacAlignErr", longName: "Tek Attribute Value Std MAC Align Err", description: "", category: Categories.Misc)
 			{
 			}
 

@@ -180,7 +180,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekAttributeValueStdMacEnableStatusDescriptor : StructureDescriptor<TekAttributeValueStdMacEnableStatus>
 		{
-			public TekAttributeValueStdMacEnableStatusDescriptor() : base(name: "TekAttributeValueStdMacEnableStatus", description: "Tek Attribute Value Std MAC Enable Status", category: Categories.Misc)
+			public TekAttributeValueStdMacEnableStatusDescriptor() : base(shortName: "TekAttributeValueStdMacEnableStatus", longName: "Tek Attribute Value Std MAC Enable Status", description: "", category: Categories.Misc)
 			{
 			}
 
@@ -203,7 +203,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		internal class TekAttributeValueStdMacEnableStatus_EnabledFieldDescriptor :
 			FieldDescriptor<byte, TekAttributeValueStdMacEnableStatus>
 		{
-			public TekAttributeValueStdMacEnableStatus_EnabledFieldDescriptor() : base(name: "Enabled", description: "Enabled")
+			public TekAttributeValueStdMacEnableStatus_EnabledFieldDescriptor() : base(shortName: "Enabled", longName: "Enabled")
 			{ }
 
 			public override byte GetValue(TekAttributeValueStdMacEnableStatus parent)

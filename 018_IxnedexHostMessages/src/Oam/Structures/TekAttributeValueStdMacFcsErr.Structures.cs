@@ -178,7 +178,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekAttributeValueStdMacFcsErrDescriptor : StructureDescriptor<TekAttributeValueStdMacFcsErr>
 		{
-			public TekAttributeValueStdMacFcsErrDescriptor() : base(name: "TekAttributeValueStdMacFcsErr", description: "Tek Attribute Value Std MAC Fcs Err", category: Categories.Misc)
+			public TekAttributeValueStdMacFcsErrDescriptor() : base(shortName: "TekAttributeValueStdMacFcsErr", longName: "Tek Attribute Value Std MAC Fcs Err", description: "", category: Categories.Misc)
 			{
 			}
 
@@ -201,7 +201,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		internal class TekAttributeValueStdMacFcsErr_ValueFieldDescriptor :
 			FieldDescriptor<UInt64, TekAttributeValueStdMacFcsErr>
 		{
-			public TekAttributeValueStdMacFcsErr_ValueFieldDescriptor() : base(name: "Value", description: "Value")
+			public TekAttributeValueStdMacFcsErr_ValueFieldDescriptor() : base(shortName: "Value", longName: "Value")
 			{ }
 
 			public override UInt64 GetValue(TekAttributeValueStdMacFcsErr parent)

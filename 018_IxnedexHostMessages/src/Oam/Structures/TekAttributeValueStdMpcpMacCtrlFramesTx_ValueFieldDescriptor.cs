@@ -1,7 +1,4 @@
-using Ixnedex.Host.Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Automation;
-using Ixnedex.Host.OltCommunication;
 
 namespace Ixnedex.Host.Messages.Oam.Structures {
 	/// <summary>

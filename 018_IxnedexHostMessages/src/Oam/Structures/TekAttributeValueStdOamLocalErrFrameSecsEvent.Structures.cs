@@ -182,7 +182,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		internal class TekAttributeValueStdOamLocalErrFrameSecsEventDescriptor :
 			StructureDescriptor<TekAttributeValueStdOamLocalErrFrameSecsEvent>
 		{
-			public TekAttributeValueStdOamLocalErrFrameSecsEventDescriptor() : base(name: "TekAttributeValueStdOamLocalErrFrameSecsEvent", description: "Tek Attribute Value Std OAM Local Err Frame Secs Event", category: Categories.Misc)
+			public TekAttributeValueStdOamLocalErrFrameSecsEventDescriptor() : base(shortName: "TekAttributeValueStdOamLocalErrFrameSecsEvent", longName: "Tek Attribute Value Std OAM Local Err Frame Secs Event", description: "", category: Categories.Misc)
 			{
 			}
 
@@ -205,7 +205,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		internal class TekAttributeValueStdOamLocalErrFrameSecsEvent_ValueFieldDescriptor :
 			FieldDescriptor<UInt64, TekAttributeValueStdOamLocalErrFrameSecsEvent>
 		{
-			public TekAttributeValueStdOamLocalErrFrameSecsEvent_ValueFieldDescriptor() : base(name: "Value", description: "Value")
+			public TekAttributeValueStdOamLocalErrFrameSecsEvent_ValueFieldDescriptor() : base(shortName: "Value", longName: "Value")
 			{ }
 
 			public override UInt64 GetValue(TekAttributeValueStdOamLocalErrFrameSecsEvent parent)

@@ -185,7 +185,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		internal class TekAttributeValueStdPhySymbolErrDuringCarrierDescriptor :
 			StructureDescriptor<TekAttributeValueStdPhySymbolErrDuringCarrier>
 		{
-			public TekAttributeValueStdPhySymbolErrDuringCarrierDescriptor() : base(name: "TekAttributeValueStdPhySymbolErrDuringCarrier", description: "Tek Attribute Value Std PHY Symbol Err During Carrier", category: Categories.Misc)
+			public TekAttributeValueStdPhySymbolErrDuringCarrierDescriptor() : base(shortName: "TekAttributeValueStdPhySymbolErrDuringCarrier", longName: "Tek Attribute Value Std PHY Symbol Err During Carrier", description: "", category: Categories.Misc)
 			{
 			}
 
@@ -208,7 +208,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		internal class TekAttributeValueStdPhySymbolErrDuringCarrier_ValueFieldDescriptor :
 			FieldDescriptor<UInt64, TekAttributeValueStdPhySymbolErrDuringCarrier>
 		{
-			public TekAttributeValueStdPhySymbolErrDuringCarrier_ValueFieldDescriptor() : base(name: "Value", description: "Value")
+			public TekAttributeValueStdPhySymbolErrDuringCarrier_ValueFieldDescriptor() : base(shortName: "Value", longName: "Value")
 			{ }
 
 			public override UInt64 GetValue(TekAttributeValueStdPhySymbolErrDuringCarrier parent)

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 
-using Ixnedex.Host.OltCommunication.Managed;
 using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

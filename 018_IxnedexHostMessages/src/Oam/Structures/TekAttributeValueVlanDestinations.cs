@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 
-using Ixnedex.Host.OltCommunication.Managed;
 using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

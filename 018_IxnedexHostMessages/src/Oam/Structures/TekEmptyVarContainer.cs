@@ -4,7 +4,7 @@ using System.IO;
 using System.Diagnostics.CodeAnalysis;
 
 using Utilities;
-using MessageFramework;
+using Ixnedex.Host.MessageFramework;
 
 #pragma warning disable 1591
 #pragma warning disable 1591
@@ -259,9 +259,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             return new MessageFramework.SubStructureDescriptor<TekBranch>[]
                 {
                 new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (TekEmptyVarContainerUnknown)),
-                new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (TekEmptyVarContainerEnd), TekBranch.End),
-                new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (TekEmptyVarContainerNameBinding), TekBranch.NameBinding),
-                new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (TekEmptyVarContainerAttribute), TekBranch.Attribute),
+                new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (BeltaraEmptyVarContainerEnd), TekBranch.End),
+                new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (BeltaraEmptyVarContainerNameBinding), TekBranch.NameBinding),
+                new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (BeltaraEmptyVarContainerAttribute), TekBranch.Attribute),
                 new MessageFramework.SubStructureDescriptor<TekBranch>(typeof (TekEmptyVarContainerAction), TekBranch.Action),
                 
                 };

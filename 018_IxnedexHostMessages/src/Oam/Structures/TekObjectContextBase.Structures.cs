@@ -19,9 +19,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		/// </summary>
 		internal class TekObjectContextBaseDescriptor : ClassifiedStructureDescriptor<TekObjectContextBase, TekObjectType>
 		{
-			public TekObjectContextBaseDescriptor() : base(name: "TekObjectContextBase", description: "Tek Object Context Base",
-				category: Categories.Misc, lengthInfo: new TekObjectContextBaseLengthFieldInfo(),
-				classifier: new TekObjectContextBase_ObjectTypeFieldDescriptor())
+			public TekObjectContextBaseDescriptor() : base(shortName: "TekObjectContextBase", longName: "Tek Object Context Base",
+				description: "", category: Categories.Misc, lengthFieldInfo: new TekObjectContextBaseLengthFieldInfo(),
+				classifierField: new TekObjectContextBase_ObjectTypeFieldDescriptor())
 			{ }
 
 			public override IEnumerable<IFieldDescriptor> GetCommonFields()
@@ -38,28 +38,28 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 				// The entry with no classification is used for any object type not listed below.
 				return new SubStructureDescriptor<TekObjectType>[]
 				{
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextUnknown)), //Default classification
+					new SubStructureDescriptor<TekObjectType>(target: typeof(TekObjectContextUnknown)), //Default classification
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextLogicalLink),
-						classification: unchecked((TekObjectType)0x0001)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(TekObjectContextLogicalLink),
+						classifierValue: unchecked((TekObjectType)0x0001)),
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextPort),
-						classification: unchecked((TekObjectType)0x0003)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(TekObjectContextPort),
+						classifierValue: unchecked((TekObjectType)0x0003)),
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextAllQueues),
-						classification: unchecked((TekObjectType)0x0004)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(TekObjectContextAllQueues),
+						classifierValue: unchecked((TekObjectType)0x0004)),
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextNetworkSidePon),
-						classification: unchecked((TekObjectType)0x0005)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(BeltaraObjectContextNetworkSidePon),
+						classifierValue: unchecked((TekObjectType)0x0005)),
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextUserSidePon),
-						classification: unchecked((TekObjectType)0x0006)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(BeltaraObjectContextUserSidePon),
+						classifierValue: unchecked((TekObjectType)0x0006)),
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextBridge),
-						classification: unchecked((TekObjectType)0x0082)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(BeltaraObjectContextBridge),
+						classifierValue: unchecked((TekObjectType)0x0082)),
 
-					new SubStructureDescriptor<TekObjectType>(type: typeof(TekObjectContextBridgePort),
-						classification: unchecked((TekObjectType)0x0083)),
+					new SubStructureDescriptor<TekObjectType>(target: typeof(BeltaraObjectContextBridgePort),
+						classifierValue: unchecked((TekObjectType)0x0083)),
 
 				};
 			}
@@ -115,7 +115,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekObjectContextBase_ObjectTypeFieldDescriptor : FieldDescriptor<TekObjectType, TekObjectContextBase>
 		{
-			public TekObjectContextBase_ObjectTypeFieldDescriptor() : base(name: "ObjectType", description: "Object Type")
+			public TekObjectContextBase_ObjectTypeFieldDescriptor() : base(shortName: "ObjectType", longName: "Object Type")
 			{ }
 
 			public override TekObjectType GetValue(TekObjectContextBase parent)
@@ -138,7 +138,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekObjectContextBase_LengthFieldDescriptor : FieldDescriptor<byte, TekObjectContextBase>
 		{
-			public TekObjectContextBase_LengthFieldDescriptor() : base(name: "Length", description: "Length")
+			public TekObjectContextBase_LengthFieldDescriptor() : base(shortName: "Length", longName: "Length")
 			{ }
 
 			/// <summary>

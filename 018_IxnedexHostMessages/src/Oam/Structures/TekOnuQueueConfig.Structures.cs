@@ -180,8 +180,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekOnuQueueConfigDescriptor : StructureDescriptor<TekOnuQueueConfig>
 		{
-			public TekOnuQueueConfigDescriptor() : base(name: "TekOnuQueueConfig", description: "Tek ONU Queue Config",
-				category: Categories.Misc)
+			public TekOnuQueueConfigDescriptor() : base(shortName: "TekOnuQueueConfig", longName: "Tek ONU Queue Config",
+				description: "", category: Categories.Misc)
 			{
 			}
 
@@ -204,7 +204,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekOnuQueueConfig_QueueSizesCountFieldDescriptor : FieldDescriptor<byte, TekOnuQueueConfig>
 		{
-			public TekOnuQueueConfig_QueueSizesCountFieldDescriptor() : base(name: "QueueSizesCount", description: "Queue Sizes Count")
+			public TekOnuQueueConfig_QueueSizesCountFieldDescriptor() : base(shortName: "QueueSizesCount", longName: "Queue Sizes Count")
 			{ }
 
 			/// <summary>
@@ -233,7 +233,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		internal class TekOnuQueueConfig_QueueSizesFieldDescriptor : FieldDescriptor<BoundedList<byte>, TekOnuQueueConfig>
 		{
-			public TekOnuQueueConfig_QueueSizesFieldDescriptor() : base(name: "QueueSizes", description: "Queue Sizes")
+			public TekOnuQueueConfig_QueueSizesFieldDescriptor() : base(shortName: "QueueSizes", longName: "Queue Sizes")
 			{ }
 
 			public override IListFieldInfo GetListInfo()

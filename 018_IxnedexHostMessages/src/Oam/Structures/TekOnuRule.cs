@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     using PrecedenceType = System.Byte;
     using ActionType = Ixnedex.Host.Messages.Oam.Structures.TekOnuRuleAction;
     using ClausesCountType = System.Byte;
-    using ClausesType = Ixnedex.Host.MessageFramework.BoundedList<Ixnedex.Host.Messages.Oam.Structures.TekOnuRuleClause>;
+    using ClausesType = Ixnedex.Host.MessageFramework.BoundedList<Ixnedex.Host.Messages.Oam.Structures.BeltaraOnuRuleClause>;
 
     /// <summary>
     /// Tek ONU Rules structure, as given in TK3723-M100_Datasheet_213-00041_B.doc

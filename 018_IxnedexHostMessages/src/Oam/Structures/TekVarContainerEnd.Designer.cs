@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ExtensionMethods;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
 

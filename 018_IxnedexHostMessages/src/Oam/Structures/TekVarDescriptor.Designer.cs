@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using ExtensionMethods;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
@@ -28,7 +27,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 new SubStructureDescriptor<TekBranch>(typeof(TekVarDescriptorEnd), TekBranch.End),
                 new SubStructureDescriptor<TekBranch>(typeof(TekVarDescriptorNameBinding), TekBranch.NameBinding),
                 new SubStructureDescriptor<TekBranch>(typeof(TekVarDescriptorAttribute), TekBranch.Attribute),
-                new SubStructureDescriptor<TekBranch>(typeof(TekVarDescriptorAction), TekBranch.Action),
+                new SubStructureDescriptor<TekBranch>(typeof(BeltaraVarDescriptorAction), TekBranch.Action),
             };
         }
     }

@@ -1,4 +1,3 @@
-using Ixnedex.Host.Messages.Core;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
 using Utilities;

@@ -6,7 +6,6 @@ using Ixnedex.Host.MessageFramework;
 
 using Utilities;
 using System.Xml.Serialization;
-using DescriptorModel = Ixnedex.Host.MessageFramework.DescriptorModel;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Oam; 
 using Ixnedex.Host.Messages.Oam.Structures;
@@ -43,9 +42,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			return new SubStructureDescriptor<VarLeafAction>[]{
 				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValueUnknown)),
-				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValuePhyAdminControl), (VarLeafAction)TelbezoLeafAction.PhyAdminControl),
-				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValueAutoRenegotiate), (VarLeafAction)TelbezoLeafAction.AutoRenegotiate),
-				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValueAutoAdminControl), (VarLeafAction)TelbezoLeafAction.AutoAdminControl),
+				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValuePhyAdminControl), (VarLeafAction)VarLeafAction.PhyAdminControl),
+				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValueAutoRenegotiate), (VarLeafAction)VarLeafAction.AutoRenegotiate),
+				new SubStructureDescriptor<VarLeafAction>(typeof(TelbezoActionValueAutoAdminControl), (VarLeafAction)VarLeafAction.AutoAdminControl),
 			};
 		}
 

@@ -3,7 +3,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Utilites;
+using Utilities;
 using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

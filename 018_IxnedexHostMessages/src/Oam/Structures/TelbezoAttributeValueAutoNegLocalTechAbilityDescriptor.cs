@@ -2,7 +2,6 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 {
     using Ixnedex.Host.MessageFramework;
     using System.Collections.Generic;
-    using System.ArrayExt;
 
     #region StructureDescriptor
     /// <summary>

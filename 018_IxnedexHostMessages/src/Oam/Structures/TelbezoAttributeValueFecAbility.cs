@@ -6,7 +6,6 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     using System.Linq;
 
     using global::Ixnedex.Host.MessageFramework;
-    using global::Ixnedex.Host.OltCommunication;
 
     using global::Utilities;
     

@@ -6,7 +6,6 @@ using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 
-using DescriptorModel = Ixnedex.Host.MessageFramework.DescriptorModel;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

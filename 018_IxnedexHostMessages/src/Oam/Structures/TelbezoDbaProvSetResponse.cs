@@ -7,11 +7,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Fields;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.MessageFramework.Attributes;
 using Utilities.Fields;
-using Ixnedex.Host.Messages.Fields;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
@@ -130,7 +126,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             ++length;
             for (int i = 0; i < QueueSets.Count; i++)
             {
-                length += QueueSets[i].GetByteLength();
+                length += ((IHasByteLength)QueueSets[i]).GetByteLength();
             }
             return length;
         }

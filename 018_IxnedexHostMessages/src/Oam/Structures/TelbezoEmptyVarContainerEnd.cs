@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Exceptions;
-using Ixnedex.Host.MessageFramework.Formatting;
-using Ixnedex.Host.Messages.Cli.Support;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

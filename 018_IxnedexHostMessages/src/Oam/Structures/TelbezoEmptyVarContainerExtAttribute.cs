@@ -24,7 +24,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			// The default leaf is End and the default error is None until a caller or the unpacker
 			// sets them.
 			leaf = TelbezoLeafExtAttribute.End;
-			error = OamErrorCode.None;
+			error = OamErrorCode.NoError;
 			base.Branch = TelbezoBranch.ExtAttribute;
 		}
 

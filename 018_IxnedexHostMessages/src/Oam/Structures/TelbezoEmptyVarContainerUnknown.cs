@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Resources;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Xml;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

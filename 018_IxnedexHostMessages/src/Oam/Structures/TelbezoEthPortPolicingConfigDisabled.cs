@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Resources;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Xml;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

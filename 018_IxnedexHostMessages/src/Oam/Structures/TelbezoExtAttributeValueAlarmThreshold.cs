@@ -8,11 +8,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Fields;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.MessageFramework.Attributes;
 using Utilities.Fields;
-using Ixnedex.Host.Messages.Fields;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Oam.Enumerations;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

@@ -37,21 +37,21 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueChipsetID), TelbezoLeafExtAttribute.ChipsetID);
             // The first capabilities leaf maps to the type numbered 1, kept apart from the types
             // numbered 2 and 3 below.
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueOnuCapabilities1), TelbezoLeafExtAttribute.OnuCapabilities);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueOnuCapabilities1), TelbezoLeafExtAttribute.OnuCapabilities1);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueOpticalTransceiverDiagnosis), TelbezoLeafExtAttribute.OpticalTransceiverDiagnosis);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueServiceSla), TelbezoLeafExtAttribute.ServiceSla);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueOnuCapabilities2), TelbezoLeafExtAttribute.OnuCapabilities2);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueHoldoverConfig), TelbezoLeafExtAttribute.Holdover);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueMxuManageGlobalParameter), TelbezoLeafExtAttribute.ManagementModeRegistrationControl);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueMxuManageSnmpParameter), TelbezoLeafExtAttribute.ManagementModeSnmpAccessRegistrationControl);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueActivePonIFAdmin), TelbezoLeafExtAttribute.ActivePonPortAdministrativeState);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueHoldoverConfig), TelbezoLeafExtAttribute.HoldoverConfig);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueMxuManageGlobalParameter), TelbezoLeafExtAttribute.MxuManageGlobalParameter);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueMxuManageSnmpParameter), TelbezoLeafExtAttribute.MxuManageSnmpParameter);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueActivePonIFAdmin), TelbezoLeafExtAttribute.ActivePonIFAdmin);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueOnuCapabilities3), TelbezoLeafExtAttribute.OnuCapabilities3);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthLinkState), TelbezoLeafExtAttribute.EthernetLinkState);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthPortPause), TelbezoLeafExtAttribute.EthernetPortPause);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthPortPolicing), TelbezoLeafExtAttribute.EthernetPortPolicing);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthLinkState), TelbezoLeafExtAttribute.EthLinkState);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthPortPause), TelbezoLeafExtAttribute.EthPortPause);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthPortPolicing), TelbezoLeafExtAttribute.EthPortPolicing);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueVoipPort), TelbezoLeafExtAttribute.VoipPort);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueE1Port), TelbezoLeafExtAttribute.E1Port);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthPortDownRateLimiting), TelbezoLeafExtAttribute.EthernetDownstreamPortRateLimiting);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueEthPortDownRateLimiting), TelbezoLeafExtAttribute.EthPortDownRateLimiting);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValuePortLoopDetect), TelbezoLeafExtAttribute.PortLoopDetect);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueVlan), TelbezoLeafExtAttribute.Vlan);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueClassificationAndMarking), TelbezoLeafExtAttribute.ClassificationAndMarking);
@@ -61,8 +61,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueMulticastControl), TelbezoLeafExtAttribute.MulticastControl);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueGroupMax), TelbezoLeafExtAttribute.GroupMax);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueFastLeaveAbility), TelbezoLeafExtAttribute.FastLeaveAbility);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueFastLeaveAdminState), TelbezoLeafExtAttribute.FastLeaveAdministrativeState);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueLlidQueueConfig), TelbezoLeafExtAttribute.LlidQueueConfiguration);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueFastLeaveAdminState), TelbezoLeafExtAttribute.FastLeaveAdminState);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueLlidQueueConfig), TelbezoLeafExtAttribute.LlidQueueConfig);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueIadInformation), TelbezoLeafExtAttribute.IadInformation);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueVoipGlobalParameters), TelbezoLeafExtAttribute.VoipGlobalParameters);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueH248Parameters), TelbezoLeafExtAttribute.H248Parameters);
@@ -76,7 +76,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValuePotsStatus), TelbezoLeafExtAttribute.PotsStatus);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueIadOperation), TelbezoLeafExtAttribute.IadOperation);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueSipDigitMap), TelbezoLeafExtAttribute.SipDigitMap);
-            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueAlarmAdminState), TelbezoLeafExtAttribute.AlarmAdministrativeState);
+            yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueAlarmAdminState), TelbezoLeafExtAttribute.AlarmAdminState);
             yield return new SubStructureDescriptor<TelbezoLeafExtAttribute>(typeof(TelbezoExtAttributeValueAlarmThreshold), TelbezoLeafExtAttribute.AlarmThreshold);
         }
     }

@@ -6,15 +6,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     using System.Collections.Generic;
     using System.IO;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.Structures;
-    using Ixnedex.Host.OltCommunication;
-    using Ixnedex.Host.OltCommunication.Events;
-    using Ixnedex.Host.OltCommunication.ObjectModel;
-    using Ixnedex.Host.Exceptions;
-    using Ixnedex.Host.OmciFramework;
-    using Ixnedex.Host.OmciFramework.OmciFields;
-    using Ixnedex.Host.OmciFramework.OmciStructures;
-    using Ixnedex.Host.Utilities;
+    using Utilities;
 
     /// <summary>
     /// Value of the downstream port rate-limit attribute: a width byte, an enable flag, then an

@@ -3,13 +3,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     using System;
     using System.Collections.Generic;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.Structures;
-    using Ixnedex.Host.OltCommunication;
-    using Ixnedex.Host.OltCommunication.Events;
-    using Ixnedex.Host.OltCommunication.ObjectModel;
-    using Ixnedex.Host.Exceptions;
-    using Ixnedex.Host.OmciFramework;
-    using Ixnedex.Host.OmciFramework.OmciFields;
+    using Utilities;
 
 
     /// <summary>

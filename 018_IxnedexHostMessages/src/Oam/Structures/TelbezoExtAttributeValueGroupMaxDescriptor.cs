@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Exceptions;
-using Ixnedex.Host.MessageFramework.Formatting;
-using Ixnedex.Host.Messages.Cli.Support;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

@@ -6,7 +6,6 @@ using Ixnedex.Host.MessageFramework;
 
 using Utilities;
 using System.Xml.Serialization;
-using DescriptorModel = Ixnedex.Host.MessageFramework.DescriptorModel;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Oam; 
 using Ixnedex.Host.Messages.Oam.Structures;

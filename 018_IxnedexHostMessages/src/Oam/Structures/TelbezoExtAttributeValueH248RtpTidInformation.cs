@@ -11,7 +11,6 @@ using System.Reflection;
 using System.IO;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
-using DescriptorModel = Ixnedex.Host.MessageFramework.DescriptorModel;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Oam; 
 using Ixnedex.Host.Messages.Oam.Structures;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Resources;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Xml;
 using Utilities;
 using System.Reflection;
 using System.Collections.Generic;

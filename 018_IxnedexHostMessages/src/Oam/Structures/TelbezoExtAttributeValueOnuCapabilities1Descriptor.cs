@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

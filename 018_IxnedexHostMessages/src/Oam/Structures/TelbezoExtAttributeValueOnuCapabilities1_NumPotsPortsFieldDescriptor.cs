@@ -1,6 +1,5 @@
 using System;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

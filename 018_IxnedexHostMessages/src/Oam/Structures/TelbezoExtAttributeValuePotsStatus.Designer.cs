@@ -5,7 +5,6 @@ using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Oam;
 using Ixnedex.Host.Messages.Oam.Structures;
-using DescriptorModel = Ixnedex.Host.MessageFramework.DescriptorModel;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

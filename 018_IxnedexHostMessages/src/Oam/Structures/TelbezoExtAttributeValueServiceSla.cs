@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.OltCommunication.Exceptions;
-using Ixnedex.Host.OltCommunication.Fields;
 using System.Collections.ObjectModel;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

@@ -11,7 +11,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

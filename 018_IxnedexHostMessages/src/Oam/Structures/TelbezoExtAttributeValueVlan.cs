@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Prebuilt;
-using Ixnedex.Host.OltCommunication;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// </summary>
     public enum TelbezoFecState : uint
     {
+        Uninitialized = 0x0u,
         Unknown = 0x1u,
         Enabled = 0x2u,
         Disabled = 0x3u,

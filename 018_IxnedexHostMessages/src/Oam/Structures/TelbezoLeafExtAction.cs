@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// </summary>
     public enum TelbezoLeafExtAction : ushort
     {
+        UnknownExtAct = 0x00,
         ResetOnu = 0x01,
         FastLeaveAdminControl = 0x48,
         MultiLlidAdminControl = 0x202,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Prebuilt;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Oam.Enumerations;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

@@ -31,7 +31,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
              retVal[1] = new SubStructureDescriptor<TelbezoMulticastVlanOperation>(typeof(TelbezoMulticastVlanProvDelete), TelbezoMulticastVlanOperation.Delete);
              retVal[2] = new SubStructureDescriptor<TelbezoMulticastVlanOperation>(typeof(TelbezoMulticastVlanProvAdd), TelbezoMulticastVlanOperation.Add);
              retVal[3] = new SubStructureDescriptor<TelbezoMulticastVlanOperation>(typeof(TelbezoMulticastVlanProvClear), TelbezoMulticastVlanOperation.Clear);
-             retVal[4] = new SubStructureDescriptor<TelbezoMulticastVlanOperation>(typeof(TelbezoMulticastVlanProvGet), TelbezoMulticastVlanOperation.Get);
+             retVal[4] = new SubStructureDescriptor<TelbezoMulticastVlanOperation>(typeof(TelbezoMulticastVlanProvGet), TelbezoMulticastVlanOperation.List);
 
             return retVal;
         }

@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// </summary>
     public enum TelbezoMxuGlobalParamsWidth : byte
     {
+        Other = 0,
         IPv4 = 17,
         IPv6 = 41,
     }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Dynamic;
 using Ixnedex.Host.MessageFramework;
 using System.IO;
-using Ixnedex.Host.OltCommunication.Messages.Annotations;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

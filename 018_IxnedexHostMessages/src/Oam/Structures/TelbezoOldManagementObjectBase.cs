@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Dynamic;
 using System.IO;
-using Ixnedex.Host.OltCommunication.Messages;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

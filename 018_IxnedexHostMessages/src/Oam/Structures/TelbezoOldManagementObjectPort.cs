@@ -4,8 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Prebuilt;
-using Ixnedex.Host.OltCommunication;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

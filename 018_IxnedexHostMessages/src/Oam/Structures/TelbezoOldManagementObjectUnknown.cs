@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication.Messages.Annotations;
 using Utilities;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication.Messages.Annotations;
 using Utilities;
 using System.ComponentModel;
 using System.Dynamic;
 using System.IO;
-using Ixnedex.Host.OltCommunication.Messages;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Permissions;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication.Emulation;
 using Utilities;
 
 

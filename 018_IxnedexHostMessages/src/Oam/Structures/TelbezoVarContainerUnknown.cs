@@ -6,8 +6,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     using System.ComponentModel;
     using System.IO;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.Utilities;
-    using Ixnedex.Host.Utilities.Validation;
+    using Utilities;
 
     /// <summary>Accessor/Mutator class</summary>
     public class TelbezoVarContainerUnknown : TelbezoVarContainerBase, IEquatable<TelbezoVarContainerUnknown>

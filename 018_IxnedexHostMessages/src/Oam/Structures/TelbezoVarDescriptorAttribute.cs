@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 
 #endregion

@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml.Schema;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Oam.Structures;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

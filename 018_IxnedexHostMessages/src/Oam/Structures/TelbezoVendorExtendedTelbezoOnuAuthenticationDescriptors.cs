@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Oam.Structures;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {

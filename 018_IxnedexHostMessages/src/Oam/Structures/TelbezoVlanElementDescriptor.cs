@@ -14,9 +14,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public TelbezoVlanElementDescriptor()
             :
-            base(  typeName: "TelbezoVlanElement",
-                   displayName: "TELBEZO VLAN Element",
-                   description: ""
+            base(  shortName: "TelbezoVlanElement",
+                   longName: "TELBEZO VLAN Element",
+                   description: "", category: Categories.Misc
                 )
         {
         }

@@ -14,8 +14,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         #region Construction
         public TelbezoVlanElement_EtherTypeFieldDescriptor()
             :
-            base(typeName: "EtherType",
-                 displayName: "EtherType",
+            base(shortName: "EtherType",
+                 longName: "EtherType",
                  description: "")
         {
         }

@@ -3,6 +3,7 @@ using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
+#if NEVER_DEFINED_018_DUPLICATE
     /// <summary>
     /// Helper class defining the scope of an extended OAM variable
     /// </summary>
@@ -33,6 +34,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public const byte Action = 9;
     }
+#endif
 
     /// <summary>
     /// Exposes the VarBranch byte constants to tooling as a named enum. The values are not
@@ -51,12 +53,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // added there does not appear here by itself.
             return new EnumEntryDescriptor<byte>[]
             {
-                new EnumEntryDescriptor<byte>("End", "End", "", VarBranch.End),
-                new EnumEntryDescriptor<byte>("Object", "Object", "", VarBranch.Object),
-                new EnumEntryDescriptor<byte>("Package", "Package", "", VarBranch.Package),
-                new EnumEntryDescriptor<byte>("NameBinding", "Name Binding", "", VarBranch.NameBinding),
-                new EnumEntryDescriptor<byte>("Attribute", "Attribute", "", VarBranch.Attribute),
-                new EnumEntryDescriptor<byte>("Action", "Action", "", VarBranch.Action),
+                new EnumEntryDescriptor<byte>("End", "End", "", (byte)VarBranch.End),
+                new EnumEntryDescriptor<byte>("Object", "Object", "", (byte)VarBranch.Object),
+                new EnumEntryDescriptor<byte>("Package", "Package", "", (byte)VarBranch.Package),
+                new EnumEntryDescriptor<byte>("NameBinding", "Name Binding", "", (byte)VarBranch.NameBinding),
+                new EnumEntryDescriptor<byte>("Attribute", "Attribute", "", (byte)VarBranch.Attribute),
+                new EnumEntryDescriptor<byte>("Action", "Action", "", (byte)VarBranch.Action),
             };
         }
     }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Oam.Structures

@@ -12,7 +12,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     internal class VarContainerBaseDescriptor : ClassifiedStructureDescriptor<VarContainerBase, VarBranch>
     {
         public VarContainerBaseDescriptor() : 
-                base("VarContainerBase", "Var Container Base", "", Ixnedex.Host.Messages.Categories.Misc, null, new VarContainerBase_BranchFieldDescriptor())
+                base("VarContainerBase", "Var Container Base", "", Categories.Misc, null, new VarContainerBase_BranchFieldDescriptor())
         {
         }
 

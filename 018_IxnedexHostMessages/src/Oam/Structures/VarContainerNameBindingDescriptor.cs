@@ -9,7 +9,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     internal class VarContainerNameBindingDescriptor : Ixnedex.Host.MessageFramework.StructureDescriptor<VarContainerNameBinding>
     {
         public VarContainerNameBindingDescriptor() : 
-                base("VarContainerNameBinding", "Var Container Name Binding", "", Ixnedex.Host.Messages.Categories.Misc, new VarContainerNameBindingDescriptor.VarContainerNameBindingLengthFieldInfo())
+                base("VarContainerNameBinding", "Var Container Name Binding", "", Categories.Misc, new VarContainerNameBindingDescriptor.VarContainerNameBindingLengthFieldInfo())
         {
         }
 

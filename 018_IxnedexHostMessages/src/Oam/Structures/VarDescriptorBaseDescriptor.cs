@@ -7,7 +7,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     internal class VarDescriptorBaseDescriptor : Ixnedex.Host.MessageFramework.ClassifiedStructureDescriptor<VarDescriptorBase, VarBranch>
     {
         public VarDescriptorBaseDescriptor() : 
-                base("VarDescriptorBase", "Var Descriptor Base", "", Ixnedex.Host.Messages.Categories.Misc, null, new Ixnedex.Host.Messages.Oam.Structures.VarDescriptorBase_BranchFieldDescriptor())
+                base("VarDescriptorBase", "Var Descriptor Base", "", Categories.Misc, null, new Ixnedex.Host.Messages.Oam.Structures.VarDescriptorBase_BranchFieldDescriptor())
         {
         }
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using Utilities;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Constraints;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
@@ -103,7 +102,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 msg.UnpackClassifiedFields(reader);
                 return msg;
             }
-            if (spec == WellKnownOui.Beltara)
+            if (spec == WellKnownOui.Tek)
             {
                 var msg = new VendorExtendedOamBeltara{Oui = spec};
                 msg.UnpackClassifiedFields(reader);

@@ -45,7 +45,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			value = new BeltaraVendorExtendedUnknown();
 			// The OUI is written through base because this class's own Oui setter stores nothing
 			// and only rejects other vendors.
-			base.Oui = WellKnownOui.Beltara;
+			base.Oui = WellKnownOui.Tek;
 			
 		}
 
@@ -110,7 +110,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			set
 			{
 				// Validate that the classifier value is not changed.
-				if (value != WellKnownOui.Beltara)
+				if (value != WellKnownOui.Tek)
 					throw new MessageFrameworkOperationException(@"Classifier value cannot be changed from Beltara");
 
 			}

@@ -37,7 +37,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
             // The OUI is set in the default constructor, so every instance, clones included,
             // starts with it.
-            Oui = WellKnownOui.Ixnedex;
+            Oui = WellKnownOui.Tek;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using QuickGraph;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 
@@ -32,7 +31,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     /// <summary>Constructor</summary>
     public TelbezoExtAttributeValueFastLeaveAdminState()
     {
-      state = TelbezoEnabledState.Disable;
+      state = TelbezoEnabledState.Disabled;
       Leaf = TelbezoLeafExtAttribute.FastLeaveAdminState;
     }
 

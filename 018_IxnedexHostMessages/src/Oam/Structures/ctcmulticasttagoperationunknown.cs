@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using QuickGraph;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
 

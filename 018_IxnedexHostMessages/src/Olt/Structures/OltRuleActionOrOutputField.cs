@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Olt.Enums;
 
-namespace Ixnedex.Host.Messages.Olt.Structures
+namespace Ixnedex.Host.Messages.Tip.Structures
 {
     /// <summary>
     /// Or successful matching of classifier. Determines how the classifier handles the copied field (or constant if

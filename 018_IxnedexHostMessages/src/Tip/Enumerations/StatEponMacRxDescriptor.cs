@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
+using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace Ixnedex.Host.Messages.Tip.Enumerations
 {

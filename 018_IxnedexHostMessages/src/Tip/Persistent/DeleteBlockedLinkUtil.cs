@@ -12,7 +12,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
     /// Allows connecting and performing Delete Blocked Link messages on a single
     /// connection in a simpler manner.
     /// </summary>
-    public class DeleteBlockedLinkUtil : PackableNotifyBase, IEquatable<DeleteBlockedLinkUtil>
+    public class DeleteBlockedLinkUtil : PackableNotifyBase, IEquatable<DeleteBlockedLinkUtil>, ICloneable
     {
         #region Instance Management
         /// <summary>

@@ -3,7 +3,6 @@ using Utilities;
 using System;
 using System.IO;
 using OltCommunicationLib;
-using Ixnedex.Host.Messages.Tip.InvalidConverters;
 namespace Ixnedex.Host.Messages.Tip.Persistent
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using OltCommunicationLib;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageInfrastructure;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Persistent

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Ixnedex.Host.OltCommunication;
 using OltCommunicationLib;
 using Utilities;
 using System.ComponentModel;

@@ -5,6 +5,7 @@ using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip.Structures;
 using System.ComponentModel;
 using Utilities;
+using PortSpeed = Ixnedex.Host.Messages.Tip.Structures.PortSpeed;
 
 namespace Ixnedex.Host.Messages.Tip.Persistent
 {

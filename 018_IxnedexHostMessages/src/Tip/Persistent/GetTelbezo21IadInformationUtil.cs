@@ -74,7 +74,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         /// <summary>
         /// MAC Address. ONU MAC ADDRESS
         /// </summary>
-        [Category(Categories.MessageFields)]
         public MacAddress TargetOnu
         {
             get
@@ -104,7 +103,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         /// <summary>
         /// IAD MAC Address. Type: MAC Address.ONU MAC ADDRESS
         /// </summary>
-        [Category(Categories.MessageFields)]
         public MacAddress IadMac
         {
             get
@@ -132,7 +130,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         /// <summary>
         /// It indicates which IAD module support both SIP and H248 protocol simultaneously.
         /// </summary>
-        [Category(Categories.MessageFields)]
         public Telbezo21VoipProtocol ProtocolSupport
         {
             get
@@ -156,7 +153,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         /// Indicate the revision of IAD software. Value: ASCII code string. Unused byte
         //is filled with 0
         /// </summary>
-        [Category(Categories.MessageFields)]
         public BoundedList<byte> IadSoftwareVer
         {
             get
@@ -193,7 +189,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         /// Indicate the compile date , time of IAD software. Value: ASCII code string. Unused
         //byte is filled with 0
         /// </summary>
-        [Category(Categories.MessageFields)]
         public BoundedList<byte> IadSoftwareTime
         {
             get
@@ -227,7 +222,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         /// <summary>
         /// Indicate POTS number of IAD module
         /// </summary>
-        [Category(Categories.MessageFields)]
         public byte VoipUserCount
         {
             get

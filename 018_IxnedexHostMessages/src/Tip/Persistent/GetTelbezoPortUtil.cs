@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 using Ixnedex.Host.Messages.Tip;
 using Utilities;
 using OltCommunicationLib;

@@ -332,7 +332,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
             request.DownstreamRules = this.DownstreamRules;
             request.UpstreamRules = this.UpstreamRules;
             request.MulticastLinks = this.MulticastLinks;
-            DeleteOltDomainRulesRequest.SendResult result = request.TrySend(this.olt);
+            DeleteOltDomainRulesRequest.SendResult result = request.Send(this.olt);
             if (result.IsSuccess)
             {
                 this.DomainId = result.Response.DomainId;

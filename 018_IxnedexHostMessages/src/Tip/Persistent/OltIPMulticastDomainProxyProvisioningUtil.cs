@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using OltCommunicationLib;
 using Utilities;
-using PackHelper = Ixnedex.Host.MessageFramework.PackHelperNamespace.PackHelper;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
 

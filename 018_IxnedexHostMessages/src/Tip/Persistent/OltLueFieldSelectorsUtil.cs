@@ -141,7 +141,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 
 
             // Only the entries are compared; the connection is not part of equality.
-            if (!Fields.EntriesEqual<OltFieldSelector>(other.Fields))
+            if (!Fields.EntriesEqual(other.Fields))
                 return false;
 
             return true;

@@ -1,5 +1,4 @@
 using OltCommunicationLib;
-using OltCommunicationLib.Models;
 using Utilities;
 using System;
 using System.CodeDom.Compiler;

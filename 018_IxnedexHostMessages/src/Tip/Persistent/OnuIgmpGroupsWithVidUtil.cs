@@ -12,7 +12,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 	/// Holds one ONU's group set and sends add, delete or get for it over the stored connection,
 	/// copying reply fields back on success.
 	/// </summary>
-	public class OnuIgmpGroupsWithVidUtil : PackableNotifyBase, IEquatable<OnuIgmpGroupsWithVidUtil>
+	public class OnuIgmpGroupsWithVidUtil : PackableNotifyBase, IEquatable<OnuIgmpGroupsWithVidUtil>, ICloneable
 	{
 	    OltCommunication olt;
 	    private	MacAddress	onu;

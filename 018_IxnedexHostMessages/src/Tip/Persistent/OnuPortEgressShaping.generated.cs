@@ -4,15 +4,12 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.CodeAnalysis;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Tip.MessageParts;
 using Utilities;
 using OltCommunicationLib;
 using System.IO;
-using Ixnedex.Host.MessageFramework.Implementation;
 using System.ComponentModel.Design.Serialization;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.MessageParts;
 using OltCommunicationLib;
 
 #endregion

@@ -7,7 +7,6 @@ using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.Events;
 
 namespace Ixnedex.Host.Messages.Tip.Persistent
 {

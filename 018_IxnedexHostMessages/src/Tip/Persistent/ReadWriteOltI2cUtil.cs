@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Utility;
 using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip.Structures;
 

@@ -27,7 +27,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
     {
       ReInitializeOltConnection(olt);
       targetOnu = new MacAddress();
-      fastLeaveActivated = TelbezoOnuFastLeaveState.Disable;
+      fastLeaveActivated = TelbezoOnuFastLeaveState.Disabled;
     }
 
     public SetTelbezoOnuFastLeaveControlUtil()

@@ -6,7 +6,6 @@ using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.Messages.Tip.Events;
 
 namespace Ixnedex.Host.Messages.Tip.Persistent
 {

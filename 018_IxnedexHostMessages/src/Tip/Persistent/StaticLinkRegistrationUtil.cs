@@ -7,6 +7,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
     using Ixnedex.Host.MessageFramework;
     using Ixnedex.Host.Messages.Tip.Structures;
     using OltCommunicationLib;
+    using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 
     /// <summary>
     /// This class holds one static link registration, sends it to the OLT or reads it back, and

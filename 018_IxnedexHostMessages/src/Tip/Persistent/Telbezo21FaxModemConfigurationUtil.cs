@@ -58,7 +58,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 		/// <summary>
 		/// MAC Address. ONU MAC ADDRESS
 		/// </summary>
-		[Category(Categories.MessageFields)]
 		public MacAddress TargetOnu
 		{
 			get
@@ -86,7 +85,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 		/// <summary>
 		/// Indicates whether the two endpoints of the Voip service will negotiate the T38 fax service or simply rely on just voip service pass-through without T38 participation if there is any fax service from the user.. Value 1 means T38 negotiate enabled. Value 0 means pass-through without T38 negotiation
 		/// </summary>
-		[Category(Categories.MessageFields)]
 		public Telbezo21VoiceT38Mode VoiceT38Enable
 		{
 			get
@@ -109,7 +107,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 		/// <summary>
 		/// Defines which party of both endpoints of the Voip sevice will negotiate and control the fax or modem service. Value 1 means neogitation by the Voip service and event control by the local Voip service. Value 0 means complotable negotiation and event control by local Voip service.
 		/// </summary>
-		[Category(Categories.MessageFields)]
 		public Telbezo21VoiceFaxModemControlMode VoiceFaxModemControl
 		{
 			get

@@ -7,6 +7,7 @@ using Ixnedex.Host.Messages.Tip.Structures;
 
 using Utilities;
 using OltCommunicationLib;
+using Oui = Ixnedex.Host.Messages.Tip.Structures.Oui;
 
 namespace Ixnedex.Host.Messages.Tip.Persistent
 {

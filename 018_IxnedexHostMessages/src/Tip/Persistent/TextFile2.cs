@@ -13,9 +13,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
     using Ixnedex.Host.Messages.Tip.Persistent;
     using Ixnedex.Host.Messages.Tip.Structures;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.MessageContent;
     using Utilities;
-    using Utilities.Logging;
 
     /// <summary>
     /// Delete Onu Optical Power Save Utility Declaration
@@ -161,7 +159,6 @@ using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.MessageContent;
 using Utilities;
 
 	/// <summary>

@@ -4,7 +4,6 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
     using System.ComponentModel;
     using System.IO;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.Attributes;
     using Utilities;
     using Ixnedex.Host.Messages.Tip;
     using OltCommunicationLib;

@@ -246,7 +246,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
                 new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanTransparent), TelbezoOnuPortVlanMode.Transparent),
                 new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanTag), TelbezoOnuPortVlanMode.Tag),
                 new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanTranslate), TelbezoOnuPortVlanMode.Translate),
-                new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanAggregation), TelbezoOnuPortVlanMode.Aggregation),
+                new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanAggregation), TelbezoOnuPortVlanMode.Aggreation),
                 new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanTrunk), TelbezoOnuPortVlanMode.Trunk),
                 new SubStructureDescriptor<TelbezoOnuPortVlanMode>(typeof(TelbezoOnuPortVlanSpecialTransparent), TelbezoOnuPortVlanMode.SpecialTransparent)
             };
@@ -963,7 +963,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         {
             return new SubStructureDescriptor<TelbezoOnuAuthenticationType>[]
             {
-                new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoLoid), TelbezoOnuAuthenticationType.Loid),
+                new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoLoid), TelbezoOnuAuthenticationType.LoidPassword),
                 new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoNak), TelbezoOnuAuthenticationType.Nak)
             };
         }

@@ -125,7 +125,7 @@ internal class DestinationPath_PathIdFieldDescriptor :
         /// </summary>
         public override IListFieldInfo GetListInfo()
         {
-            return new ListFieldInfo<OltRuleEntry>(min: null, max: 64, countField: new DestinationPath_DownRulesCountFieldDescriptor(), countVariableTypes: null);
+            return new ListFieldInfo<OltRuleEntry>(minLength: null, maxLength: 64, countField: new DestinationPath_DownRulesCountFieldDescriptor(), delimiterValue: null);
         }
 
         public override BoundedList<OltRuleEntry> GetValue(DestinationPath parent)
@@ -200,7 +200,7 @@ internal class DestinationPath_PathIdFieldDescriptor :
         /// </summary>
         public override IListFieldInfo GetListInfo()
         {
-            return new ListFieldInfo<OltRuleEntry>(min: null, max: 64, countField: new DestinationPath_UpRulesCountFieldDescriptor(), countVariableTypes: null);
+            return new ListFieldInfo<OltRuleEntry>(minLength: null, maxLength: 64, countField: new DestinationPath_UpRulesCountFieldDescriptor(), delimiterValue: null);
         }
 
         public override BoundedList<OltRuleEntry> GetValue(DestinationPath parent)

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using WriterExtensions = Ixnedex.Host.MessageFramework.WriterExtensions;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

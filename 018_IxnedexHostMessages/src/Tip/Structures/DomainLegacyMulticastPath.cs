@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using Ixnedex.Host.MessageFramework;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.Messages.Tip.Structures;
-using CLIClasses;
 using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Tip.Structures

@@ -9,7 +9,6 @@ using Ixnedex.Host.MessageFramework;
 using Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.MessageParts;
 using System.ComponentModel;
 
 #endregion

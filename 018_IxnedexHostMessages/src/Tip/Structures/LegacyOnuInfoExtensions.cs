@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// </summary>
     public enum LegacyOnuInfoExtensions : ushort
     {
+        None = 0x0000,
         Ixnedex = 0x0001
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.OltCommunication;
 using Ixnedex.Host.MessageFramework;
 
 using Utilities;

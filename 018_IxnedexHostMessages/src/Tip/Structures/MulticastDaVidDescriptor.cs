@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.ValueConverters;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

@@ -43,7 +43,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
          return new MessageFramework.SubStructureDescriptor<MulticastGroupType>[]
          {
             new MessageFramework.SubStructureDescriptor<MulticastGroupType>(typeof(MulticastGroupFieldUnknown)),
-            new MessageFramework.SubStructureDescriptor<MulticastGroupType>(typeof(MulticastGroupFieldDomain), MulticastGroupType.Domain),
+            new MessageFramework.SubStructureDescriptor<MulticastGroupType>(typeof(MulticastGroupFieldDomain), MulticastGroupType.DomainID),
             new MessageFramework.SubStructureDescriptor<MulticastGroupType>(typeof(MulticastGroupFieldVid), MulticastGroupType.Vid),
             new MessageFramework.SubStructureDescriptor<MulticastGroupType>(typeof(MulticastGroupFieldIPv4SA), MulticastGroupType.IPv4SA),
             new MessageFramework.SubStructureDescriptor<MulticastGroupType>(typeof(MulticastGroupFieldIPv4DA), MulticastGroupType.IPv4DA),

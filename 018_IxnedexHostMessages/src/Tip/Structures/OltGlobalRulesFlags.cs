@@ -4,6 +4,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     using System.Collections.Generic;
     using Ixnedex.Host.MessageFramework;
 
+#if NEVER_DEFINED_018_DUPLICATE
     /// <summary>
     /// Flags for the ClassificationRuleDef structure (8bit)
     /// </summary>
@@ -11,6 +12,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     public enum OltGlobalRulesFlags : byte
     {
     }
+#endif
 
     /// <summary>
     /// Definition for the OltGlobalRulesFlags type

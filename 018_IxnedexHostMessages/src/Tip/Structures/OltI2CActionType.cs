@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// </summary>
     public enum OltI2CActionType : byte
     {
+        Unknown = 0,
         Write = 1,
         Read = 2
     }

@@ -4,6 +4,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     using System.Collections.Generic;
     using Ixnedex.Host.MessageFramework;
 
+#if NEVER_DEFINED_018_DUPLICATE
     /// <summary>
     /// IGMP options for OltSetIgmpOptions command (16bit)
     /// </summary>
@@ -40,6 +41,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// </summary>
         MldModeBit1 = 0x0020
     }
+#endif
 
     /// <summary>
     /// Definition for the OltIgmpOptions type

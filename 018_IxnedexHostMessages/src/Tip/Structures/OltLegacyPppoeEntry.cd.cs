@@ -1,5 +1,6 @@
 using System;
 using Ixnedex.Host.MessageFramework;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

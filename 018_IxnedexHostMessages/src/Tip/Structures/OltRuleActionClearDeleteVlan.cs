@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using Ixnedex.Host.MessageFramework;
 
-using Ixnedex.Host.Messages.Utility;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

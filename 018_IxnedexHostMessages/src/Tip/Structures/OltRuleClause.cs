@@ -12,7 +12,7 @@ using Ixnedex.Host.MessageFramework;
     /// One classification clause, 12 bytes on the wire: selector, left mask, right mask, an 8-byte
     /// lookup value, and the operator.
     /// </summary>
-    public class OltRuleClause : PackableNotifyBase, IEquatable<OltRuleClause>
+    public class OltRuleClause : PackableNotifyBase, IEquatable<OltRuleClause>, ICloneable
     {
         private OltFieldSelect fieldSelect;
         private byte leftMask;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Ixnedex.Host.MessageFramework;
 
-using Ixnedex.Host.MessageFramework.WellKnown;
  
  namespace Ixnedex.Host.Messages.Tip.Structures
 {

@@ -1,5 +1,4 @@
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.WellKnown;
 using Ixnedex.Host.Messages.Tip;
 
  namespace Ixnedex.Host.Messages.Tip.Structures

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Message;
-using Ixnedex.Host.Messages.Oam.Messages;
-using Ixnedex.Host.Messages.Tip.Messages;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Structures

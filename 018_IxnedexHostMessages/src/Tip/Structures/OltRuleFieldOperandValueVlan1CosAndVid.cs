@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using Ixnedex.Host.MessageFramework;
 
-using Ixnedex.Host.Messages.Utility;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

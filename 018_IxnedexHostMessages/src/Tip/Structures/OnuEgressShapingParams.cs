@@ -13,7 +13,7 @@ using Ixnedex.Host.MessageFramework;
     /// Egress shaping settings: traffic types, rate units and a count-prefixed list of shapers. The
     /// wire form is 3 header bytes followed by each shaper in turn.
     /// </summary>
-    public class OnuEgressShapingParams : PackableNotifyBase, IEquatable<OnuEgressShapingParams>
+    public class OnuEgressShapingParams : PackableNotifyBase, IEquatable<OnuEgressShapingParams>, ICloneable
     {
         private OnuTrafficType trafficTypes;
         private OnuRateUnits rateUnits;

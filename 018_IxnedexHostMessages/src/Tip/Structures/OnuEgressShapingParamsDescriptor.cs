@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.WellKnown;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

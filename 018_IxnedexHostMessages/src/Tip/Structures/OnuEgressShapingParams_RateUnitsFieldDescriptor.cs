@@ -1,5 +1,4 @@
 using Ixnedex.Host.MessageFramework;
- using Ixnedex.Host.MessageFramework.WellKnown;
 
  namespace Ixnedex.Host.Messages.Tip.Structures
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
 using Utilities;
-using Ixnedex.Host.OltCommunication;
 using System.IO;
-using Ixnedex.Host.Messages.Common;
 using System.Collections.ObjectModel;
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

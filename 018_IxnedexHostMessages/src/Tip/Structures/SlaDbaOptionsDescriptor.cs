@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using OltCommunicationLib.TipV2Messages;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

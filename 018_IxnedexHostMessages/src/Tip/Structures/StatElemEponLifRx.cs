@@ -129,7 +129,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     internal class StatElemEponLifRxDescriptor : StructureDescriptor<StatElemEponLifRx>
     {
         public StatElemEponLifRxDescriptor()
-            : base("StatElemEponLifRx", "Stat Elem EPON Lif Rx", "Uniquely identifies a statistic in the group 'EponLifRx'", OltCommunicationLib.TipV2Messages.Categories.Statistics)
+            : base("StatElemEponLifRx", "Stat Elem EPON Lif Rx", "Uniquely identifies a statistic in the group 'EponLifRx'", Categories.Statistics)
         {
         }
 

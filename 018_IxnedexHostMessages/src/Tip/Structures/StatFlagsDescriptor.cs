@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using OltCommunicationLib.TipV2Messages;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

@@ -4,7 +4,6 @@ using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {
-    [Category(Categories.Statistics)]
     internal class StatNniTxDescriptor : EnumDescriptor<StatNniTx, Byte>
     {
         #region Constructor

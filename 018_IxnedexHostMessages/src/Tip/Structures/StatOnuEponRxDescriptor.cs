@@ -12,11 +12,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// </summary>
     public StatOnuEponRxDescriptor()
       : base(
-          tag: "StatOnuEponRx",
-          title: "Stat ONU EPON Rx",
+          shortName: "StatOnuEponRx",
+          longName: "Stat ONU EPON Rx",
           description: "Statistic elements for the 'OnuEponRx' group",
           category: Categories.Statistics,
-          enumIsFlags: false
+          isFlags: false
           )
     { }
 
@@ -32,31 +32,31 @@ namespace Ixnedex.Host.Messages.Tip.Structures
       EnumEntryDescriptor<byte>[] list = new EnumEntryDescriptor<byte>[25]
       {
 
-        new EnumEntryDescriptor<byte>(tag:"None", title:"None", description:"Common to all groups, this indicates 'not processed'", val:0x00),
-        new EnumEntryDescriptor<byte>(tag:"Bytes", title:"Bytes", description:"Number of bytes successfully received", val:0x01),
-        new EnumEntryDescriptor<byte>(tag:"Frames", title:"Frames", description:"Number of packets received (Unicast + Multiccast + Broadcast)", val:0x02),
-        new EnumEntryDescriptor<byte>(tag:"UnicastFrames", title:"Unicast Frames", description:"Unicast Frames received", val:0x03),
-        new EnumEntryDescriptor<byte>(tag:"MulticastFrames", title:"Multicast Frames", description:"Multicast Frames received", val:0x04),
-        new EnumEntryDescriptor<byte>(tag:"BroadcastFrames", title:"Broadcast Frames", description:"Broadcast Frames received", val:0x05),
-        new EnumEntryDescriptor<byte>(tag:"Rx64ByteFrames", title:"Rx64 Byte Frames", description:"Number of 64 byte packets received", val:0x06),
-        new EnumEntryDescriptor<byte>(tag:"Rx65_127ByteFrames", title:"Rx65_127 Byte Frames", description:"Number of packets received with size 65 to 127 bytes", val:0x07),
-        new EnumEntryDescriptor<byte>(tag:"Rx128_255ByteFrames", title:"Rx128_255 Byte Frames", description:"Number of packets received with size 128 to 255 bytes", val:0x08),
-        new EnumEntryDescriptor<byte>(tag:"Rx256_511ByteFrames", title:"Rx256_511 Byte Frames", description:"Number of packets received with size 256 to 511 bytes", val:0x09),
-        new EnumEntryDescriptor<byte>(tag:"Rx511_1023ByteFrames", title:"Rx511_1023 Byte Frames", description:"Number of packets received with size 512 to 1023 bytes", val:0x0A),
-        new EnumEntryDescriptor<byte>(tag:"Rx1024_1518ByteFrames", title:"Rx1024_1518 Byte Frames", description:"Number of packets received with size 1024 to 1518 bytes", val:0x0B),
-        new EnumEntryDescriptor<byte>(tag:"Greater1518ByteFrames", title:"Greater1518 Byte Frames", description:"Number of packets received with size greater than 1518 bytes", val:0x0C),
-        new EnumEntryDescriptor<byte>(tag:"UndersizeFrames", title:"Undersize Frames", description:"Undersized frames received", val:0x0D),
-        new EnumEntryDescriptor<byte>(tag:"FcsErrors", title:"Fcs Errors", description:"FCS errors received", val:0x0E),
-        new EnumEntryDescriptor<byte>(tag:"Crc8Errors", title:"Crc8 Errors", description:"Number of received CRC-8 errors", val:0x0F),
-        new EnumEntryDescriptor<byte>(tag:"LineCodeErr", title:"Line Code Err", description:"Line code errors received", val:0x10),
-        new EnumEntryDescriptor<byte>(tag:"DroppedBytes", title:"Dropped Bytes", description:"Bytes dropped", val:0x11),
-        new EnumEntryDescriptor<byte>(tag:"DroppedFrames", title:"Dropped Frames", description:"Frames dropped", val:0x12),
-        new EnumEntryDescriptor<byte>(tag:"DelayedBytes", title:"Delayed Bytes", description:"Bytes delayed", val:0x13),
-        new EnumEntryDescriptor<byte>(tag:"DelayMax", title:"Delay Max", description:"Maximum delay", val:0x14),
-        new EnumEntryDescriptor<byte>(tag:"DelayThresh", title:"Delay Thresh", description:"Delay threshold", val:0x15),
-        new EnumEntryDescriptor<byte>(tag:"ErrFrames", title:"Err Frames", description:"Errored frames", val:0x16),
-        new EnumEntryDescriptor<byte>(tag:"LaserPower", title:"Laser Power", description:"Laser power", val:0x17),
-        new EnumEntryDescriptor<byte>(tag:"All", title:"All", description:"Common to all groups, this indicates 'report all stats in this group'", val:0xFF)
+        new EnumEntryDescriptor<byte>(shortName:"None", longName:"None", description:"Common to all groups, this indicates 'not processed'", value:0x00),
+        new EnumEntryDescriptor<byte>(shortName:"Bytes", longName:"Bytes", description:"Number of bytes successfully received", value:0x01),
+        new EnumEntryDescriptor<byte>(shortName:"Frames", longName:"Frames", description:"Number of packets received (Unicast + Multiccast + Broadcast)", value:0x02),
+        new EnumEntryDescriptor<byte>(shortName:"UnicastFrames", longName:"Unicast Frames", description:"Unicast Frames received", value:0x03),
+        new EnumEntryDescriptor<byte>(shortName:"MulticastFrames", longName:"Multicast Frames", description:"Multicast Frames received", value:0x04),
+        new EnumEntryDescriptor<byte>(shortName:"BroadcastFrames", longName:"Broadcast Frames", description:"Broadcast Frames received", value:0x05),
+        new EnumEntryDescriptor<byte>(shortName:"Rx64ByteFrames", longName:"Rx64 Byte Frames", description:"Number of 64 byte packets received", value:0x06),
+        new EnumEntryDescriptor<byte>(shortName:"Rx65_127ByteFrames", longName:"Rx65_127 Byte Frames", description:"Number of packets received with size 65 to 127 bytes", value:0x07),
+        new EnumEntryDescriptor<byte>(shortName:"Rx128_255ByteFrames", longName:"Rx128_255 Byte Frames", description:"Number of packets received with size 128 to 255 bytes", value:0x08),
+        new EnumEntryDescriptor<byte>(shortName:"Rx256_511ByteFrames", longName:"Rx256_511 Byte Frames", description:"Number of packets received with size 256 to 511 bytes", value:0x09),
+        new EnumEntryDescriptor<byte>(shortName:"Rx511_1023ByteFrames", longName:"Rx511_1023 Byte Frames", description:"Number of packets received with size 512 to 1023 bytes", value:0x0A),
+        new EnumEntryDescriptor<byte>(shortName:"Rx1024_1518ByteFrames", longName:"Rx1024_1518 Byte Frames", description:"Number of packets received with size 1024 to 1518 bytes", value:0x0B),
+        new EnumEntryDescriptor<byte>(shortName:"Greater1518ByteFrames", longName:"Greater1518 Byte Frames", description:"Number of packets received with size greater than 1518 bytes", value:0x0C),
+        new EnumEntryDescriptor<byte>(shortName:"UndersizeFrames", longName:"Undersize Frames", description:"Undersized frames received", value:0x0D),
+        new EnumEntryDescriptor<byte>(shortName:"FcsErrors", longName:"Fcs Errors", description:"FCS errors received", value:0x0E),
+        new EnumEntryDescriptor<byte>(shortName:"Crc8Errors", longName:"Crc8 Errors", description:"Number of received CRC-8 errors", value:0x0F),
+        new EnumEntryDescriptor<byte>(shortName:"LineCodeErr", longName:"Line Code Err", description:"Line code errors received", value:0x10),
+        new EnumEntryDescriptor<byte>(shortName:"DroppedBytes", longName:"Dropped Bytes", description:"Bytes dropped", value:0x11),
+        new EnumEntryDescriptor<byte>(shortName:"DroppedFrames", longName:"Dropped Frames", description:"Frames dropped", value:0x12),
+        new EnumEntryDescriptor<byte>(shortName:"DelayedBytes", longName:"Delayed Bytes", description:"Bytes delayed", value:0x13),
+        new EnumEntryDescriptor<byte>(shortName:"DelayMax", longName:"Delay Max", description:"Maximum delay", value:0x14),
+        new EnumEntryDescriptor<byte>(shortName:"DelayThresh", longName:"Delay Thresh", description:"Delay threshold", value:0x15),
+        new EnumEntryDescriptor<byte>(shortName:"ErrFrames", longName:"Err Frames", description:"Errored frames", value:0x16),
+        new EnumEntryDescriptor<byte>(shortName:"LaserPower", longName:"Laser Power", description:"Laser power", value:0x17),
+        new EnumEntryDescriptor<byte>(shortName:"All", longName:"All", description:"Common to all groups, this indicates 'report all stats in this group'", value:0xFF)
       };
 
       return list;

@@ -126,7 +126,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     internal class StatisticAlarmAdditionalInfoGpioDescriptor : StructureDescriptor<StatisticAlarmAdditionalInfoGpio>
     {
         public StatisticAlarmAdditionalInfoGpioDescriptor()
-            : base("StatisticAlarmAdditionalInfoGpio", "Statistic Alarm Additional Info Gpio", "GPIO purpose information for statistic alarms", OltCommunicationLib.TipV2Messages.Categories.Alarms)
+            : base("StatisticAlarmAdditionalInfoGpio", "Statistic Alarm Additional Info Gpio", "GPIO purpose information for statistic alarms", Categories.Alarms)
         {
         }
 

@@ -5,6 +5,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// </summary>
     public enum StatisticAlarmAdditionalInfoType : byte
     {
+        Unknown = 0x00,
         /// <summary>
         /// Alarm additional info is the current soak.
         /// </summary>

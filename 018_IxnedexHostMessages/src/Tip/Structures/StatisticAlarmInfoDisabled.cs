@@ -3,11 +3,8 @@ using System.Collections.ObjectModel;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages;
-using Ixnedex.Host.Messages.Enumerations;
-using Ixnedex.Host.Messages.Exceptions;
 using Ixnedex.Host.Messages.Tip.Enumerations;
 using Utilities;
-using Utilities.UnitTesting;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {

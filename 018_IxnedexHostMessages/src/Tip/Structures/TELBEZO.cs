@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.IO;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Communications;
 using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
@@ -13,7 +12,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// Ranks this structure within the Telbezo category; the export lets MEF discover it as a
     /// descriptor factory.
     /// </summary>
-    [CategoryPriority(Categories.Telbezo, 4)]
     [Export(typeof(IDescriptorFactory))]
     internal class TelbezoMulticastGroupListAndLengthDescriptor : StructureDescriptor<TelbezoMulticastGroupListAndLength>
     {
@@ -121,7 +119,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// <summary>
     /// Exported separately, so tools can list and edit this label type on its own.
     /// </summary>
-    [CategoryPriority(Categories.Telbezo, 5)]
     [Export(typeof(IDescriptorFactory))]
     internal class TelbezoMulticastGroupDaVidDescriptor : StructureDescriptor<TelbezoMulticastGroupDaVid>
     {
@@ -177,7 +174,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         }
     }
 
-    [CategoryPriority(Categories.Telbezo, 8)]
     [Export(typeof(IDescriptorFactory))]
     internal class TelbezoAggregationVlanDescriptor : StructureDescriptor<TelbezoAggregationVlan>
     {
@@ -233,7 +229,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// <summary>
     /// Entries map display names to the raw byte sent on the wire: H248 is 0 and SIP is 1.
     /// </summary>
-    [CategoryPriority(Categories.Telbezo, 3)]
     [Export(typeof(IDescriptorFactory))]
     internal class Telbezo21VoipProtocolDescriptor : EnumDescriptor<Telbezo21VoipProtocol, Byte>
     {
@@ -250,7 +245,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         }
     }
 
-    [CategoryPriority(Categories.Telbezo, 4)]
     [Export(typeof(IDescriptorFactory))]
     internal class Telbezo21RtpTidModeDescriptor : EnumDescriptor<Telbezo21RtpTidMode, Byte>
     {
@@ -272,7 +266,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// Status values are 32-bit, unlike the byte-wide TELBEZO enums above. Entries run 0 to 10 in
     /// order, from Registring to NotActivated.
     /// </summary>
-    [CategoryPriority(Categories.Telbezo, 0)]
     [Export(typeof(IDescriptorFactory))]
     internal class Telbezo21IadPortStatusDescriptor : EnumDescriptor<Telbezo21IadPortStatus, UInt32>
     {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.MessageFramework.Constraints;
 
 
 namespace Ixnedex.Host.Messages.Tip.Structures

@@ -49,7 +49,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             }
         }
 
-        public override Ixnedex.Host.Messages.Tip.TelbezoMulticastLabelType LblType
+        public override Ixnedex.Host.Messages.Tip.Structures.TelbezoMulticastLabelType LblType
         {
             get
             {

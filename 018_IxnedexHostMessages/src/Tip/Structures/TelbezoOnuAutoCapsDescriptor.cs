@@ -11,11 +11,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	{
 		public TelbezoOnuAutoCapsDescriptor()
 			: base(
-				syntaxName: "TelbezoOnuAutoCaps",
-				displayName: "Telbezo ONU Auto Caps",
+				shortName: "TelbezoOnuAutoCaps",
+				longName: "Telbezo ONU Auto Caps",
 				description: "ONU auto-negotiation abilities. For further details see 802.3 2005 Section 2 30.6.1.1.1.5/6",
 				category: Categories.Telbezo,
-				isFlagsEnum: false
+				isFlags: false
 			)
 		{
 		}

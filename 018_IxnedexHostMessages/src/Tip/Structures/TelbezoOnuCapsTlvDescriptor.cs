@@ -11,8 +11,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	{
 		public TelbezoOnuCapsTlvDescriptor()
 			: base(
-				syntaxName: "TelbezoOnuCapsTlv",
-				displayName: "Telbezo Onu Caps Tlv",
+				shortName: "TelbezoOnuCapsTlv",
+				longName: "Telbezo Onu Caps Tlv",
 				description: @"Parameters for TELBEZO ""get ONU capabilities"" TLV",
 				category: Categories.Telbezo,
 				lengthFieldInfo: null
@@ -56,7 +56,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_ServicesFieldDescriptor : FieldDescriptor<TelbezoOnuServicesSupported, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_ServicesFieldDescriptor()
-			: base(syntaxName: "Services", displayName: "Services", description: "Services supported by this ONU")
+			: base(shortName: "Services", longName: "Services", description: "Services supported by this ONU")
 		{
 		}
 
@@ -77,7 +77,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumGePortsFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumGePortsFieldDescriptor()
-			: base(syntaxName: "NumGePorts", displayName: "Num Ge Ports", description: "Number of gigabit ethernet ports")
+			: base(shortName: "NumGePorts", longName: "Num Ge Ports", description: "Number of gigabit ethernet ports")
 		{
 		}
 
@@ -98,7 +98,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_GePortMapFieldDescriptor : FieldDescriptor<ulong, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_GePortMapFieldDescriptor()
-			: base(syntaxName: "GePortMap", displayName: "Ge Port Map", description: "Bitmap of ports that are gigabit ethernet ports")
+			: base(shortName: "GePortMap", longName: "Ge Port Map", description: "Bitmap of ports that are gigabit ethernet ports")
 		{
 		}
 
@@ -116,7 +116,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumFePortsFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumFePortsFieldDescriptor()
-			: base(syntaxName: "NumFePorts", displayName: "Num Fe Ports", description: "Number of fast ethernet ports")
+			: base(shortName: "NumFePorts", longName: "Num Fe Ports", description: "Number of fast ethernet ports")
 		{
 		}
 
@@ -137,7 +137,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_FePortMapFieldDescriptor : FieldDescriptor<ulong, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_FePortMapFieldDescriptor()
-			: base(syntaxName: "FePortMap", displayName: "Fe Port Map", description: "Bitmap of ports that are fast ethernet ports")
+			: base(shortName: "FePortMap", longName: "Fe Port Map", description: "Bitmap of ports that are fast ethernet ports")
 		{
 		}
 
@@ -155,7 +155,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumPotsPortsFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumPotsPortsFieldDescriptor()
-			: base(syntaxName: "NumPotsPorts", displayName: "Num Pots Ports", description: "Number of plain-old-telephone-service ports")
+			: base(shortName: "NumPotsPorts", longName: "Num Pots Ports", description: "Number of plain-old-telephone-service ports")
 		{
 		}
 
@@ -173,7 +173,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumE1PortsFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumE1PortsFieldDescriptor()
-			: base(syntaxName: "NumE1Ports", displayName: "Num E1 Ports", description: "Number of E1 (TDM) ports")
+			: base(shortName: "NumE1Ports", longName: "Num E1 Ports", description: "Number of E1 (TDM) ports")
 		{
 		}
 
@@ -191,7 +191,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumUpstreamQueuesFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumUpstreamQueuesFieldDescriptor()
-			: base(syntaxName: "NumUpstreamQueues", displayName: "Num Upstream Queues", description: "Number of upstream queues")
+			: base(shortName: "NumUpstreamQueues", longName: "Num Upstream Queues", description: "Number of upstream queues")
 		{
 		}
 
@@ -213,7 +213,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumQueuesPerPortUpMaxFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumQueuesPerPortUpMaxFieldDescriptor()
-			: base(syntaxName: "NumQueuesPerPortUpMax", displayName: "Num Queues Per Port Up Max", description: "Max number of queues per port upstream")
+			: base(shortName: "NumQueuesPerPortUpMax", longName: "Num Queues Per Port Up Max", description: "Max number of queues per port upstream")
 		{
 		}
 
@@ -231,7 +231,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumDownstreamQueuesFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumDownstreamQueuesFieldDescriptor()
-			: base(syntaxName: "NumDownstreamQueues", displayName: "Num Downstream Queues", description: "Number of downstream queues")
+			: base(shortName: "NumDownstreamQueues", longName: "Num Downstream Queues", description: "Number of downstream queues")
 		{
 		}
 
@@ -252,7 +252,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_NumQueuesPerPortDnMaxFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_NumQueuesPerPortDnMaxFieldDescriptor()
-			: base(syntaxName: "NumQueuesPerPortDnMax", displayName: "Num Queues Per Port Dn Max", description: "Max number of queues per port downstream")
+			: base(shortName: "NumQueuesPerPortDnMax", longName: "Num Queues Per Port Dn Max", description: "Max number of queues per port downstream")
 		{
 		}
 
@@ -274,7 +274,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	internal class TelbezoOnuCapsTlv_BatteryBackupFieldDescriptor : FieldDescriptor<byte, TelbezoOnuCapsTlv>
 	{
 		public TelbezoOnuCapsTlv_BatteryBackupFieldDescriptor()
-			: base(syntaxName: "BatteryBackup", displayName: "Battery Backup", description: "Supports battery backup")
+			: base(shortName: "BatteryBackup", longName: "Battery Backup", description: "Supports battery backup")
 		{
 		}
 

@@ -151,7 +151,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	class TelbezoOnuFirmwareVersionParamsDescriptor : MessageFramework.StructureDescriptor<TelbezoOnuFirmwareVersionParams>
 	{
 		public TelbezoOnuFirmwareVersionParamsDescriptor()
-			: base("TelbezoOnuFirmwareVersionParams", "Telbezo ONU Firmware Version Params", "Parameters for TELBEZO \"get ONU firmware version\" TLV", Ixnedex.Host.Messages.Tip.Structures.Categories.Telbezo , null)
+			: base("TelbezoOnuFirmwareVersionParams", "Telbezo ONU Firmware Version Params", "Parameters for TELBEZO \"get ONU firmware version\" TLV", Categories.Telbezo , null)
 		{ }
 
 		public override System.Collections.Generic.IEnumerable<MessageFramework.IFieldDescriptor> GetFields()

@@ -170,7 +170,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	class TelbezoOnuMulticastStripInfoSwitchDescriptor : MessageFramework.StructureDescriptor<TelbezoOnuMulticastStripInfoSwitch>
 	{
 		public TelbezoOnuMulticastStripInfoSwitchDescriptor()
-			: base("TelbezoOnuMulticastStripInfoSwitch", "TELBEZO ONU Multicast Strip Info Switch", "", Ixnedex.Host.Messages.Tip.Structures.Categories.Telbezo , null)
+			: base("TelbezoOnuMulticastStripInfoSwitch", "TELBEZO ONU Multicast Strip Info Switch", "", Categories.Telbezo , null)
 		{ }
 
 		public override System.Collections.Generic.IEnumerable<MessageFramework.IFieldDescriptor> GetFields()

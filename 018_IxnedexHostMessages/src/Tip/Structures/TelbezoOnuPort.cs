@@ -133,7 +133,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	class TelbezoOnuPortLabel20Descriptor : MessageFramework.StructureDescriptor<TelbezoOnuPortLabel20>
 	{
 		public TelbezoOnuPortLabel20Descriptor()
-			: base("TelbezoOnuPortLabel20", "Telbezo Onu Port Label 20", "Telbezo Onu Port Label 20", Ixnedex.Host.Messages.Tip.Structures.Categories.Telbezo , null)
+			: base("TelbezoOnuPortLabel20", "Telbezo Onu Port Label 20", "Telbezo Onu Port Label 20", Categories.Telbezo , null)
 		{ }
 
 		public override System.Collections.Generic.IEnumerable<MessageFramework.IFieldDescriptor> GetFields()
@@ -177,7 +177,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		class TelbezoOnuPortDescriptor : MessageFramework.EnumDescriptor<TelbezoOnuPort, ushort>
 	{
 		public TelbezoOnuPortDescriptor()
-			: base("TelbezoOnuPort", "Telbezo ONU Port", "TELBEZO labelled ONU ports", Ixnedex.Host.Messages.Tip.Structures.Categories.Telbezo , false)
+			: base("TelbezoOnuPort", "Telbezo ONU Port", "TELBEZO labelled ONU ports", Categories.Telbezo , false)
 		{ }
 
 		public override System.Collections.Generic.IEnumerable<MessageFramework.EnumEntryDescriptor<ushort>> GetEntries()

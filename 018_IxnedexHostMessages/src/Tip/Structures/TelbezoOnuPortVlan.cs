@@ -3,6 +3,7 @@ using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {
+#if NEVER_DEFINED_018_DUPLICATE
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     public enum TelbezoOnuPortVlanMode : byte
     {
@@ -19,6 +20,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         SpecialTransparent = 0xFF
     }
+#endif
 
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     public abstract class TelbezoOnuPortVlanTlv : Host.MessageFramework.PackableNotifyBase, Host.MessageFramework.ICustomType, IEquatable<TelbezoOnuPortVlanTlv>

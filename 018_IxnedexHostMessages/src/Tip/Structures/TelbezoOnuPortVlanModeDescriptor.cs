@@ -22,9 +22,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             return new EnumEntryDescriptor<byte>[]
                 {
                     new EnumEntryDescriptor<byte>("Transparent", "Transparent", "Transparent (pass-through) VLAN mode", (byte)TelbezoOnuPortVlanMode.Transparent),
-                    new EnumEntryDescriptor<byte>("Tag", "Tag", "Add tag VLAN mode", (byte)TelbezoOnuPortVlanMode.AddTag),
-                    new EnumEntryDescriptor<byte>("Translate", "Translate", "Translate tag VLAN mode", (byte)TelbezoOnuPortVlanMode.ReplaceTag),
-                    new EnumEntryDescriptor<byte>("Aggreation", "Aggreation", "TELBEZO 2.1 N:1 Aggreation Mode", (byte)TelbezoOnuPortVlanMode.Aggregation),
+                    new EnumEntryDescriptor<byte>("Tag", "Tag", "Add tag VLAN mode", (byte)TelbezoOnuPortVlanMode.Tag),
+                    new EnumEntryDescriptor<byte>("Translate", "Translate", "Translate tag VLAN mode", (byte)TelbezoOnuPortVlanMode.Translate),
+                    new EnumEntryDescriptor<byte>("Aggreation", "Aggreation", "TELBEZO 2.1 N:1 Aggreation Mode", (byte)TelbezoOnuPortVlanMode.Aggreation),
                     new EnumEntryDescriptor<byte>("Trunk", "Trunk", "TELBEZO 2.1 VLAN Trunk Mode", (byte)TelbezoOnuPortVlanMode.Trunk),
                     new EnumEntryDescriptor<byte>("SpecialTransparent", "Special Transparent", "Special transparent (pass-through) VLAN mode", (byte)TelbezoOnuPortVlanMode.SpecialTransparent)
                 };

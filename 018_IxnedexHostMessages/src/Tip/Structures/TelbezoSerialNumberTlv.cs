@@ -5,11 +5,9 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Net.NetworkInformation;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.OltCommunication;
 
 using Utilities;
 using ComponentModel = System.ComponentModel;
-using Ixnedex.Host.OltCommunication.Tip;
 using Ixnedex.Host.Messages.Tip;
 using FromOltMessages = Ixnedex.Host.Messages.Tip;
 using FromOltStructures = Ixnedex.Host.Messages.Tip.Structures;
@@ -245,7 +243,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			// OnuModel
 			length += 4;
 			// OnuMac
-			length += ((OnuMac != null) ? OnuMac.GetByteLength() : 0);
+			length += ((OnuMac != null) ? ((IHasByteLength)OnuMac).GetByteLength() : 0);
 			// HwVer
 			length += ((HwVer != null) ? (this.HwVer.Count * 1) : 0);
 			// SwVer

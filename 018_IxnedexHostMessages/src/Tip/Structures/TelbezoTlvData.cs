@@ -258,7 +258,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	class TelbezoTlvData21Descriptor : MessageFramework.StructureDescriptor<TelbezoTlvData21>
 	{
 		public TelbezoTlvData21Descriptor()
-			: base("TelbezoTlvData21", "Telbezo Tlv Data 21", "Telbezo Tlv Data 21", Ixnedex.Host.Messages.Tip.Structures.Categories.Telbezo , null)
+			: base("TelbezoTlvData21", "Telbezo Tlv Data 21", "Telbezo Tlv Data 21", Categories.Telbezo , null)
 		{ }
 
 		public override System.Collections.Generic.IEnumerable<MessageFramework.IFieldDescriptor> GetFields()

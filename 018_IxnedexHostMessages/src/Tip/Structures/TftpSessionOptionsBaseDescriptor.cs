@@ -31,10 +31,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
       return new SubStructureDescriptor<TftpSessionType>[]
       {
         new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsUnknown)),
-        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsNone), TftpSessionType.SessionTypeNone),
-        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsIxnedexOnu), TftpSessionType.SessionTypeIxnedexOnu),
-        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsIxnedexOlt), TftpSessionType.SessionTypeIxnedexOlt),
-        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsTelbezoOnu), TftpSessionType.SessionTypeTelbezoOnu),
+        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsNone), TftpSessionType.None),
+        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsIxnedexOnu), TftpSessionType.IxnedexOnu),
+        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsIxnedexOlt), TftpSessionType.IxnedexOlt),
+        new SubStructureDescriptor<TftpSessionType>(typeof(TftpSessionOptionsTelbezoOnu), TftpSessionType.TelbezoOnu),
       };
     }
   }

@@ -5,7 +5,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     using System.ComponentModel;
     using System.IO;
     using Ixnedex.Host.MessageFramework;
-    using Ixnedex.Host.MessageFramework.Attributes;
 
     /// <summary>
     /// Defines the source of the behavior of the Tftp Session.

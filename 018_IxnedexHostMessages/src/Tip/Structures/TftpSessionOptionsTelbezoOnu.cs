@@ -10,7 +10,6 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// Session options whose type-specific part is a single 4-byte FileSize written after the base
     /// fields; the session type is fixed to TelbezoOnu.
     /// </summary>
-    [ValueCategory( Categories.Telbezo )]
     [DebuggerFriendlyExceptions]
     public class TftpSessionOptionsTelbezoOnu : TftpSessionOptionsBase, IEquatable<TftpSessionOptionsTelbezoOnu>
     {

@@ -176,6 +176,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     /// </summary>
     public enum Telbezo21OnuPortType : byte
     {
+        Reserved = 0x00,
         Ethernet = 0x01,
         VoIP = 0x02,
         Adsl2Plus = 0x03,

@@ -1,0 +1,29 @@
+// The Oam files name the vendor OAM types with either prefix, Tek or Beltara; each pair below is one
+// type, declared under the second name. These aliases join the two spellings for the whole assembly.
+global using BeltaraActionValueBase = Ixnedex.Host.Messages.Oam.Structures.TekActionValueBase;
+global using BeltaraAlarmCode = Ixnedex.Host.Messages.Oam.Structures.TekAlarmCode;
+global using BeltaraAlarmContext = Ixnedex.Host.Messages.Oam.Structures.TekAlarmContext;
+global using BeltaraAttributeValueBase = Ixnedex.Host.Messages.Oam.Structures.TekAttributeValueBase;
+global using BeltaraAttributeValueRxDelay = Ixnedex.Host.Messages.Oam.Structures.TekAttributeValueRxDelay;
+global using BeltaraBranch = Ixnedex.Host.Messages.Oam.Structures.TekBranch;
+global using BeltaraLeafAction = Ixnedex.Host.Messages.Oam.Structures.TekLeafAction;
+global using BeltaraLeafAttribute = Ixnedex.Host.Messages.Oam.Structures.TekLeafAttribute;
+global using BeltaraObjectType = Ixnedex.Host.Messages.Oam.Structures.TekObjectType;
+global using BeltaraOnuFieldSelect = Ixnedex.Host.Messages.Oam.Structures.TekOnuFieldSelect;
+global using BeltaraOnuRule = Ixnedex.Host.Messages.Oam.Structures.TekOnuRule;
+global using BeltaraOnuRuleOperator = Ixnedex.Host.Messages.Oam.Structures.TekOnuRuleOperator;
+global using BeltaraOpCode = Ixnedex.Host.Messages.Oam.Structures.TekOpCode;
+global using BeltaraVlanDestinationFlags = Ixnedex.Host.Messages.Oam.Structures.TekVlanDestinationFlags;
+global using BeltaraVlanDestinationMatchMode = Ixnedex.Host.Messages.Oam.Structures.TekVlanDestinationMatchMode;
+global using TekActionValueDeleteRule = Ixnedex.Host.Messages.Oam.Structures.BeltaraActionValueDeleteRule;
+global using TekEmptyVarContainerBase = Ixnedex.Host.Messages.Oam.Structures.BeltaraEmptyVarContainerBase;
+global using TekIgmpSnoopingPortConfig = Ixnedex.Host.Messages.Oam.Structures.BeltaraIgmpSnoopingPortConfig;
+global using TekObjectContextBase = Ixnedex.Host.Messages.Oam.Structures.BeltaraObjectContextBase;
+global using TekObjectContextLogicalLink = Ixnedex.Host.Messages.Oam.Structures.BeltaraObjectContextLogicalLink;
+global using TekOnuIgmpGroupNoVid = Ixnedex.Host.Messages.Oam.Structures.BeltaraOnuIgmpGroupNoVid;
+global using TekOnuIgmpVlan = Ixnedex.Host.Messages.Oam.Structures.BeltaraOnuIgmpVlan;
+global using TekOnuRuleClause = Ixnedex.Host.Messages.Oam.Structures.BeltaraOnuRuleClause;
+global using TekVarContainerBase = Ixnedex.Host.Messages.Oam.Structures.BeltaraVarContainerBase;
+global using TekVarDescriptorBase = Ixnedex.Host.Messages.Oam.Structures.BeltaraVarDescriptorBase;
+global using TekVendorExtendedBase = Ixnedex.Host.Messages.Oam.Structures.BeltaraVendorExtendedBase;
+global using TekVlanDestinationMapping = Ixnedex.Host.Messages.Oam.Structures.BeltaraVlanDestinationMapping;

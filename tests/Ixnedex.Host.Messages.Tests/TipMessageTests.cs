@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Ixnedex.Host.MessageFramework;
+using Ixnedex.Host.Messages.Tip;
+using OltCommunicationLib;
+using Utilities;
+using Xunit;
+
+namespace Ixnedex.Host.Messages.Tests
+{
+    public class TipMessageTests : IDisposable
+    {
+        private static readonly MacAddress OltMac = new MacAddress(0x000DB6010203L);
+        private static readonly PortLabel Port = new PortLabel(OltMac, 1);
+
+        private readonly UdpClient olt = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        private readonly OltCommunication comm;
+
+        public TipMessageTests()
+        {
+            int hostPort;
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                hostPort = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            int oltPort = ((IPEndPoint)olt.Client.LocalEndPoint).Port;
+            comm = new OltCommunication(new ConnectionInfo(new IpAddress("127.0.0.1"), hostPort, new IpAddress("127.0.0.1"), oltPort));
+            comm.Connect();
+        }
+
+        public void Dispose()
+        {
+            comm.Disconnect();
+            olt.Close();
+        }
+
+        /// <summary>The test plays the OLT: it takes one request and answers with the given payload.</summary>
+        private Task<byte[]> Answer(ushort messageId, byte[] payload)
+        {
+            return Task.Run(() =>
+            {
+                IPEndPoint from = null;
+                byte[] request = olt.Receive(ref from);
+                int len = payload.Length + 2;
+                byte[] reply = new byte[] { (byte)(messageId >> 8), (byte)messageId, request[2], request[3], (byte)(len >> 8), (byte)len, 0, 0 }
+                    .Concat(payload).ToArray();
+                olt.Send(reply, reply.Length, from);
+                return request;
+            });
+        }
+
+        [Fact]
+        public void MessageSet_MapsAnIdToItsRequestAndResponseTypes()
+        {
+            var management = new MessageManagement(new MessageSet());
+
+            IMessageDescriptor add = management.GetMessageDescriptor(0x0127);
+            Assert.Equal(typeof(AddAllowedLinkRequest), add.RequestType);
+            Assert.Equal(typeof(AddAllowedLinkResponse), add.ResponseType);
+            Assert.Equal("Add Allowed Link", management.GetMessageName(0x0127));
+        }
+
+        [Fact]
+        public void MessageSet_EachIdIsRegisteredOnce_AndMatchesTheIdOfItsRequestAndResponse()
+        {
+            var descriptors = new MessageSet().GetMessages().ToList();
+
+            Assert.Equal(descriptors.Count, descriptors.Select(d => d.MessageID).Distinct().Count());
+            foreach (IMessageDescriptor d in descriptors)
+                foreach (Type t in new[] { d.RequestType, d.ResponseType }.Where(t => t != null))
+                    Assert.True(((IMessagePart)Activator.CreateInstance(t)).MessageID == d.MessageID, d.ShortName + " " + t.Name);
+        }
+
+        [Fact]
+        public void RequestWithLabelAndList_PacksPortLabelThenEachMac()
+        {
+            var request = new AddAllowedLinkRequest(Port, new MacAddress(0x001122334455L), new MacAddress(0x0A0B0C0D0E0FL));
+
+            byte[] bytes = request.Pack();
+
+            Assert.Equal(new byte[]
+            {
+                0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x00, 0x01,
+                0x00, 0x11, 0x22, 0x33, 0x44, 0x55,
+                0x0A, 0x0B, 0x0C, 0x0D, 0x0E, 0x0F,
+            }, bytes);
+            Assert.Equal(request.GetByteLength(), bytes.Length);
+        }
+
+        [Fact]
+        public async Task TrySend_ReturnsTheResponseDecodedFromTheOltsReply()
+        {
+            Task<byte[]> olt = Answer(293, new byte[]
+            {
+                0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x00, 0x01,
+                0x00, 0x11, 0x22, 0x33, 0x44, 0x55,
+            });
+
+            GetAllowedLinksRequest.SendResult result = new GetAllowedLinksRequest(Port).TrySend(comm, 3000);
+
+            Assert.True(result.IsSuccess);
+            Assert.Equal(Port, result.Response.EponPort);
+            Assert.Equal(new MacAddress(0x001122334455L), result.Response.LinkMacs.Single());
+            byte[] sent = await olt;
+            Assert.Equal(new byte[] { 0x01, 0x25 }, sent.Take(2).ToArray());
+            Assert.Equal(new byte[] { 0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x00, 0x01 }, sent.Skip(6).ToArray());
+        }
+
+        [Fact]
+        public void TrySend_ReplyForAnotherPort_ThrowsIdFieldMismatch()
+        {
+            Answer(293, new byte[] { 0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x00, 0x02 });
+
+            Assert.Throws<IDFieldMismatchException>(() => new GetAllowedLinksRequest(Port).TrySend(comm, 3000));
+        }
+    }
+}
