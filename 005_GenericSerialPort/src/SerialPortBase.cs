@@ -548,6 +548,9 @@ namespace GenericSerialPort
 
             public void ReceiveLine(RxSerialLine line, SerialPortBase sp)
             {
+                // Accumulates every line, the skipped first line included, so the returned text
+                // holds the whole exchange; appended before the waiter is woken.
+                seenString += line.Line + sp.EndOfLine;
                 if (ignoreLine)
                 { // oops, this was triggered when the port is open, need to ignore first line
                     ignoreLine = false;
@@ -560,9 +563,6 @@ namespace GenericSerialPort
                         sawSomething.Set();
                     }
                 }
-                // Accumulates every line, the skipped first line included, so the returned text
-                // holds the whole exchange.
-                seenString += line.Line + sp.EndOfLine;
             }
 
             private void Clean()
