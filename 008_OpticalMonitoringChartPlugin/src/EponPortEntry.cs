@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.PcHostGui.PluginInterfaces;
+using Ixnedex.PcHostGui.Plugin;
 using Utilities;
 
 namespace OpticalMonitoringChartPlugin {
@@ -34,7 +34,7 @@ namespace OpticalMonitoringChartPlugin {
 		private void ClearStatsPrivate(OltCommunication olt, ClearableStats toClear) {
 			GetStatisticsRequest pcq = new GetStatisticsRequest(new TaggedOltPortLabel(new PortLabel(Olt.Mac, PortNumber)));
 			if((toClear & ClearableStats.EponLifErrorFrames) != 0) {
-				pcq.RequestStatIDs.Add(new StatId(new StatElemEponLifRx(StatEponLifRx.ErroredFrames), StatFlags.Clear));
+				pcq.RequestStatIDs.Add(new StatId(new StatElemEponLifRx(StatEponLifRx.ErrPkt), StatFlags.Reset));
 			}
 			// Skips sending when the flags select no stat for this port.
 			if(pcq.RequestStatIDs.Count > 0) {
@@ -43,10 +43,10 @@ namespace OpticalMonitoringChartPlugin {
 		}
 		private void CollectRawStats(OltCommunication olt, ClearableStats toClear) {
 			GetStatisticsRequest pcq = new GetStatisticsRequest(new TaggedOltPortLabel(new PortLabel(Olt.Mac, PortNumber)));
-			pcq.RequestStatIDs.Add(new StatId(new StatElemEponLifRx(StatEponLifRx.OpticalLevel), StatFlags.None));
+			pcq.RequestStatIDs.Add(new StatId(new StatElemEponLifRx(StatEponLifRx.LaserIdlePower), StatFlags.None));
 			// With auto-clear on, ErroredFrames holds the count read before the device reset it to
 			// zero.
-			pcq.RequestStatIDs.Add(new StatId(new StatElemEponLifRx(StatEponLifRx.ErroredFrames), ((toClear & ClearableStats.EponLifErrorFrames) != 0) ? StatFlags.Clear : StatFlags.None));
+			pcq.RequestStatIDs.Add(new StatId(new StatElemEponLifRx(StatEponLifRx.ErrPkt), ((toClear & ClearableStats.EponLifErrorFrames) != 0) ? StatFlags.Reset : StatFlags.None));
 			GetStatisticsRequest.SendResult result = pcq.Send(olt);
 			// ResultStats follows the order added above: 0 is OpticalLevel, 1 is ErroredFrames.
 			// The level is divided by 10 to give microwatts.

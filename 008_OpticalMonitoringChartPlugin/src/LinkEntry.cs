@@ -109,11 +109,11 @@ namespace OpticalMonitoringChartPlugin
                 // bits compared against the all-ones value.
                 entry.Clauses.Add(new OltRuleClause()
                 {
-                    FieldSelect = OltFieldSelect.Label,
+                    FieldSelect = OltFieldSelect.Reserved,
                     LookupValue = 0xFFFFFFFFFFFF,
                     LeftMask = 16,
                     RightMask = 0x00,
-                    Op = OltRuleOp.Eq
+                    Op = OltRuleOp.EqualTo
                 });
 
                 setReq.Param.Rules.Add(entry);
@@ -174,8 +174,8 @@ namespace OpticalMonitoringChartPlugin
                 {
                     req.RequestStatIDs.Add(
                         new StatId(
-                            new StatElemLinkRx(StatLinkRx.LineCodingErrored),
-                            StatFlags.SingleClear));
+                            new StatElemLinkRx(StatLinkRx.LineCodeErrors),
+                            StatFlags.Reset));
                 }
 
                 if (req.RequestStatIDs.Count > 0)
@@ -195,8 +195,8 @@ namespace OpticalMonitoringChartPlugin
                 {
                     req.RequestStatIDs.Add(
                         new StatId(
-                            new StatElemLueUser(StatLueUser.FramesRx),
-                            StatFlags.SingleClear));
+                            new StatElemLueUser(StatLueUser.Frames),
+                            StatFlags.Reset));
                 }
 
                 if (req.RequestStatIDs.Count > 0)
@@ -215,8 +215,8 @@ namespace OpticalMonitoringChartPlugin
                 {
                     req.RequestStatIDs.Add(
                         new StatId(
-                            new StatElemOnuLinkTx(StatOnuLinkTx.FramesTx),
-                            StatFlags.SingleClear));
+                            new StatElemOnuLinkTx(StatOnuLinkTx.Frames),
+                            StatFlags.Reset));
                 }
 
                 if (req.RequestStatIDs.Count > 0)
@@ -238,12 +238,12 @@ namespace OpticalMonitoringChartPlugin
 
                 req.RequestStatIDs.Add(
                     new StatId(new StatElemLinkRx(
-                        StatLinkRx.LastRxPower), StatFlags.NoOptions));
+                        StatLinkRx.LaserPower), StatFlags.None));
                 req.RequestStatIDs.Add(
                     new StatId(new StatElemLinkRx(
-                        StatLinkRx.LineCodingErrored), 
+                        StatLinkRx.LineCodeErrors), 
                         ((toClear & ClearableStats.LinkRxLineCodeErrors) != 0) ? 
-                            StatFlags.SingleClear : StatFlags.NoOptions));
+                            StatFlags.Reset : StatFlags.None));
 
                 GetStatisticsRequest.SendResult res = req.Send(olt);
 
@@ -265,9 +265,9 @@ namespace OpticalMonitoringChartPlugin
                             Global.GetLueStatForLink(Mac)), new StatId[]{});
 
                 req.RequestStatIDs.Add(
-                    new StatId(new StatElemLueUser(StatLueUser.FramesRx),
+                    new StatId(new StatElemLueUser(StatLueUser.Frames),
                     ((toClear & ClearableStats.LinkRxFrames) != 0) ? 
-                        StatFlags.SingleClear : StatFlags.NoOptions));
+                        StatFlags.Reset : StatFlags.None));
 
                 GetStatisticsRequest.SendResult res = req.Send(olt);
 
@@ -282,9 +282,9 @@ namespace OpticalMonitoringChartPlugin
 
                 req.RequestStatIDs.Add(
                     new StatId(new StatElemOnuLinkTx(
-                        StatOnuLinkTx.FramesTx),
+                        StatOnuLinkTx.Frames),
                         ((toClear & ClearableStats.LinkTxFrames) != 0) ? 
-                            StatFlags.SingleClear : StatFlags.NoOptions));
+                            StatFlags.Reset : StatFlags.None));
 
                 GetStatisticsRequest.SendResult res = req.Send(olt);
 

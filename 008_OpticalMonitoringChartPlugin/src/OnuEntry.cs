@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.PcHostGui.PluginInterfaces;
+using Ixnedex.PcHostGui.Plugin;
 using Utilities;
 
 namespace OpticalMonitoringChartPlugin {
@@ -71,7 +71,7 @@ namespace OpticalMonitoringChartPlugin {
 		private void ClearStatsPrivate(OltCommunication olt, ClearableStats toClear) {
 			GetStatisticsRequest pcq = new GetStatisticsRequest(new TaggedOnuPortLabel(new PortLabel(Mac, 0)));
 			if((toClear & ClearableStats.OnuEponRxLineCodeErrors) != 0) {
-				pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponRx(StatOnuEponRx.RxLineCodeErrors), StatFlags.Clear));
+				pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponRx(StatOnuEponRx.LineCodeErr), StatFlags.Reset));
 			}
 			// No request is sent when no selected flag applies to this unit.
 			if(pcq.RequestStatIDs.Count > 0) {
@@ -80,11 +80,11 @@ namespace OpticalMonitoringChartPlugin {
 		}
 		private void CollectRawStats(OltCommunication olt, ClearableStats toClear) {
 			GetStatisticsRequest pcq = new GetStatisticsRequest(new TaggedOnuPortLabel(new PortLabel(Mac, 0)));
-			pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponRx(StatOnuEponRx.OpticalLevel), StatFlags.None));
-			pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponTx(StatOnuEponTx.TxGoodFrames), StatFlags.None));
+			pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponRx(StatOnuEponRx.LaserPower), StatFlags.None));
+			pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponTx(StatOnuEponTx.Frames), StatFlags.None));
 			// Clearing rides on the same read, so the returned error count is the value before the
 			// clear and the counter restarts from zero only on the device.
-			pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponRx(StatOnuEponRx.RxLineCodeErrors), ((toClear & ClearableStats.OnuEponRxLineCodeErrors) != 0) ? StatFlags.Clear : StatFlags.None));
+			pcq.RequestStatIDs.Add(new StatId(new StatElemOnuEponRx(StatOnuEponRx.LineCodeErr), ((toClear & ClearableStats.OnuEponRxLineCodeErrors) != 0) ? StatFlags.Reset : StatFlags.None));
 			GetStatisticsRequest.SendResult result = pcq.Send(olt);
 			// ResultStats is read by position, so indices follow the order stats were added above:
 			// 0 is OpticalLevel, 2 is RxLineCodeErrors. The raw level is divided by 10, e.g. 125

@@ -13,7 +13,6 @@ using Ixnedex.Host.MessageFramework;
 using Utilities;
 using OltCommunicationLib;
 using SharedControls;
-using Tamir.IPLib.SharpPcap;
 using System.Windows.Forms.Integration;
 using Microsoft.Win32;
 

@@ -388,7 +388,7 @@ namespace PlaybackEditor
             {
                 // Cleared first so a successful reparse removes an earlier error.
                 error = null;
-                return MessageHeader.Unpack(bytes, this.Sent);
+                return MessageHeader.Unpack(bytes, this.Sent) ?? throw new FormatException(); // Unpack returns null, not throws, on a short message
             }
             catch
             {

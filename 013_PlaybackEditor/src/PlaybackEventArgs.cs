@@ -2,7 +2,6 @@ using System;
 using System.Net.NetworkInformation;
 
 using OltCommunicationLib;
-using CommunicationFramework;
 using Tamir.IPLib;
 using Tamir.IPLib.Packets;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using System.Windows.Forms.Design.Behavior;
-using Ixnedex.Host.Core;
 
 namespace SharedControls
 {

@@ -80,7 +80,7 @@ namespace SharedControls
                              if (newMessage is IMessageRequest)
                                  new MessageSendWindow(OltConnection, MessagePacker.PackRequest((IMessageRequest) newMessage, header.CorrelationTag)).Show();
                              else
-                                 new MessageDisplayWindow(OltConnection, MessagePacker.PackResponse((IMessageResponse) newMessage, header), false).Show();
+                                 new MessageDisplayWindow(OltConnection, MessagePacker.PackResponse((IMessageResponse) newMessage, header.CorrelationTag, header.ReturnCode, header.HasSequenceNumber ? (ushort?)header.SequenceNumber : null), false).Show();
                          };
             return ret;
         }

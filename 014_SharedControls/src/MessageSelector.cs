@@ -186,7 +186,7 @@ namespace SharedControls
                     {
                         // Incremental messages are never listed. IDs without a descriptor are
                         // kept.
-                        if ((msgDescriptor.Options & (MessageDescriptor.Option.Incremental)) != 0)
+                        if ((msgDescriptor.Options & (MessageOptions.Incremental)) != 0)
                         {
                             return true;
                         }

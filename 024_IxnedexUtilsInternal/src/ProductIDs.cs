@@ -21,6 +21,13 @@ namespace Ixnedex.Utils.Internal
         // false for them, and All leaves them out.
         XPON = 0x40,
         FPON = 0x80,
+        // OLT products whose application loads FirmwareUpgradeControl (014) reads load notes from;
+        // own bits outside All, like the two above.
+        C330My = 0x100,
+        C600D = 0x200,
+        C620D = 0x400,
+        C650 = 0x800,
+        C600I = 0x1000,
         TK3721Family = 
                  TK3721 |
                  TK21C2,

@@ -206,19 +206,19 @@ namespace Utilities
             }
         }
 
-        public static IEnumerable<D> Convert<S, D>(IEnumerable<S> source)
+        public static IEnumerable<D> Convert<S, D>(this IEnumerable<S> source)
             where S : D
         {
             return new EnumerableWrapper<S, D>(source);
         }
 
-        public static ICollection<D> Convert<S, D>(ICollection<S> source)
+        public static ICollection<D> Convert<S, D>(this ICollection<S> source)
             where S : D
         {
             return new CollectionWrapper<S, D>(source);
         }
 
-        public static IList<D> Convert<S, D>(IList<S> source)
+        public static IList<D> Convert<S, D>(this IList<S> source)
             where S : D
         {
             return new ListWrapper<S, D>(source);
@@ -402,19 +402,19 @@ namespace Utilities
             }
         }
 
-        public static IEnumerable<D> TryConvert<S, D>(IEnumerable<S> source)
+        public static IEnumerable<D> TryConvert<S, D>(this IEnumerable<S> source)
             where D : S
         {
             return new EnumerableUnWrapper<S, D>(source);
         }
 
-        public static ICollection<D> TryConvert<S, D>(ICollection<S> source)
+        public static ICollection<D> TryConvert<S, D>(this ICollection<S> source)
             where D : S
         {
             return new CollectionUnWrapper<S, D>(source);
         }
 
-        public static IList<D> TryConvert<S, D>(IList<S> source)
+        public static IList<D> TryConvert<S, D>(this IList<S> source)
             where D : S
         {
             return new ListUnWrapper<S, D>(source);

@@ -16,6 +16,10 @@ using SourceGrid.Cells;
 using DevAge.Drawing;
 using System.Linq;
 using Utilities;
+using TkfHeader = Ixnedex.Utils.Internal.TkfHeader;
+using Models = SourceGrid.Cells.Models;
+using Views = SourceGrid.Cells.Views;
+using Editors = SourceGrid.Cells.Editors;
 
 namespace SharedControls.FirmwareUpgrade
 {

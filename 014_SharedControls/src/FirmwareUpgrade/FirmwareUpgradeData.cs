@@ -11,6 +11,8 @@ using Utilities;
 using Ixnedex.Host.HostLibs;
 
 using Ixnedex.Utils.Internal;
+using Ixnedex.Utils.Interfaces;
+using TkfHeader = Ixnedex.Utils.Internal.TkfHeader;
 
 namespace SharedControls.FirmwareUpgrade {
     /// <summary>
@@ -191,7 +193,6 @@ namespace SharedControls.FirmwareUpgrade {
                 foreach (NetworkMapOlt olt in NetworkMap.Network.Olts) {
                     yield return olt;
                     foreach (NetworkMapEpon epon in olt.Epons) {
-                        yield return epon;
                         foreach (NetworkMapOnu onu in epon.Onus) {
                             yield return onu;
                         }
@@ -539,14 +540,14 @@ namespace SharedControls.FirmwareUpgrade {
                         DeviceStatusProcess.UpgradeFailed, "Unknown");
                 }
                 switch (status) {
-                    case TftpDeviceStatus.Aborted:
+                    case TftpDeviceStatus.ErrorInTransferAborted:
                         return new DeviceStatus(
                             DeviceStatusProcess.UpgradeFailed, "Aborted");
-                    case TftpDeviceStatus.CompleteSucces:
+                    case TftpDeviceStatus.CompletedSuccess:
                         return new DeviceStatus(
                             DeviceStatusProcess.UpgradeSucceeded,
                             "Upgrade Successful");
-                    case TftpDeviceStatus.Failure:
+                    case TftpDeviceStatus.ErrorInTransfer:
                         Exception ex =
                             upgrader.GetSessionExceptionEncountered(
                                 sessionStruct.SessionID);
@@ -560,7 +561,7 @@ namespace SharedControls.FirmwareUpgrade {
                         }
                         return new DeviceStatus(
                             DeviceStatusProcess.UpgradeFailed, reason);
-                    case TftpDeviceStatus.UnknownEntity:
+                    case TftpDeviceStatus.ErrorUnknownEntity:
                         return new DeviceStatus(
                             DeviceStatusProcess.UpgradeFailed,
                             "Unknown Entity");
@@ -788,10 +789,10 @@ namespace SharedControls.FirmwareUpgrade {
                 // device that is neither an OLT nor an ONU, throws.
                 switch (((NetworkMapOnu)device).Vendor) {
                     case NetworkMapOnuVendor.Ixnedex:
-                        devType = TftpDeviceType.OnuLong;
+                        devType = TftpDeviceType.Onu;
                         break;
                     case NetworkMapOnuVendor.Telbezo:
-                        devType = TftpDeviceType.OnuTelbezo;
+                        devType = TftpDeviceType.TelbezoOnu;
                         break;
                     default:
                         throw new NotSupportedException();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Ixnedex.Utils.Interfaces;
 
 namespace SharedControls.FirmwareUpgrade
 {
@@ -11,7 +12,7 @@ namespace SharedControls.FirmwareUpgrade
     /// </summary>
     public class IxnedexFirmwareFileGetter : IFirmwareFileGetter
     {
-        private const string BaseRoot = @"\\fileserver.example\Ixnedex\30_Engineering\TK3700_release";
+        public static string BaseRoot { get; set; } = System.Configuration.ConfigurationManager.AppSettings["FirmwareReleaseRoot"] ?? @"\\fileserver.example\Ixnedex\30_Engineering\TK3700_release";
 
         /// <summary>
         /// This array sets both which "&lt;letter&gt;-Release" folders are looked for and the order

@@ -9,7 +9,7 @@ namespace SharedControls.MessageEditor
     /// Turns each MAC query into an event so the host application supplies the answers; the editor
     /// holds no device state of its own.
     /// </summary>
-    public class MessageEditorHooks : IMessageEditorHooks
+    public partial class MessageEditorHooks : IMessageEditorHooks
     {
         #region Hook Events
 

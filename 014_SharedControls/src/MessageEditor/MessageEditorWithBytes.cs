@@ -601,10 +601,10 @@ namespace SharedControls.MessageEditor
             {
                 if (!msgHeader.HasReturnCode)
                 {
-                    msgHeader.ReturnCode = ReturnCodes.Success;
+                    msgHeader.ReturnCode = ReturnCodes.Ok;
                 }
-                if (msgHeader.ReturnCode == ReturnCodes.MessageFragmentComplete ||
-                    msgHeader.ReturnCode == ReturnCodes.MessageFragmentMore)
+                if (msgHeader.ReturnCode == ReturnCodes.MultiPartLast ||
+                    msgHeader.ReturnCode == ReturnCodes.MultiPart)
                 {
                     if (!msgHeader.HasSequenceNumber)
                     {

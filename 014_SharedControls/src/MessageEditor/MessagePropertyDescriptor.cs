@@ -35,7 +35,7 @@ namespace SharedControls.MessageEditor
             {
                 byte bestPriority = 0xFF;
 
-                foreach (Type t in System.Reflection.Assembly.GetAssembly(typeof(MessageFieldEditor)).GetTypes())
+                foreach (Type t in LoadableTypes.Get(System.Reflection.Assembly.GetAssembly(typeof(MessageFieldEditor))))
                 {
                     if (t.IsSubclassOf(typeof(MessageFieldEditor)))
                     {
@@ -107,6 +107,7 @@ namespace SharedControls.MessageEditor
 
         public override object GetValue(object component)
         {
+            component = MessageTypeDescriptor.GetFieldOwner(component, Info);
             // For list elements the component is the list itself, not the owning message.
             if (ListIndex >= 0)
                 return ((System.Collections.IList)component)[ListIndex];
@@ -133,6 +134,7 @@ namespace SharedControls.MessageEditor
 
         public override void SetValue(object component, object value)
         {
+            component = MessageTypeDescriptor.GetFieldOwner(component, Info);
             if (ListIndex >= 0)
             {
                 ((IList)component)[ListIndex] = value;
@@ -183,8 +185,8 @@ namespace SharedControls.MessageEditor
                 bool isID = (Flags & MessageFieldFlags.IDField) != 0;
                 // Optional is labelled "Optional Field"; ID takes precedence, then Optional, then
                 // Reserved, and only one label is shown.
-                bool isDefault = (Field.Options & MessageFieldOptions.Optional) != 0;
-                bool isReserved = (Field.Options & MessageFieldOptions.Reserved) != 0;
+                bool isDefault = (Field.Options & FieldOptions.Optional) != 0;
+                bool isReserved = (Field.Options & FieldOptions.Reserved) != 0;
 
                 string idString;
                 if (isID)

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
 using OltCommunicationLib;
+using ICustomTypeDescriptor = System.ComponentModel.ICustomTypeDescriptor;
 
 namespace SharedControls.MessageEditor
 {
@@ -115,6 +116,18 @@ namespace SharedControls.MessageEditor
             return info.MessagePart;
 	    }
         #endregion
+
+        /// <summary>
+        /// Mono's property grid asks GetPropertyOwner only once, with the first descriptor (a header
+        /// one), and hands that owner to every top-level descriptor; this gives a field descriptor
+        /// the owner .NET would pass, the message part.
+        /// </summary>
+        internal static object GetFieldOwner(object component, MessageEditorInfo info)
+        {
+            if (component is MessageTypeDescriptor || (component != null && ReferenceEquals(component, info.MessageHeader)))
+                return info.MessagePart;
+            return component;
+        }
 
         #region Property Descriptors
         private abstract class MessageHeaderPropertyDescriptorBase : PropertyDescriptor

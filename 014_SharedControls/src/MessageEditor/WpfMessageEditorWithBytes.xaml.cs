@@ -217,7 +217,7 @@ namespace SharedControls.MessageEditor
             try
             {
                 // Unpacking the message via the header should automatically include the message tail and data.
-                msgStructure = MessagePacker.Unpack(MessageManagement, msgBytes, msgIsRequest, out msgHeader);
+                msgStructure = msgIsRequest ? (IMessagePart)MessagePacker.UnpackRequest(MessageManagement, msgBytes, out msgHeader) : MessagePacker.UnpackResponse(MessageManagement, msgBytes, out msgHeader);
             }
             catch (MessageUnpackException ex)
             {
@@ -424,12 +424,12 @@ namespace SharedControls.MessageEditor
                 // Force a default Return Code for a response message if there isn't one.
                 if (!msgHeader.HasReturnCode)
                 {
-                    msgHeader.ReturnCode = ReturnCodes.SUCCESS;
+                    msgHeader.ReturnCode = ReturnCodes.Ok;
                 }
 
                 // Force return codes.
-                if (msgHeader.ReturnCode == ReturnCodes.BUSY ||
-                    msgHeader.ReturnCode == ReturnCodes.OK)
+                if (msgHeader.ReturnCode == ReturnCodes.MultiPart ||
+                    msgHeader.ReturnCode == ReturnCodes.MultiPartLast)
                 {
                     // Add a sequence number.
                     if (!msgHeader.HasSequenceNumber)

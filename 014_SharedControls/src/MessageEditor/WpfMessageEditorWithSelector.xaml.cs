@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.HostLibs.MessageManagement;
 using OltCommunicationLib;
 using Ixnedex.Utils;
 

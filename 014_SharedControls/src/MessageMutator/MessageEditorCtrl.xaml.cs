@@ -151,7 +151,7 @@ namespace SharedControls.MessageMutator
             SetMessageLibraryObject(mp);
         }
 
-        public void SetStructure(ICustomType structure)
+        public void SetStructure(IBytePackable structure)
         {
             this.SetMessageLibraryObject(structure);
         }

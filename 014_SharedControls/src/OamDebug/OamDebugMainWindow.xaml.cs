@@ -10,7 +10,6 @@ using Ixnedex.Resources.Common;
 using Ixnedex.Utils.Internal;
 using Ixnedex.Utils.SettingsSavers;
 using Utilities;
-using Utilities.Forms;
 using OltCommunicationLib;
 using SharedControls.MessageMutator;
 

@@ -45,7 +45,21 @@ namespace SharedControls.Panels
         UpQueuesAvailable,
         UpQueuesAvailablePerLink,
         DownQueuesAvailable,
-        DownQueuesAvailablePerPort
+        DownQueuesAvailablePerPort,
+
+        // Statistics of one queue as the device counts them; IOnuQueueInfo holds no value for
+        // these, so a panel lists them without a value.
+        FORWARDED_PACKETS,
+        BYTES_FORWARDED,
+        QUEUE_MODIFIED,
+        AVERAGE_PACKET_SIZE,
+        ATTACHED_RULES,
+        INTERFACE_ID,
+        RECEIVED_PACKETS,
+        DROPPED_PACKETS,
+        DISABLED_PACKETS,
+        MAX_BYTES_QUEUED,
+        OWNING_PORT_ID
     }
 
     public interface IOnuQueueInfo

@@ -138,7 +138,8 @@ namespace SharedControls.TkMessageEditor
             None,
             FixedDropDown,
             ResizableDropDown,
-            ModalDialog
+            ModalDialog,
+            ComboBox
         }
     }
 }

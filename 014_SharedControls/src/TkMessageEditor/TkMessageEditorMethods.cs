@@ -171,19 +171,19 @@ namespace SharedControls.TkMessageEditor
             PackAttributes fieldMask = TkMessageEditorMethods.GetPackAttributes(fi);
             // A field is shown only when the editor mask, the message direction and the field's
             // own attributes all share at least one bit.
-            return ((info.ShownFieldsMask & info.MessageType & fieldMask) != PackAttributes.None);
+            return ((info.ShownFieldsMask & (PackAttributes)info.MessageType & fieldMask) != PackAttributes.None);
         }
 
         public static bool FieldShouldBeEditable(TkMessageEditorInfo info, FieldInfo fi)
         {
             PackAttributes fieldMask = TkMessageEditorMethods.GetPackAttributes(fi);
-            return ((info.EditableFieldsMask & info.MessageType & fieldMask) != PackAttributes.None);
+            return ((info.EditableFieldsMask & (PackAttributes)info.MessageType & fieldMask) != PackAttributes.None);
         }
 
         public static List<FieldInfo> GetAllShownFields(TkMessageEditorInfo info, Type t)
         {
             List<FieldInfo> ret = new List<FieldInfo>();
-            foreach (FieldInfo fi in t.GetFieldsInDeclareOrder())
+            foreach (FieldInfo fi in FieldGetter.GetFieldsInDeclareOrder(t))
             {
                 if (TkMessageEditorMethods.FieldShouldBeShown(info, fi))
                     ret.Add(fi);
@@ -191,7 +191,7 @@ namespace SharedControls.TkMessageEditor
             return ret;
         }
 
-        public static string GetPrettyTypeName(Type t)
+        public static string GetPrettyTypeName(this Type t)
         {
             if (t == typeof(byte))
                 return "U8";
@@ -228,7 +228,7 @@ namespace SharedControls.TkMessageEditor
         /// Wraps the control in a panel 8 pixels larger, giving a 4 pixel margin on every side that
         /// stays fixed on resize.
         /// </summary>
-        public static Control GetPaddedControl(Control ctrl)
+        public static Control GetPaddedControl(this Control ctrl)
         {
             Panel pan = new Panel();
             pan.Size = new Size(ctrl.Width + 8, ctrl.Height + 8);
@@ -264,10 +264,10 @@ namespace SharedControls.TkMessageEditor
             }
             if (t.IsClass)
             {
-                foreach (FieldInfo fi2 in t.GetFieldsInDeclareOrder())
+                foreach (FieldInfo fi2 in FieldGetter.GetFieldsInDeclareOrder(t))
                 {
                     PackAttributes fieldAttributes = TkMessageEditorMethods.GetPackAttributes(fi2);
-                    if ((messageType & mask & fieldAttributes) != PackAttributes.None)
+                    if (((PackAttributes)messageType & mask & fieldAttributes) != PackAttributes.None)
                         looseBytes += TkMessageEditorMethods.GetByteSize(messageType, mask & fieldAttributes, fi2.GetValue(value));
                 }
                 return looseBytes;
@@ -292,7 +292,7 @@ namespace SharedControls.TkMessageEditor
 
             object delim = GetListDelimiterValue(t);
             if (delim != null)
-                ret += GetByteSize(MessageTypes.Downstream, PackAttributes.PrivilegedSave, delim);
+                ret += GetByteSize(MessageTypes.DefaultAction, PackAttributes.PrivilegedSave, delim);
 
             return ret;
         }
@@ -306,7 +306,7 @@ namespace SharedControls.TkMessageEditor
             if (!IsGenericSubClass(listType, typeof(TkList<>)))
                 return null;
             Type subType = listType.GetGenericArguments()[0];
-            foreach (FieldInfo fi in subType.GetFieldsInDeclareOrder())
+            foreach (FieldInfo fi in FieldGetter.GetFieldsInDeclareOrder(subType))
             {
                 object[] attribs = fi.GetCustomAttributes(typeof(ClassifiedListStopAttribute), false);
                 if (attribs.Length > 0)

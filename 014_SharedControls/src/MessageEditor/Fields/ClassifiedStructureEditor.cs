@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Ixnedex.Host.MessageFramework;
 using System;
 using System.ComponentModel;
-using SharedControls.MessageEditor.Editors;
 
 namespace SharedControls.MessageEditor.Fields
 {

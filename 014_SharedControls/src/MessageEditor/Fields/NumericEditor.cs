@@ -1,6 +1,5 @@
 using System;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Utils.Ixnedex;
 using Utilities;
 
 namespace SharedControls.MessageEditor.Fields

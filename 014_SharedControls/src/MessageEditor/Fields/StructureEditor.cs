@@ -53,7 +53,7 @@ namespace SharedControls.MessageEditor.Fields
             {
                 // Sub-fields are always plain fields (no list index) with no flags, so they never
                 // show the ID label.
-                yield return new MessagePropertyDescriptor(this.Info, field, MessageEditor.MessageFieldFlags.None);
+                yield return new MessagePropertyDescriptor(this.Info, field, MessageFieldFlags.None);
             }
         }
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Ixnedex.Host.MessageFramework;
 using System.Windows.Controls;
-using Ixnedex.Utils.Ixnedex;
 using Ixnedex.Host.Messages.Oam.Structures;
 using System.Windows.Forms;
 

@@ -5,7 +5,6 @@ using AutoPacker;
 using System.Reflection;
 using Utilities;
 using System.Windows.Forms;
-using SourceGrid2;
 
 namespace SharedControls.TkMessageEditor.Fields
 {

@@ -48,9 +48,9 @@ namespace Ixnedex.Host.HostLibs
                 MessageHeader header = null;
                 IMessagePart message;
                 if (!sent)
-                    message = MessagePacker.UnpackResponse(msgMgmt, bytes, ref header);
+                    message = MessagePacker.UnpackResponse(msgMgmt, bytes, out header);
                 else
-                    message = MessagePacker.UnpackRequest(msgMgmt, bytes, ref header);
+                    message = MessagePacker.UnpackRequest(msgMgmt, bytes, out header);
 
                 if (message == null)
                     return GetMessageFailureItem();

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SharedControls.Panels
+{
+    /// <summary>
+    /// The rules of one ONU port.
+    /// </summary>
+    public interface IOnuRuleList : IList<IOnuRule>
+    {
+    }
+}
