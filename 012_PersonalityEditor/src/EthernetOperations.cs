@@ -132,7 +132,7 @@ namespace PersonalityEditor
                 // The callback is asked only when validation is not OK; its true result accepts
                 // the doubtful profile, and false returns the failing result while the tree stays
                 // unchanged.
-                if (res.Severity == ValidationSeverity.OK || onValidationError(res))
+                if (res.Severity == ValidationResultSeverity.Success || onValidationError(res))
                 {
                     // The tree is replaced only after the header has passed or been accepted, so a
                     // rejected download never overwrites the edited profile.

@@ -6,7 +6,6 @@ using System.IO;
 using SharedControls;
 using Ixnedex.Host;
 using Utilities;
-using Utilities.Timer;
 
 namespace PersonalityEditor
 {

@@ -260,7 +260,7 @@ namespace PersonalityEditor {
         public IList<Clause> Clauses { get; set; }
 
         public OnuRule()
-            : this(OnuRuleFlags.None, 0x0f, OnuRuleAction.MayHandleUpstream, 0, new List<Clause>()) {
+            : this(OnuRuleFlags.None, 0x0f, OnuRuleAction.ForwardUnaffected, 0, new List<Clause>()) {
         }
 
         public OnuRule(IOnuRule rule)

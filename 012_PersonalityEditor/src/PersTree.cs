@@ -8,7 +8,6 @@ using System.Reflection;
 using Utilities;
 using SharedControls;
 using SharedControls.Panels;
-using Ixnedex.Host.Messages.Management;
 using Ixnedex.Utils.Internal;
 
 namespace PersonalityEditor

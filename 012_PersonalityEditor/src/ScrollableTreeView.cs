@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 namespace PersonalityEditor
 {
+    /// <remarks>Under Mono, user32 has no GetScrollPos/PostMessage (EntryPointNotFoundException):
+    /// the positions then read as 0 and setting them does nothing.</remarks>
     public class ScrollableTreeView : TreeView
     {
         public event EventHandler ScrolledH;
@@ -11,15 +13,15 @@ namespace PersonalityEditor
         public int ScrollPosH
         {
             // Bar index 0 is the horizontal bar and 1 the vertical one.
-            get { return NativeFuncs.GetScrollPos(Handle, 0); }
+            get { try { return NativeFuncs.GetScrollPos(Handle, 0); } catch (EntryPointNotFoundException) { return 0; } }
             // Posts a thumb-position scroll whose position sits in the high word, so 7 becomes 4 +
             // 7*65536; the scroll takes effect after this setter returns.
-            set { NativeFuncs.PostMessage(Handle, 0x114, 4 + 0x10000 * value, 0); }
+            set { try { NativeFuncs.PostMessage(Handle, 0x114, 4 + 0x10000 * value, 0); } catch (EntryPointNotFoundException) { } }
         }
         public int ScrollPosV
         {
-            get { return NativeFuncs.GetScrollPos(Handle, 1); }
-            set { NativeFuncs.PostMessage(Handle, 0x115, 4 + 0x10000 * value, 0); }
+            get { try { return NativeFuncs.GetScrollPos(Handle, 1); } catch (EntryPointNotFoundException) { return 0; } }
+            set { try { NativeFuncs.PostMessage(Handle, 0x115, 4 + 0x10000 * value, 0); } catch (EntryPointNotFoundException) { } }
         }
 
         private void OnScrolledH()

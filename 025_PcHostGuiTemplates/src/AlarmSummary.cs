@@ -65,7 +65,7 @@ namespace PcHostGui.Templates
 
             if (msg is AlarmInfoStat)
             {
-                Int32 statId = ((AlarmInfoStat)msg).StatId;
+                StatId statId = ((AlarmInfoStat)msg).StatId;
                 StatId = StatisticId.FromMsg(statId);
             }
         }

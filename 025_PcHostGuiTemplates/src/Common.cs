@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Collections;
 using Utilities.ExtensibleObject;
 using Utilities;
-using Controls;
 
 namespace PcHostGui.Templates
 {
@@ -251,7 +250,10 @@ namespace PcHostGui.Templates
         ResetDeviceAfterApply = 0x0002,
         RequiresOltTelbezoMode = 0x0004,
         RequiresOltDhcpSnoopingEnabled = 0x0008,
-        RequiresOltPppoeEnabled = 0x0010
+        RequiresOltPppoeEnabled = 0x0010,
+        // Names 010's batch engine uses for the same options.
+        LeavePreExisting = Skip, ResetAfterApply = ResetDeviceAfterApply, VendorExtsRequired = RequiresOltTelbezoMode,
+        RequireDhcpSnooping = RequiresOltDhcpSnoopingEnabled, RequirePppoeSnooping = RequiresOltPppoeEnabled
     }
 
 	/// <summary>

@@ -2,13 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using OltCommunicationLib;
-using OltCommunicationLib.Messages.Oam.VendorOam.Ixnedex.VendorSpecificComplex;
-using OltCommunicationLib.IpcConnection;
 using Utilities;
-using Ixnedex.Host.Messages.OamExtensions;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.CascadeChain;
 using Ixnedex.Utils.Internal;
 using Utilities.ExtensibleObject;
 
@@ -31,14 +27,14 @@ namespace PcHostGui.Templates
 
         // The product IDs that can be used with this attribute.  
         // Default is all supported ONU and OLT products.
-        private OltProductIDs _oltChips = (OltProductIDs.Bcm96358_Olt2GNonBlocking
-            | OltProductIDs.Bcm96348_Olt2Gv2 | OltProductIDs.Bcm96335_Olt2G |
-            OltProductIDs.Bcm3590_Olt2GPlus | OltProductIDs.Bcm6334_Olt1G | OltProductIDs.Bcm6362_Olt1G);
+        private OltProductIDs _oltChips = (OltProductIDs.TwoGig
+            | OltProductIDs.TwoGig | OltProductIDs.TwoGig |
+            OltProductIDs.TwoGigPlus | OltProductIDs.OneGig | OltProductIDs.OneGig);
         public OltProductIDs OltIdsAllowed { get { return _oltChips; } }
 
-        private OnuProductIDs _onuChips = (OnuProductIDs.Bcm96334_OnuBaseProductId
-            | OnuProductIDs.Bcm96362_OnuBaseProductId | OnuProductIDs.Bcm96223_OnuBaseProductId
-            | OnuProductIDs.Bcm96423_OnuBaseProductId);
+        private OnuProductIDs _onuChips = (OnuProductIDs.All
+            | OnuProductIDs.All | OnuProductIDs.All
+            | OnuProductIDs.All);
         public OnuProductIDs OnuIdsAllowed { get { return _onuChips; } }
 
         // Default is all sets
@@ -180,27 +176,27 @@ namespace PcHostGui.Templates
     public class OltSettingsAttribute : DeviceSettingsAttribute
     {
         public OltSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.Bcm96334_OnuBaseProductId |
-            OnuProductIDs.Bcm96362_OnuBaseProductId | OnuProductIDs.Bcm96223_OnuBaseProductId |
-            OnuProductIDs.Bcm96423_OnuBaseProductId, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All |
+            OnuProductIDs.All | OnuProductIDs.All |
+            OnuProductIDs.All, VendorOamTypes.All)
         { }
     }
 
     public class DomainSettingsAttribute : DeviceSettingsAttribute
     {
         public DomainSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.Bcm96334_OnuBaseProductId |
-            OnuProductIDs.Bcm96362_OnuBaseProductId | OnuProductIDs.Bcm96223_OnuBaseProductId |
-            OnuProductIDs.Bcm96423_OnuBaseProductId, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All |
+            OnuProductIDs.All | OnuProductIDs.All |
+            OnuProductIDs.All, VendorOamTypes.All)
         { }
     }
 
     public class DestSettingsAttribute : DeviceSettingsAttribute
     {
         public DestSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.Bcm96334_OnuBaseProductId |
-            OnuProductIDs.Bcm96362_OnuBaseProductId | OnuProductIDs.Bcm96223_OnuBaseProductId |
-            OnuProductIDs.Bcm96423_OnuBaseProductId, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All |
+            OnuProductIDs.All | OnuProductIDs.All |
+            OnuProductIDs.All, VendorOamTypes.All)
         { }
     }
 
@@ -224,9 +220,9 @@ namespace PcHostGui.Templates
         /// Adds the 0x80000 ONU product bit to the four base products.
         /// </summary>
         public OltLinkSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.Bcm96334_OnuBaseProductId |
-            OnuProductIDs.Bcm96362_OnuBaseProductId | OnuProductIDs.Bcm96223_OnuBaseProductId |
-            OnuProductIDs.Bcm96423_OnuBaseProductId | (OnuProductIDs)0x80000, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All |
+            OnuProductIDs.All | OnuProductIDs.All |
+            OnuProductIDs.All | (OnuProductIDs)0x80000, VendorOamTypes.All)
         { }
     }
 
@@ -247,9 +243,9 @@ namespace PcHostGui.Templates
     public class OltPortSettingsAttribute : DevicePortSettingsAttribute
     {
         public OltPortSettingsAttribute(string name, OltProductIDs allowOltChips, DevicePortTypes allowPortTypes)
-            : base(name, allowOltChips, OnuProductIDs.Bcm96334_OnuBaseProductId |
-            OnuProductIDs.Bcm96362_OnuBaseProductId | OnuProductIDs.Bcm96223_OnuBaseProductId |
-            OnuProductIDs.Bcm96423_OnuBaseProductId, allowPortTypes, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All |
+            OnuProductIDs.All | OnuProductIDs.All |
+            OnuProductIDs.All, allowPortTypes, VendorOamTypes.All)
         { }
     }
 

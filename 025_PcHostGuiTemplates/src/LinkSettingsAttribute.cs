@@ -1,5 +1,5 @@
 using System;
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates
 {

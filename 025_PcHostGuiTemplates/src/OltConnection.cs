@@ -51,7 +51,7 @@ namespace PcHostGui.Templates
         }
     }
 
-    public class OltConnection : IDisposable
+    public partial class OltConnection : IDisposable
     {
         /// <summary>
         /// One message set is built lazily and shared by every connection; the getter has no

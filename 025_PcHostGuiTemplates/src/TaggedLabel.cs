@@ -13,7 +13,7 @@ namespace PcHostGui.Templates
     /// Host-side form of a protocol tagged label. Which fields matter depends on Type; the others
     /// keep their defaults and are ignored by Equals, ToTaggedLabel and the display methods.
     /// </summary>
-    public class TaggedLabel : ExtensibleObject
+    public partial class TaggedLabel : ExtensibleObject
     {
         public const ushort MinLueStatID = 1;
         public const ushort MaxLueStatID = 4095;
@@ -144,7 +144,7 @@ namespace PcHostGui.Templates
                     rv = new TaggedOltPortLabel(ToPortLabel(context));
                     break;
 				case TaggedLabelType.OltQueue:
-					rv = new TaggedOltQueueLabel(ToOltQueueLabel());
+					rv = new TaggedOltQueueLabel(ToOltQueueLabel().ToMsgLabel());
                     break;
                 case TaggedLabelType.OnuPortQueue:
                     rv = new TaggedOnuPortQueueLabel(ToOnuPortQueueLabel(context));
@@ -240,11 +240,11 @@ namespace PcHostGui.Templates
             var rv = new TelbezoOnuPortLabel21();
             
             rv.TargetMac = Mac;
-            rv.Version = TelbezoVersionInfo.Telbezo21VDefault;
+            rv.Version = TelbezoVersionInfo.Telbezo21;
             
             // For many TELBEZO functions, this is the standard label to use.  There are exceptations like VLAN tagging that need some modifications.
-            rv.Label = Telbezo21OnuInstanceLabel.ThisOnu;
-            rv.Type = Telbezo21OnuPortType.MainBoard;
+            rv.Label = Telbezo21OnuInstanceLabel.Onu;
+            rv.Type = Telbezo21OnuPortType.Reserved;
 
             rv.Options.CascadeSlot = 0;
             // Port numbering here starts at 1, with 0 used for an unknown port; see
@@ -279,7 +279,7 @@ namespace PcHostGui.Templates
         {
             // Type is set from the message tag before the fields are read, so it holds even if the
             // field branch below throws.
-            Type = lbl.Tag;
+            Type = (PcHostGui.Templates.TaggedLabelType)lbl.Tag;
 
             if (lbl is TaggedOltLabel)
             {
@@ -330,7 +330,7 @@ namespace PcHostGui.Templates
             }
             else if (lbl is TaggedOltAppLabel)
             {
-                AppID = ((TaggedOltAppLabel)lbl).AppID;
+                AppID = (PcHostGui.Templates.OltAppID)((TaggedOltAppLabel)lbl).AppID;
                 // The inner label is converted recursively with the same context.
                 InnerLabel = new TaggedLabel(((TaggedOltAppLabel)lbl).InnerLabel, context);
             }
@@ -364,7 +364,7 @@ namespace PcHostGui.Templates
             PortLabel = PortLabel.FromOltAbsolutePortNumber(lbl.PortNumber, context);
         }
 
-		private void LoadFromOltQueue(OltQueueLabel lbl)
+		private void LoadFromOltQueue(Ixnedex.Host.Messages.Tip.Structures.OltQueueLabel lbl)
 		{
 			PathID = lbl.PathEndpoint;
 			QueueNumber = lbl.QueueIndex;

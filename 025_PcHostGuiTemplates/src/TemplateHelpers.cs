@@ -9,7 +9,6 @@ using System.Xml;
 using PcHostGui.Templates.Dest_Templates;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.ONU_Templates;
-using Ixnedex.Host.Messages.Driver;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils;
@@ -141,7 +140,7 @@ namespace PcHostGui.Templates
         public static bool IsProductIdSupported(OltProductIDs productIdMask, UInt16 productId)
         {
             // The Sc1 mask accepts every product ID.
-            if (productIdMask == OltProductIDs.Sc1)
+            if (productIdMask == OltProductIDs.All)
             {
                 return true;
             }
@@ -153,8 +152,8 @@ namespace PcHostGui.Templates
             // The Sc2 mask accepts every product except those matching BaseBE; other masks go
             // through ProductIDs.Is.
             if (
-                (productIdMask == OnuProductIDs.Sc2)
-                &&(!ProductIDs.Is(productId, OnuProductIDs.BaseBE))
+                (productIdMask == OnuProductIDs.All)
+                &&(!ProductIDs.Is(productId, OnuProductIDs.None))
                )
             {
                 return true;
@@ -460,16 +459,16 @@ namespace PcHostGui.Templates
             StringBuilder sb = new StringBuilder();
             switch (localState)
             {
-                case MulticastGroupJoinState.STATEFUL:
+                case MulticastGroupJoinState.Normal:
                     sb.Append("Normal");
                     break;
-                case MulticastGroupJoinState.PINNED:
+                case MulticastGroupJoinState.Pinned:
                     sb.Append("Pinned");
                     break;
-                case MulticastGroupJoinState.FAST_LEAVE:
+                case MulticastGroupJoinState.Stateless:
                     sb.Append("Stateless");
                     break;
-                case MulticastGroupJoinState.AUTO_RESPONSE_OFF:
+                case MulticastGroupJoinState.NoChange:
                     break;
                 default:
                     // The code shown is the state with the remote bits removed.
@@ -479,12 +478,12 @@ namespace PcHostGui.Templates
 
             switch (remoteState)
             {
-                case MulticastGroupJoinState.REMOTE:
+                case MulticastGroupJoinState.RemoteDoNotSendReport:
                     if (sb.Length > 0)
                         sb.Append(" ");
                     sb.Append("[Remote]");
                     break;
-                case MulticastGroupJoinState.REMOTE_REPORTING:
+                case MulticastGroupJoinState.RemoteSendReport:
                     if (sb.Length > 0)
                         sb.Append(" ");
                     sb.Append("[Remote/Report]");
@@ -501,13 +500,13 @@ namespace PcHostGui.Templates
             StringBuilder sb = new StringBuilder();
             switch (localState)
             {
-                case MulticastGroupLeaveState.NO_LEAVE:
+                case MulticastGroupLeaveState.DoNotGenerateLeave:
                     sb.Append("Do Not Generate Leave");
                     break;
-                case MulticastGroupLeaveState.LEAVE:
+                case MulticastGroupLeaveState.GenerateLeave:
                     sb.Append("Generate Leave");
                     break;
-                case MulticastGroupLeaveState.AUTO_RESPONSE_OFF:
+                case MulticastGroupLeaveState.NoChange:
                     break;
                 default:
                     // The code shown is the full value, including any remote bits.
@@ -517,12 +516,12 @@ namespace PcHostGui.Templates
 
             switch (remoteState)
             {
-                case MulticastGroupLeaveState.REMOTE:
+                case MulticastGroupLeaveState.RemoteDoNotGenerate:
                     if (sb.Length > 0)
                         sb.Append(" ");
                     sb.Append("[Remote]");
                     break;
-                case MulticastGroupLeaveState.REMOTE_REPORTING:
+                case MulticastGroupLeaveState.RemoteGenerate:
                     if (sb.Length > 0)
                         sb.Append(" ");
                     sb.Append("[Remote/Report]");

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Ixnedex.Utils.Internal;
 using SharedControls.FirmwareUpgrade;
 using Utilities;
@@ -81,6 +82,50 @@ namespace SharedControls.Tests
             Assert.Equal(new[] { "V0102" }, versions.Select(v => v.Name));
             Assert.Equal("olt_3721_APP.tkf", versions[0].GetProduct(0x3721).GetDefaultFile().Name);
             Assert.Null(versions[0].GetProduct(0x3713).GetDefaultFile());
+        }
+
+        [Fact]
+        public void UpgradesTheOltOfTheStandInWithTheChosenFile()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                var olt = new NetworkMapOlt { Mac = new MacAddress("0200-0000-0100"), ProductID = 0x3723, LoadInfo = new NetworkMapLoadInfo() };
+                var data = new FirmwareUpgradeData { NetworkMap = new HostNetworkMap(standIn.Comm, olt) };
+                string file = Path.Combine(NewTempDir(), "olt.tkf");
+                data.SetFirmwareFile(0x3723, MakeTkf(file, 0x3723, TkfLoadType.App, 0x1234));
+                using (var done = new ManualResetEvent(false))
+                {
+                    data.UpgradeComplete += (s, e) => done.Set();
+                    data.StartUpgrade();
+                    Assert.True(done.WaitOne(60000));
+                }
+
+                Assert.False(data.IsUpgrading);
+                var status = data.GetAllDeviceStatus().GetStatus(olt);
+                Assert.Equal(FirmwareUpgradeData.DeviceStatusProcess.UpgradeSucceeded, status.Process);
+                Assert.Equal("Upgrade Successful", status.StatusString);
+            }
+        }
+
+        [Fact]
+        public void ControlListsTheNetworkDevicesWithTheirStatus()
+        {
+            NetworkMapOlt olt;
+            NetworkMapOnu onu;
+            using (var form = new System.Windows.Forms.Form())
+            using (var ctrl = new FirmwareUpgradeControl { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                form.Controls.Add(ctrl);
+                form.Show();
+                ctrl.NetworkMap = MakeNetwork(out olt, out onu);
+
+                var grid = ControlsTests.AllControls(ctrl).OfType<SourceGrid.Grid>().First(g => g.ColumnsCount == 5);
+                // A header row, then the OLT and its ONU (the EPON has no row of its own).
+                Assert.Equal(3, grid.RowsCount);
+                Assert.Same(olt, grid.Rows[1].Tag);
+                Assert.Same(onu, grid.Rows[2].Tag);
+                Assert.Equal("No Firmware Selected -- Will Not Upgrade", new SourceGrid.CellContext(grid, new SourceGrid.Position(2, 4), grid[2, 4]).Value);
+            }
         }
     }
 }

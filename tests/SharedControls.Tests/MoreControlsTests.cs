@@ -158,5 +158,19 @@ namespace SharedControls.Tests
                 Assert.Equal(0, changes);
             }
         }
+
+        [Fact]
+        public void HelpButtonKeepsItsIconSizeAndLocalizesTitleAndText()
+        {
+            using (var help = new HelpButton { HelpText = "Sets the rate." })
+            {
+                help.Size = new Size(50, 40);
+                Assert.Equal(new Size(16, 16), help.Size);
+                ((ILocalizable)help).LocalizableValues = new[] { "Hilfe", "Setzt die Rate." };
+                Assert.Equal("Setzt die Rate.", help.HelpText);
+                Assert.Equal(new[] { "Hilfe", "Setzt die Rate." }, help.LocalizableValues);
+                Assert.Throws<ArgumentNullException>(() => help.HelpText = null);
+            }
+        }
     }
 }

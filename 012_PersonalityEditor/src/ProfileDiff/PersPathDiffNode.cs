@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Collections;
 using Utilities;
 
 namespace PersonalityEditor.ProfileDiff

@@ -159,7 +159,10 @@ namespace SharedControls.TkMessageEditor
         {
             get
             {
+                // Field names are lower camel case ("keyExchangeTimeout" shows as "Key Exchange Timeout").
                 string name = util.SpaceOnCapsAndCapAcros(Field.Name);
+                if (name.Length > 0)
+                    name = char.ToUpperInvariant(name[0]) + name.Substring(1);
                 if (ListIndex >= 0)
                     name += " [" + ListIndex + "]";
                 return name;

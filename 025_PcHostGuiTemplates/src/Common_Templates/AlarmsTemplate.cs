@@ -4,16 +4,15 @@ using Utilities.ExtensibleObject;
 
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
-using PcHostGui.Templates.ONU_Templates.Examples;
 
 namespace PcHostGui.Templates.Common_Templates
 {
     /// <summary>
     /// One template is registered for ONUs, OLT links and the OLT.
     /// </summary>
-    [OnuSettings("Alarms", OltProductIDs.D700_V1, OnuProductIDs.OnuX711_v1)]
-    [OltLinkSettings("Alarms", OltProductIDs.D700_V1)]
-    [OltSettings("Alarms", OltProductIDs.D700_V1)]
+    [OnuSettings("Alarms", OltProductIDs.All, OnuProductIDs.All)]
+    [OltLinkSettings("Alarms", OltProductIDs.All)]
+    [OltSettings("Alarms", OltProductIDs.All)]
     public class AlarmsTemplate : DeviceTemplate
     {
         public AlarmsTemplate()
@@ -26,7 +25,7 @@ namespace PcHostGui.Templates.Common_Templates
         /// </summary>
         public override FirstClassDeviceTemplate FirstClassDevice
         {
-            get { return Parent.FirstClassDevice; }
+            get { return ((DeviceTemplate)Parent).FirstClassDevice; }
         }
     }
 }

@@ -1,10 +1,7 @@
 using System;
 
-using PcHostGui.Settings.Common;
-using PcHostGui.Settings.Links;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
-using Utilities.Hosts;
 using Utilities;
 using PcHostGui.Templates.Link_Templates;
 
@@ -28,7 +25,7 @@ namespace PcHostGui.Templates.Common_Templates
         public override FirstClassDeviceTemplate FirstClassDevice
         {
             // Delegates to the parent, so a parent must be set before any device access.
-            get { return Parent.FirstClassDevice; }
+            get { return ((DeviceTemplate)Parent).FirstClassDevice; }
         }
 
         /// <summary>
@@ -78,7 +75,7 @@ namespace PcHostGui.Templates.Common_Templates
                 // Fields change only after a successful read, so a failed revert keeps the local
                 // values.
                 TimeoutValue = resultLink.Response.KeyExchangeTimeout;
-                Mode = resultLink.Response.Mode;
+                Mode = (PcHostGui.Templates.EncryptionMode)resultLink.Response.Mode;
                 return true;
             }
             var getRequest = new GetEncryptionModeDefaultRequest();
@@ -87,7 +84,7 @@ namespace PcHostGui.Templates.Common_Templates
             if (!result.IsSuccess)
                 return false;
             TimeoutValue = result.Response.KeyExchangeTimeout;
-            Mode = result.Response.Mode;
+            Mode = (PcHostGui.Templates.EncryptionMode)result.Response.Mode;
             return true;
         }
     }

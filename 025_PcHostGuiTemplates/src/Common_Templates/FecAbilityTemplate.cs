@@ -2,7 +2,6 @@ using Ixnedex.Host.Messages;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
-using Ixnedex.Host.Messages.Tip.Enums;
 
 
 namespace PcHostGui.Templates.Common_Templates
@@ -13,9 +12,9 @@ namespace PcHostGui.Templates.Common_Templates
     /// Both capability flags start false, so a failed revert leaves the device reported as
     /// supporting no FEC in either direction.
     /// </summary>
-    [OltLinkSettings("FEC Ability", Ixnedex.Utils.Internal.OltProductIDs.Tides70)]
-    [OnuSettings("FEC Ability", Ixnedex.Utils.Internal.OltProductIDs.Tides70, 
-        Ixnedex.Utils.Internal.OnuProductIDs.Tiburon, VendorOamTypes.TekTelbezo)]
+    [OltLinkSettings("FEC Ability", Ixnedex.Utils.Internal.OltProductIDs.All)]
+    [OnuSettings("FEC Ability", Ixnedex.Utils.Internal.OltProductIDs.All, 
+        Ixnedex.Utils.Internal.OnuProductIDs.All, VendorOamTypes.TekTelbezo)]
     public class FecAbilityTemplate : DeviceTemplate
     {
         #region Getters/Setters

@@ -1,13 +1,14 @@
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.Common_Templates
 {
     /// <summary>
     /// Read-only FEC status of the device; no apply step is overridden here.
     /// </summary>
-    [OnuSettings("FEC Audit", OltProductIDs.Gm, OnuProductIDs.Bella, VendorOamTypes.TekTelbezo)]
-    [OltLinkSettings("FEC Audit", OltProductIDs.Gm)]
+    [OnuSettings("FEC Audit", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.TekTelbezo)]
+    [OltLinkSettings("FEC Audit", OltProductIDs.All)]
     public class FecAuditTemplate : DeviceTemplate
     {
         #region Properties

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using OltCommunicationLib;
 using PcHostGui.Templates.OLT_Templates;
-using Ixnedex.Host.Messages.Internal;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;

@@ -44,7 +44,7 @@ namespace PcHostGui.Templates.Common_Templates
         public bool IsGigabit { get { return ProductIDs.Is(ProductCode, OnuProductIDs.Gigiabit); } }
         public bool Is3713Plus { get { return ProductIDs.Is(ProductCode, OnuProductIDs._3713Plus); } }
         public bool Is3714Family { get { return ProductIDs.Is(ProductCode, OnuProductIDs._3713_37143Plus); } }
-        public bool IsTenGig { get { return ProductIDs.Is(ProductCode, OnuProductIDs.TenGigabit); } }
+        public bool IsTenGig { get { return ProductIDs.Is(ProductCode, OnuProductIDs.TenGig); } }
         
 
         // 703 ONU limits
@@ -76,7 +76,7 @@ namespace PcHostGui.Templates.Common_Templates
         public VendorOamTypes GetVendorOamSupported()
         {
             VendorOamTypes types = 0;
-            if (SupportsOamTek) types |= VendorOamTypes.Tek;
+            if (SupportsOamTek) types |= VendorOamTypes.Ixnedex;
             if (TemplateSettings.ForceTelbezoModeOnu || SupportsOamTelbezo) types |= VendorOamTypes.Telbezo;
             if (TemplateSettings.ForceKtModeOnu || SupportsOamKT) types |= VendorOamTypes.Kt;
             if (TemplateSettings.ForceVelbenexModeOnu || SupportsOamVelbenex) types |= VendorOamTypes.Velbenex;
@@ -116,7 +116,7 @@ namespace PcHostGui.Templates.Common_Templates
         {
             if (UpstreamSpeeds != null)
             {
-                var candidateSpeeds = new[] { EponSpeeds.Speed10G, EponSpeeds.Speed2_5G, EponSpeeds.Speed1G };
+                var candidateSpeeds = new[] { EponSpeeds.TenG, EponSpeeds.TwoG, EponSpeeds.OneG };
                 foreach (var speed in candidateSpeeds)
                 {
                     if ((UpstreamSpeeds.Value & speed) != 0)
@@ -125,7 +125,7 @@ namespace PcHostGui.Templates.Common_Templates
                     }
                 }
             }
-            return EponSpeeds.Speed1G;
+            return EponSpeeds.OneG;
         }
 
         public MacAddress BaseMac { get; set; }
@@ -384,7 +384,7 @@ namespace PcHostGui.Templates.Common_Templates
             if (tlvData is TelbezoTlvData21)
             {
                 var a21 = (TelbezoTlvData21)tlvData;
-                var eii = a21.Caps.Interfaces.FirstOrDefault(e => e.Type == Telbezo21OnuInterfaceType.Ethernet);
+                var eii = a21.Caps.Interfaces.FirstOrDefault(e => e.Type == Telbezo21OnuInterfaceType.GE);
                 // Adds 1 for the EPON port. If there is no Ethernet interface entry, the total is
                 // 1.
                 TotalNumPorts = (ushort)(1 + ((eii != null) ? eii.NumPorts : 0));
@@ -507,7 +507,7 @@ namespace PcHostGui.Templates.Common_Templates
                     return "Ixnedex";
                 case OnuVendorTypes.Interop:
                     return "Interop";
-                case OnuVendorTypes.Kt:
+                case OnuVendorTypes.KTExtInterop:
                     return "KT Extended Interop";
                 case OnuVendorTypes.Velbenex:
                     return "Velbenex";
@@ -547,11 +547,11 @@ namespace PcHostGui.Templates.Common_Templates
         {
             switch (flags)
             {
-                case EponSpeeds.Speed1G:
+                case EponSpeeds.OneG:
                     return "1G";
-                case EponSpeeds.Speed2_5G:
+                case EponSpeeds.TwoG:
                     return "2G";
-                case EponSpeeds.Speed10G:
+                case EponSpeeds.TenG:
                     return "10G";
                 default:
                     return String.Format("Unknown (0x{0:X})", (byte)flags);

@@ -7,12 +7,13 @@ using Utilities.ExtensibleObject;
 using Utilities;
 using System.Windows.Forms;
 using OltCommunicationLib;
+using Ixnedex.Utils.Internal;
 using Oui = Utilities.Oui;
 
 namespace PcHostGui.Templates.Common_Templates
 {
     [OltSettings("OAM Extension Sets", OltProductIDs.All)]
-    [OltLinkSettings("OAM Extension Sets")]
+    [OltLinkSettings("OAM Extension Sets", OltProductIDs.All)]
     public class OamExtensionSetsTemplate : DeviceTemplate
     {
         public List<Set> Sets { get; set; }
@@ -137,13 +138,13 @@ namespace PcHostGui.Templates.Common_Templates
             switch (type)
             {
                 case VendorOamTypes.Ixnedex:
-                    return OamExtensionSetType.PrivaToExtSetType;
+                    return OamExtensionSetType.Ixnedex;
                 case VendorOamTypes.Telbezo:
-                    return OamExtensionSetType.TelbezoEponOamExtSetType;
+                    return OamExtensionSetType.Telbezo;
                 case VendorOamTypes.Kt:
-                    return OamExtensionSetType.KtOamExtSetType;
+                    return OamExtensionSetType.Kt;
                 case VendorOamTypes.Velbenex:
-                    return OamExtensionSetType.VelbenexOamExtSetType;
+                    return OamExtensionSetType.Velbenex;
                 default:
                     return null; //Not a valid type
             }
@@ -153,13 +154,13 @@ namespace PcHostGui.Templates.Common_Templates
         {
             switch (type)
             {
-                case OamExtensionSetType.PrivaToExtSetType:
+                case OamExtensionSetType.Ixnedex:
                     return VendorOamTypes.Ixnedex;
-                case OamExtensionSetType.TelbezoEponOamExtSetType:
+                case OamExtensionSetType.Telbezo:
                     return VendorOamTypes.Telbezo;
-                case OamExtensionSetType.KtOamExtSetType:
+                case OamExtensionSetType.Kt:
                     return VendorOamTypes.Kt;
-                case OamExtensionSetType.VelbenexOamExtSetType:
+                case OamExtensionSetType.Velbenex:
                     return VendorOamTypes.Velbenex;
                 default:
                     return null; //Not a valid type

@@ -138,7 +138,7 @@ namespace PcHostGui.Templates.Common_Templates
             {
                 // The copy action stores an operand and a source field instead of an operand and
                 // value pair, so it uses separate fields.
-                ret.Param.Operand = (OltFieldOperand)((OltRuleActionCopyOutputField)action).Operand;
+                ret.Param.Operand = (OltRuleFieldOperand)((OltRuleActionCopyOutputField)action).Operand;
                 ret.Param.OltField = (OltFieldSelect)((OltRuleActionCopyOutputField)action).Source;
             }
             else if (action is OltRuleActionSetOutputField)
@@ -229,7 +229,7 @@ namespace PcHostGui.Templates.Common_Templates
                 case OltRuleCmd.CopyOutputField:
                     // Each enum is cast to uint and then to byte before the message enum, so only
                     // the low byte of each value is carried across.
-                    return new OltRuleActionCopyOutputField((OltRuleFieldOperand)(byte)(uint)Param.Operand,
+                    return new OltRuleActionCopyOutputField((Ixnedex.Host.Messages.Tip.Structures.OltRuleFieldOperand)(byte)(uint)Param.Operand,
                                                             (Ixnedex.Host.Messages.Tip.Structures.OltFieldSelect)(byte)(uint)Param.OltField, 0);
 
                 case OltRuleCmd.SetOutputField:

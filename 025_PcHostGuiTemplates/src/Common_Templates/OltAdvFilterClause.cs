@@ -60,7 +60,7 @@ namespace PcHostGui.Templates.Common_Templates
             // same numeric values.
             return new OltAdvFilterClause()
             {
-                FieldSelect = clause.FieldSelect,
+                FieldSelect = (PcHostGui.Templates.OltFieldSelect)clause.FieldSelect,
                 LeftMask = clause.LeftMask,
                 RightMask = clause.RightMask,
                 MatchValue = clause.LookupValue,

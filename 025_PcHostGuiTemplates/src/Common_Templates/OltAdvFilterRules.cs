@@ -186,7 +186,7 @@ namespace PcHostGui.Templates.Common_Templates
 		/// </summary>
 		internal void SetOperandAndValue(OltRuleFieldOperandValue val)
 		{
-			Operand = val.Operand;
+			Operand = (PcHostGui.Templates.OltRuleFieldOperand)val.Operand;
 			if (val is OltRuleFieldOperandValueVlan0Tpid) OperandValue = ((OltRuleFieldOperandValueVlan0Tpid)val).Tpid;
 			else if (val is OltRuleFieldOperandValueVlan0Cos) OperandValue = ((OltRuleFieldOperandValueVlan0Cos)val).Cos;
 			else if (val is OltRuleFieldOperandValueVlan0Vid) OperandValue = ((OltRuleFieldOperandValueVlan0Vid)val).Vid;

@@ -131,7 +131,7 @@ namespace PcHostGui.Templates.Common_Templates
 			req.Target = GetTaggedLabel().ToTaggedLabel(FirstClassDevice.Olt.Context);
 			// The current flags go out with every add request, so a flag change rides along with
 			// rule changes.
-			req.Param.Flags = Flags;
+			req.Param.Flags = (Ixnedex.Host.Messages.Tip.Structures.OltGlobalRulesFlags)Flags;
 			req.Param.Rules.AddRange(rules.ConvertAll(r => r.ToMsgRule()));
 			return req.TrySend(Comm.Comm).IsSuccess;
 		}
@@ -145,7 +145,7 @@ namespace PcHostGui.Templates.Common_Templates
 			// Convert the rules
 			DeleteOltPortLinkRulesRequest req = new DeleteOltPortLinkRulesRequest();
 			req.Target = GetTaggedLabel().ToTaggedLabel(FirstClassDevice.Olt.Context);
-			req.Param.Flags = Flags;
+			req.Param.Flags = (Ixnedex.Host.Messages.Tip.Structures.OltGlobalRulesFlags)Flags;
 			req.Param.Rules.AddRange(rules.ConvertAll(r => r.ToMsgRule()));
 
 			return req.TrySend(Comm.Comm).IsSuccess;
@@ -173,7 +173,7 @@ namespace PcHostGui.Templates.Common_Templates
 			// The parent's plain label is used here rather than GetTaggedLabel, so link parents
 			// send their non-OLT-based label.
 			req.Target = ((IHasTaggedLabel)Parent).Label.ToTaggedLabel(FirstClassDevice.Olt.Context);
-			req.Param.Flags = Flags;
+			req.Param.Flags = (Ixnedex.Host.Messages.Tip.Structures.OltGlobalRulesFlags)Flags;
 
 			// don't touch the rules
 			return req.TrySend(Comm.Comm).IsSuccess;

@@ -69,7 +69,7 @@ namespace PcHostGui.Templates.Common_Templates
 		public PortConfigTemplate() : base() {
             Enabled = false;
 			LinkUp = false;
-			Speed = PortSpeed.SpeedNoLink;
+			Speed = PortSpeed.TenMbps;
 			Duplex = PortDuplex.Half;
 			FlowControlEnabled = false;
 			DiscardFramesWithLengthErrors = false;
@@ -126,7 +126,7 @@ namespace PcHostGui.Templates.Common_Templates
 			oRequest.FlowControl = FlowControlEnabled;
 			oRequest.Autonegotiate = AutoNegotiationEnabled;
 			oRequest.LengthErrorDiscard = DiscardFramesWithLengthErrors;
-			oRequest.MdiMode = MdiMode;
+			oRequest.MdiMode = (Ixnedex.Host.Messages.Tip.Structures.MdiMode)MdiMode;
 			// Goes through byte so the template enum converts to the message enum by numeric
 			// value, not by name.
 			oRequest.FecUp = (FecMode)(byte)UpstreamFecMode;
@@ -156,10 +156,10 @@ namespace PcHostGui.Templates.Common_Templates
 			DiscardFramesWithLengthErrors = oSend.Response.LengthErrorDiscard;
 			Enabled = oSend.Response.Enabled;
 			LinkUp = oSend.Response.Linked;
-			MdiMode = oSend.Response.MdiMode;
-			UpstreamFecMode = oSend.Response.FecUp;
-			DownstreamFecMode = oSend.Response.FecDown;
-			RamanMitigationMode = oSend.Response.RamanMitigation;
+			MdiMode = (PcHostGui.Templates.Common_Templates.PortConfigTemplate.PortMdiMode)oSend.Response.MdiMode;
+			UpstreamFecMode = (PcHostGui.Templates.Common_Templates.PortConfigTemplate.PortFecMode)oSend.Response.FecUp;
+			DownstreamFecMode = (PcHostGui.Templates.Common_Templates.PortConfigTemplate.PortFecMode)oSend.Response.FecDown;
+			RamanMitigationMode = (PcHostGui.Templates.Common_Templates.PortConfigTemplate.PortRamanMitigationMode)oSend.Response.RamanMitigation;
 			// When the response does not carry the filtering field, the value reads back as false.
 			ExtraPacketFiltering = oSend.Response.HasExtraPacketFiltering ? oSend.Response.ExtraPacketFiltering : false;
             return true;

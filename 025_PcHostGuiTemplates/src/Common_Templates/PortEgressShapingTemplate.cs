@@ -1,13 +1,10 @@
+using Ixnedex.Utils.Internal;
 namespace PcHostGui.Templates.Common_Templates
 {
   using System.Collections.Generic;
   using System.Linq;
   using PcHostGui.Templates.ONU_Templates;
   using Ixnedex.Host.Messages.Tip;
-  using Ixnedex.Host.Messages.Tip.Olt;
-  using Ixnedex.Host.Messages.Tip.Olt.Enhanced;
-  using Ixnedex.Host.Messages.Tip.Onu;
-  using Ixnedex.Host.Messages.Tip.Onu.Enhanced;
   using Ixnedex.Host.Messages.Tip.Structures;
   using Utilities;
   using Utilities.ExtensibleObject;
@@ -89,7 +86,7 @@ namespace PcHostGui.Templates.Common_Templates
       request.Target = ((IHasTaggedLabel)Parent).Label.ToTaggedLabel(FirstClassDevice.Olt.Context);
       // The cast through byte keeps only the low eight bits of TypesToControl.
       request.Param.TrafficTypes = (OnuTrafficType)(byte)TypesToControl;
-      request.Param.RateUnits = RateUnits;
+      request.Param.RateUnits = (Ixnedex.Host.Messages.Tip.Structures.OnuRateUnits)RateUnits;
       // Shapers are sent in list order; BurstSize is never copied into the message, so it is not
       // written to the device.
       foreach (Shaper shaper in Shapers)
@@ -97,7 +94,7 @@ namespace PcHostGui.Templates.Common_Templates
         OnuEgressShaper msgShaper = new OnuEgressShaper();
         msgShaper.QueueBmp = shaper.QueueBitmap;
         msgShaper.MaxRate = shaper.MaxRate;
-        msgShaper.SchedAlgorithm = shaper.SchedulingAlgorithm;
+        msgShaper.SchedAlgorithm = (Ixnedex.Host.Messages.Tip.Structures.OnuSchedAlgorithm)shaper.SchedulingAlgorithm;
         msgShaper.Weights.AddRange(shaper.Weights);
         request.Param.Shapers.Add(msgShaper);
       }
@@ -115,14 +112,14 @@ namespace PcHostGui.Templates.Common_Templates
       // Every field is replaced from the device reply, and the shaper list is cleared first so
       // entries left over from earlier edits do not survive.
       TypesToControl = (TrafficToControlTypes)result.Response.Param.TrafficTypes;
-      RateUnits = result.Response.Param.RateUnits;
+      RateUnits = (PcHostGui.Templates.Common_Templates.PortShapingRateUnits)result.Response.Param.RateUnits;
       Shapers.Clear();
       foreach (OnuEgressShaper msgShaper in result.Response.Param.Shapers)
       {
         Shaper shaper = new Shaper();
         shaper.QueueBitmap = msgShaper.QueueBmp;
         shaper.MaxRate = msgShaper.MaxRate;
-        shaper.SchedulingAlgorithm = msgShaper.SchedAlgorithm;
+        shaper.SchedulingAlgorithm = (PcHostGui.Templates.Common_Templates.SchedulingAlgorithms)msgShaper.SchedAlgorithm;
         // Builds a new list so later edits to the template do not change the reply's weights.
         shaper.Weights = new List<byte>(msgShaper.Weights);
         Shapers.Add(shaper);

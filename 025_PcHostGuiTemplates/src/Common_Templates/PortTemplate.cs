@@ -4,7 +4,6 @@ namespace PcHostGui.Templates.Common_Templates
   using System.Collections.Generic;
   using PcHostGui.Templates.ONU_Templates;
   using Ixnedex.Host.Messages.Tip;
-  using Ixnedex.Host.Messages.Tip.Olt.Enhanced;
   using Ixnedex.Host.Messages.Tip.Structures;
   using Ixnedex.Utils.Internal;
   using Utilities;
@@ -80,7 +79,7 @@ namespace PcHostGui.Templates.Common_Templates
     {
       get;
     }
-    public abstract TaggedLabel Label
+    public abstract PcHostGui.Templates.TaggedLabel Label
     {
       get;
     }

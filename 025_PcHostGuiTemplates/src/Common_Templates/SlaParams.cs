@@ -123,7 +123,7 @@ namespace PcHostGui.Templates.Common_Templates
 
         public bool ApplyToLink(OltConnection conn, MacAddress target)
         {
-            NonOamSendResult result;
+            OltCommunicationLib.SendMessageResponse result;
 
             SetLinkSlaRequest link = new SetLinkSlaRequest();
 
@@ -152,7 +152,7 @@ namespace PcHostGui.Templates.Common_Templates
                     break;
             }
 
-            link.Dba.DbaOptions = ForceReport ? Ixnedex.Host.Messages.Tip.Structures.SlaDbaOptions.dbaa_ForceReport : Ixnedex.Host.Messages.Tip.Structures.SlaDbaOptions.dbaoe_NoOptions;
+            link.Dba.DbaOptions = ForceReport ? Ixnedex.Host.Messages.Tip.Structures.SlaDbaOptions.ForceReport : Ixnedex.Host.Messages.Tip.Structures.SlaDbaOptions.None;
 
             // Dynamic mode sends zero TDM rate and grant length, which RevertFromLink reads back
             // as TDM off.
@@ -202,7 +202,7 @@ namespace PcHostGui.Templates.Common_Templates
 
             Min = SlaShaper.FromMinMsgStruct(result.Response.Param.Min);
             Max = SlaShaper.FromMaxMsgStruct(result.Response.Param.Max, Min.Enabled ? Min.Bandwidth : 0);
-            ForceReport = (byte)(result.Response.Dba.DbaOptions & Ixnedex.Host.Messages.Tip.Structures.SlaDbaOptions.dbaa_ForceReport) != 0;
+            ForceReport = (byte)(result.Response.Dba.DbaOptions & Ixnedex.Host.Messages.Tip.Structures.SlaDbaOptions.ForceReport) != 0;
             PollingPriLevel = result.Response.Dba.PollingLevel;
             TdmRate = result.Response.Dba.TdmRate;
             TdmGrantLength = result.Response.Dba.TdmGrantLength;
@@ -235,7 +235,7 @@ namespace PcHostGui.Templates.Common_Templates
 
         public static bool DeleteLink(OltConnection conn, MacAddress target)
         {
-            NonOamSendResult result = new DeleteLinkSlaRequest(target).TrySend(conn.Comm);
+            OltCommunicationLib.SendMessageResponse result = new DeleteLinkSlaRequest(target).TrySend(conn.Comm);
             return result.IsSuccess;
         }
 

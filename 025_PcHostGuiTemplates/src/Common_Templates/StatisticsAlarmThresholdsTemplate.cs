@@ -59,7 +59,7 @@ namespace PcHostGui.Templates.Common_Templates
             public OltGpioPurpose? GpioPurpose { get; set; }
         }
 
-        [OltPortSettings("Stats Alarm Thresholds", OltProductIDs.Tk3713, DevicePortTypes.All)]
+        [OltPortSettings("Stats Alarm Thresholds", OltProductIDs.All, DevicePortTypes.All)]
         public class OltPort : StatisticsAlarmThresholdsTemplate
         {
             public override TaggedLabel Label 
@@ -73,7 +73,7 @@ namespace PcHostGui.Templates.Common_Templates
             }
         }
 
-        [OnuPortSettings("Stats Alarm Thresholds", OltProductIDs.Tk3713, OnuProductIDs.AllOnus,
+        [OnuPortSettings("Stats Alarm Thresholds", OltProductIDs.All, OnuProductIDs.AllOnus,
             DevicePortTypes.All, VendorOamTypes.Ixnedex)]
         public class OnuPort : StatisticsAlarmThresholdsTemplate
         {
@@ -86,7 +86,7 @@ namespace PcHostGui.Templates.Common_Templates
             }
         }
 
-        [OltLinkSettings("OLT Stats Alarm Thresholds", OltProductIDs.Tk3713)]
+        [OltLinkSettings("OLT Stats Alarm Thresholds", OltProductIDs.All)]
         public class OltLink : StatisticsAlarmThresholdsTemplate
         {
             public override TaggedLabel Label
@@ -98,7 +98,7 @@ namespace PcHostGui.Templates.Common_Templates
             }
         }
 
-        [OnuLinkSettings("ONU Stats Alarm Thresholds", OltProductIDs.Tk3713, OnuProductIDs.AllOnus)]
+        [OnuLinkSettings("ONU Stats Alarm Thresholds", OltProductIDs.All, OnuProductIDs.AllOnus)]
         public class OnuLink : StatisticsAlarmThresholdsTemplate
         {
             public override TaggedLabel Label
@@ -266,7 +266,7 @@ namespace PcHostGui.Templates.Common_Templates
             {
                 msg.AdditionalInfo.Add(new StatisticAlarmAdditionalInfoGpio()
                 {
-                    GpioPurpose = entry.GpioPurpose.Value,
+                    GpioPurpose = (Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)entry.GpioPurpose.Value,
                 });
             }
 
@@ -305,7 +305,7 @@ namespace PcHostGui.Templates.Common_Templates
             // extras below are still reset.
             switch (info.AlarmType)
             {
-                case StatisticAlarmType.Disable:
+                case StatisticAlarmType.None:
                     entry.Type = Type.None;
 
                     break;
@@ -365,7 +365,7 @@ namespace PcHostGui.Templates.Common_Templates
                 }
                 else if (ext is StatisticAlarmAdditionalInfoGpio)
                 {
-                    entry.GpioPurpose = ((StatisticAlarmAdditionalInfoGpio)ext).GpioPurpose;
+                    entry.GpioPurpose = (PcHostGui.Templates.OltGpioPurpose?)((StatisticAlarmAdditionalInfoGpio)ext).GpioPurpose;
                 }
             }
 

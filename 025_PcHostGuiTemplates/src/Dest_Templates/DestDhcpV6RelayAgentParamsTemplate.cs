@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Utils.ConfigSerialization;
 using Ixnedex.Utils.Internal;
 using Utilities;
 using Utilities.ExtensibleObject;
@@ -14,7 +13,7 @@ namespace PcHostGui.Templates.Dest_Templates
     /// Settings template that reads and applies one destination's DHCPv6 relay parameters; Enabled
     /// has no field on the device and is inferred from whether parameters exist.
     /// </summary>
-    [DestSettings("DHCPv6 Relay Agent Params", OltProductIDs.Sc1)]
+    [DestSettings("DHCPv6 Relay Agent Params", OltProductIDs.All)]
     public class DestDhcpV6RelayAgentParamsTemplate:DestSettingsTemplate
     {
         /// <summary>
@@ -113,7 +112,7 @@ namespace PcHostGui.Templates.Dest_Templates
             // A received header with NOT_VALID_CASE means the destination has no relay parameters,
             // which is read as disabled rather than as a failure.
             if ((res.ReceivedHeader != null)
-                && (res.ReturnCode == OltCommunicationLib.ReturnCodes.NOT_VALID_CASE))
+                && (res.ReturnCode == OltCommunicationLib.ReturnCodes.NotApplicable))
             {
                 Enabled = false;
                 LinkAddress = Ipv6Address.Default;

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.Dest_Templates
     /// Template for one destination's static and dynamic MAC entries. The two lists hold the last
     /// values read back by RevertStatic and RevertDynamic.
     /// </summary>
-    [DestSettings("Entries",OltProductIDs.Tk3713)]
+    [DestSettings("Entries",OltProductIDs.All)]
     public class DestEntriesTemplate: DestSettingsTemplate
     {
         public List<MacAddress> StaticEntries { get; set; }

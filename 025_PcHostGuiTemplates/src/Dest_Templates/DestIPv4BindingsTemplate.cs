@@ -4,7 +4,6 @@ using System.Linq;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.Messages.Framework;
 using Ixnedex.Utils.Internal;
 using Utilities.ExtensibleObject;
 

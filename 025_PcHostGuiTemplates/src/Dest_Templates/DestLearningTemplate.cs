@@ -72,7 +72,7 @@ namespace PcHostGui.Templates.Dest_Templates
             MinLearningEntries = 0;
             // 0x40 is 64, the same maximum the constructor sets.
             MaxLearningEntries = 0x40;
-            CurOptions = DestinationLearningOptions.AllowUpstreamDhcpMacOrIp;
+            CurOptions = DestinationLearningOptions.DhcpV4Learning;
         } // SetToDefaultEnabled()
 
         public void SetToDefaultDisabled()
@@ -106,7 +106,7 @@ namespace PcHostGui.Templates.Dest_Templates
 
             // A header with GPON_NEW_OBJECT means no learning entry exists yet, which is treated
             // as disabled and counts as a successful read.
-            if ((result.ReceivedHeader != null) && (result.ReturnCode == ReturnCodes.GPON_NEW_OBJECT))
+            if ((result.ReceivedHeader != null) && (result.ReturnCode == ReturnCodes.NotApplicable))
             {
                 this.SetToDefaultDisabled();
                 return true;

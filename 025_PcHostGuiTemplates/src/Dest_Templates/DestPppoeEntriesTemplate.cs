@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using OltCommunicationLib;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Tools;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -14,7 +13,7 @@ namespace PcHostGui.Templates.Dest_Templates
     /// Template for the PPPoE session entries of one destination; a batch requires PPPoE enabled on
     /// the line terminal and applies the destination parameters first.
     /// </summary>
-    [DestSettings("PPPoE Entries", OltProductIDs.NosDefault)]
+    [DestSettings("PPPoE Entries", OltProductIDs.All)]
     public class DestPppoeEntriesTemplate : DestSettingsTemplate
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace PcHostGui.Templates.Dest_Templates
     /// Template for the per-destination tag bytes; batching requires PPPoE to be enabled on the
     /// OLT.
     /// </summary>
-    [DestSettings("PPPoE Plus", OltProductIDs.ProductIDIangSan1G | OltProductIDs.ProductIDIangSan10G | OltProductIDs.ProductIDGibraltar)]
+    [DestSettings("PPPoE Plus", OltProductIDs.OneGig | OltProductIDs.TenGig | OltProductIDs.All)]
     public class DestPppoePlusTemplate : DestSettingsTemplate
     {
         /// <summary>

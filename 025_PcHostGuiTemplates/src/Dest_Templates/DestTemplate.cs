@@ -8,11 +8,9 @@ using Ixnedex.Utils.Internal;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 using Utilities;
-using Utilities.PropertyGridControl;
 using Utilities.ExtensibleObject;
 using OltCommunicationLib;
 
-using PcHostGui.Controls;
 
 namespace PcHostGui.Templates.Dest_Templates
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PcHostGui.Templates;
 using OltCommunicationLib;
-using OltCommunicationLib.IpcConnection;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -11,12 +10,12 @@ using Utilities.ExtensibleObject;
 namespace PcHostGui.Templates.Domain_Templates
 {
     [DomainSettings("IGMP Frame Copy",
-        OltProductIDs.Bcm96335_Olt2G |
-        OltProductIDs.Bcm96348_Olt2Gv2 |
-        OltProductIDs.Bcm96358_Olt2GNonBlocking |
-        OltProductIDs.Bcm3590_Olt2GPlus |
-        OltProductIDs.Bcm6334_Olt1G |
-        OltProductIDs.Bcm6362_Olt1G)]
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGigPlus |
+        OltProductIDs.OneGig |
+        OltProductIDs.OneGig)]
     public class DomainIgmpFrameCopyTemplate : DomainSettingsTemplate
     {
         /// <summary>
@@ -49,8 +48,8 @@ namespace PcHostGui.Templates.Domain_Templates
             {
                 return new OltIgmpFwdConPerDir()
                 {
-                    Down = Downstream,
-                    Up = Upstream
+                    Down = (Ixnedex.Host.Messages.Tip.Structures.OltIgmpFrmOpt)Downstream,
+                    Up = (Ixnedex.Host.Messages.Tip.Structures.OltIgmpFrmOpt)Upstream
                 };
             }
 
@@ -62,8 +61,8 @@ namespace PcHostGui.Templates.Domain_Templates
             {
                 return new ForwardingCtrlStruct()
                 {
-                    Downstream = msgStruct.Down,
-                    Upstream = msgStruct.Up
+                    Downstream = (PcHostGui.Templates.Domain_Templates.DomainIgmpFrameCopyTemplate.ForwardingInfos)msgStruct.Down,
+                    Upstream = (PcHostGui.Templates.Domain_Templates.DomainIgmpFrameCopyTemplate.ForwardingInfos)msgStruct.Up
                 };
             }
         }

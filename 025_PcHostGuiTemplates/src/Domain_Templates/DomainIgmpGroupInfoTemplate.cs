@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using Ixnedex.Host.Messages.Storage;
-using Ixnedex.Host.Messages.Structures;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using PcHostGui.Settings.Domains;
 using Ixnedex.Utils.Internal;
 using Utilities;
 using Utilities.ExtensibleObject;
-using Utilities.Hosts;
-using DomainIgmpControlMode = PcHostGui.Settings.Domains.DomainIgmpControlMode;
 
 namespace PcHostGui.Templates.Domain_Templates
 {

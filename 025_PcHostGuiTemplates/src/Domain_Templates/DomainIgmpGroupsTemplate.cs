@@ -14,7 +14,7 @@ namespace PcHostGui.Templates.Domain_Templates
     /// Template for a domain's multicast group table: the desired groups in CurrentState plus
     /// one-shot pending adds and leaves that are sent once on apply.
     /// </summary>
-    [DomainSettings("IGMP Groups", OltProductIDs.ProductIDIangSan1G | OltProductIDs.ProductIDIangSan10G | OltProductIDs.ProductIDGibraltar)]
+    [DomainSettings("IGMP Groups", OltProductIDs.OneGig | OltProductIDs.TenGig | OltProductIDs.All)]
     public class DomainIgmpGroupsTemplate : DomainSettingsTemplate
     {
         public List<GroupStateAdd> CurrentState { get; set; }
@@ -200,12 +200,12 @@ namespace PcHostGui.Templates.Domain_Templates
             MulticastGroupLeaveState state = 0;
             if (group.RemoteState != MulticastGroupJoinState.None)
             {
-                state |= MulticastGroupLeaveState.NotifyOnu;
+                state |= MulticastGroupLeaveState.RemoteGenerate;
             }
 
             IgmpOneGroupLeave leave = new IgmpOneGroupLeave(group.Value.McastLabel, state, group.Value.Queues);
             // A copy is iterated because entries are removed from leave.Queues inside the loop.
-            foreach (OltQueueLabel lbl in leave.Queues.ToList())
+            foreach (Ixnedex.Host.Messages.Tip.Structures.OltQueueLabel lbl in leave.Queues.ToList())
             {
                 // Every label is brought to queue index 0: a label whose endpoint already has an
                 // index 0 entry is dropped as a duplicate, otherwise it is rewritten to 0. For

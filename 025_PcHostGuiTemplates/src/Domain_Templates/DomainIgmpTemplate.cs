@@ -4,12 +4,11 @@ using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
 
-using PcHostGui.Controls.Domain_Controls;
 using Utilities;
 
 namespace PcHostGui.Templates.Domain_Templates
 {
-    [DomainSettings("IGMP", OltProductIDs.LionsGate2P5)]
+    [DomainSettings("IGMP", OltProductIDs.All)]
     public class DomainIgmpTemplate : DomainSettingsTemplate, ICanTearDown
     {
         #region Properties
@@ -141,7 +140,7 @@ namespace PcHostGui.Templates.Domain_Templates
         /// Per-domain proxy settings as an extensible object, converted to and from the set and get
         /// messages.
         /// </summary>
-        public class IgmpParams : ExtensibleObject.ExtensibleObject
+        public class IgmpParams : Utilities.ExtensibleObject.ExtensibleObject
         {
             #region Config
             public uint NniPortBitmap { get; set; }
@@ -186,11 +185,11 @@ namespace PcHostGui.Templates.Domain_Templates
                         case IgmpMode.IgmpV12:
                             return 0;//right values come frm msg defs
                         case IgmpMode.IgmpV3:
-                            return OltIgmpOptions.V3;
+                            return OltIgmpOptions.IgmpModeBit0;
                         case IgmpMode.IgmpV123:
-                            return OltIgmpOptions.V12;
+                            return OltIgmpOptions.IgmpModeBit1;
                         case IgmpMode.Disabled:
-                            return OltIgmpOptions.V3 | OltIgmpOptions.V12;
+                            return OltIgmpOptions.IgmpModeBit0 | OltIgmpOptions.IgmpModeBit1;
                         default:
                             throw new NotSupportedException();
                     }
@@ -199,20 +198,20 @@ namespace PcHostGui.Templates.Domain_Templates
                 {
                     // Mask off the other option bits first, so checksum and MLD flags in the same
                     // word don't fall through to the default case and throw.
-                    OltIgmpOptions onlyIgmpOptions = value & (OltIgmpOptions.V3 | OltIgmpOptions.V12);
+                    OltIgmpOptions onlyIgmpOptions = value & (OltIgmpOptions.IgmpModeBit0 | OltIgmpOptions.IgmpModeBit1);
 
                     switch (onlyIgmpOptions)
                     {
                         case 0:
                             IgmpOperationMode = IgmpMode.IgmpV12;
                             break;
-                        case OltIgmpOptions.V3:
+                        case OltIgmpOptions.IgmpModeBit0:
                             IgmpOperationMode = IgmpMode.IgmpV3;
                             break;
-                        case OltIgmpOptions.V12:
+                        case OltIgmpOptions.IgmpModeBit1:
                             IgmpOperationMode = IgmpMode.IgmpV123;
                             break;
-                        case OltIgmpOptions.V3 | OltIgmpOptions.V12:
+                        case OltIgmpOptions.IgmpModeBit0 | OltIgmpOptions.IgmpModeBit1:
                             IgmpOperationMode = IgmpMode.Disabled;
                             break;
                         default:
@@ -232,11 +231,11 @@ namespace PcHostGui.Templates.Domain_Templates
                         case MldMode.Disabled:
                             return 0x00;//right values come frm msg defs
                         case MldMode.MldV1:
-                            return OltIgmpOptions.MldV1;
+                            return OltIgmpOptions.MldModeBit0;
                         case MldMode.MldV2:
-                            return OltIgmpOptions.MldV2;
+                            return OltIgmpOptions.MldModeBit1;
                         case MldMode.MldV12:
-                            return OltIgmpOptions.MldV1 | OltIgmpOptions.MldV2;
+                            return OltIgmpOptions.MldModeBit0 | OltIgmpOptions.MldModeBit1;
                         default:
                             throw new NotSupportedException();
                     }
@@ -245,20 +244,20 @@ namespace PcHostGui.Templates.Domain_Templates
                 {
                     // Mask to just the two MLD bits, because the same option word also carries the
                     // IGMP mode and checksum flags.
-                    OltIgmpOptions onlyMldOptions = value & (OltIgmpOptions.MldV2 | OltIgmpOptions.MldV1);
+                    OltIgmpOptions onlyMldOptions = value & (OltIgmpOptions.MldModeBit1 | OltIgmpOptions.MldModeBit0);
 
                     switch (onlyMldOptions)
                     {
                         case 0:
                             MldOperationMode = MldMode.Disabled;
                             break;
-                        case OltIgmpOptions.MldV1:
+                        case OltIgmpOptions.MldModeBit0:
                             MldOperationMode = MldMode.MldV1;
                             break;
-                        case OltIgmpOptions.MldV2:
+                        case OltIgmpOptions.MldModeBit1:
                             MldOperationMode = MldMode.MldV2;
                             break;
-                        case OltIgmpOptions.MldV1 | OltIgmpOptions.MldV2:
+                        case OltIgmpOptions.MldModeBit0 | OltIgmpOptions.MldModeBit1:
                             MldOperationMode = MldMode.MldV12;
                             break;
                         default:
@@ -327,9 +326,9 @@ namespace PcHostGui.Templates.Domain_Templates
                 };
 
                 if (ValidateFrameChecksum)
-                    config.OptionBits |= OltIgmpOptions.EnableEthernetFrameChecksumValidation;
+                    config.OptionBits |= OltIgmpOptions.CheckIgmpCheckSum;
                 if (ValidateIPHdrChecksum)
-                    config.OptionBits |= OltIgmpOptions.EnableIPHeaderChecksumValidation;
+                    config.OptionBits |= OltIgmpOptions.CheckIgmpIpCheckSum;
 
                 // Both modes are ORed into one option word, so they must use disjoint bits; the
                 // setters on the read side depend on that.
@@ -365,8 +364,8 @@ namespace PcHostGui.Templates.Domain_Templates
                     IPv6SourceAddress = resp.ProxyIPv6Addr,
                 };
 
-                config.ValidateFrameChecksum = (resp.OptionBits & OltIgmpOptions.EnableEthernetFrameChecksumValidation) != 0;
-                config.ValidateIPHdrChecksum = (resp.OptionBits & OltIgmpOptions.EnableIPHeaderChecksumValidation) != 0;
+                config.ValidateFrameChecksum = (resp.OptionBits & OltIgmpOptions.CheckIgmpCheckSum) != 0;
+                config.ValidateIPHdrChecksum = (resp.OptionBits & OltIgmpOptions.CheckIgmpIpCheckSum) != 0;
                 // The whole option word is passed on purpose; each setter masks out only its own
                 // bits.
                 config.MsgIgmpOperationBitmap = resp.OptionBits;

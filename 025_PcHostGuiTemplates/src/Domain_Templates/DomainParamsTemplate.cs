@@ -5,7 +5,6 @@ using Ixnedex.Utils;
 using Ixnedex.Host;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.OltCommunication;
 using PcHostGui.Templates.OLT_Templates;
 
 namespace PcHostGui.Templates.Domain_Templates
@@ -39,7 +38,7 @@ namespace PcHostGui.Templates.Domain_Templates
 
         #region ExtensibleFields
 
-        [ExtensibleObject.ExtensibleField]
+        [Utilities.ExtensibleObject.ExtensibleField]
         public UInt16 UsageCount { get; set; }
 
         #endregion
@@ -255,7 +254,7 @@ namespace PcHostGui.Templates.Domain_Templates
 
         #region Subclass definitions
 
-        public class MulticastPath : ExtensibleObject.ExtensibleObject
+        public class MulticastPath : Utilities.ExtensibleObject.ExtensibleObject
         {
             public UInt16? PathID { get; set; }
 
@@ -268,7 +267,7 @@ namespace PcHostGui.Templates.Domain_Templates
             }
         }
 
-        public class MulticastLink : ExtensibleObject.ExtensibleObject
+        public class MulticastLink : Utilities.ExtensibleObject.ExtensibleObject
         {
             public bool AllocateMcastLink { get; set; }
             public List<MulticastPath> FloodingPaths { get; set; }

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Host.OltCommunication;
 using PcHostGui.Templates.Domain_Templates;
 using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.Messages;
-using Utilites;
 using Utilities.ExtensibleObject;
 using System.Collections;
 using Ixnedex.Utils.Internal;
@@ -15,7 +13,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.Domain_Templates
 {
-    [DomainSettings("Rules", OltProductIDs.BASIC | OltProductIDs.ENTRY | OltProductIDs.ENHANCED | OltProductIDs.ENTRY_ENHANCED | OltProductIDs.COMPACT)]
+    [DomainSettings("Rules", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
     public class DomainRulesTemplate : DomainSettingsTemplate, ICanTearDown
     {
         /// <summary>
@@ -287,7 +285,7 @@ namespace PcHostGui.Templates.Domain_Templates
         private bool DeleteAbsoluteRules(List<AbsoluteRule> absRules)
         {
             var delRulesMsg = GetDeleteRulesMessage(absRules);
-            var delRulesResult = delRulesMsg.TrySend(Comm.Comm);
+            var delRulesResult = delRulesMsg.Send(Comm.Comm);
             return delRulesResult.IsSuccess;
         }
 

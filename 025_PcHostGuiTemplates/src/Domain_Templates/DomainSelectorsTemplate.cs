@@ -14,7 +14,7 @@ namespace PcHostGui.Templates.Domain_Templates
     /// Template for a domain's selector list, applied as additions and deletions against the last
     /// list read.
     /// </summary>
-    [DomainSettings("Selectors", OltProductIDs.NosDefault)]
+    [DomainSettings("Selectors", OltProductIDs.All)]
     public class DomainSelectorsTemplate : DomainSettingsTemplate, ICanTearDown
     {
         // Provides an interface for AP to not block revert, which is in turn

@@ -1,8 +1,4 @@
-using Ixnedex.CopernicusFX;
-using Ixnedex.CopernicusFX.Sprinkler;
 
-using NetMessages_v233 = MessageFramework.NetMessages_v233;
-using Ixnedex.Host.Utils;
 
 namespace PcHostGui.Templates.Domain_Templates
 {

@@ -215,7 +215,7 @@ namespace PcHostGui.Templates.Domain_Templates
 		/// Gets the protocol object that is associated with this template (usually through the OLT object)
 		/// </summary>
 		/// <returns></returns>
-		public override OltCommunicationLib.OltConnection GetComm() { return Olt.GetComm(); }
+		public override OltConnection GetComm() { return Olt.GetComm(); }
 
 		/// <summary>
 		/// Gets whether the parent OLT is connected and the domain is live

@@ -22,5 +22,8 @@ namespace PcHostGui.Templates.Link_Templates
         , TransparentPriorityShared = 13
         , TransparentSharedWithBroadcast = 14
         , DoubleTagShared = 15
+        // Not a bridging type of the device (never read back from it): the link templates skip
+        // the per-mode settings for it.
+        , Auto = 0xFF
     }
 }

@@ -4,7 +4,6 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
 using Utilities;
 
-using PcHostGui.Templates.Link_Templates.Entry_Subtemplates;
 
 namespace PcHostGui.Templates.Link_Templates
 {

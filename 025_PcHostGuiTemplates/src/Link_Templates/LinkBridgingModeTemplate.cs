@@ -5,7 +5,6 @@ using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
 using Utilities;
-using Ixnedex.Host.Messages.Eth;
 
 namespace PcHostGui.Templates.Link_Templates
 {
@@ -161,7 +160,7 @@ namespace PcHostGui.Templates.Link_Templates
                                                     {
                                                       Link = Link.Mac,
                                                       MacTableEntryLimit = EntryLimit,
-                                                      BridgingType = BridgeMode,
+                                                      BridgingType = (OltBridgingType)BridgeMode,
                                                       DownstreamQueue = DownstreamQueue.ToMsgLabel(),
                                                       UpstreamQueue = UpstreamQueue.ToMsgLabel(),
                                                       McastQueue = MulticastQueue.ToMsgLabel()
@@ -205,7 +204,7 @@ namespace PcHostGui.Templates.Link_Templates
               setPriorityVlan.NetVid = PriVid;
             }
             setPriorityVlan.UpCos = PriCos;
-            setPriorityVlan.PriSelect = PriTosInsteadOfCos ? PriSelect.UserSetTos : PriSelect.CosEqualsPri;
+            setPriorityVlan.PriSelect = PriTosInsteadOfCos ? PriSelect.TOS : PriSelect.COS;
             setPriorityVlan.MinPri = PriMinPri;
             setPriorityVlan.MaxPri = PriMaxPri;
             setPriorityVlan.TransmitNonTos = PriTransmitNonTosFrames;
@@ -239,9 +238,9 @@ namespace PcHostGui.Templates.Link_Templates
       //Trigger up and down link SLA recalculation if there was a change to the link path.
       if (changedUpOrDown)
       {
-        Link.SlaUpLink.SetNotReverted();
-        Link.SlaUpQueue.SetNotReverted();
-        Link.SlaDownQueue.SetNotReverted();
+        Link.SlaUpLink.SetNotReverted(false);
+        Link.SlaUpQueue.SetNotReverted(false);
+        Link.SlaDownQueue.SetNotReverted(false);
         Link.Olt.Paths.GarbageCollect();
       }
 
@@ -599,7 +598,7 @@ namespace PcHostGui.Templates.Link_Templates
       }
 
       EntryLimit = getBridgingModeResult.Response.MacTableEntryLimit;
-      BridgeMode = getBridgingModeResult.Response.BridgingType;
+      BridgeMode = (BridgingMode)getBridgingModeResult.Response.BridgingType;
       DownstreamQueue = OltQueueLabel.FromMsgLabel(getBridgingModeResult.Response.DownstreamQueue);
       UpstreamQueue = OltQueueLabel.FromMsgLabel(getBridgingModeResult.Response.UpstreamQueue);
       MulticastQueue = OltQueueLabel.FromMsgLabel(getBridgingModeResult.Response.McastQueue);
@@ -638,7 +637,7 @@ namespace PcHostGui.Templates.Link_Templates
             PriVlanSet = true;
             PriVid = getPriorityVlanResult.Response.NetVid;
             PriCos = getPriorityVlanResult.Response.UpCos;
-            PriTosInsteadOfCos = getPriorityVlanResult.Response.PriSelect == PriSelect.UserSetTos;
+            PriTosInsteadOfCos = getPriorityVlanResult.Response.PriSelect == PriSelect.TOS;
             PriMinPri = getPriorityVlanResult.Response.MinPri;
             PriMaxPri = getPriorityVlanResult.Response.MaxPri;
             PriTransmitNonTosFrames = getPriorityVlanResult.Response.TransmitNonTos;

@@ -19,7 +19,7 @@ namespace PcHostGui.Templates.Link_Templates
     /// Link actions that talk to the device directly: the encryption key timer, rediscovery, static
     /// registration, and lookups of the queues, destinations and domain tied to this link.
     /// </summary>
-    [OltLinkSettings("Functions", OltProductIDs.HyPoN)]
+    [OltLinkSettings("Functions", OltProductIDs.All)]
     public class LinkFunctionsTemplate : LinkSettingsTemplate
     {
         #region Queue Direction
@@ -44,7 +44,7 @@ namespace PcHostGui.Templates.Link_Templates
             req.TargetLink = Link.Mac;
             // A timer of 0 also switches encryption off. Any other value turns it on with that
             // timeout.
-            req.Mode = timer == 0 ? EncryptMode.EncryptionOff : EncryptMode.EncryptionOn;
+            req.Mode = timer == 0 ? EncryptMode.None : EncryptMode.Ixnedex;
             req.KeyExchangeTimeout = timer;
             return req.TrySend(Comm.Comm).IsSuccess;
         }
@@ -135,8 +135,8 @@ namespace PcHostGui.Templates.Link_Templates
             staticRegReq.ProtectionOpts = options;
 
             // Optional ONU details that are unknown are sent as Unknown or 0 rather than left out.
-            staticRegReq.VendorType = Link.Info.Info.VendorType ?? OnuVendorTypes.Unknown;
-            staticRegReq.ReportingFormats = (Link.Info.Info.ReportingFormats ?? OnuReportingFormats.Unknown);
+            staticRegReq.VendorType = Link.Info.Info.VendorType ?? OnuVendorTypes.None;
+            staticRegReq.ReportingFormats = (Ixnedex.Host.Messages.Tip.Structures.OnuReportingFormats)(Link.Info.Info.ReportingFormats ?? OnuReportingFormats.None);
             staticRegReq.PendingGrantsLimit = Link.Info.Info.PendingGrantsLimit ?? 0;
             staticRegReq.MiroRaVersion = Link.Info.Info.TelbezoVersion ?? 0;
 

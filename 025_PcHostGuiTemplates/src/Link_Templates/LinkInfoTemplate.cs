@@ -1,10 +1,6 @@
-using PcHostGui.Settings.Common;
-using PcHostGui.Settings.Links;
 using PcHostGui.Templates.Common_Templates;
-using Ixnedex.Host.Messages.Structures;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Utilities.Hosts;
 
 namespace PcHostGui.Templates.Link_Templates
 {

@@ -9,14 +9,14 @@ namespace PcHostGui.Templates.Link_Templates
     /// Link-level template; the ONU product list limits it to the two base ONU products named here.
     /// </summary>
     [OnuLinkSettings("LACP Pass Through",
-        OltProductIDs.Bcm96335_Olt2G |
-        OltProductIDs.Bcm96348_Olt2Gv2 |
-        OltProductIDs.Bcm96358_Olt2GNonBlocking |
-        OltProductIDs.Bcm3590_Olt2GPlus |
-        OltProductIDs.Bcm6334_Olt1G |
-        OltProductIDs.Bcm6362_Olt1G,
-        OnuProductIDs.Bcm96334_OnuBaseProductId |
-        OnuProductIDs.Bcm96362_OnuBaseProductId
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGigPlus |
+        OltProductIDs.OneGig |
+        OltProductIDs.OneGig,
+        OnuProductIDs.All |
+        OnuProductIDs.All
         )]
     public class LinkLacpPassThroughTemplate : FrameForwardingTemplate
     {

@@ -18,7 +18,7 @@ namespace PcHostGui.Templates.Link_Templates
     /// <summary>
     /// Lists the link's legacy PPPoE sessions and clears them, keyed by the link MAC.
     /// </summary>
-    [OltLinkSettings("Legacy PPPoE Entries", OltProductIDs.HyPoN, IsLegacyFeature=true)]
+    [OltLinkSettings("Legacy PPPoE Entries", OltProductIDs.All, IsLegacyFeature=true)]
     public class LinkLegacyPppoeEntriesTemplate : LinkSettingsTemplate
     {
         #region Entry

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace PcHostGui.Templates.Link_Templates
 {
-    [OltLinkSettings("Legacy PPPoE Plus", OltProductIDs.HousePlum, IsLegacyFeature = true)]
+    [OltLinkSettings("Legacy PPPoE Plus", OltProductIDs.All, IsLegacyFeature = true)]
     public class LinkLegacyPppoePlusTemplate : LinkSettingsTemplate
     {
         public List<byte> Data { get; set; }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Host.Messages.Common;
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.OLT_Templates;
 
@@ -107,19 +106,19 @@ namespace PcHostGui.Templates.Link_Templates
         }
     }
 
-    [OltLinkSettings("Upstream Link SLA", OltProductIDs.Delta | OltProductIDs.Mercury | OltProductIDs.NGPON | OltProductIDs.Tellurium | OltProductIDs.TrafficManager)]
+    [OltLinkSettings("Upstream Link SLA", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
     public class LinkUpstreamLinkSlaTemplate : LinkSlaTemplate
     {
         public LinkUpstreamLinkSlaTemplate() : base(SlaType.UpstreamLink) { }
     }
 
-    [OltLinkSettings("Upstream Queue SLA", OltProductIDs.Delta | OltProductIDs.Mercury | OltProductIDs.NGPON | OltProductIDs.Tellurium | OltProductIDs.TrafficManager)]
+    [OltLinkSettings("Upstream Queue SLA", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
     public class LinkUpstreamQueueSlaTemplate : LinkSlaTemplate
     {
         public LinkUpstreamQueueSlaTemplate() : base(SlaType.UpstreamQueue) { }
     }
 
-    [OltLinkSettings("Downstream Queue SLA", OltProductIDs.Delta | OltProductIDs.Mercury | OltProductIDs.NGPON | OltProductIDs.Tellurium | OltProductIDs.TrafficManager)]
+    [OltLinkSettings("Downstream Queue SLA", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
     public class LinkDownstreamQueueSlaTemplate : LinkSlaTemplate
     {
         public LinkDownstreamQueueSlaTemplate() : base(SlaType.DownstreamQueue) { }

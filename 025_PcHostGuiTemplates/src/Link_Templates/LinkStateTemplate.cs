@@ -1,12 +1,11 @@
 using OltCommunicationLib;
-using Ixnedex.Host.Messages.Common;
 using Ixnedex.Utils.Internal;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace PcHostGui.Templates.Link_Templates
 {
-    [OltLinkSettings("State", OltProductIDs.Delta | OltProductIDs.Mercury | OltProductIDs.NGPON | OltProductIDs.Tellurium | OltProductIDs.TrafficManager)]
+    [OltLinkSettings("State", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
     public class LinkStateTemplate : LinkSettingsTemplate
     {
         public bool Enabled { get; set; }

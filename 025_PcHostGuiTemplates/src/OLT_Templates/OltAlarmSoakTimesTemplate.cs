@@ -23,7 +23,7 @@ namespace PcHostGui.Templates.OLT_Templates
 
             public Entry()
 			{
-				Alarm = Alarm.Alarm_5;
+				Alarm = (Alarm)5;
 				AlarmOn = true;
 				SoakTimeUntilSet = 0;
 				SoakTimeBeforeClear = 0;

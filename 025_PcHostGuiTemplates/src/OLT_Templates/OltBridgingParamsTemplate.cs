@@ -1,4 +1,3 @@
-using OltCommunicationLib.T4Generator;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
@@ -76,7 +75,7 @@ namespace PcHostGui.Templates.OLT_Templates
             config.DiscardUnlearned = DiscardUnknownMac;
             // Only the AllowSimpleVlans flag is modelled, so applying always sends the other flag
             // bits as cleared.
-            config.Flags = AllowVlanOnSimpleBridge ? OltBridgingConfigParams.AllowSimpleVlans : OltBridgingConfigParams.None;
+            config.Flags = AllowVlanOnSimpleBridge ? OltBridgingConfigParams.AllowTaggedOnSimpleBridge : OltBridgingConfigParams.None;
 
             return config.TrySend(Comm.Comm).IsSuccess;
         }
@@ -98,7 +97,7 @@ namespace PcHostGui.Templates.OLT_Templates
             DiscardUnknownMac = result.Response.DiscardUnlearned;
             // Only the AllowSimpleVlans bit is kept; any other flag bits read from the device are
             // dropped and are cleared on the next apply.
-            AllowVlanOnSimpleBridge = (result.Response.Flags & OltBridgingConfigParams.AllowSimpleVlans) != 0;
+            AllowVlanOnSimpleBridge = (result.Response.Flags & OltBridgingConfigParams.AllowTaggedOnSimpleBridge) != 0;
 
             return true;
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OltCommunicationLib.T4Generator;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;

@@ -4,19 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using PcHostGui.Parameters;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using PcHostGui.Templates.Generic_Templates;
 using Ixnedex.Utils.Internal;
 using OltCommunicationLib;
-using Ixnedex.Host.MessageFramework.JanosMessages;
-using Ixnedex.Utils.Ixnedex.Messages;
 using Utilities;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("OLT Diagnostic Test", OltProductIDs.GP2000)]
+    [OltSettings("OLT Diagnostic Test", OltProductIDs.All)]
     public class OltDiagnosticTestTemplate : OltSettingsTemplate
     {
         public interface ITestFailure
@@ -219,21 +215,21 @@ namespace PcHostGui.Templates.OLT_Templates
                     ITestFailure failure;
                     switch (testResult.TestType)
                     {
-                        case OltDiagnosticTestType.TestProcessorSdramDataBus:
-                        case OltDiagnosticTestType.TestProcessorSdramAddressBus:
+                        case OltDiagnosticTestType.ProcessorSdramDataBus:
+                        case OltDiagnosticTestType.ProcessorSdramAddressBus:
                         // Flash data bus failures reuse the SDRAM parser because their result info
                         // is likewise treated as ASCII text.
-                        case OltDiagnosticTestType.TestProcessorFlashDataBus:
+                        case OltDiagnosticTestType.ProcessorFlashDataBus:
                             failure = new SdramFailure(testResult);
                             break;
-                        case OltDiagnosticTestType.TestProcessorSdramFullWrite:
-                        case OltDiagnosticTestType.TestProcessorFlashFullWrite:
+                        case OltDiagnosticTestType.ProcessorSdramFullWrite:
+                        case OltDiagnosticTestType.ProcessorFlashFullWrite:
                             failure = new FullWriteFailure(testResult);
                             break;
-                        case OltDiagnosticTestType.TestProcessorFlashCrcValidation:
+                        case OltDiagnosticTestType.ProcessorFlashCrcValidation:
                             failure = new FlashCrcValidationError(testResult);
                             break;
-                        case OltDiagnosticTestType.TestPacketBufferDdr2InternalLoopback:
+                        case OltDiagnosticTestType.PacketBufferDdr2InternalLoopback:
                             failure = new Ddr2LoopbackTestError(testResult);
                             break;
                         default:

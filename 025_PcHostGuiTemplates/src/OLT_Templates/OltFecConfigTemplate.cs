@@ -1,5 +1,7 @@
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
+using Ixnedex.Utils.Internal;
+using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
@@ -7,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Per-port FEC settings: the two allowed-bit-error counts are written and read back as bytes,
     /// so each is 0 to 255.
     /// </summary>
-    [OltPortSettings("FEC Configuration", OltProductIDs.Gm, DevicePortTypes.Epon)]
+    [OltPortSettings("FEC Configuration", OltProductIDs.All, DevicePortTypes.Epon)]
     public class OltFecConfigTemplate : PortSettingsTemplate
     {
         #region Properties

@@ -1,8 +1,6 @@
 using System.Linq;
 
-using PcHostGui.Settings.Common;
 using Utilities;
-using Utilities.Hosts;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Utils.Internal;
 

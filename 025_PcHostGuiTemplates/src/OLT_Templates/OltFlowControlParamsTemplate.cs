@@ -1,10 +1,8 @@
 #region Auto-generated custom imports
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Templates.Technology_Collections.EPON;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Utils.Ixnedex;
 using Utilities;
 #endregion
 
@@ -14,7 +12,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Flow-control settings for each user port on the OLT, holding the queue size and the high and
     /// low water marks.
     /// </summary>
-    [OltPortSettings("Flow Control Params", OltProductIDs.ProductV60IdU, DevicePortTypes.AllUser)]
+    [OltPortSettings("Flow Control Params", OltProductIDs.All, DevicePortTypes.AllUser)]
     public class OltFlowControlParamsTemplate : PortSettingsTemplate
     {
         #region Properties

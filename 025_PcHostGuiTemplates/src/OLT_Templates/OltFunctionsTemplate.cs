@@ -15,7 +15,7 @@ using System.Net.Sockets;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-   [OltSettings("Functions", AllOlt)]
+   [OltSettings("Functions", OltProductIDs.All)]
    public class OltFunctionsTemplate : OltSettingsTemplate
    {
       public OltFunctionsTemplate() {}
@@ -45,7 +45,7 @@ namespace PcHostGui.Templates.OLT_Templates
          {
             TftpLegacyUpgrader upgrader = new TftpLegacyUpgrader();
             upgrader.OltComm = Comm.Comm;
-            TftpDevice olt = new TftpDevice(TftpDeviceType.TekOlt, Olt.Mac, Olt.GetProductID());
+            TftpDevice olt = new TftpDevice(TftpDeviceType.Olt, Olt.Mac, Olt.GetProductID());
             upgrader.Devices.Add(olt);
             // Every firmware request receives the same file, whatever id is asked for.
             upgrader.FirmwareFileGetter = (ushort id) => { return tkfFile; };
@@ -78,7 +78,7 @@ namespace PcHostGui.Templates.OLT_Templates
             if (exc != null) throw exc;
 
             TftpSessionStatus status = upgrader.GetSessionStatus(sessionId);
-            if (status != TftpSessionStatus.Completed)
+            if (status != TftpSessionStatus.Successful)
                throw new InvalidOperationException("TFTP session status failed");
 
             // A null return means success, and a non-null string is the error text for the user.
@@ -177,7 +177,7 @@ namespace PcHostGui.Templates.OLT_Templates
             req.TestInfo.PayloadLen = frameSize;
             // Payload type and options are recast to the message enums through their numeric
             // values, byte for the payload type and ushort for the options.
-            req.TestInfo.PayloadType = (LoopbackPayloadType)(byte)payload;
+            req.TestInfo.PayloadType = (Ixnedex.Host.Messages.Tip.Structures.LoopbackPayloadType)(LoopbackPayloadType)(byte)payload;
             req.TestInfo.Vid = vid;
             req.TestInfo.Options = (LoopbackOption)(ushort)options;
 
@@ -350,7 +350,7 @@ namespace PcHostGui.Templates.OLT_Templates
          SetOltGpioRequest lSet = new SetOltGpioRequest
          {
             PinIdx = gpioPort,
-            Dir = input ? OltLegacyGpioDir.In : OltLegacyGpioDir.Out,
+            Dir = input ? OltLegacyGpioDir.Input : OltLegacyGpioDir.Output,
             Val = regValue
          };
          return lSet.TrySend(Comm.Comm).IsSuccess;
@@ -362,7 +362,7 @@ namespace PcHostGui.Templates.OLT_Templates
          if (lResult.IsSuccess)
          {
             // Only a direction equal to In counts as input, and any other value reads as output.
-            input = (lResult.Response.Dir == OltLegacyGpioDir.In);
+            input = (lResult.Response.Dir == OltLegacyGpioDir.Input);
             regValue = lResult.Response.Val;
             return true;
          }
@@ -375,12 +375,12 @@ namespace PcHostGui.Templates.OLT_Templates
       }
       public bool SetGpioState(OltGpioPurpose purpose, bool state) 
       {
-         var lSet = new SetOltGpioStateRequest(purpose, state);
+         var lSet = new SetOltGpioStateRequest((Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)purpose, state);
          return lSet.TrySend(Comm.Comm).IsSuccess;
       }
       public bool GetGpioState(OltGpioPurpose purpose, out bool state) 
       {
-         var lGet = new GetOltGpioStateRequest(purpose);
+         var lGet = new GetOltGpioStateRequest((Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)purpose);
          var lResult = lGet.TrySend(Comm.Comm);
          if (lResult.IsSuccess)
          {
@@ -435,9 +435,9 @@ namespace PcHostGui.Templates.OLT_Templates
                req.Target = label.ToTaggedLabel(Olt.Context);
                var statID = new StatId();
                if (!includeZeroes)
-                  statID.Flags |= StatFlags.ExcludeZeroes;
+                  statID.Flags |= StatFlags.NoZeroes;
                if (clearOnRead)
-                  statID.Flags |= StatFlags.Clear;
+                  statID.Flags |= StatFlags.Reset;
                // Element 255 is the value this file uses for every element of the group, and the
                // same value appears in GetAllStats and GetLueUserStat.
                statID.Val = new StatElemOltQueue
@@ -467,11 +467,11 @@ namespace PcHostGui.Templates.OLT_Templates
          req.Target = label.ToTaggedLabel(Olt.Context);
          var statID = new StatId();
          if (clearOnRead)
-            statID.Flags |= StatFlags.Clear;
+            statID.Flags |= StatFlags.Reset;
          // With ExcludeZeroes set, zero counters are absent from the result rather than returned
          // as 0.
          if (! includeZeroes)
-            statID.Flags |= StatFlags.ExcludeZeroes;
+            statID.Flags |= StatFlags.NoZeroes;
 
          statID.Val = Statistics.ConstructFromGroup(group);
          // Setting the element to 255 asks for every statistic in the group in a single request,
@@ -511,9 +511,9 @@ namespace PcHostGui.Templates.OLT_Templates
          {
             var statID = new StatId();
             if (s.ClearOnRead)
-               statID.Flags |= StatFlags.Clear;
+               statID.Flags |= StatFlags.Reset;
             if (! s.IncludeZeroes)
-               statID.Flags |= StatFlags.ExcludeZeroes;
+               statID.Flags |= StatFlags.NoZeroes;
             // Each request is built from the group and element of its StatisticId, all carried in
             // one message. The reply order follows the device's ResultStats, not the order of the
             // input.
@@ -538,7 +538,7 @@ namespace PcHostGui.Templates.OLT_Templates
          req.Target = new TaggedLueStatIDLabel { StatID = statID };
          req.RequestStatIDs.Add(new StatId
          {
-            Flags = clearOnRead ? StatFlags.Clear : StatFlags.None,
+            Flags = clearOnRead ? StatFlags.Reset : StatFlags.None,
             Val = new StatElemLueUser
             {
                Element = (StatLueUser) 255,
@@ -553,8 +553,8 @@ namespace PcHostGui.Templates.OLT_Templates
 
          // Find returns null when a counter is absent, and a missing bytes or frames counter makes
          // the whole call fail. The cast assumes every result carries a StatElemLueUser id.
-         var bytesStat = reply.Response.ResultStats.Find(s => ((StatElemLueUser)s.Id.Val).Element == StatLueUser.BytesOut);
-         var framesStat = reply.Response.ResultStats.Find(s => ((StatElemLueUser)s.Id.Val).Element == StatLueUser.FramesOut);
+         var bytesStat = reply.Response.ResultStats.Find(s => ((StatElemLueUser)s.Id.Val).Element == StatLueUser.Bytes);
+         var framesStat = reply.Response.ResultStats.Find(s => ((StatElemLueUser)s.Id.Val).Element == StatLueUser.Frames);
          if (bytesStat == null || framesStat == null)
             return false;
 
@@ -598,13 +598,13 @@ namespace PcHostGui.Templates.OLT_Templates
       }
       public bool SetIxnedexReportMode()
       {
-         var req = new SetAdvertisedReportModeRequest(EponReportModes.IxnedexReportMode);
+         var req = new SetAdvertisedReportModeRequest(EponReportModes.Ixnedex);
          return req.TrySend(Comm.Comm).IsSuccess;
       }
 
       public bool SetTelbezoReportMode()
       {
-         var req = new SetAdvertisedReportModeRequest(EponReportModes.TelbezoReportMode);
+         var req = new SetAdvertisedReportModeRequest(EponReportModes.Telbezo);
          return req.TrySend(Comm.Comm).IsSuccess;
       }
 
@@ -620,15 +620,15 @@ namespace PcHostGui.Templates.OLT_Templates
          var req = new SetOltEponProtectionSwitchParametersRequest();
          // This builds the port label directly from the OLT MAC and port number, whereas the other
          // EPON port methods go through TaggedLabel.ToPortLabel.
-         req.OltEponPort = new PortLabel(Olt.Mac, eponPort);
+         req.OltEponPort = new Utilities.PortLabel(Olt.Mac, eponPort);
          req.RttDelta = rttDelta;
          req.NumDiscoveryAttempts = numDiscAttempts;
          req.InitialSyncGateDuration = initSyncGateDuration;
          req.DiscoveryInterval = discInterval;
          // An absent GPIO purpose is sent as the raw value 0 in each of these three fields.
-         req.OutputGpioPonSwitch = outGpioSwitch ?? (OltGpioPurpose) 0;
-         req.OutputGpioFailIndication = outGpioFail ?? (OltGpioPurpose) 0;
-         req.InputGpioPSTrigger = inGpioTrigger ?? (OltGpioPurpose) 0;
+         req.OutputGpioPonSwitch = (Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)(outGpioSwitch ?? (OltGpioPurpose) 0);
+         req.OutputGpioFailIndication = (Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)(outGpioFail ?? (OltGpioPurpose) 0);
+         req.InputGpioPSTrigger = (Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)(inGpioTrigger ?? (OltGpioPurpose) 0);
          req.Flags = flags;
          // The TimeSpan is truncated to whole milliseconds and cast to ushort without a range
          // check. Above 65535 ms it wraps, so 70 s (70000 ms) is sent as 4464.
@@ -639,7 +639,7 @@ namespace PcHostGui.Templates.OLT_Templates
 
       public bool DeleteProtectionSwitchingParams(ushort eponPort)
       {
-         var req = new DeleteOltEponProtectionSwitchParametersRequest(new PortLabel(Olt.Mac, eponPort));
+         var req = new DeleteOltEponProtectionSwitchParametersRequest(new Utilities.PortLabel(Olt.Mac, eponPort));
          return req.TrySend(Comm.Comm).IsSuccess;
       }
    }

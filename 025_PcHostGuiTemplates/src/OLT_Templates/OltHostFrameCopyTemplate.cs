@@ -1,10 +1,8 @@
 #region Auto-generated custom imports
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Templates.Technology_Collections.EPON;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Utils.Ixnedex;
 using Utilities;
 #endregion
 
@@ -14,7 +12,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Marker template for the Frame Copy settings. It declares no properties and no apply or
     /// revert logic of its own, so all of its behaviour comes from OltSettingsTemplate.
     /// </summary>
-    [OltSettings("Frame Copy", OltProductIDs.ProductV60IdU)]
+    [OltSettings("Frame Copy", OltProductIDs.All)]
     public class OltHostFrameCopyTemplate : OltSettingsTemplate
     {
         #region Constructors

@@ -8,7 +8,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// Offered only for the single-port OLT product.
     /// </summary>
-    [OltSettingsAttribute("IPv4 Bindings", Ixnedex.Utils.Internal.OltProductIDs._1Port_Olsp)]
+    [OltSettingsAttribute("IPv4 Bindings", Ixnedex.Utils.Internal.OltProductIDs.All)]
     public class OltIPv4BindingsTemplate : OltSettingsTemplate
     {
         public OltIPv4BindingsTemplate() : base()

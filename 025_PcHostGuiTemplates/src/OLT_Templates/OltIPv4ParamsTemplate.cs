@@ -1,6 +1,5 @@
 using System;
 using OltCommunicationLib;
-using OltCommunicationLib.IpcConnection;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -13,12 +12,12 @@ namespace PcHostGui.Templates.OLT_Templates
     /// values from the device and an apply writes all five back in one request.
     /// </summary>
     [OltSettings("IPv4 Params",
-        OltProductIDs.Bcm96335_Olt2G |
-        OltProductIDs.Bcm96348_Olt2Gv2 |
-        OltProductIDs.Bcm96358_Olt2GNonBlocking |
-        OltProductIDs.Bcm3590_Olt2GPlus |
-        OltProductIDs.Bcm6334_Olt1G |
-        OltProductIDs.Bcm6362_Olt1G
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGigPlus |
+        OltProductIDs.OneGig |
+        OltProductIDs.OneGig
         )]
     public class OltIPv4ParamsTemplate : OltSettingsTemplate
     {
@@ -34,7 +33,7 @@ namespace PcHostGui.Templates.OLT_Templates
 
         public OltIPv4ParamsTemplate()
         {
-            Mode = OltIPv4DhcpModeBits.DhcpClientClientDisabled;
+            Mode = OltIPv4DhcpModeBits.None;
             MaxLearnedClients = 0;
             TimerUpdateInterval = 0;
             ServerResponseTimeout = 0;

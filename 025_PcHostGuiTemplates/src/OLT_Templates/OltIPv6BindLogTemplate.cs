@@ -1,5 +1,5 @@
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.OLT_Templates {
     [OltSettings("IPv6 Bind Log", Ixnedex.Utils.Internal.OltProductIDs.OltAndRelatedProducts)]

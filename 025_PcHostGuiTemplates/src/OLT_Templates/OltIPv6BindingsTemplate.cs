@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing.Design;
 using OltCommunicationLib;
-using PcHostGui.Resources;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
 using System.Windows.Forms;
@@ -9,7 +8,7 @@ using PcHostGui.Templates.Dest_Templates;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("IPv6 Bindings", OltProductIDs.BbuDev)]
+    [OltSettings("IPv6 Bindings", OltProductIDs.All)]
     public class OltIPv6BindingsTemplate : OltSettingsTemplate
     {
         public OltIPv6BindingsTemplate()

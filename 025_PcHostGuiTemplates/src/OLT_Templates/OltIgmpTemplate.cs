@@ -48,9 +48,9 @@ namespace PcHostGui.Templates.OLT_Templates
 
 			MaxGroups = oSend.Response.MaxGroups;
 			GlobalBWPool = oSend.Response.GlobalBwPool;
-			ForwardByL3DA = !((UInt16)(oSend.Response.Options & OltIgmpGlobalOption.EN_IGMP_GLOBAL_OPTIONS_DA_SNOOPING) == 0);
-			ForwardByL3SA = !((UInt16)(oSend.Response.Options & OltIgmpGlobalOption.EN_IGMP_GLOBAL_OPTIONS_SA_SNOOPING) == 0);
-			CaptureAll = !((UInt16)(oSend.Response.Options & OltIgmpGlobalOption.EN_IGMP_GLOBAL_OPTIONS_FORCE_TO_HOST) == 0);
+			ForwardByL3DA = !((UInt16)(oSend.Response.Options & OltIgmpGlobalOption.ForwardByL3DA) == 0);
+			ForwardByL3SA = !((UInt16)(oSend.Response.Options & OltIgmpGlobalOption.ForwardByL3SA) == 0);
+			CaptureAll = !((UInt16)(oSend.Response.Options & OltIgmpGlobalOption.HostCopyAll) == 0);
 			return true;
         }
 
@@ -66,15 +66,15 @@ namespace PcHostGui.Templates.OLT_Templates
 
 			if (ForwardByL3DA)
 			{
-				oRequest.Options |= OltIgmpGlobalOption.EN_IGMP_GLOBAL_OPTIONS_DA_SNOOPING;
+				oRequest.Options |= OltIgmpGlobalOption.ForwardByL3DA;
 			}
 			if (ForwardByL3SA)
 			{
-				oRequest.Options |= OltIgmpGlobalOption.EN_IGMP_GLOBAL_OPTIONS_SA_SNOOPING;
+				oRequest.Options |= OltIgmpGlobalOption.ForwardByL3SA;
 			}
 			if (CaptureAll)
 			{
-				oRequest.Options |= OltIgmpGlobalOption.EN_IGMP_GLOBAL_OPTIONS_FORCE_TO_HOST;
+				oRequest.Options |= OltIgmpGlobalOption.HostCopyAll;
 			}
 			return oRequest.TrySend(Comm.Comm).IsSuccess;
         }

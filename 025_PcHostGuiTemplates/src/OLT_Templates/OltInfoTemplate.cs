@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using OltCommunicationLib;
-using OltCommunicationLib.IpcConnection;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -16,12 +15,12 @@ namespace PcHostGui.Templates.OLT_Templates
     /// device and are not written back here.
     /// </summary>
     [OltSettings("Information", 
-        OltProductIDs.Bcm96335_Olt2G |
-        OltProductIDs.Bcm96348_Olt2Gv2 |
-        OltProductIDs.Bcm96358_Olt2GNonBlocking |
-        OltProductIDs.Bcm3590_Olt2GPlus |
-        OltProductIDs.Bcm6334_Olt1G |
-        OltProductIDs.Bcm6362_Olt1G)]
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGig |
+        OltProductIDs.TwoGigPlus |
+        OltProductIDs.OneGig |
+        OltProductIDs.OneGig)]
     public class OltInfoTemplate : OltSettingsTemplate
     {
         public MacAddress Mac { get; set; }
@@ -54,7 +53,7 @@ namespace PcHostGui.Templates.OLT_Templates
         {
             get
             {
-                return TemplateCommon.IsProductIdSupported(OltProductIDs.Bcm53314_Olt2GPlus_7425Host,
+                return TemplateCommon.IsProductIdSupported(OltProductIDs.TwoGigPlus,
                     ProductCode);
             }
         }

@@ -7,7 +7,7 @@ using Utilities.ExtensibleObject;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettingsAttribute("Ixnedex Hardware", OltProductIDs._4Port_Olsp)]
+    [OltSettingsAttribute("Ixnedex Hardware", OltProductIDs.All)]
     public class OltIxnedexHardwareTemplate : OltSettingsTemplate
     {
         #region Inner Classes

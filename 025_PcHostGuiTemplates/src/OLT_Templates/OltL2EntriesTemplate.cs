@@ -9,7 +9,7 @@ using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("L2 Entries", OltProductIDs.D700_V1)]
+    [OltSettings("L2 Entries", OltProductIDs.All)]
     public class OltL2EntriesTemplate : OltSettingsTemplate
     {
         /// <summary>

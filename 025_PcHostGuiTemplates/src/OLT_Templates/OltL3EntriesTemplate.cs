@@ -8,7 +8,7 @@ using MacAddress = Utilities.MacAddress;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("IPv4 Entries", OltProductIDs.SPID_2065)]
+    [OltSettings("IPv4 Entries", OltProductIDs.All)]
     public class OltL3EntriesTemplate : OltSettingsTemplate {
         public List<Entry> StaticEntries {
             get;

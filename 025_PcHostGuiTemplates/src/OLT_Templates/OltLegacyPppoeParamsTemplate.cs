@@ -1,10 +1,8 @@
 #region Auto-generated custom imports
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Templates.Technology_Collections.EPON;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Utils.Ixnedex;
 using Utilities;
 using System;
 #endregion
@@ -15,7 +13,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Settings template for the legacy PPPoE snooping parameters, which are applied to and read
     /// from the OLT as a whole.
     /// </summary>
-    [OltSettings("Legacy PPPoE Params", OltProductIDs.ProductV60IdU, IsLegacyFeature = true)]
+    [OltSettings("Legacy PPPoE Params", OltProductIDs.All, IsLegacyFeature = true)]
     public class OltLegacyPppoeParamsTemplate : OltSettingsTemplate
     {
         #region Properties

@@ -8,7 +8,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("Multicast SLAs", OltProductIDs.HousePlum)]
+    [OltSettings("Multicast SLAs", OltProductIDs.All)]
     public class OltMulticastSlasTemplate : OltSettingsTemplate
     {
         #region Properties

@@ -3,7 +3,7 @@ using Ixnedex.Host.Messages.Tip;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("NetworkParams", OltProductIDs.Delta | OltProductIDs.Mercury | OltProductIDs.NGPON | OltProductIDs.Tellurium | OltProductIDs.TrafficManager)]
+    [OltSettings("NetworkParams", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
     public class OltNetworkParamsTemplate : OltSettingsTemplate
     {
         public byte MinOamRate { get; set; }

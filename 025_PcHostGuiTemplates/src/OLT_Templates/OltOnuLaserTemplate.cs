@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// Template that sends a one-off ONU laser shutdown command and keeps no settings of its own.
     /// </summary>
-    [OltSettings("OLT ONU Laser Control", OltProductIDs.TK3723_i)]
+    [OltSettings("OLT ONU Laser Control", OltProductIDs.TK3723)]
     public class OltOnuLaserTemplate : OltSettingsTemplate
     {
         public OltOnuLaserTemplate() : base()
@@ -21,7 +21,7 @@ namespace PcHostGui.Templates.OLT_Templates
         {
             var req = new ShutdownOnuLaserRequest()
             {
-                OltEponPort = new PortLabel(Olt.Mac, eponPort),
+                OltEponPort = new Utilities.PortLabel(Olt.Mac, eponPort),
                 OnuMac = onuMac,
                 ShutdownTime = time
             };

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
 	/// <summary>
 	/// Offered only for Quattro products on EPON ports.
 	/// </summary>
-	[OltPortSettings("Optical Monitoring Configuration", OltProductIDs.Quattro, DevicePortTypes.Epon)]
+	[OltPortSettings("Optical Monitoring Configuration", OltProductIDs.All, DevicePortTypes.Epon)]
 	public class OltOpticalMonitoringConfigTemplate : PortSettingsTemplate
 	{
 		public enum HWType

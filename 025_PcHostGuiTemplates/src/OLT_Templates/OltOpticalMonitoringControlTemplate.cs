@@ -6,7 +6,7 @@ using Ixnedex.Utils.Internal;
 using Utilities.ExtensibleObject;
 
 namespace PcHostGui.Templates.OLT_Templates {
-    [OltPortSettings("Optical Monitoring Control", OltProductIDs.SPID_128, DevicePortTypes.Epon)]
+    [OltPortSettings("Optical Monitoring Control", OltProductIDs.All, DevicePortTypes.Epon)]
     public class OltOpticalMonitoringControlTemplate : PortSettingsTemplate {
         public OltOpticalMonitoringConfigTemplate.RunMode NewRunMode {
             get;

@@ -14,7 +14,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Settings page that reads the port transceiver's serial ID block and lays it out as one row
     /// per field, with the byte offset and length of each field in that block.
     /// </summary>
-    [OltPortSettings("Optical Monitoring Laser Info", Ixnedex.Utils.Internal.OltProductIDs.HyPoN,
+    [OltPortSettings("Optical Monitoring Laser Info", Ixnedex.Utils.Internal.OltProductIDs.All,
         DevicePortTypes.Epon)]
     public class OltOpticalMonitoringLaserInfoTemplate : Common_Templates.PortSettingsTemplate
     {

@@ -232,7 +232,7 @@ namespace PcHostGui.Templates.OLT_Templates
 	#endregion
 	
 	#region Green PON
-	[OltSettings("Green PON", OltProductIDs.Quattro)]
+	[OltSettings("Green PON", OltProductIDs.All)]
 	public class OltGreenPonTemplate : OltSettingsTemplate
 	{
 		/// <summary>
@@ -308,7 +308,7 @@ namespace PcHostGui.Templates.OLT_Templates
 		{
 			// An existing Green PON counting rule is reused, so a second call does not add a
 			// duplicate; its clauses are kept and only the action is replaced.
-			var rule = rules.FirstOrDefault(r => r.Actions.Any(a => a.Result == OltRuleCmd.RC_INC_STATISTIC && a.Param.StatisticNumber >= MinGreenPonLueStatID));
+			var rule = rules.FirstOrDefault(r => r.Actions.Any(a => a.Result == OltRuleCmd.IncrementStat && a.Param.StatisticNumber >= MinGreenPonLueStatID));
 			if (rule == null)
 			{
 				rule = new OltAdvFilterRule();
@@ -345,14 +345,14 @@ namespace PcHostGui.Templates.OLT_Templates
 		{
 			// Removes every rule whose action counts into the Green PON statistic range, whatever
 			// its clauses.
-			ListOps.RemoveAll(rules, r => r.Actions.Any(a => a.Result == OltRuleCmd.RC_INC_STATISTIC && a.Param.StatisticNumber >= MinGreenPonLueStatID));
+			ListOps.RemoveAll(rules, r => r.Actions.Any(a => a.Result == OltRuleCmd.IncrementStat && a.Param.StatisticNumber >= MinGreenPonLueStatID));
 		}
 		private static OltAdvFilterAction GetIncrementAction(ushort lueStatIndex)
 		{
 			return new OltAdvFilterAction
 					   {
 						   Param = new OltAdvFilterActionParam() {StatisticNumber = lueStatIndex},
-						   Result = OltRuleCmd.RC_INC_STATISTIC
+						   Result = OltRuleCmd.IncrementStat
 					   };
 		}
 		

@@ -7,14 +7,12 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
 using Utilities.ExtensibleObject;
 using System.Windows.Forms;
-using Utilities.Validation;
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Resources;
 using System.Drawing.Design;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltPortSettings("Discovery Params", OltProductIDs.HousePlum, DevicePortTypes.Epon)]
+    [OltPortSettings("Discovery Params", OltProductIDs.All, DevicePortTypes.Epon)]
     public class OltPortDiscoveryParamsTemplate : PortSettingsTemplate
     {
         public List<OltPortDiscoveryProcess> DiscoveryProcesses { get; set; }

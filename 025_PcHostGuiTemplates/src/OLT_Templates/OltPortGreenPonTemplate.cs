@@ -1,15 +1,13 @@
 using OltCommunicationLib;
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Persistent;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 using Utilities.ExtensibleObject;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltPortSettings("Green PON", OltProductIDs.Rts7223PioneerPlusOlt, DevicePortTypes.Epon)]
+    [OltPortSettings("Green PON", OltProductIDs.All, DevicePortTypes.Epon)]
     public class OltPortGreenPonTemplate : PortSettingsTemplate
     {
         public ExtensibleObjectAdapter<OltOpticalPowerSaveUtil> Data { get; set; }

@@ -1,4 +1,3 @@
-using OltCommunicationLib.T4Generator;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;

@@ -5,9 +5,6 @@ using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Host.HostLibs.Interface;
-using Ixnedex.Host.HostLibs.Interface.Implementation;
-using PCHostGUI_AppFramework;
 using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.OLT_Templates
@@ -108,7 +105,7 @@ namespace PcHostGui.Templates.OLT_Templates
             {
                 request.Gates.Add(new MpcpGateInfo
                     {
-                        Flags = (gate.ForceReport == true) ? MpcpRegGateFlag.MpcpRegGateFlagIsForceReport : MpcpRegGateFlag.MpcpRegGateFlagNotForceReport,
+                        Flags = (gate.ForceReport == true) ? MpcpRegGateFlag.ForceReport : MpcpRegGateFlag.None,
                         UsDelayBefore = gate.Delay
                     });
             }
@@ -141,7 +138,7 @@ namespace PcHostGui.Templates.OLT_Templates
                 Gates.Add(new GateInfo
                     {
                         Delay = gate.UsDelayBefore,
-                        ForceReport = ((((byte)gate.Flags & (byte)MpcpRegGateFlag.MpcpRegGateFlagIsForceReport)) == 0) ? false : true
+                        ForceReport = ((((byte)gate.Flags & (byte)MpcpRegGateFlag.ForceReport)) == 0) ? false : true
                     });
             }
 

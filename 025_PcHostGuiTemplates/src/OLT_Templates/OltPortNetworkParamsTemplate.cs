@@ -1,4 +1,3 @@
-using PcHostGui.Extensions;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
@@ -10,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// own request.
     /// </summary>
     [OltPortSettings("Network Parameters"    
-        , OltProductIDs.FiberHome
+        , OltProductIDs.All
         , DevicePortTypes.Epon
         )]
     public class OltPortNetworkParamsTemplate : PortSettingsTemplate

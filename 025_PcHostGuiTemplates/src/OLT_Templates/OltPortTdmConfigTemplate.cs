@@ -4,12 +4,11 @@ using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip.Persistent;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Utils.Ixnedex;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
     [OltPortSettings("TDM Config",
-                        OltProductIDs.Olt_8Ge2Xg4Etdm,
+                        OltProductIDs.All,
                         DevicePortTypes.Epon)]
     public class OltPortTdmConfigTemplate : PortSettingsTemplate
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 
-using PcHostGui.Settings.Common;
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.OLT_Templates.TELBEZO;
 using Ixnedex.Utils.Internal;

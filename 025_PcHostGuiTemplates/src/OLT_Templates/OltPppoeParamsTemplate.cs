@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using OltCommunicationLib;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Tools;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -12,7 +11,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// Template for the line terminal's global PPPoE parameters, written and read as one block.
     /// </summary>
-    [OltSettings("PPPoE Params", OltProductIDs.NosDefault)]
+    [OltSettings("PPPoE Params", OltProductIDs.All)]
     public class OltPppoeParamsTemplate : OltSettingsTemplate
     {
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
@@ -9,7 +10,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// OLT-wide priority copy mapping; mode values are kept as raw numbers and cast to the message
     /// enums both ways.
     /// </summary>
-    [OltSettings("Priority Copy Mapping", OltProductIDs.Gm)]
+    [OltSettings("Priority Copy Mapping", OltProductIDs.All)]
     public class OltPriCopyMappingTemplate : OltSettingsTemplate
     {
         #region Enumerations

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// Registered only for the JamaicaModel line terminal.
     /// </summary>
-    [OltSettings("Switching Options", Ixnedex.Utils.Internal.OltProductIDs.JamaicaModel)]
+    [OltSettings("Switching Options", Ixnedex.Utils.Internal.OltProductIDs.All)]
     public class OltSwitchingParamsTemplate : OltSettingsTemplate
     {
         public OltAclOptions AclOptions { get; set; }
@@ -52,10 +52,10 @@ namespace PcHostGui.Templates.OLT_Templates
             if (!result.IsSuccess)
                 return false;
 
-            AclOptions = result.Response.AclOptions;
+            AclOptions = (PcHostGui.Templates.OLT_Templates.OltAclOptions)result.Response.AclOptions;
             AllowOnuTraffic = result.Response.AllowOnuTraffic;
             AclRulePrecedence = result.Response.AclRulePrecedence;
-            MiscOptions = result.Response.MiscOptions;
+            MiscOptions = (PcHostGui.Templates.OLT_Templates.OltSwitchingMiscOptions)result.Response.MiscOptions;
 
             return true;
         }

@@ -9,7 +9,6 @@ using PcHostGui.Templates.ONU_Templates;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Host.OltCommunication;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip.Structures;
 
@@ -29,7 +28,10 @@ namespace PcHostGui.Templates.OLT_Templates
             /// public, readonly and instance-level.
             /// </summary>
             Discovering,
-            Discovered
+            Discovered,
+            // Names 010 uses for the same states.
+            Disconnected = Offline,
+            ConnectedSynced = Discovered
         }
 
         #region Settings
@@ -275,7 +277,7 @@ namespace PcHostGui.Templates.OLT_Templates
             if (!IPv4Params.HasRevertedAtLeastOnce)
                 IPv4Params.Revert();
 
-            return (IPv4Params.Mode & OltIPv4ParamsTemplate.V4Modes.DhcpEnable) != 0;
+            return (IPv4Params.Mode & OltIPv4DhcpModeBits.DhcpSnooping) != 0;
         }
 
         public bool GetIsPppoeSnoopingEnabled()
@@ -788,7 +790,7 @@ namespace PcHostGui.Templates.OLT_Templates
         /// </summary>
         public EponSpeeds GetEponPortUpstreamSpeed(ushort eponIdx)
         {
-            if (ProductIDs.Is(GetProductID(), OltProductIDs.Apex9Cx))
+            if (ProductIDs.Is(GetProductID(), OltProductIDs.TenGig))
                 return eponIdx == 0 ? EponSpeeds.TenG : EponSpeeds.OneG;
             else
                 return EponSpeeds.OneG;
@@ -796,7 +798,7 @@ namespace PcHostGui.Templates.OLT_Templates
 
         public EponSpeeds GetEponPortDownstreamSpeed(ushort eponIdx)
         {
-            if (ProductIDs.Is(GetProductID(), OltProductIDs.Apex9Cx))
+            if (ProductIDs.Is(GetProductID(), OltProductIDs.TenGig))
                 return eponIdx == 0 ? EponSpeeds.TenG : EponSpeeds.OneG;
             else if (Info.IsTwoGigPlus)
                 return EponSpeeds.TwoG;

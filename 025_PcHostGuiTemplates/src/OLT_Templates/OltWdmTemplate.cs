@@ -1,7 +1,5 @@
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
@@ -9,7 +7,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Wavelength mode is a terminal-wide switch with no target, so the request names no port or
     /// unit.
     /// </summary>
-    [OltSettings("WDM", OltProductIDs.Rts7505EqPioneerOlt)]    
+    [OltSettings("WDM", OltProductIDs.All)]    
     public class OltWdmTemplate : OltSettingsTemplate
     {
         public OltWdmTemplate()

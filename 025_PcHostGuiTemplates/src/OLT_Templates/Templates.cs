@@ -10,11 +10,9 @@ using Ixnedex.Host.Messages.Tip.Structures;
 
 using Ixnedex.Utils;
 using Utilities;
-using Utilities.PropertyGridControl;
 using Utilities.ExtensibleObject;
 using OltCommunicationLib;
 
-using PcHostGui.Controls;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
@@ -81,7 +79,7 @@ namespace PcHostGui.Templates.OLT_Templates
 	    protected override bool ApplySingleInner()
 	    {
             var setRequest = new SetIpv6DhcpNdpParametersRequest();
-            setRequest.ModeBits = Mode;
+            setRequest.ModeBits = (Ixnedex.Host.Messages.Tip.Structures.OltIPv6ModeBits)Mode;
             setRequest.MaxLearnedClients = MaxLearnedClients;
             setRequest.MaxLearnedAddresses = MaxLearnedAddresses;
             setRequest.MaxAddressesPerClient = MaxAddressesPerClient;
@@ -104,7 +102,7 @@ namespace PcHostGui.Templates.OLT_Templates
 
             // Fields are copied only after a successful read, so a failed read leaves the page as
             // it was.
-            Mode = result.Response.ModeBits;
+            Mode = (PcHostGui.Templates.OLT_Templates.OltIPv6ParamsTemplate.Modes)result.Response.ModeBits;
             MaxLearnedClients = result.Response.MaxLearnedClients;
             MaxLearnedAddresses = result.Response.MaxLearnedAddresses;
             MaxAddressesPerClient = result.Response.MaxAddressesPerClient;

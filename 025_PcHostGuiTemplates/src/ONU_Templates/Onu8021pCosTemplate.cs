@@ -12,7 +12,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Holds the 802.1p priority translation tables for one user port as a list of tables that is
     /// sent and read as a whole.
     /// </summary>
-    [OnuPortSettings("802.1p COS", OltProductIDs.D700_V1, OnuProductIDs.OnuX701_v1, DevicePortTypes.AllUser)]
+    [OnuPortSettings("802.1p COS", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
     public class Onu8021pCosTemplate : PortSettingsTemplate
     {
         /// <summary>
@@ -39,7 +39,7 @@ namespace PcHostGui.Templates.ONU_Templates
             public OnuPortCosTable ToMsgTable()
             {
                 OnuPortCosTable msgTable = new OnuPortCosTable();
-                msgTable.InputPri = PriType;
+                msgTable.InputPri = (Ixnedex.Host.Messages.Tip.Structures.OnuPriType)PriType;
                 for (int i = 0; i < 8; i++)
                 {
                     msgTable.Cos[i].MinPri = MinPri[i];
@@ -55,7 +55,7 @@ namespace PcHostGui.Templates.ONU_Templates
             public static Table FromMsgTable(OnuPortCosTable pTable)
             {
                 Table table = new Table();
-                table.PriType = pTable.InputPri;
+                table.PriType = (PcHostGui.Templates.ONU_Templates.OnuCosInputPriorityTypes)pTable.InputPri;
                 for (int i = 0; i < 8; i++)
                 {
                     table.MinPri[i] = pTable.Cos[i].MinPri;

@@ -1,5 +1,4 @@
 using PcHostGui.Templates.Common_Templates;
-using Ixnedex.Host.Gui.Framework.Templates;
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 
@@ -9,7 +8,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Per-port template that sets where ARP frames arriving on this port are copied. It applies to
     /// all non-switch ports.
     /// </summary>
-    [OnuPortSettings("ARP Replication", Ixnedex.Utils.Internal.OltProductIDs.QuadalioEponTkOlt, Ixnedex.Utils.Internal.OnuProductIDs.EponTkO1CuPlus, DevicePortTypes.AllNonSwitch)]
+    [OnuPortSettings("ARP Replication", Ixnedex.Utils.Internal.OltProductIDs.All, Ixnedex.Utils.Internal.OnuProductIDs.All, DevicePortTypes.AllNonSwitch)]
     public class OnuArpReplicationTemplate : FrameForwardingTemplate
     {
         /// <summary>

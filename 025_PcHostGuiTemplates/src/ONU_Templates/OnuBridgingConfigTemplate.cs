@@ -1,7 +1,5 @@
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Utils.Ixnedex;
 using Ixnedex.Utils.Internal;
-using Templates;
 
 namespace PcHostGui.Templates.ONU_Templates
 {

@@ -1,6 +1,8 @@
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Utils.Internal;
+using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
@@ -8,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Per-port learning and ageing limits, forwarding mode and learning table mode, sent as two
     /// separate requests.
     /// </summary>
-    [OnuPortSettings("Bridging Mode", OltProductIDs.Gm, OnuProductIDs.Bella, DevicePortTypes.AllUser)]
+    [OnuPortSettings("Bridging Mode", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
     public class OnuBridgingModeTemplate : PortSettingsTemplate
     {
         #region Properties
@@ -33,11 +35,11 @@ namespace PcHostGui.Templates.ONU_Templates
 
             AgeLimit = 0;
 
-            ForwardingMode = OnuForwardMode.Forward;
+            ForwardingMode = OnuForwardMode.Forward802dot1d;
 
             MinGuaranteedMacLearningLimit = 0;
 
-            LearningTableMode = OnuLearningTableMode.Normal;
+            LearningTableMode = OnuLearningTableMode.Overflow;
         }
 
         #endregion
@@ -90,7 +92,7 @@ namespace PcHostGui.Templates.ONU_Templates
             // A failed table-mode read does not fail the revert; Normal is shown instead.
             if(getResult.IsSuccess == false)
             {
-                this.LearningTableMode = OnuLearningTableMode.Normal;
+                this.LearningTableMode = OnuLearningTableMode.Overflow;
             }
             else
             {

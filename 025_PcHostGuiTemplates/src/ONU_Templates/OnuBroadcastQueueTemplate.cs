@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
@@ -11,7 +9,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// One queue number per downstream port; the list is passed to the unit as is, so its length
     /// and order are taken to be the unit's port count and order.
     /// </summary>
-    [OnuSettings("Broacast Queue", OltProductIDs.Rts7505EqPioneerOlt, (OnuProductIDs)509951)]
+    [OnuSettings("Broacast Queue", OltProductIDs.All, (OnuProductIDs)509951)]
     public class OnuBroadcastQueueTemplate : OnuSettingsTemplate
     {
 

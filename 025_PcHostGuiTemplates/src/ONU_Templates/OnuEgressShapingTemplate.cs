@@ -8,7 +8,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Appears only for the one ONU product and the Ixnedex vendor OAM type; all behaviour comes
     /// from the base template.
     /// </summary>
-    [OnuSettings("Egress Shaping", OltProductIDs._4Port_Olsp, OnuProductIDs.Onutica_SP, VendorOamTypes.Ixnedex)]
+    [OnuSettings("Egress Shaping", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Ixnedex)]
     public class OnuEgressShapingTemplate : OnuSettingsTemplate
     {
         public OnuEgressShapingTemplate() : base()

@@ -8,7 +8,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// Holds no settings of its own. Only the attribute registers it.
     /// </summary>
-    [OnuSettings("Fields", OltProductIDs.D700_V1, OnuProductIDs.OnuX711_v1)]
+    [OnuSettings("Fields", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuFieldsTemplate : OnuSettingsTemplate
     {
         public OnuFieldsTemplate()

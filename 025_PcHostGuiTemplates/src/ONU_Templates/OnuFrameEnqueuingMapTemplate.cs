@@ -12,8 +12,8 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Per user port of a terminal: a default priority plus priority-to-queue tables, each keyed by
     /// an input priority type.
     /// </summary>
-    [OnuPortSettings("Frame Enqueuing Map", OltProductIDs.ProductIDIangSan1G | OltProductIDs.ProductIDIangSan10G | OltProductIDs.ProductIDGibraltar,
-        OnuProductIDs.AEProductIDHdGigaAccess | OnuProductIDs.AEProductIDHdGigaAccess20 | OnuProductIDs.AEProductIDGibraltar,
+    [OnuPortSettings("Frame Enqueuing Map", OltProductIDs.OneGig | OltProductIDs.TenGig | OltProductIDs.All,
+        OnuProductIDs.All | OnuProductIDs.All | OnuProductIDs.All,
         DevicePortTypes.AllUser)]
     public class OnuFrameEnqueuingMapTemplate : PortSettingsTemplate
     {
@@ -112,7 +112,7 @@ namespace PcHostGui.Templates.ONU_Templates
             public OnuPortPriMapping ToMsgTable()
             {
                 OnuPortPriMapping table = new OnuPortPriMapping();
-                table.InputPri = this.PriType;
+                table.InputPri = (Ixnedex.Host.Messages.Tip.Structures.OnuPriType)this.PriType;
                 table.Map.AddRange(this.Entries.ConvertAll(e => e.ToMsgEntry()));
                 return table;
             }
@@ -120,7 +120,7 @@ namespace PcHostGui.Templates.ONU_Templates
             public static Table FromMsgTable(OnuPortPriMapping pTable)
             {
                 Table ret = new Table();
-                ret.PriType = pTable.InputPri;
+                ret.PriType = (PcHostGui.Templates.ONU_Templates.OnuCosInputPriorityTypes)pTable.InputPri;
                 // This list is already empty from the constructor, so the clear leaves nothing
                 // behind.
                 ret.Entries.Clear();

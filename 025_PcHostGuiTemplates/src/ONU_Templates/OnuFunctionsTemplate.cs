@@ -4,12 +4,8 @@ using System.IO;
 using System.Threading;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Upgrader;
-using CommSoft;
 using OltCommunicationLib;
 using Ixnedex.Host.HostLibs;
-using Database = Ixnedex.Utils.Database;
-using Debug = Ixnedex.Utils.Debug;
 using Utilities;
 using Version = System.Version;
 
@@ -19,8 +15,8 @@ namespace PcHostGui.Templates.ONU_Templates
 {
 	#region ONU Functions
 
-	[OnuSettings("Functions", Ixnedex.Utils.Internal.OltProductIDs.Tides70,
-				 Ixnedex.Utils.Internal.OnuProductIDs.Tiburon)]
+	[OnuSettings("Functions", Ixnedex.Utils.Internal.OltProductIDs.All,
+				 Ixnedex.Utils.Internal.OnuProductIDs.All)]
 	public class OnuFunctionsTemplate : OnuSettingsTemplate
 	{
 		#region Constructors
@@ -123,7 +119,7 @@ namespace PcHostGui.Templates.ONU_Templates
                     TftpSessionStatus status = tftpUpgrader.GetSessionStatus(sessionId);
                     // A session that ended without an exception but not as Finished still counts
                     // as a failure.
-                    if (status != TftpSessionStatus.Finished)
+                    if (status != TftpSessionStatus.Successful)
                         throw new InvalidOperationException("TFTP session status failed");
                 }
 			    return null;
@@ -400,7 +396,7 @@ namespace PcHostGui.Templates.ONU_Templates
 					// With OmitZeroes a queue may contribute no entries at all, so the result need
 					// not hold one entry per queue.
 					if(!includeZeroes)
-						statId.Flags = StatFlags.OmitZeroes;
+						statId.Flags = StatFlags.NoZeroes;
 					statId.Val = new StatElemOnuQueue() { Element = StatOnuQueue.All };
 					req.RequestStatIDs.Add(statId);
 					var res = req.TrySend(Comm.Comm);
@@ -436,7 +432,7 @@ namespace PcHostGui.Templates.ONU_Templates
 					req.Target = tl.ToTaggedLabel(Onu.Olt.Context);
 					StatId statId = new StatId();
 					if(!includeZeroes)
-						statId.Flags = StatFlags.OmitZeroes;
+						statId.Flags = StatFlags.NoZeroes;
 					statId.Val = new StatElemOnuQueue() { Element = StatOnuQueue.All };
 					req.RequestStatIDs.Add(statId);
 					var res = req.TrySend(Comm.Comm);
@@ -462,7 +458,7 @@ namespace PcHostGui.Templates.ONU_Templates
         {
             // TotalMilliseconds is cast to ushort, so only intervals up to 65535 ms fit; the
             // holdover targets port 0 of the ONU.
-            SetOnuHoldoverRequest req = new SetOnuHoldoverRequest(new PortLabel(Onu.Mac, 0), (ushort)interval.TotalMilliseconds, flags);
+            SetOnuHoldoverRequest req = new SetOnuHoldoverRequest(new Utilities.PortLabel(Onu.Mac, 0), (ushort)interval.TotalMilliseconds, flags);
             var res = req.TrySend(Comm.Comm);
             return res.IsSuccess;
         }

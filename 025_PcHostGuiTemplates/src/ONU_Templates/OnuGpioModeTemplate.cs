@@ -1,4 +1,3 @@
-using Ixnedex.Host.Gui.Framework.Templates;
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 
@@ -7,7 +6,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// Settings template for the GPIO alert bit mask.
     /// </summary>
-    [OnuSettings("GPIO Mode", Ixnedex.Utils.Internal.OltProductIDs.QuadalioEponTkOlt, Ixnedex.Utils.Internal.OnuProductIDs.EponTkO1InBP)]
+    [OnuSettings("GPIO Mode", Ixnedex.Utils.Internal.OltProductIDs.All, Ixnedex.Utils.Internal.OnuProductIDs.All)]
     public class OnuGpioModeTemplate : OnuSettingsTemplate
     {
         public uint BitMask { get; set; }

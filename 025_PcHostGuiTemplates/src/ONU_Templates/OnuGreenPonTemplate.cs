@@ -1,15 +1,13 @@
 using System;
 using OltCommunicationLib;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 using Ixnedex.Host.Messages;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
-    [OnuSettings("Green PON", OltProductIDs.Rts7223PioneerPlusOlt,OnuProductIDs.Rts7223CGSemSfpSm)]
+    [OnuSettings("Green PON", OltProductIDs.All,OnuProductIDs.All)]
     public class OnuGreenPonTemplate : OnuSettingsTemplate
     {
         #region Exposed Properties
@@ -57,7 +55,7 @@ namespace PcHostGui.Templates.ONU_Templates
             // A syntax error that came with a received header means the unit has no entry, so it
             // reads as not provisioned and counts as a successful read. A missing header means
             // nothing came back, so it falls through to the failure case.
-            if (sendResult.ReceivedHeader != null && sendResult.ReturnCode == ReturnCodes.ESGeneralSyntaxError)
+            if (sendResult.ReceivedHeader != null && sendResult.ReturnCode == ReturnCodes.NotApplicable)
             {
                 this.IsProvisioned = false;
                 return true;

@@ -10,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Also registered for Tk3723 units, unlike the other 3713-only templates.
     /// </summary>
     [OnuSettings("I2C",
-    OltProductIDs.AllTk3713, OnuProductIDs.AllTk3713 | OnuProductIDs.Tk3723)]
+    OltProductIDs.All, OnuProductIDs.AllTk3713 | OnuProductIDs.All)]
     public class OnuI2CTemplate : OnuSettingsTemplate
     {
         public OnuI2CTemplate()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OltCommunicationLib.T4Generator;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
@@ -69,8 +68,8 @@ namespace PcHostGui.Templates.ONU_Templates
                 Onu = Onu.Mac,
                 RobustnessCount = RobustnessCount,
                 LastMemberQueryCount = LastMemberQueryCount,
-                FwdMode = ForwardingBmp,
-                SnoopMode = Options
+                FwdMode = (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpFwdWays)ForwardingBmp,
+                SnoopMode = (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpSnoopingOpt)Options
             };
 
             // One entry is added per item in Ports, in list order, so the count and order sent
@@ -86,7 +85,7 @@ namespace PcHostGui.Templates.ONU_Templates
             var igmpLeave = new SetOnuIgmpLeaveForwardingRequest
             {
                 Onu = Onu.Mac,
-                Forwarding = LeaveForwarding
+                Forwarding = (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpUnknownLeaveForwarding)LeaveForwarding
             };
 
             // The result is OR-ed, so this returns true when either request succeeds; a failure of
@@ -124,8 +123,8 @@ namespace PcHostGui.Templates.ONU_Templates
                     port.Queue = (byte)portStructure.QueueForClassification;
                     Ports.Add(port);
                 }
-                ForwardingBmp = igmpSendResult.Response.FwdMode;
-                Options = igmpSendResult.Response.SnoopMode;
+                ForwardingBmp = (PcHostGui.Templates.ONU_Templates.OnuIgmpSnoopingParamsGroupFwdModes)igmpSendResult.Response.FwdMode;
+                Options = (PcHostGui.Templates.ONU_Templates.OnuIgmpSnoopingParamsOptions)igmpSendResult.Response.SnoopMode;
 
                 sent = true;
             }
@@ -136,7 +135,7 @@ namespace PcHostGui.Templates.ONU_Templates
             var igmpLeaveSendResult = igmpLeave.TrySend(Comm.Comm);
             if (igmpLeaveSendResult.IsSuccess)
             {
-                LeaveForwarding = igmpLeaveSendResult.Response.Forwarding;
+                LeaveForwarding = (PcHostGui.Templates.ONU_Templates.OnuIgmpUnknownLeaveForwarding)igmpLeaveSendResult.Response.Forwarding;
                 sent = true;
             }
 

@@ -62,7 +62,7 @@ namespace PcHostGui.Templates.ONU_Templates
         {
             var request = new SetOnuIgmpVlanProvisioningRequest();
             request.Onu = Onu.Mac;
-            request.ActionForUnmanaged = ActionForUnkownGroups;
+            request.ActionForUnmanaged = (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpVlanGroupAction)ActionForUnkownGroups;
 
             // Each entry is copied field by field; the order of Vlans is the order sent.
             foreach (IgmpVlan admitedVlan in Vlans)
@@ -93,7 +93,7 @@ namespace PcHostGui.Templates.ONU_Templates
             }
             // The action and VLAN list are replaced by what the terminal reports, discarding
             // unsent edits.
-            ActionForUnkownGroups = result.Response.ActionForUnmanaged;
+            ActionForUnkownGroups = (PcHostGui.Templates.ONU_Templates.OnuIgmpActionsForUnkownGroups)result.Response.ActionForUnmanaged;
             // Cleared only after a successful read, so a failed read keeps the edited values.
             Vlans.Clear();
             foreach (OnuOneIgmpVlan onuVlan in result.Response.Vlans)

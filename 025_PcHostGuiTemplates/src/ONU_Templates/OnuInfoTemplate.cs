@@ -17,7 +17,7 @@ namespace PcHostGui.Templates.ONU_Templates {
                 if (Info.IsTenGig) {
                     return FirstClassDevice.Olt.GetEponPortUpstreamSpeed(Info.UpstreamEponPort.Value);
                 } else {
-                    return EponSpeeds.OneGigE;
+                    return EponSpeeds.OneG;
                 }
             }
         }
@@ -26,12 +26,12 @@ namespace PcHostGui.Templates.ONU_Templates {
                 if (Info.IsTenGig) {
                     return FirstClassDevice.Olt.GetEponPortDownstreamSpeed(Info.DownstreamEponPort);
                 } else {
-                    return EponSpeeds.OneGigE;
+                    return EponSpeeds.OneG;
                 }
             }
         }
 
-        public bool IsIntelligentPonNode { get { return ProductIDs.Is(Info.ProductCode, OnuProductIDs.Rz764Intelligent); } }
+        public bool IsIntelligentPonNode { get { return ProductIDs.Is(Info.ProductCode, OnuProductIDs.All); } }
 
         /// <summary>
         /// Fixed counts for an intelligent PON node; they are not read from the device.

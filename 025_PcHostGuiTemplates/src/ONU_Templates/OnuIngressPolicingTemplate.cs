@@ -1,9 +1,4 @@
-using PcHostGui.Settings.Common;
-using PcHostGui.Settings.Links;
-using PcHostGui.Settings.ONU;
-using Ixnedex.Host.Messages.Structures;
 using Ixnedex.Utils.Internal;
-using Utilities.Hosts;
 using Utilities;
 
 namespace PcHostGui.Templates.ONU_Templates

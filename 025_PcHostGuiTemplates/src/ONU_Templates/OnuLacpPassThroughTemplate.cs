@@ -1,5 +1,4 @@
 using PcHostGui.Templates.Common_Templates;
-using Ixnedex.Host.Gui.Framework.Templates;
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 
@@ -9,7 +8,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Per-port template for passing LACP frames through. It applies only to user ports that are
     /// not switch ports.
     /// </summary>
-    [OnuPortSettings("LACP Pass Through", Ixnedex.Utils.Internal.OltProductIDs.QuadalioEponTkOlt, Ixnedex.Utils.Internal.OnuProductIDs.EponTkO1CuPlus, DevicePortTypes.UserNonSwitch)]
+    [OnuPortSettings("LACP Pass Through", Ixnedex.Utils.Internal.OltProductIDs.All, Ixnedex.Utils.Internal.OnuProductIDs.All, DevicePortTypes.UserNonSwitch)]
     public class OnuLacpPassThroughTemplate : FrameForwardingTemplate
     {
         public OnuPortTemplate Port { get { return (OnuPortTemplate)Parent; } }

@@ -1,6 +1,5 @@
 using System;
 using Ixnedex.Host.Messages.Tip;
-using Ixnedex.Utils.ConfigSerialization;
 using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates
@@ -9,7 +8,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Read-only snapshot of the ONU's image versions and CRCs; it has only a revert step, so
     /// nothing is written to the device.
     /// </summary>
-    [OnuSettings("Load Info", OltProductIDs.Sc1, OnuProductIDs.Sc2)]
+    [OnuSettings("Load Info", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuLoadInfoTemplate : OnuSettingsTemplate
     {
         public UInt16 BootVersion{get;set;}

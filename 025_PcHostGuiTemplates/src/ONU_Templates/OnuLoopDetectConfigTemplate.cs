@@ -1,4 +1,4 @@
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
@@ -6,7 +6,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Applies and reads back one ONU's loop detection settings through a single loop detect
     /// message addressed by the ONU's MAC.
     /// </summary>
-    [OnuSettings("Loop Detect Config", OltProductIDs.All, OnuProductIDs.Any_KT_700)]
+    [OnuSettings("Loop Detect Config", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuLoopDetectConfigTemplate : OnuSettingsTemplate
     {
         public bool Enabled;   

@@ -2,8 +2,6 @@ namespace PcHostGui.Templates.ONU_Templates
 {
   using OltCommunicationLib;
   using Ixnedex.Host.Messages.Tip;
-  using Ixnedex.Host.Messages.Tip.Olt;
-  using Ixnedex.Host.Messages.Tip.Onu;
   using Ixnedex.Host.Messages.Tip.Structures;
   using Ixnedex.Utils.Internal;
   using Utilities.ExtensibleObject;
@@ -13,11 +11,11 @@ namespace PcHostGui.Templates.ONU_Templates
     public OnuLoopbackTemplate()
     {
     }
-    public IntegratedLoopbackResults DoTest(TaggedLabel entity, LoopbackPlaces place, ushort numFrames, ushort frameSize, LoopbackPayloadType payload, ushort vid, LoopbackFlags options)
+    public IntegratedLoopbackResults DoTest(PcHostGui.Templates.TaggedLabel entity, LoopbackPlaces place, ushort numFrames, ushort frameSize, LoopbackPayloadType payload, ushort vid, LoopbackFlags options)
     {
       // Runs synchronously through the OLT functions, so the call blocks until results come back;
       // this template holds no state.
-      return this.Onu.Olt.Functions.DoIntegratedLoopback(entity, place, numFrames, frameSize, payload, vid, options);
+      return this.Onu.Olt.Functions.DoIntegratedLoopback(entity, place, numFrames, frameSize, (PcHostGui.Templates.LoopbackPayloadType)payload, vid, options);
     }
   }
 }

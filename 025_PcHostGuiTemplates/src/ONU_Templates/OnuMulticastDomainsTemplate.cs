@@ -15,7 +15,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Keeps a device's IP multicast domains; applying sends only the differences from the last
     /// read.
     /// </summary>
-    [OnuSettings("Multicast Domains", OltProductIDs.All, OnuProductIDs.MultiEth)]
+    [OnuSettings("Multicast Domains", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuMulticastDomainsTemplate : OnuSettingsTemplate
     {
         /// <summary>

@@ -4,8 +4,6 @@ namespace PcHostGui.Templates.ONU_Templates
   using System.Collections.Generic;
   using System.Linq;
   using Ixnedex.Host.Messages.Tip;
-  using Ixnedex.Host.Messages.Tip.Onu;
-  using Ixnedex.Host.Messages.Tip.Onu.Enhanced;
   using Ixnedex.Host.Messages.Tip.Structures;
   using Ixnedex.Utils.Internal;
   using Utilities.ExtensibleObject;

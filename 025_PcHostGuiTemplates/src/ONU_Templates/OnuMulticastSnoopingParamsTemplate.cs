@@ -1,10 +1,11 @@
 using System;
 using System.Linq;
 using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
-    [OnuSettings("Multicast Snooping Params", OltProductIDs.All, OnuProductIDs.TemplateTesting)]
+    [OnuSettings("Multicast Snooping Params", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuMulticastSnoopingParamsTemplate : OnuSettingsTemplate
     {
         /// <summary>
@@ -57,7 +58,7 @@ namespace PcHostGui.Templates.ONU_Templates
             request.FastLeaveEnabled = this.FastLeaveEnabled;
             // Converted through byte, which only works because every mode value fits in one byte.
             request.IgmpMldMode = (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpMldMode)((byte)this.Mode);
-            request.Options = this.Options;
+            request.Options = (Ixnedex.Host.Messages.Tip.Structures.OnuIpmcSnoopingOptions)this.Options;
             return request.TrySend(Comm.Comm).IsSuccess;
         }
 
@@ -68,14 +69,14 @@ namespace PcHostGui.Templates.ONU_Templates
             if (!result.IsSuccess) return false;
             // Both the device's disabled code and 0xFF read back as Disabled; any other value is
             // cast directly, unchecked.
-            if (result.Response.IgmpMldMode != Ixnedex.Host.Messages.Tip.Structures.OnuIgmpMldMode.IgmpMldSnoopingDisabled && result.Response.IgmpMldMode != (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpMldMode)0xFF)
+            if (result.Response.IgmpMldMode != Ixnedex.Host.Messages.Tip.Structures.OnuIgmpMldMode.Disabled && result.Response.IgmpMldMode != (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpMldMode)0xFF)
                 this.Mode = (IgmpMldMode)result.Response.IgmpMldMode;
             else
                 this.Mode = IgmpMldMode.Disabled;
             this.RobustnessCount = result.Response.RobustnessCount;
             this.LastMemberQueryCount = result.Response.LastMemberQueryCount;
             this.FastLeaveEnabled = result.Response.FastLeaveEnabled;
-            this.Options = result.Response.Options;
+            this.Options = (PcHostGui.Templates.ONU_Templates.OnuMulticastSnoopingParamsTemplate.McastOptions)result.Response.Options;
             return true;
         }
         #endregion

@@ -1,14 +1,13 @@
 using Ixnedex.Host.Messages.Tip;
 using PcHostGui;
 using Utilities.ExtensibleObject;
-using Ixnedex.Host.Gui.Framework.Templates;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
     /// <summary>
     /// Settings template for an extra VLAN tag type and whether it is used upstream and downstream.
     /// </summary>
-    [OnuSettings("Network Params", Ixnedex.Utils.Internal.OltProductIDs.QuadalioEponTkOlt, Ixnedex.Utils.Internal.OnuProductIDs.EponTkO1InBP)]
+    [OnuSettings("Network Params", Ixnedex.Utils.Internal.OltProductIDs.All, Ixnedex.Utils.Internal.OnuProductIDs.All)]
     public class OnuNetworkParamsTemplate : OnuSettingsTemplate
     {
         public ushort VlanEthType { get; set; }

@@ -13,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Mirrors the device's non-volatile scratchpad as a byte list, always written as a full
     /// 128-byte block.
     /// </summary>
-    [OnuSettings("NVS Scratchpad", OltProductIDs.All, OnuProductIDs.APM)]
+    [OnuSettings("NVS Scratchpad", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuNvsScratchpadTemplate : OnuSettingsTemplate
     {
         public List<Byte> Data { get; set; }

@@ -4,7 +4,7 @@ using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
-    [OnuSettings("Optical Power", OltProductIDs.HousePlum, OnuProductIDs.HousePlum, VendorOamTypes.Kt | VendorOamTypes.Velbenex)]
+    [OnuSettings("Optical Power", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Kt | VendorOamTypes.Velbenex)]
     public class OnuOpticalPowerTemplate : OnuSettingsTemplate
     {
         public OnuOpticalPowerTemplate()

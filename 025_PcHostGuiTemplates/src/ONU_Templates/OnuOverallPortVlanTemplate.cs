@@ -1,8 +1,6 @@
 using OltCommunicationLib;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities.ExtensibleObject;
 
@@ -12,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Carries no settings of its own; the attribute alone registers it under this name for the
     /// listed products.
     /// </summary>
-    [OnuSettings("Port VLAN", OltProductIDs.Rts7505EqPioneerOlt, OnuProductIDs.Rts7320RgDuelFeFxsCatv)]    
+    [OnuSettings("Port VLAN", OltProductIDs.All, OnuProductIDs.All)]    
     public class OnuOverallPortVlanTemplate : OnuSettingsTemplate
     {
         public OnuOverallPortVlanTemplate()

@@ -9,8 +9,8 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Registered twice so the page appears for every port of the generic product and only for user
     /// ports of the second product.
     /// </summary>
-    [OnuPortSettingsAttribute("Auto-Negotiation Capabilities", OltProductIDs._4Port_Olsp, OnuProductIDs.FourPortOltspGeneric, DevicePortTypes.All)]
-    [OnuPortSettingsAttribute("Auto-Negotiation Capabilities", OltProductIDs._4Port_Olsp, OnuProductIDs._4Port_Onusp, DevicePortTypes.AllUser)]
+    [OnuPortSettingsAttribute("Auto-Negotiation Capabilities", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.All)]
+    [OnuPortSettingsAttribute("Auto-Negotiation Capabilities", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
     public class OnuPortAutoNegoCapsTemplate : Common_Templates.PortSettingsTemplate
     {
         // Output
@@ -53,8 +53,8 @@ namespace PcHostGui.Templates.ONU_Templates
             if (!sendResult.IsSuccess)
                 return false;
             
-            CurrentAutoNegoCaps = sendResult.Response.CurrentCaps;
-            PhysicalAutoNegoCaps = sendResult.Response.PhysicalCaps;
+            CurrentAutoNegoCaps = (PcHostGui.Templates.ONU_Templates.AutoNegoCaps)sendResult.Response.CurrentCaps;
+            PhysicalAutoNegoCaps = (PcHostGui.Templates.ONU_Templates.AutoNegoCaps)sendResult.Response.PhysicalCaps;
             return true;
         }
     }

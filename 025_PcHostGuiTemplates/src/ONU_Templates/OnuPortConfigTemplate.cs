@@ -4,7 +4,6 @@ using Utilities;
 namespace PcHostGui.Templates.ONU_Templates
 {
 	using Ixnedex.Utils.Internal;
-	using Ixnedex.Utils.Ixnedex;
 
 	/// <summary>
 	/// This type applies to user ports only, across all OLT and ONU product IDs.

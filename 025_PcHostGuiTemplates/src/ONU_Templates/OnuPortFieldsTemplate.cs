@@ -6,9 +6,7 @@ using Ixnedex.Utils.Internal;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
 using PcHostGui.Templates.Common_Templates;
-using Port;
 using Utilities;
-using PcHostGui.Layer;
 using SharedControls.Panels;
 
 namespace PcHostGui.Templates.ONU_Templates
@@ -18,7 +16,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// </summary>
     [OnuPortSettings(
         "Fields", 
-        OltProductIDs.AllTk3713, OnuProductIDs.AllTk3713,
+        OltProductIDs.All, OnuProductIDs.AllTk3713,
         DevicePortTypes.AllNonSwitch)]
     public class OnuPortFieldsTemplate : PortSettingsTemplate
     {
@@ -320,7 +318,7 @@ namespace PcHostGui.Templates.ONU_Templates
             {
                 // Display name depends on the slot index and the template's unit type, so Template
                 // must be set before this is called.
-                return OnuLayers.GetProperName(Template, index);
+                return Layer.OnuLayers.GetProperName(Template, index);
             }
 
             #endregion

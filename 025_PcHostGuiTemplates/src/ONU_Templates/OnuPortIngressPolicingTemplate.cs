@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 using Utilities.ExtensibleObject;
 
 namespace PcHostGui.Templates.ONU_Templates
@@ -14,7 +12,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Ingress rate limits for one user port on a subscriber unit, as an ordered list of
     /// traffic-type/rate levels.
     /// </summary>
-    [OnuPortSettings("Ingress Policing", OltProductIDs.Rts7505EqPioneerOlt, OnuProductIDs.Rts7320RgDuelFeFxsCatv, DevicePortTypes.AllUser)]
+    [OnuPortSettings("Ingress Policing", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
     public class OnuPortIngressPolicingTemplate : PortSettingsTemplate
     {
         public class RateLevel : ExtensibleObject
@@ -43,7 +41,7 @@ namespace PcHostGui.Templates.ONU_Templates
             var request = new SetOnuPortIngressPolicingRequest();
             // The port label is resolved against the central terminal's context, not the unit's.
             request.OnuPort = this.Port.Label.ToPortLabel(FirstClassDevice.Olt.Context);
-            request.RateUnits = this.RateUnits;
+            request.RateUnits = (Ixnedex.Host.Messages.Tip.Structures.OnuRateUnits)this.RateUnits;
 
             foreach (var rateLevel in RateLevels)
             {
@@ -70,13 +68,13 @@ namespace PcHostGui.Templates.ONU_Templates
 
             // RateUnits and RateLevels are replaced only after a successful read; MaxRate is
             // counted in whichever units were read back.
-            this.RateUnits = sendResult.Response.RateUnits;
+            this.RateUnits = (PcHostGui.Templates.Common_Templates.PortShapingRateUnits)sendResult.Response.RateUnits;
             this.RateLevels.Clear();
             
             foreach (var rate in sendResult.Response.Rates)
             {
                 var rateLevel = new RateLevel();
-                rateLevel.TypesToControl = rate.TrafficTypes;
+                rateLevel.TypesToControl = (PcHostGui.Templates.TrafficToControlTypes)rate.TrafficTypes;
                 rateLevel.MaxRate = rate.MaxRate;
                 
                 this.RateLevels.Add(rateLevel);

@@ -7,7 +7,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
-    [OnuPortSettings("Rate Filtering", OltProductIDs.D700_V1, OnuProductIDs.OnuX711_v1, DevicePortTypes.AllUser)]
+    [OnuPortSettings("Rate Filtering", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
     public class OnuPortRateFilteringTemplate : PortSettingsTemplate
     {
         public uint BroadcastRate { get; set; }

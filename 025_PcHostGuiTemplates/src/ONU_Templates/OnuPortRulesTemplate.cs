@@ -8,6 +8,7 @@ using OltCommunicationLib;
 using Ixnedex.Utils.Internal;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
+using SharedControls;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
@@ -72,13 +73,13 @@ namespace PcHostGui.Templates.ONU_Templates
             }
 
             // Clauses in each rule are always combined with AND on a full apply.
-            send.Flags = OnuGlobalRulesFlags.UseAndOp;
+            send.Flags = OnuGlobalRulesFlags.None;
             // Stop sets StartBlock and Resume sets StopBlock. If both are set, both bits are sent.
             // EraseRules has no effect on this path.
             if ((Flags & GlobalFlags.StopTraffic) != 0)
-                send.Flags |= OnuGlobalRulesFlags.StartBlock;
+                send.Flags |= OnuGlobalRulesFlags.StopTraffic;
             if ((Flags & GlobalFlags.ResumeTraffic) != 0)
-                send.Flags |= OnuGlobalRulesFlags.StopBlock;
+                send.Flags |= OnuGlobalRulesFlags.ResumeTraffic;
 
             return send.TrySend(Comm.Comm).IsSuccess;
         }
@@ -152,10 +153,10 @@ namespace PcHostGui.Templates.ONU_Templates
             public static Rule FromMsgRule(Ixnedex.Host.Messages.Tip.Structures.OnuRuleEntry pRule)
             {
                 Rule ret = new Rule();
-                ret.Flags = pRule.Flags;
+                ret.Flags = (SharedControls.Panels.OnuRuleFlags)pRule.Flags;
                 // Narrowing cast keeps only the low byte of the priority.
                 ret.Precedence = (byte)pRule.Pri;
-                ret.Action = pRule.Action;
+                ret.Action = (SharedControls.Panels.OnuRuleAction)pRule.Action;
                 ret.ActionParameter = pRule.ActionParam;
                 ret.Clauses.Clear();
                 foreach (Ixnedex.Host.Messages.Tip.Structures.OnuRuleClause c in pRule.Clauses)
@@ -170,7 +171,7 @@ namespace PcHostGui.Templates.ONU_Templates
                 Ixnedex.Host.Messages.Tip.Structures.OnuRuleEntry ret = new Ixnedex.Host.Messages.Tip.Structures.OnuRuleEntry();
                 ret.Flags = (OnuPerRuleFlags)Flags;
                 ret.Pri = (OnuRulePriority)Precedence;
-                ret.Action = Action;
+                ret.Action = (Ixnedex.Host.Messages.Tip.Structures.OnuRuleCmd)Action;
                 ret.ActionParam = ActionParameter;
                 foreach (Clause c in Clauses)
                 {
@@ -214,7 +215,7 @@ namespace PcHostGui.Templates.ONU_Templates
                 {
                     FieldSelect = pClause.FieldSelectIdx,
                     MatchValue = pClause.LookupValue,
-                    Operator = pClause.Op
+                    Operator = (SharedControls.FilterOperator)pClause.Op
                 };
             }
 

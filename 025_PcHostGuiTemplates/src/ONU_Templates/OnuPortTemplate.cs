@@ -131,11 +131,11 @@ namespace PcHostGui.Templates.ONU_Templates
       }
     }
 
-    public PortLabel PortLabel
+    public PcHostGui.Templates.PortLabel PortLabel
     {
       get
       {
-        return new PortLabel(this.PortType, this.PortNum);
+        return new PcHostGui.Templates.PortLabel(this.PortType, this.PortNum);
       }
     }
     #endregion Properties

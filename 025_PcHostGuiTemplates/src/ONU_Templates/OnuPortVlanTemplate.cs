@@ -3,13 +3,15 @@ using Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Utils.Internal;
+using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
     /// <summary>
     /// Port VLAN membership with one forwarding policy used for both ingress and egress.
     /// </summary>
-    [OnuPortSettings("Port VLAN", OltProductIDs.Gm, OnuProductIDs.Elektra, DevicePortTypes.All)]
+    [OnuPortSettings("Port VLAN", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.All)]
     public class OnuPortVlanTemplate : PortSettingsTemplate
     {
         #region Properties
@@ -81,7 +83,7 @@ namespace PcHostGui.Templates.ONU_Templates
             SetOnuPortVlanRequest raw = new SetOnuPortVlanRequest();
             raw.OnuPort = Port.Label.ToPortLabel(FirstClassDevice.Olt.Context);
             raw.Opts = OnuPortVlanOptions.None;
-            raw.IngressPolicy = ForwardingPolicy;
+            raw.IngressPolicy = (Ixnedex.Host.Messages.Tip.Structures.OnuPortVlanPolicy)ForwardingPolicy;
             // Egress always mirrors ingress; read-back takes only the ingress policy.
             raw.EgressPolicy = raw.IngressPolicy;
             raw.PortDefaultVlan = new VlanTag(DefaultVlan);
@@ -91,8 +93,8 @@ namespace PcHostGui.Templates.ONU_Templates
                 OnuPortVlanSingle cOnuPortVlan = new OnuPortVlanSingle();
                 cOnuPortVlan.IngressVlan = new VlanTag(cVlan.Vid);
                 cOnuPortVlan.TranslatedVlan = cOnuPortVlan.IngressVlan;
-                cOnuPortVlan.IngressMod = OnuPortVlanMod.None;
-                cOnuPortVlan.EgressMod = cVlan.TagModification;
+                cOnuPortVlan.IngressMod = OnuPortVlanMod.PassUnmodified;
+                cOnuPortVlan.EgressMod = (Ixnedex.Host.Messages.Tip.Structures.OnuPortVlanMod)cVlan.TagModification;
 
                 raw.Vlans.Add(cOnuPortVlan);
             }
@@ -114,7 +116,7 @@ namespace PcHostGui.Templates.ONU_Templates
 
             // Only the ingress VID and egress modification of each entry are kept, so other
             // per-entry fields from the device are not kept.
-            this.ForwardingPolicy = result.Response.IngressPolicy;
+            this.ForwardingPolicy = (PcHostGui.Templates.ONU_Templates.OnuPortVlanForwardingPolicies)result.Response.IngressPolicy;
             this.DefaultVlan = result.Response.PortDefaultVlan.ToU16();
 
             Vlans.Clear();
@@ -122,7 +124,7 @@ namespace PcHostGui.Templates.ONU_Templates
             {
                 Vlan vlan = new Vlan();
                 vlan.Vid = cOnuPortVlan.IngressVlan.ToU16();
-                vlan.TagModification = cOnuPortVlan.EgressMod;
+                vlan.TagModification = (PcHostGui.Templates.ONU_Templates.OnuPortVlanTagModification)cOnuPortVlan.EgressMod;
 
                 Vlans.Add(vlan);
             }

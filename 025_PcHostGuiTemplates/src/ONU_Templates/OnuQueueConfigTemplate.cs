@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Ixnedex.Host.Gui.Framework.ExtensibleInterface;
-using Ixnedex.Host.Gui.Framework.Templates;
-using Ixnedex.Host.Messages.Fmc;
 using Ixnedex.Host.Messages.Tip;
 using Utilities;
 using Utilities.ExtensibleObject;
@@ -17,7 +14,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Settings template for per-terminal queue sizes: upstream queues per link, downstream queues
     /// per port, and the flooding queue. Applying it asks for a device reset afterwards.
     /// </summary>
-    [OnuSettings("Queue Config", Ixnedex.Utils.Internal.OltProductIDs.QuadalioEponTkOlt, Ixnedex.Utils.Internal.OnuProductIDs.EponTkO1InBP)]
+    [OnuSettings("Queue Config", Ixnedex.Utils.Internal.OltProductIDs.All, Ixnedex.Utils.Internal.OnuProductIDs.All)]
     public class OnuQueueConfigTemplate : OnuSettingsTemplate, SharedControls.Panels.IOnuQueueInfo
     {
         public List<Entry> Links

@@ -4,7 +4,7 @@ using Ixnedex.Utils.Internal;
 using Utilities;
 
 namespace PcHostGui.Templates.ONU_Templates {
-    [OnuSettings("Queue Stats",OltProductIDs.AnyOlt, OnuProductIDs.AllTapRptGw, VendorOamTypes.All)]
+    [OnuSettings("Queue Stats",OltProductIDs.AnyOlt, OnuProductIDs.All, VendorOamTypes.All)]
     public class OnuQueueStatsTemplate : OnuSettingsTemplate {
         public OnuQueueStatsTemplate() {
         }

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Utilities.Attributes;
 using Utilities.ExtensibleObject;
 
 
@@ -16,7 +14,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Reads and writes the bridge-wide spanning tree settings and the per-port priority and path
     /// cost of one subscriber unit as a single request.
     /// </summary>
-    [OnuSettings("RSTP Config", OltProductIDs.Rts7505EqPioneerOlt, OnuProductIDs.Rts7505GeSemSfpDm)]
+    [OnuSettings("RSTP Config", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuRstpConfigTemplate : OnuSettingsTemplate
     {
         #region Sub-types
@@ -68,7 +66,7 @@ namespace PcHostGui.Templates.ONU_Templates
             MaxAgeWhenRoot = 600;
             HelloTimeWhenRoot = 100;
             ForwardDelayWhenRoot = 400;
-            BridgeMode = OnuRstpBridgeMode.Automatic;
+            BridgeMode = OnuRstpBridgeMode.Enabled;
             Ports = new List<Port>();
         }
 

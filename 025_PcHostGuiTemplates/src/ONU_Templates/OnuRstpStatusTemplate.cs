@@ -8,8 +8,8 @@ using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
-	[OnuSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.IxlaRixOnu1)]
-	[OnuPortSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.IxlaRixOnu1 | OnuProductIDs.IxlaRixOnu2, DevicePortTypes.AllUser, VendorOamTypes.Kt)]
+	[OnuSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.All)]
+	[OnuPortSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.All | OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Kt)]
 	public class OnuRstpStatusTemplate : DeviceTemplate
     {
         /// <summary>
@@ -37,7 +37,7 @@ namespace PcHostGui.Templates.ONU_Templates
 		/// <summary>
 		/// Same status query shown under a different name for the second ONU product.
 		/// </summary>
-		[OnuSettings("Loop Detect Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.IxlaRixOnu2)]
+		[OnuSettings("Loop Detect Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.All)]
 		public class LoopDetect : OnuRstpStatusTemplate
 		{
 		}

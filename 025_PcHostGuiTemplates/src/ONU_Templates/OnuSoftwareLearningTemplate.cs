@@ -8,8 +8,8 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// Template for one terminal's switch flag that bypasses software address learning.
     /// </summary>
-    [OnuSettings("Software Learning", OltProductIDs.ProductIDIangSan1G | OltProductIDs.ProductIDIangSan10G | OltProductIDs.ProductIDGibraltar,
-        OnuProductIDs.AEProductIDHdGigaAccess | OnuProductIDs.AEProductIDHdGigaAccess20 | OnuProductIDs.AEProductIDGibraltar)]
+    [OnuSettings("Software Learning", OltProductIDs.OneGig | OltProductIDs.TenGig | OltProductIDs.All,
+        OnuProductIDs.All | OnuProductIDs.All | OnuProductIDs.All)]
     public class OnuSoftwareLearningTemplate : OnuSettingsTemplate
     {
         public bool BypassSoftwareLearning

@@ -4,9 +4,7 @@ using System.Text;
 using System.Reflection;
 using Utilities;
 using Utilities.ExtensibleObject;
-using Ixnedex.Utils.Ixnedex;
 using PcHostGui.Templates.Link_Templates;
-using PcHostGui.Templates.Link_Templates.OAM_Protocol;
 using PcHostGui.Templates.OLT_Templates;
 using Ixnedex.Utils.Internal;
 namespace PcHostGui.Templates.ONU_Templates
@@ -159,7 +157,7 @@ namespace PcHostGui.Templates.ONU_Templates
 
 		#endregion
 
-		public enum States {Offline, Discovering, Discovered};
+		public enum States {Offline, Discovering, Discovered, Ready = Discovered /* 010's name */};
 
 		//Properties
 		[ExtensibleField(ExtensibleFieldBehaviors.Syncable)]

@@ -11,7 +11,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Switches user traffic on the subscriber device; neither call changes any local template
     /// state.
     /// </summary>
-    [OnuSettings("User Traffic", OltProductIDs.All, OnuProductIDs.APM)]
+    [OnuSettings("User Traffic", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuUserTrafficTemplate : OnuSettingsTemplate
     {
         public OnuUserTrafficTemplate() { }

@@ -13,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// Sends raw vendor OAM frames to one subscriber device through its line terminal.
     /// </summary>
-    [OnuSettings("Vendor OAM", OltProductIDs.All, OnuProductIDs.APM, VendorOamTypes.All)]
+    [OnuSettings("Vendor OAM", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.All)]
     public class OnuVendorOamTemplate : OnuSettingsTemplate
     {
         public OnuVendorOamTemplate() { }

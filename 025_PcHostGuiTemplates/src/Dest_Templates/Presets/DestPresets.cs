@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PcHostGui.Templates.Common_Templates.Presets;
 using System.IO;
 using System.Windows.Forms;
 using PcHostGui.Templates.OLT_Templates;

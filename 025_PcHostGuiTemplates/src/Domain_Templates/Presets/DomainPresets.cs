@@ -70,10 +70,10 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 			var retVal = new OltAdvFilterRule { Precedence = 10 };
 			retVal.Clauses.Add(new OltAdvFilterClause { Operator = FilterOperator.All });
 			// Existing paths are cleared first, so the rule forwards only to the queue added next.
-			retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.NoPath });
+			retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.NoOperation });
 			retVal.Actions.Add(new OltAdvFilterAction
 			{
-				Result = OltRuleCmd.AddQueue,
+				Result = OltRuleCmd.SetQueue,
 				Param = new OltAdvFilterActionParam { Queue = new OltQueueLabel(0, queueIdx) },
 			});
 			// With LinkSetType.None, only the queue is set and no current-path link set is added.
@@ -83,7 +83,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				{
 					retVal.Actions.Add(new OltAdvFilterAction
 					{
-						Result = OltRuleCmd.AddCurrentPathQ,
+						Result = OltRuleCmd.SetUnicastLink,
 						Param = new OltAdvFilterActionParam { LinkOffset = 0 },
 					});
 				}
@@ -91,7 +91,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				{
 					retVal.Actions.Add(new OltAdvFilterAction
 					{
-						Result = OltRuleCmd.AddCurrentMcastPathQ,
+						Result = OltRuleCmd.SetMulticastLink,
 						Param = new OltAdvFilterActionParam { LinkOffset = 0 },
 					});
 				}
@@ -302,7 +302,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 			domain.Params.SelectorType = DomainParamsTemplate.DomainSelectorType.Vid;
 			var selector = new DomainSelectorValue();
 			// SVID is set to null so the selector keys on CVID-0 alone.
-			selector.SetStackedVid(DomainSelectorVidType.Svid, null);
+			selector.SetStackedVid(DomainSelectorVidType.Svid0, null);
 			selector.SetStackedVid(DomainSelectorVidType.Cvid0, cvid0);
 			domain.Selectors.Selectors.Add(selector);
 		}
@@ -412,20 +412,20 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 			if (networkVid == eponVid)
 			{
 				// No translation; add a rule that allows bidirectional flow.
-				downRule.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.Forward });
-				upRule.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.Forward });
+				downRule.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.ClearDiscardFlag });
+				upRule.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.ClearDiscardFlag });
 			}
 			else if (networkVid == 0)
 			{
 				// Add CVID-0---add downstream, strip upstream.
 				downRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = eponVid },
 				});
 				upRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.RemoveSourcedVlan,
+					Result = OltRuleCmd.DeleteVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 				});
 			}
@@ -434,12 +434,12 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				// Strip CVID-0---strip downstream, add upstream.
 				downRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.RemoveSourcedVlan,
+					Result = OltRuleCmd.DeleteVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 				});
 				upRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = networkVid },
 				});
 			}
@@ -448,25 +448,25 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				// Translate CVID-0---rule 1.
 				downRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.RemoveSourcedVlan,
+					Result = OltRuleCmd.DeleteVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 				});
 				// On translation the CVID-0 tag is removed before the new one is added, so the
 				// frame leaves with exactly one tag.
 				downRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = eponVid },
 				});
 				// Translate CVID-0---rule 2.
 				upRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.RemoveSourcedVlan,
+					Result = OltRuleCmd.DeleteVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 				});
 				upRule.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = networkVid },
 				});
 			}
@@ -491,12 +491,12 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					});
 					downRule2.Actions.Add(new OltAdvFilterAction
 					{
-						Result = OltRuleCmd.RemoveSourcedVlan,
+						Result = OltRuleCmd.DeleteVlanTag,
 						Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 					});
 					downRule2.Actions.Add(new OltAdvFilterAction
 					{
-						Result = OltRuleCmd.AddSourcedVlan,
+						Result = OltRuleCmd.AddVlanTag,
 						Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = eponVid },
 					});
 					domain.Rules.DownRules.Add(downRule2);
@@ -518,12 +518,12 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					});
 					upRule2.Actions.Add(new OltAdvFilterAction
 					{
-						Result = OltRuleCmd.RemoveSourcedVlan,
+						Result = OltRuleCmd.DeleteVlanTag,
 						Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 					});
 					upRule2.Actions.Add(new OltAdvFilterAction
 					{
-						Result = OltRuleCmd.AddSourcedVlan,
+						Result = OltRuleCmd.AddVlanTag,
 						Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = networkVid },
 					});
 					domain.Rules.UpRules.Add(upRule2);
@@ -637,7 +637,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				for (ushort vid = minVid; vid <= maxVid; ++vid)
 				{
 					var selector = new DomainSelectorValue();
-					selector.SetStackedVid(DomainSelectorVidType.Svid, null);
+					selector.SetStackedVid(DomainSelectorVidType.Svid0, null);
 					selector.SetStackedVid(DomainSelectorVidType.Cvid0, vid);
 					retVal.Selectors.Selectors.Add(selector);
 				}
@@ -1172,7 +1172,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					Operator = FilterOperator.IntWithMaskEqual,
 					LeftMask = 0x34, RightMask = 0, MatchValue = vlan,
 				});
-				retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.Forward });
+				retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.ClearDiscardFlag });
 				return retVal;
 			}
 
@@ -1184,7 +1184,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					FieldSelect = OltFieldSelect.Cvlan0,
 					Operator = FilterOperator.NotExists,
 				});
-				retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.Forward });
+				retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.ClearDiscardFlag });
 				return retVal;
 			}
 
@@ -1200,7 +1200,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = newVid },
 				});
 				return retVal;
@@ -1218,7 +1218,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.RemoveSourcedVlan,
+					Result = OltRuleCmd.DeleteVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 				});
 				return retVal;
@@ -1233,7 +1233,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = newVlan },
 				});
 				return retVal;
@@ -1249,7 +1249,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = newVlan },
 				});
 				return retVal;
@@ -1265,12 +1265,12 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.RemoveSourcedVlan,
+					Result = OltRuleCmd.DeleteVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
-					Result = OltRuleCmd.AddSourcedVlan,
+					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = newVlan },
 				});
 				return retVal;
@@ -1284,7 +1284,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					Operator = FilterOperator.Exists,
 					FieldSelect = OltFieldSelect.Cvlan0,
 				});
-				retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.Drop });
+				retVal.Actions.Add(new OltAdvFilterAction { Result = OltRuleCmd.SetDiscardFlag });
 				return retVal;
 			}
 
@@ -1582,7 +1582,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				for (ushort vid = this.vid; vid < this.vid + NumVids; ++vid)
 				{
 					var selector = new DomainSelectorValue();
-					selector.SetStackedVid(DomainSelectorVidType.Svid, null);
+					selector.SetStackedVid(DomainSelectorVidType.Svid0, null);
 					selector.SetStackedVid(DomainSelectorVidType.Cvid0, vid);
 					retVal.Selectors.Selectors.Add(selector);
 				}
@@ -1614,7 +1614,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				// VID".
 				retVal[0].Name = "First VID";
 				// The number of VIDs is limited to 1-128 selectors.
-				retVal.Add(new DomainPresetParameter("Number of VIDs", 1, 128, NumVids));
+				retVal.Add(new DomainPresetParameter("Number of VIDs", 1, 128, (ulong)NumVids));
 				return retVal;
 			}
 
@@ -1794,7 +1794,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				params_[5] = new DomainPresetParameter(string.Format("Link {0} Max CoS/ToS", 1), 0, 7, link1max);
 				params_[6] = new DomainPresetParameter(string.Format("Link {0} Upstream CoS", 1), 0, 7, link1up);
 				params_[7] = new DomainPresetParameter(string.Format("ToS Instead of CoS"), new[] { "No", "Yes" }, true, tosInsteadOfCos ? 1 : 0);
-				params_[8] = new DomainPresetParameter(string.Format("Link for Non-IP Traffic"), 0, 1, linkForNonIp);
+				params_[8] = new DomainPresetParameter(string.Format("Link for Non-IP Traffic"), 0, 1, (ulong)linkForNonIp);
 				return params_;
 			}
 
@@ -1984,7 +1984,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 									new DomainPresetParameter(string.Format("Link {0} Max CoS/ToS", 1), 0, 7, link1max),
 									new DomainPresetParameter(string.Format("Link {0} Upstream CoS", 1), 0, 7, link1up),
 									new DomainPresetParameter(string.Format("ToS Instead of CoS"), new[] { "No", "Yes" }, true, tosInsteadOfCos ? 1 : 0),
-									new DomainPresetParameter(string.Format("Link for Non-IP Traffic"), 0, 1, linkForNonIp),
+									new DomainPresetParameter(string.Format("Link for Non-IP Traffic"), 0, 1, (ulong)linkForNonIp),
 				             	};
 				return retVal;
 			}
@@ -2208,7 +2208,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 						          	},
 						Actions = new List<OltAdvFilterAction>
 						          	{
-						          		new OltAdvFilterAction { Result = OltRuleCmd.Drop },
+						          		new OltAdvFilterAction { Result = OltRuleCmd.SetDiscardFlag },
 						          	},
 					});
 				return retVal;
@@ -2278,7 +2278,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				defaultRule.Precedence = DefaultIpmcQueuesPerPath;
 				defaultRule.Clauses.Add(new OltAdvFilterClause { Operator = FilterOperator.All });
 				// Bitmap 0x3 strips both tag layers. Bitmap 1 and bitmap 2 address single layers.
-				defaultRule.Actions.Add(new OltAdvFilterAction { Param = new OltAdvFilterActionParam { VlanLayerBitmap = 0x3 }, Result = OltRuleCmd.RemoveSourcedVlan });
+				defaultRule.Actions.Add(new OltAdvFilterAction { Param = new OltAdvFilterActionParam { VlanLayerBitmap = 0x3 }, Result = OltRuleCmd.DeleteVlanTag });
 				retVal.Rules.DownRules.Add(defaultRule);
 				// Create one destination per service VID.
 				var destSet = new DestSet();
@@ -2346,10 +2346,10 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					// Change VIDs, then forward to the Nth queue
 					Actions = new List<OltAdvFilterAction>
 					          	{
-					          		new OltAdvFilterAction { Result = OltRuleCmd.NoPath },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddQueue },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddCurrentPathQ },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddSourcedVlan, Param =
+					          		new OltAdvFilterAction { Result = OltRuleCmd.NoOperation },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.SetQueue },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.SetUnicastLink },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.AddVlanTag, Param =
 					          			new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = serviceTag } },
 					          	},
 				});
@@ -2363,13 +2363,13 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 					// Change VIDs, then forward to the Nth queue
 					Actions = new List<OltAdvFilterAction>
 					          	{
-					          		new OltAdvFilterAction { Result = OltRuleCmd.NoPath },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddQueue },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddCurrentPathQ },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.RemoveSourcedVlan, Param = new OltAdvFilterActionParam { VlanLayerBitmap = 0x3, } },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddSourcedVlan, Param =
+					          		new OltAdvFilterAction { Result = OltRuleCmd.NoOperation },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.SetQueue },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.SetUnicastLink },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.DeleteVlanTag, Param = new OltAdvFilterActionParam { VlanLayerBitmap = 0x3, } },
+					          		new OltAdvFilterAction { Result = OltRuleCmd.AddVlanTag, Param =
 					          			new OltAdvFilterActionParam { VlanLayerBitmap = 2, VlanEtherType = 0x8100, Vid = NetVid } },
-					          		new OltAdvFilterAction { Result = OltRuleCmd.AddSourcedVlan, Param =
+					          		new OltAdvFilterAction { Result = OltRuleCmd.AddVlanTag, Param =
 					          			new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = userTag } },
 					          	},
 				});

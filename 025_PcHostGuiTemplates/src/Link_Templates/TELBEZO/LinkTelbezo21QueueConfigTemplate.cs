@@ -26,8 +26,8 @@ namespace PcHostGui.Templates.Link_Templates.TELBEZO
         {
 			TelbezoOnuPortLabel21 oLabel = new TelbezoOnuPortLabel21();
 			oLabel.TargetMac = Link.Onu.Mac;
-			oLabel.Version = TelbezoVersionInfo.Version31;
-			oLabel.Label = Telbezo21OnuInstanceLabel.Telbezo21UserPort;
+			oLabel.Version = TelbezoVersionInfo.Telbezo21;
+			oLabel.Label = Telbezo21OnuInstanceLabel.Port;
 			oLabel.Type = Telbezo21OnuPortType.Ethernet;
 			oLabel.Options.CascadeSlot = 0;
 			oLabel.PortNumber = (ushort)(Link.Mac.ToLong() - Link.Onu.Mac.ToLong());

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
+using Ixnedex.Utils.Internal;
+using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.OLT_Templates.TELBEZO
 {
@@ -9,7 +11,7 @@ namespace PcHostGui.Templates.OLT_Templates.TELBEZO
     /// Keeps the port's allowed link MAC list. Apply sends only the differences against the last
     /// read-back list rather than the whole list.
     /// </summary>
-    [OltPortSettings("TELBEZO Allowed Links", OltProductIDs.Onu8424Mdu_g, DevicePortTypes.Epon)]
+    [OltPortSettings("TELBEZO Allowed Links", OltProductIDs.All, DevicePortTypes.Epon)]
     public class OltTelbezoAllowedLinksTemplate : PortSettingsTemplate
     {
         #region Properties

@@ -7,10 +7,12 @@ using Utilities.ExtensibleObject;
 using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
+using TransmitVendorOamPduRequest = Ixnedex.Host.Messages.Tip.TransmitVendorOamPduRequest;
+using TransmitVendorOamPduResponse = Ixnedex.Host.Messages.Tip.TransmitVendorOamPduResponse;
 
 namespace PcHostGui.Templates.ONU_Templates.IPN
 {
-    [OnuSettings("IPN Cross Connect", OltProductIDs.Delta | OltProductIDs.Mercury | OltProductIDs.NGPON | OltProductIDs.Tellurium | OltProductIDs.TrafficManager, OnuProductIDs.Type5_Freedom, VendorOamTypes.Ixnedex)]
+    [OnuSettings("IPN Cross Connect", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Ixnedex)]
     public class OnuIpnCrossConnectTemplate : OnuSettingsTemplate
     {
         /// <summary>
@@ -107,7 +109,7 @@ namespace PcHostGui.Templates.ONU_Templates.IPN
                 PerUserEpon origEpon = last.UserEpons.FirstOrDefault((e) => (e.UserEponPort == curEpon.UserEponPort));
                 if (origEpon == null || !TemplateCommon.AreListsEqual(origEpon.NetworkEponPortPri, curEpon.NetworkEponPortPri))
                 {
-                    var request = GetSetRequest(new TekObjectContextUserSidePon(curEpon.UserEponPort), curEpon.NetworkEponPortPri);
+                    var request = GetSetRequest(new BeltaraObjectContextUserSidePon(curEpon.UserEponPort), curEpon.NetworkEponPortPri);
                     // Stops on the first failed send, so earlier ports may already be changed on
                     // the unit.
                     if (!request.TrySend(Comm.Comm).IsSuccess)
@@ -134,7 +136,7 @@ namespace PcHostGui.Templates.ONU_Templates.IPN
             // Byte counter: a port count above 255 would never end this loop.
             for (byte userEponPort = 0; userEponPort < Onu.Info.IpnUserEponPortCount; ++userEponPort)
             {
-                var userSideRequest = GetGetRequest(new TekObjectContextUserSidePon(userEponPort));
+                var userSideRequest = GetGetRequest(new BeltaraObjectContextUserSidePon(userEponPort));
                 var userSideResult = userSideRequest.TrySend(Comm.Comm);
 
                 if (!userSideResult.IsSuccess)
@@ -166,25 +168,25 @@ namespace PcHostGui.Templates.ONU_Templates.IPN
             return true;
         }
 
-        private TransmitVendorOamPduRequest GetSetRequest(TekObjectContextBase target, IEnumerable<byte> pons)
+        private TransmitVendorOamPduRequest GetSetRequest(BeltaraObjectContextBase target, IEnumerable<byte> pons)
         {
-            var vendorExt = new TekVendorExtendedSetRequest();
-            vendorExt.Vars.Add(new TekVarContainerNameBinding(target));
+            var vendorExt = new BeltaraVendorExtendedSetRequest();
+            vendorExt.Vars.Add(new BeltaraVarContainerNameBinding(target));
             vendorExt.Vars.Add(new TekVarContainerAttribute(new TekAttributeValueNetworkPonMap(pons)));
             vendorExt.Vars.Add(new TekVarContainerEnd());
 
-            VendorExtendedOamTek oam = new VendorExtendedOamTek(vendorExt);
+            VendorExtendedOamBeltara oam = new VendorExtendedOamBeltara(vendorExt);
             return new TransmitVendorOamPduRequest(Onu.Mac, oam.Pack());
         }
 
-        private TransmitVendorOamPduRequest GetGetRequest(TekObjectContextBase target)
+        private TransmitVendorOamPduRequest GetGetRequest(BeltaraObjectContextBase target)
         {
             var vendorExt = new TekVendorExtendedGetRequest();
             vendorExt.Vars.Add(new TekVarDescriptorNameBinding(target));
             vendorExt.Vars.Add(new TekVarDescriptorAttribute(TekLeafAttribute.NetworkPonMap));
             vendorExt.Vars.Add(new TekVarDescriptorEnd());
 
-            VendorExtendedOamTek oam = new VendorExtendedOamTek(vendorExt);
+            VendorExtendedOamBeltara oam = new VendorExtendedOamBeltara(vendorExt);
             return new TransmitVendorOamPduRequest(Onu.Mac, oam.Pack());
         }
 
@@ -195,7 +197,7 @@ namespace PcHostGui.Templates.ONU_Templates.IPN
         /// </summary>
         private static List<byte> ExtractEponPriFromGetResponse(TransmitVendorOamPduResponse response)
         {
-            VendorExtendedOamTek vendorOam = new VendorExtendedOamTek();
+            VendorExtendedOamBeltara vendorOam = new VendorExtendedOamBeltara();
             vendorOam.Unpack(response.ToSend.ToArray());
 
             TekVendorExtendedGetResponse vendorExt = (TekVendorExtendedGetResponse)vendorOam.Value;

@@ -6,7 +6,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.KT
 {
-    [OnuPortSettings("KT Downstream Shaping", OltProductIDs.HousePlum, OnuProductIDs.HousePlum,
+    [OnuPortSettings("KT Downstream Shaping", OltProductIDs.All, OnuProductIDs.All,
         DevicePortTypes.AllUser, VendorOamTypes.Kt)]
     public class OnuKtDownstreamShapingTemplate : PortSettingsTemplate
     {

@@ -1,4 +1,4 @@
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates.KT
 {

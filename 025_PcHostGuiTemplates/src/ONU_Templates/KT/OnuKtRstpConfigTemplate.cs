@@ -2,9 +2,7 @@ using OltCommunicationLib;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
 using Utilities;
-using Port;
 using Utilities.ExtensibleObject;
-using PcHostGui.Templates.Olt_Templates;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace PcHostGui.Templates.ONU_Templates.KT
@@ -15,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates.KT
     /// </summary>
     [OnuSettings(
         "KT RSTP Config",
-        OltProductIDs.AllTk3713, OnuProductIDs.AllTk3713,
+        OltProductIDs.All, OnuProductIDs.AllTk3713,
         VendorOamTypes.Kt)]
 	public class OnuKtRstpConfigTemplate:OnuRstpConfigTemplate
 	{

@@ -5,7 +5,6 @@ using PcHostGui.Templates;
 using Ixnedex.Utils.Internal;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Tip.Kt.Statistics;
 
 namespace PcHostGui.Templates.ONU_Templates.KT
 {
@@ -47,18 +46,18 @@ namespace PcHostGui.Templates.ONU_Templates.KT
                 // are read back by index and not by ID.
                 req.RequestStatIDs.AddRange(
                     new StatId[] {
-                        GetStat(new StatElemUniTx(){Element = StatUniTx.TxFrames}),
-                        GetStat(new StatElemUniTx(){Element = StatUniTx.TxBytes}),
-                        GetStat(new StatElemUniTx(){Element = StatUniTx.TxMToFrames}),
-                        GetStat(new StatElemUniTx(){Element = StatUniTx.TxBToFrames}),
-                        GetStat(new StatElemUniTx(){Element = StatUniTx.TxDroppedFrames}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxFrames}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxBytes}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxMToFrames}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxBToFrames}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxOversizeFrames}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxUndersizeFrames}),
-                        GetStat(new StatElemUniRx(){Element = StatUniRx.RxCrcFcsErrFrames}),
+                        GetStat(new StatElemUniTx(){Element = StatUniTx.Frames}),
+                        GetStat(new StatElemUniTx(){Element = StatUniTx.Bytes}),
+                        GetStat(new StatElemUniTx(){Element = StatUniTx.MulticastFrames}),
+                        GetStat(new StatElemUniTx(){Element = StatUniTx.BroadcastFrames}),
+                        GetStat(new StatElemUniTx(){Element = StatUniTx.DroppedFrames}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.Frames}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.Bytes}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.MulticastFrames}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.BroadcastFrames}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.OversizeFrames}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.UndersizeFrames}),
+                        GetStat(new StatElemUniRx(){Element = StatUniRx.Crc32Err}),
                     }
                 );
 
@@ -103,9 +102,9 @@ namespace PcHostGui.Templates.ONU_Templates.KT
             // Order here fixes the order of StatNamesDiag: temperature, transmit power, then
             // receive power.
             req.RequestStatIDs.AddRange(new StatId[] {
-                GetStat(new StatElemOnuEponTx(){Element = StatOnuEponTx.PonInternalTemp}),
-                GetStat(new StatElemOnuEponTx(){Element = StatOnuEponTx.PonTxPower}),
-                GetStat(new StatElemOnuEponRx(){Element = StatOnuEponRx.PonRxOpticalPower})});
+                GetStat(new StatElemOnuEponTx(){Element = StatOnuEponTx.LaserTemp}),
+                GetStat(new StatElemOnuEponTx(){Element = StatOnuEponTx.LaserPower}),
+                GetStat(new StatElemOnuEponRx(){Element = StatOnuEponRx.LaserPower})});
 
             GetStatisticsRequest.SendResult res = req.TrySend(Comm.Comm);
 
@@ -155,8 +154,8 @@ namespace PcHostGui.Templates.ONU_Templates.KT
                     req.Target = tl.ToTaggedLabel(Onu.Olt.Context);
                     req.RequestStatIDs.AddRange(
                         new StatId[] {
-                            GetStat(new StatElemOnuQueue(){Element = StatOnuQueue.TxFrames}),
-                            GetStat(new StatElemOnuQueue(){Element = StatOnuQueue.TxDroppedFrames})
+                            GetStat(new StatElemOnuQueue(){Element = StatOnuQueue.Frames}),
+                            GetStat(new StatElemOnuQueue(){Element = StatOnuQueue.DroppedFrames})
                         }
                     );
 
@@ -199,12 +198,12 @@ namespace PcHostGui.Templates.ONU_Templates.KT
             // The order of these IDs must match StatNamesMpcp and StatDescsMpcp.
             req.RequestStatIDs.AddRange(
                 new StatId[] {
-                    GetStat(new StatElemOnuLinkRx(){ Element = StatOnuLinkRx.RxFecNode}),
-                    GetStat(new StatElemOnuLinkTx(){ Element = StatOnuLinkTx.TxRr}),
-                    GetStat(new StatElemOnuLinkRx(){ Element = StatOnuLinkRx.RxRegster}),
-                    GetStat(new StatElemOnuLinkTx(){ Element = StatOnuLinkTx.TxRegAck}),
-                    GetStat(new StatElemOnuLinkRx(){ Element = StatOnuLinkRx.RxGates}),
-                    GetStat(new StatElemOnuLinkTx(){ Element = StatOnuLinkTx.TxReports})
+                    GetStat(new StatElemOnuLinkRx(){ Element = StatOnuLinkRx.LineCodeErr}),
+                    GetStat(new StatElemOnuLinkTx(){ Element = StatOnuLinkTx.MpcpRequest}),
+                    GetStat(new StatElemOnuLinkRx(){ Element = StatOnuLinkRx.MpcpRegister}),
+                    GetStat(new StatElemOnuLinkTx(){ Element = StatOnuLinkTx.MpcpRegAck}),
+                    GetStat(new StatElemOnuLinkRx(){ Element = StatOnuLinkRx.MpcpGates}),
+                    GetStat(new StatElemOnuLinkTx(){ Element = StatOnuLinkTx.MpcpReports})
                 }
             );
 

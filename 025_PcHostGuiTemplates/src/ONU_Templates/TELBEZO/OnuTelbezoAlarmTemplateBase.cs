@@ -1,11 +1,9 @@
 #region Auto-generated custom imports
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.OLT_Templates;
-using PcHostGui.Templates.Technology_Collections.GPON;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Utils.Ixnedex;
 using Utilities;
 using System.Collections.Generic;
 using System.Linq;
@@ -211,8 +209,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         /// Alarm template for user (UNI) ports. It is limited to the UNI alarm ID range, and it
         /// keeps the base behaviour of having no thresholds.
         /// </summary>
-        [OnuPortSettings("TELBEZO UNI Port Alarm", OltProductIDs.ProductV60IdU,
-            OnuProductIDs.ProductV60IdU, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
+        [OnuPortSettings("TELBEZO UNI Port Alarm", OltProductIDs.All,
+            OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
         public class UserPortAlarm : OnuTelbezoAlarmTemplateBase
         {
             #region Properties
@@ -232,16 +230,16 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
             public TelbezoVersion TelbezoVersion
             {
-                // When the ONU reports no TELBEZO version, TelbezoVersion.Max is used to build the port
+                // When the ONU reports no TELBEZO version, TelbezoVersion.Telbezo21 is used to build the port
                 // label.
-                get { return Port.Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Max; }
+                get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
             }
 
             #endregion Properties
 
             #region Constructors
             public UserPortAlarm()
-                : base(TelbezoOnuAlarmID.TelbezoUniAlarmMin, TelbezoOnuAlarmID.TelbezoUniAlarmMax)
+                : base(TelbezoOnuAlarmID.EthPortAutoNegFailure, TelbezoOnuAlarmID.EthPortCongestion)
             {
             }
 
@@ -261,8 +259,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         /// Alarm template for the EPON port. It covers the PON alarm range, and every alarm in that
         /// range has thresholds.
         /// </summary>
-        [OnuPortSettings("TELBEZO EPON Port Alarm Config", OltProductIDs.ProductV60IdU,
-            OnuProductIDs.ProductV60IdU, DevicePortTypes.Epon, VendorOamTypes.Telbezo)]
+        [OnuPortSettings("TELBEZO EPON Port Alarm Config", OltProductIDs.All,
+            OnuProductIDs.All, DevicePortTypes.Epon, VendorOamTypes.Telbezo)]
         public class PonIfAlarm : OnuTelbezoAlarmTemplateBase
         {
             #region Properties
@@ -279,14 +277,14 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
             public TelbezoVersion TelbezoVersion
             {
-                get { return Port.Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Max; }
+                get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
             }
 
             #endregion Properties
 
             #region Constructors
             public PonIfAlarm()
-                : base(TelbezoOnuAlarmID.TelbezoPonAlarmMin, TelbezoOnuAlarmID.TelbezoPonAlarmMax)
+                : base(TelbezoOnuAlarmID.PonIfRxPowerHighAlarm, TelbezoOnuAlarmID.PonIfTempLowWarning)
             {
             }
 
@@ -300,35 +298,35 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             /// </summary>
             public override string GetUnitsForAlarm(TelbezoOnuAlarmID alarmID)
             {
-                if (alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMinRxPower || 
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMaxRxPower || 
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMinTxPower || 
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMaxTxPower ||
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMinRxPower || 
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMaxRxPower ||
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMinTxPower ||
-                    alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMaxTxPower)
+                if (alarmID == TelbezoOnuAlarmID.PonIfRxPowerLowAlarm || 
+                    alarmID == TelbezoOnuAlarmID.PonIfRxPowerHighAlarm || 
+                    alarmID == TelbezoOnuAlarmID.PonIfTxPowerLowAlarm || 
+                    alarmID == TelbezoOnuAlarmID.PonIfTxPowerHighAlarm ||
+                    alarmID == TelbezoOnuAlarmID.PonIfRxPowerLowWarning || 
+                    alarmID == TelbezoOnuAlarmID.PonIfRxPowerHighWarning ||
+                    alarmID == TelbezoOnuAlarmID.PonIfTxPowerLowWarning ||
+                    alarmID == TelbezoOnuAlarmID.PonIfTxPowerHighWarning)
                 {
                     return "((0*0.1, 65535*0.1)uW(Micro Watt))";
                 }
-                else if (alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMinBiasCurrent ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMaxBiasCurrent ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMinBiasCurrent ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMaxBiasCurrent)
+                else if (alarmID == TelbezoOnuAlarmID.PonIfTxBiasLowAlarm ||
+                         alarmID == TelbezoOnuAlarmID.PonIfTxBiasHighAlarm ||
+                         alarmID == TelbezoOnuAlarmID.PonIfTxBiasLowWarning ||
+                         alarmID == TelbezoOnuAlarmID.PonIfTxBiasHighWarning)
                 {
                     return "((0*2, 65535*2)mA(Micro Ampere))";
                 }
-                else if (alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMinVoltage ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMaxVoltage ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMinVoltage ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMaxVoltage)
+                else if (alarmID == TelbezoOnuAlarmID.PonIfVccLowAlarm ||
+                         alarmID == TelbezoOnuAlarmID.PonIfVccHighAlarm ||
+                         alarmID == TelbezoOnuAlarmID.PonIfVccLowWarning ||
+                         alarmID == TelbezoOnuAlarmID.PonIfVccHighWarning)
                 {
                     return "((0*100, 65535*100)mV(Micro Volt))";
                 }
-                else if (alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMinTemp ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonAlarmMaxTemp ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMinTemp ||
-                         alarmID == TelbezoOnuAlarmID.TelbezoPonClearingAlarmMaxTemp)
+                else if (alarmID == TelbezoOnuAlarmID.PonIfTempLowAlarm ||
+                         alarmID == TelbezoOnuAlarmID.PonIfTempHighAlarm ||
+                         alarmID == TelbezoOnuAlarmID.PonIfTempLowWarning ||
+                         alarmID == TelbezoOnuAlarmID.PonIfTempHighWarning)
                 {
                     return "(((0-128)/256, (256-128)/256)℃)";
                 }
@@ -357,8 +355,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         /// Alarm template for the ONU as a whole, limited to the ONU alarm ID range. Its parent is
         /// the OnuTemplate itself rather than a port.
         /// </summary>
-        [OnuSettings("TELBEZO ONU Alarm Config", OltProductIDs.ProductV60IdU, 
-            OnuProductIDs.ProductV60IdU, VendorOamTypes.Telbezo)]
+        [OnuSettings("TELBEZO ONU Alarm Config", OltProductIDs.All, 
+            OnuProductIDs.All, VendorOamTypes.Telbezo)]
         public class OnuAlarm : OnuTelbezoAlarmTemplateBase
         {
             #region Properties
@@ -378,7 +376,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             #region Constructors
 
             public OnuAlarm()
-                : base(TelbezoOnuAlarmID.TelbezoOnuAlarmMin, TelbezoOnuAlarmID.TelbezoOnuAlarmMax)
+                : base(TelbezoOnuAlarmID.OnuEquipmentAlarm, TelbezoOnuAlarmID.OnuPonIfSwitch)
             {
             }
 
@@ -388,8 +386,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
             public override string GetUnitsForAlarm(TelbezoOnuAlarmID alarmID)
             {
-                if (alarmID == TelbezoOnuAlarmID.TelbezoOnuAlarmMinTemp ||
-                    alarmID == TelbezoOnuAlarmID.TelbezoOnuAlarmMaxTemp)
+                if (alarmID == TelbezoOnuAlarmID.OnuTempLowAlarm ||
+                    alarmID == TelbezoOnuAlarmID.OnuTempHighAlarm)
                 {
                     return "(((0-128)/256, (256-128)/256)℃)";
                 }
@@ -402,9 +400,11 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             /// </summary>
             public override bool IsThresholdVisible(TelbezoOnuAlarmID alarmID)
             {
-                return alarmID != TelbezoOnuAlarmID.TelbezoOnuAlarmCurrentPolicy &&
-                       alarmID != TelbezoOnuAlarmID.TelbezoOnuAlarmCurrentAlgo &&
-                       alarmID != TelbezoOnuAlarmID.TelbezoOnuAlarmEmergencyStopState;
+                // The three alarms named here (current policy, current algorithm, emergency stop
+                // state) are not in the alarm ID list any more; of the ONU alarms it has, only the
+                // temperature pair carries thresholds.
+                return alarmID == TelbezoOnuAlarmID.OnuTempHighAlarm ||
+                       alarmID == TelbezoOnuAlarmID.OnuTempLowAlarm;
             }
 
             #endregion General Methods
@@ -420,9 +420,9 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
                 return new TelbezoOnuPortLabel21
                 {
                     TargetMac = Onu.Mac,
-                    Version = TelbezoVersionInfo.Telbezo21RtiOnu,
+                    Version = TelbezoVersionInfo.Telbezo21,
                     Label = 0,
-                    Type = Telbezo21OnuPortType.Onu,
+                    Type = Telbezo21OnuPortType.Reserved,
                     Options = { CascadeSlot = 0 },
                     PortNumber = 0
                 };

@@ -1,8 +1,6 @@
 using Ixnedex.Host.Messages.Tip.Persistent;
-using Utilities.Attributes;
 using System.Windows.Forms;
 using PcHostGui.Templates.Common_Templates;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -14,7 +12,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Read-only: there is no apply, only a revert that loads capabilities in the format matching
     /// the unit's reported TELBEZO version.
     /// </summary>
-    [OnuSettings("Onu Capabilities", OltProductIDs.Rts7505EqPioneerOlt, (OnuProductIDs)509951, VendorOamTypes.Telbezo)]
+    [OnuSettings("Onu Capabilities", OltProductIDs.All, (OnuProductIDs)509951, VendorOamTypes.Telbezo)]
     public class OnuTelbezoCapabilitiesTemplate : OnuSettingsTemplate
     {
         #region Exposed Properties

@@ -8,7 +8,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// <summary>
     /// This template is read-only. Only RevertSingleInner is overridden here.
     /// </summary>
-    [OnuSettings("TELBEZO Chipset ID", OltProductIDs.D700_V1, OnuProductIDs.OnuX711_v1, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO Chipset ID", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoChipsetIdTemplate : OnuSettingsTemplate
     {
         public ushort VendorId { get; set; }

@@ -2,10 +2,12 @@ using Ixnedex.Host.Messages.Tip;
 using Utilities;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Utils.Internal;
+using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
-    [OnuPortSettings("TELBEZO Downstream Rate Limiting", OltProductIDs.Gm, OnuProductIDs.Bella, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
+    [OnuPortSettings("TELBEZO Downstream Rate Limiting", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
     public class OnuTelbezoDownstreamRateLimitingTemplate : PortSettingsTemplate
     {
         #region Properties

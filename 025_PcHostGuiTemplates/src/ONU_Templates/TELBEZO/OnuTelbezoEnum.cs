@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using Ixnedex.Host.SharedControls.Validation;
-using Ixnedex.Host.SharedControls.IxnedexPanels;
-using Ixnedex.Host.Utilites.DataValidation;
-using Ixnedex.Host.Utilites;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {

@@ -5,8 +5,6 @@ using Ixnedex.Utils;
 using Ixnedex.Utils.Internal;
 using Utilities;
 using Ixnedex.Host.HostLibs;
-using Ixnedex.Host.HostLibs.Interface;
-using PCHostGUI_AppFramework;
 using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
@@ -15,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 	/// Template for per-port TELBEZO traffic policing on an ONU user port; applying writes the four
 	/// values to the device, reverting reads them back into the properties.
 	/// </summary>
-	[OnuPortSettings("TELBEZO Ethernet Port Policing", OltProductIDs.TK3723, OnuProductIDs.TK3723CRd, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
+	[OnuPortSettings("TELBEZO Ethernet Port Policing", OltProductIDs.TK3723, OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
 	public class OnuTelbezoEthernetPortPolicingTemplate : PortSettingsTemplate
     {
 		public bool Enabled {get; set; }
@@ -31,7 +29,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
                 // to an ONU port.
                 TelbezoVersion? telbezoVer = ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion;
                 // When the ONU reports no TELBEZO version, port labels are built as for TELBEZO 2.1.
-                return telbezoVer != null ? telbezoVer.Value : TelbezoVersion.Telbezo_21;
+                return telbezoVer != null ? telbezoVer.Value : TelbezoVersion.Telbezo21;
             }
         }
 

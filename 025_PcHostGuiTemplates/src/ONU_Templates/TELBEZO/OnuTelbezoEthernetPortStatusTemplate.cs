@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using PcHostGui.Extensions;
-using PcHostGui.Templates.Base_Templates;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
@@ -13,8 +11,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// settings, and Revert also reads the link state and ability lists.
     /// </summary>
     [OnuPortSettings("TELBEZO Ethernet Port Status"
-        , OltProductIDs.FiberHome
-        , OnuProductIDs.FiberHome
+        , OltProductIDs.All
+        , OnuProductIDs.All
         , DevicePortTypes.AllUser
         , VendorOamTypes.Telbezo
         )]
@@ -50,7 +48,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         #region Properties
         public TelbezoVersion TelbezoVersion
         {
-            get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.V2_1; }
+            get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
         }
         #endregion
 
@@ -102,13 +100,13 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             ActualAbilities.Clear();
             foreach (TelbezoOnuAutoCaps ability in result.Response.Abilities)
             {
-                ActualAbilities.Add(ability);
+                ActualAbilities.Add((PcHostGui.Templates.ONU_Templates.TELBEZO.OnuTelbezoAutoNegAbilities)ability);
             }
 
             AdvertisedAbilities.Clear();
             foreach (TelbezoOnuAutoCaps ability in result.Response.Advertised)
             {
-                AdvertisedAbilities.Add(ability);
+                AdvertisedAbilities.Add((PcHostGui.Templates.ONU_Templates.TELBEZO.OnuTelbezoAutoNegAbilities)ability);
             }
 
             RestartAutoNegotiationOnNextApply = false;

@@ -1,6 +1,7 @@
 using Ixnedex.Host.Messages.Tip;
 using Utilities.ExtensibleObject;
 using Ixnedex.Host.Messages.Tip.Structures;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
@@ -8,7 +9,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Reads the device's fast-leave ability and on/off state; switching is done only through
     /// SendActivate and SendDeactivate, since no apply step is overridden here.
     /// </summary>
-    [OnuSettings("TELBEZO Fast Leave", OltProductIDs.Gm, OnuProductIDs.Bella, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO Fast Leave", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoFastLeaveTemplate : OnuSettingsTemplate
     {
         #region Properties
@@ -48,7 +49,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         /// </summary>
         public bool SendActivate()
         {
-            SetTelbezoOnuFastLeaveControlRequest raw = new SetTelbezoOnuFastLeaveControlRequest(Onu.Mac, TelbezoOnuFastLeaveState.Active);
+            SetTelbezoOnuFastLeaveControlRequest raw = new SetTelbezoOnuFastLeaveControlRequest(Onu.Mac, TelbezoOnuFastLeaveState.Enabled);
             
             SetTelbezoOnuFastLeaveControlRequest.SendResult result = raw.TrySend(Comm.Comm);
 
@@ -57,7 +58,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
         public bool SendDeactivate()
         {
-            SetTelbezoOnuFastLeaveControlRequest raw = new SetTelbezoOnuFastLeaveControlRequest(Onu.Mac, TelbezoOnuFastLeaveState.Inactive);
+            SetTelbezoOnuFastLeaveControlRequest raw = new SetTelbezoOnuFastLeaveControlRequest(Onu.Mac, TelbezoOnuFastLeaveState.Disabled);
             
             SetTelbezoOnuFastLeaveControlRequest.SendResult result = raw.TrySend(Comm.Comm);
 
@@ -98,7 +99,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             SupportFastLeaveInTelbezoControlled = (((uint)result.Response.AbilityBitmap & 8) == 0) ? false : true;
 
             // Enabled is true only for the Active state; any other reported state reads as off.
-            Enabled = (result1.Response.FastLeaveEnabled == TelbezoOnuFastLeaveState.Active);
+            Enabled = (result1.Response.FastLeaveEnabled == TelbezoOnuFastLeaveState.Enabled);
 
             return true;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using OltCommunicationLib;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Tools;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
 
@@ -13,7 +12,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Read-only template: it has no apply override here, and revert copies the version bytes from
     /// the unit into a new list.
     /// </summary>
-    [OnuSettings("TELBEZO Firmware Version", OltProductIDs.NosDefault, OnuProductIDs.Gpon5010, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO Firmware Version", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoFirmwareVersionTemplate : OnuSettingsTemplate
     {
         public List<byte> FirmwareVersion { get; set; }

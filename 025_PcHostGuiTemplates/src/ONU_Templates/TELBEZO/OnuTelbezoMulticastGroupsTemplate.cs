@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using OltCommunicationLib;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Tools;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -16,7 +15,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Template for the multicast group list of a TELBEZO subscriber unit, applied as a difference
     /// against the last list read from the unit.
     /// </summary>
-    [OnuSettings("TELBEZO Multicast Groups", OltProductIDs.NosDefault, OnuProductIDs.Gpon5010, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO Multicast Groups", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoMulticastGroupsTemplate : OnuSettingsTemplate
     {
         public List<TelbezoOnuPortMulticastGroup> Groups { get; set; }
@@ -190,7 +189,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// One multicast group entry of a subscriber port; which of Da, Sa, Vlan and Ip matter depends
     /// on Type.
     /// </summary>
-    public class TelbezoOnuPortMulticastGroup : ExtensibleObject, IComparable
+    public partial class TelbezoOnuPortMulticastGroup : ExtensibleObject, IComparable
     {
         public TelbezoOnuPortMulticastGroupTypes Type { get; set; }
         public ushort UserID { get; set; }

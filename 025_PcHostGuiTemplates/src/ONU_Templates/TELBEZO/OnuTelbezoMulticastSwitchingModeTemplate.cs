@@ -1,6 +1,5 @@
 using OltCommunicationLib;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Tools;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -11,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Template for the multicast switching mode of a TELBEZO subscriber unit; a new template starts in
     /// Group mode.
     /// </summary>
-    [OnuSettings("TELBEZO Multicast Switching Mode", OltProductIDs.NosDefault, OnuProductIDs.Gpon5010, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO Multicast Switching Mode", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoMulticastSwitchingModeTemplate : OnuSettingsTemplate
     {
         public TelbezoOnuMulticastSwitchingMode Mode { get; set; }
@@ -20,7 +19,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         public OnuTelbezoMulticastSwitchingModeTemplate()
             : base()
         {
-            Mode = TelbezoOnuMulticastSwitchingMode.Group;
+            Mode = TelbezoOnuMulticastSwitchingMode.IgmpMldSnooping;
         }
 
         protected override bool ApplySingleInner()

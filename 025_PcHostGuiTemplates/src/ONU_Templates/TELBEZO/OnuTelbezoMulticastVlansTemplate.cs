@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
-using Ixnedex.Utils.Ixnedex;
 using Ixnedex.Utils.Internal;
-using Templates;
-using Templates.ONU_Templates;
 using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO {

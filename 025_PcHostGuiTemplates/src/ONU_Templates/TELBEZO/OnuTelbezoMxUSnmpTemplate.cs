@@ -12,8 +12,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
     #region TELBEZO 2.1 ONU MxU SNMP Parameters
 
-    [OnuSettings("TELBEZO MxU SNMP Configuration", Ixnedex.Utils.Internal.OltProductIDs.Tides70,
-        Ixnedex.Utils.Internal.OnuProductIDs.Tiburon, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO MxU SNMP Configuration", Ixnedex.Utils.Internal.OltProductIDs.All,
+        Ixnedex.Utils.Internal.OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoMxUSnmpTemplate : OnuSettingsTemplate
     {
         #region Getters/Setters
@@ -60,7 +60,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             m.CommunityForRead.AddRange(System.Text.Encoding.Default.GetBytes(CommunityForRead));
             m.CommunityForWrite.AddRange(System.Text.Encoding.Default.GetBytes(CommunityForWrite));
 
-            SendRawMessageResponse res = m.TrySend(Comm.Comm);
+            OltCommunicationLib.SendRawMessageResponse res = m.TrySend(Comm.Comm);
             return res.IsSuccess;
         }
 

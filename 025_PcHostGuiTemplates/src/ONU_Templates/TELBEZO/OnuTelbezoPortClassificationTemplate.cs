@@ -7,20 +7,15 @@ using Ixnedex.Host.HostLibs;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Utilites;
-using Utilites.ClassExtensions;
-using Utilites.JFormElements.EquatingConverters;
-using Utilites.Linq;
 using Utilities;
 using Utilities.ExtensibleObject;
-using Utilities.MemAttributes;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
     /// <summary>
     /// Applies to all user ports of the listed OLT/ONU products that use TELBEZO vendor OAM.
     /// </summary>
-    [OnuPortSettings("TELBEZO Classification", OltProductIDs.OLT_PWA16_1GX2, OnuProductIDs.T3700, DevicePortTypes.AllUser,
+    [OnuPortSettings("TELBEZO Classification", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser,
         VendorOamTypes.Telbezo)]
     public class OnuTelbezoPortClassificationTemplate : PortSettingsTemplate
     {
@@ -74,7 +69,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         public TelbezoVersion TelbezoVersion
         {
             // When the ONU reports no TELBEZO version, V3_3 is assumed for building port labels.
-            get { return ((OnuPortTemplate) Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.V3_3; }
+            get { return ((OnuPortTemplate) Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
         }
 
         public void ClearClassification()
@@ -470,7 +465,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
                         return new TelbezoOnuClassifClauseDestPort((ushort)MatchValue.LowOrderData, omOp);
                     case TelbezoOnuClassifField.IpVer:
                         return new TelbezoOnuClassifClauseIpVer((byte)MatchValue.LowOrderData, omOp);
-                    case TelbezoOnuClassifField.IpFlow:
+                    case TelbezoOnuClassifField.IpFlowLabel:
                         return new TelbezoOnuClassifClauseIpFlowLabel((uint)MatchValue.LowOrderData, omOp);
                     case TelbezoOnuClassifField.DstIpv6:
                         // The four IPv6 fields pass the full 128-bit value unchanged.
@@ -528,7 +523,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             {
                 // The field is taken from the message clause itself, not inferred from T.
                 if (val is T)
-                    return new Clause(val.Field, valGetter((T)val), opGetter((T)val));
+                    return new Clause((PcHostGui.Templates.ONU_Templates.TELBEZO.OnuTelbezoPortClassificationTemplate.Fields)val.Field, valGetter((T)val), (PcHostGui.Templates.ONU_Templates.TELBEZO.OnuTelbezoPortClassificationTemplate.Operators)opGetter((T)val));
                 return null;
             }
 

@@ -1,6 +1,5 @@
 using Utilities.ExtensibleObject;
 using OltCommunicationLib;
-using LinkLib;
 
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
@@ -9,7 +8,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
-    [OnuPortSettings("TELBEZO Group Max", OltProductIDs.D700_V1, OnuProductIDs.OnuX711_v1, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
+    [OnuPortSettings("TELBEZO Group Max", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Telbezo)]
     public class OnuTelbezoPortGroupMaxTemplate : PortSettingsTemplate
     {
         public byte MaxGroups { get; set; }
@@ -21,7 +20,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         {
             get
             {
-                TelbezoVersion? telbezoVersion = Port.Onu.Info.Info.TelbezoVersion;
+                TelbezoVersion? telbezoVersion = ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion;
 
                 return telbezoVersion == null ? TelbezoVersion.Telbezo21 : telbezoVersion.Value;
             }

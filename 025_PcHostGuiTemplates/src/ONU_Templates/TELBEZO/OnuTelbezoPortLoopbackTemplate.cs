@@ -5,7 +5,7 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using PcHostGui.Templates.ONU_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO {
-    [OnuPortSettings("TELBEZO Loopback function",OltProductIDs.AnyOlt,OnuProductIDs.AllTapRptGw,DevicePortTypes.AllUser,VendorOamTypes.Telbezo)]
+    [OnuPortSettings("TELBEZO Loopback function",OltProductIDs.AnyOlt,OnuProductIDs.All,DevicePortTypes.AllUser,VendorOamTypes.Telbezo)]
     public class OnuTelbezoPortLoopbackTemplate : PortSettingsTemplate {
         public Telbezo21UniPortLoopbackDetectionMode Mode { get; set; }
 
@@ -13,11 +13,11 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO {
         /// When the unit reports no TELBEZO version, 2.1 is assumed. The version controls how the port
         /// label is encoded.
         /// </summary>
-        public TelbezoVersion TelbezoVersion { get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.V2_1; } }
+        public TelbezoVersion TelbezoVersion { get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; } }
 
         public OnuTelbezoPortLoopbackTemplate() {
             // Loopback detection stays off until a mode is chosen.
-            Mode = Telbezo21UniPortLoopbackDetectionMode.Disable;
+            Mode = Telbezo21UniPortLoopbackDetectionMode.Deactivated;
         }
 
         /// <summary>

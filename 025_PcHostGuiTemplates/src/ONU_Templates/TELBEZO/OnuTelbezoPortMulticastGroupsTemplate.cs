@@ -5,7 +5,7 @@ using System.Linq;
 using VelvaLin;
 using VelvaLin.Telbezo;
 
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using PcHostGui.Extensions;
-using PcHostGui.Templates.Base_Templates;
 using PcHostGui.Templates.Common_Templates;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
@@ -16,8 +14,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// properties.
     /// </summary>
     [OnuPortSettings("TELBEZO Port Vlan"
-        , OltProductIDs.FiberHome
-        , OnuProductIDs.FiberHome
+        , OltProductIDs.All
+        , OnuProductIDs.All
         , DevicePortTypes.AllUser
         , VendorOamTypes.Telbezo
         )]
@@ -71,7 +69,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
         /// </summary>
         public TelbezoVersion TelbezoVersion
         {
-            get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.V2_1; }
+            get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
         }
         #endregion
 
@@ -190,7 +188,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             if (!result.IsSuccess)
                 return false;
 
-            Mode = result.Response.Config.Mode;
+            Mode = (PcHostGui.Templates.ONU_Templates.TELBEZO.TelbezoOnuPortVlanModes)result.Response.Config.Mode;
 
             // Transparent carries no fields; EtherType, VlanTag and the lists keep their earlier
             // values.
@@ -392,8 +390,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Read-only page of the ONU's optical transceiver readings; there is no Apply, only Revert.
     /// </summary>
     [OnuSettings("TELBEZO Optical Transceiver Diagnosis"
-        , OltProductIDs.FiberHome
-        , OnuProductIDs.FiberHome
+        , OltProductIDs.All
+        , OnuProductIDs.All
         , VendorOamTypes.Telbezo
         )]
     public class OnuTelbezoOpticalTransceiverDiagnosisTemplate : OnuSettingsTemplate

@@ -4,8 +4,6 @@ using System.Text;
 using PcHostGui.Templates.ONU_Templates.TELBEZO;
 using Ixnedex.Host.Messages.Tip;
 using Utilities;
-using Ixnedex.Host.Messages.Internal;
-using Ixnedex.Host.Messages.Internal.Telbezo.AttributeStructures;
 using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO

@@ -1,8 +1,6 @@
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Utils.Ixnedex;
 using Ixnedex.Utils.Internal;
-using Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {

@@ -10,8 +10,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
     #region TELBEZO 2.1 VoIP Parameters
 
-    [OnuSettings("TELBEZO VoIP Global Parameters", Ixnedex.Utils.Internal.OltProductIDs.Tides70,
-        Ixnedex.Utils.Internal.OnuProductIDs.Tiburon, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO VoIP Global Parameters", Ixnedex.Utils.Internal.OltProductIDs.All,
+        Ixnedex.Utils.Internal.OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoVoipGlobalParamConfigTemplate : OnuSettingsTemplate
     {
         public Telbezo21VoiceIPMode VoipMode { get; set; }
@@ -28,14 +28,14 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
         public OnuTelbezoVoipGlobalParamConfigTemplate()
         {
-            VoipMode = Telbezo21VoiceIPMode.ManualConfiguration;
+            VoipMode = Telbezo21VoiceIPMode.StaticIP;
             IadIPAddress = IpAddress.Default;
             IadNetMask = IpAddress.Default;
             IadDefaultGW = IpAddress.Default;
-            PppoeMode = TelbezoPppoeMode.NotActive;
+            PppoeMode = TelbezoPppoeMode.Auto;
             PppoeUserName = "";
             PppoePassword = "";
-            TaggedFlag = Telbezo21VoiceTaggingMode.Tagged;
+            TaggedFlag = Telbezo21VoiceTaggingMode.Tag;
             VoiceCVlan = 0;
             VoiceSVlan = 0;
             // Defaults used until a revert replaces them: manual IP mode, PPPoE off, tagged voice,

@@ -5,11 +5,10 @@ using System.Collections.Generic;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using LinkLib;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
-    [OnuSettings("TELBEZO H248 Parameters", OltProductIDs.D700_V1, OnuProductIDs.OnuX711_v1, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO H248 Parameters", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoVoipH248ParamConfigTemplate : OnuSettingsTemplate
     {
         public ushort MgPortNo { get; set; }
@@ -48,8 +47,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             BackupMgcIp = IpAddress.Default;
             BackupMgcComPort = 0;
             UseActiveMgc = false;
-            RegMode = Telbezo21H248RegMode.Mid;
-            HeartbeatMode = Telbezo21H248HeartbeatMode.Timer;
+            RegMode = Telbezo21H248RegMode.IPAddress;
+            HeartbeatMode = Telbezo21H248HeartbeatMode.H248Telbezo;
             HeartbeatCycle = 60;
             HeartbeatCount = 3;
         }

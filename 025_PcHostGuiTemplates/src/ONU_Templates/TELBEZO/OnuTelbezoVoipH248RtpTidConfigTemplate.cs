@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using OltCommunicationLib;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Tools;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
@@ -14,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Template for the H.248 RTP termination ID settings of a TELBEZO subscriber unit; apply writes
     /// the numbering parameters, revert reads back only the count and the first name.
     /// </summary>
-    [OnuSettings("TELBEZO H248 RTP TID Info", OltProductIDs.NosDefault, OnuProductIDs.Gpon5010, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO H248 RTP TID Info", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoVoipH248RtpTidConfigTemplate : OnuSettingsTemplate
     {
         public byte NumRtpTids { get; set; }
@@ -30,7 +29,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             NumRtpTids = 0;
             RtpTidPrefix = "";
             RtpTidDigitBegin = 0;
-            RtpTidMode = Telbezo21RtpTidMode.AbsoluteOffset;
+            RtpTidMode = Telbezo21RtpTidMode.Alignment;
             RtpTidDigitLen = 0;
             FirstRtpTidName = "";
         }

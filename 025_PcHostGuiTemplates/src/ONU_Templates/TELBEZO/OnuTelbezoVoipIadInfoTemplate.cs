@@ -1,11 +1,9 @@
 #region Auto-generated custom imports
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.OLT_Templates;
-using PcHostGui.Templates.Technology_Collections.GPON;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Utils.Internal;
-using Ixnedex.Utils.Ixnedex;
 using Utilities;
 #endregion
 
@@ -15,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Read-only template: it overrides only the revert step and has no apply step, so the IAD
     /// details can be fetched from the ONU but not written.
     /// </summary>
-    [OnuSettings("TELBEZO VoIP/IAD Info", OltProductIDs.ProductV60IdU, OnuProductIDs.ProductV60IdU, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO VoIP/IAD Info", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoVoipIadInfoTemplate : OnuSettingsTemplate
     {
         #region Properties

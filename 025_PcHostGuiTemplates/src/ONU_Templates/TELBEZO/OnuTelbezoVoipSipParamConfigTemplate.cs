@@ -10,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// </summary>
     [OnuSettings(
         "TELBEZO SIP Parameters",
-        OltProductIDs.AllTk3713, OnuProductIDs.AllTk3713,
+        OltProductIDs.All, OnuProductIDs.AllTk3713,
         VendorOamTypes.Telbezo)]
     public class OnuTelbezoVoipSipParamConfigTemplate : OnuSettingsTemplate
     {

@@ -5,8 +5,8 @@ namespace PcHostGui.Templates.ONU_Templates.Velbenex
 {
     [OnuPortSettings(
         "Velbenex Downstream Shaping", 
-        OltProductIDs.HousePlum, 
-        OnuProductIDs.HousePlum,
+        OltProductIDs.All, 
+        OnuProductIDs.All,
         DevicePortTypes.AllUser, 
         VendorOamTypes.Velbenex)]
     public class OnuVelbenexDownstreamShapingTemplate : OnuKtDownstreamShapingTemplate

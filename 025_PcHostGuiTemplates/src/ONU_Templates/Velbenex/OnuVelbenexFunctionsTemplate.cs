@@ -4,10 +4,11 @@ using System.Linq;
 using Ixnedex.Host.Messages.Tip;
 using System.IO;
 using Utilities;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates.Velbenex
 {
-    [OnuSettings("Velbenex Functions", OltProductIDs.All, OnuProductIDs.TemplateTesting)]
+    [OnuSettings("Velbenex Functions", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuVelbenexFunctionsTemplate : OnuSettingsTemplate
     {
         public OnuVelbenexFunctionsTemplate()

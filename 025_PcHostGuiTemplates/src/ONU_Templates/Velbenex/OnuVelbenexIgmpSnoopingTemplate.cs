@@ -1,10 +1,11 @@
 using System.Linq;
 using Ixnedex.Host.Messages.Tip;
 using Utilities;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates.Velbenex
 {
-    [OnuSettings("Velbenex IGMP Snooping", OltProductIDs.All, OnuProductIDs.TemplateTesting, VendorOamTypes.Velbenex)]
+    [OnuSettings("Velbenex IGMP Snooping", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Velbenex)]
     public class OnuVelbenexIgmpSnoopingTemplate : OnuSettingsTemplate
     {
         public byte MaxGroups { get; set; }

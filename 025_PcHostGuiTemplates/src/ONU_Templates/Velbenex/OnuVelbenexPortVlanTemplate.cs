@@ -21,7 +21,7 @@ namespace PcHostGui.Templates.ONU_Templates.Velbenex
             Entries = new List<Entry>() { };
         }
 
-        public class Entry : PcHostGui.Utilities.ExtensibleObject.ExtensibleObject
+        public class Entry : Utilities.ExtensibleObject.ExtensibleObject
         {
             public ushort Vid { get; set; }
             public bool Tagged { get; set; }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using PcHostGui.Utilities;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Utils.Internal;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Utilities.Attributes;
 
 namespace PcHostGui.Templates.ONU_Templates.Velbenex
 {
@@ -12,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates.Velbenex
     /// Per-port traffic counters read through vendor-specific management messages; this is a
     /// read-and-clear view with no apply or revert.
     /// </summary>
-    [OnuSettings("Velbenex Statistics", OltProductIDs.Rts7505EqPioneerOlt, (OnuProductIDs)509951, VendorOamTypes.Velbenex)]
+    [OnuSettings("Velbenex Statistics", OltProductIDs.All, (OnuProductIDs)509951, VendorOamTypes.Velbenex)]
     public class OnuVelbenexStatsTemplate : OnuSettingsTemplate
     {
         #region Exposed Types
@@ -99,14 +97,14 @@ namespace PcHostGui.Templates.ONU_Templates.Velbenex
 
                 request.RequestStatIDs.AddRange(new[]
                 {
-                    GetStat(new StatElemUniRx {Element = StatUniRx.RxOctets}),
-                    GetStat(new StatElemUniRx {Element = StatUniRx.RxOctFrames}),
-                    GetStat(new StatElemUniRx {Element = StatUniRx.RxBroadFrames}),
-                    GetStat(new StatElemUniRx {Element = StatUniRx.RxMulticastFrames}),
-                    GetStat(new StatElemUniTx {Element = StatUniTx.TxOctets}),
-                    GetStat(new StatElemUniTx {Element = StatUniTx.TxOctFrames}),
-                    GetStat(new StatElemUniTx {Element = StatUniTx.TxBroadFrames}),
-                    GetStat(new StatElemUniTx {Element = StatUniTx.TxMulticastFrames}),
+                    GetStat(new StatElemUniRx {Element = StatUniRx.Bytes}),
+                    GetStat(new StatElemUniRx {Element = StatUniRx.Frames}),
+                    GetStat(new StatElemUniRx {Element = StatUniRx.BroadcastFrames}),
+                    GetStat(new StatElemUniRx {Element = StatUniRx.MulticastFrames}),
+                    GetStat(new StatElemUniTx {Element = StatUniTx.Bytes}),
+                    GetStat(new StatElemUniTx {Element = StatUniTx.Frames}),
+                    GetStat(new StatElemUniTx {Element = StatUniTx.BroadcastFrames}),
+                    GetStat(new StatElemUniTx {Element = StatUniTx.MulticastFrames}),
                 });
                 
                 var sendResult = request.TrySend(this.Comm.Comm);

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.ONU_Templates.Velbenex
     /// <summary>
     /// Reuses the RSTP config page for Velbenex ONUs on the D100F product with Velbenex OAM.
     /// </summary>
-    [OnuSettingsAttribute("Velbenex RSTP Config", OltProductIDs._4Port_Olsp, OnuProductIDs.D100F_Olt, VendorOamTypes.Velbenex)]
+    [OnuSettingsAttribute("Velbenex RSTP Config", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Velbenex)]
     public class OnuVelbenexStpControlTemplate : OnuRstpConfigTemplate
     {
         /// <summary>

@@ -1,0 +1,75 @@
+using PcHostGui.Templates.Dest_Templates;
+using PcHostGui.Templates.OLT_Templates;
+using Utilities;
+using Xunit;
+
+namespace PcHostGui.Templates.Tests
+{
+    public class ExtensibleObjectTests
+    {
+        private static DestParamsTemplate MakeParams()
+        {
+            var t = new DestParamsTemplate { Name = "Params", DestID = 7, UsageCount = 3 };
+            var link = new DestParamsTemplate.DestLink { LinkMac = MacAddress.Parse("00:0D:B6:00:00:10") };
+            link.Selector.Value.RightMask = 24;
+            link.Paths.Add(new DestParamsTemplate.DestPath { PathID = 5, UpTableSize = 2 });
+            t.Links.Add(link);
+            return t;
+        }
+
+        [Fact]
+        public void CloneIsDeepAndEqualUntilACompareFieldChanges()
+        {
+            var t = MakeParams();
+            var clone = (DestParamsTemplate)t.Clone();
+
+            Assert.True(clone.Equals(t));
+            Assert.NotSame(t.Links[0].Paths[0], clone.Links[0].Paths[0]);
+
+            // ExcludeFromAll: not compared.
+            clone.UsageCount = 9;
+            Assert.True(clone.Equals(t));
+
+            clone.Links[0].Paths[0].UpTableSize = 4;
+            Assert.False(clone.Equals(t));
+            Assert.Equal(2, t.Links[0].Paths[0].UpTableSize);
+        }
+
+        [Fact]
+        public void XmlAndBytesRoundTripKeepTheSavedFieldsOnly()
+        {
+            var t = MakeParams();
+
+            var xml = t.GetXml();
+            Assert.Null(xml["UsageCount"]);
+            var fromXml = new DestParamsTemplate();
+            fromXml.FromXml(xml);
+            Assert.True(fromXml.Equals(t));
+            Assert.Equal(0, fromXml.UsageCount);
+            Assert.Equal((byte)24, fromXml.Links[0].Selector.Value.RightMask);
+
+            var fromBytes = new DestParamsTemplate();
+            fromBytes.FromBytes(t.ToBytes());
+            Assert.True(fromBytes.Equals(t));
+            Assert.Equal(MacAddress.Parse("00:0D:B6:00:00:10"), fromBytes.Links[0].LinkMac);
+        }
+
+        [Fact]
+        public void TemplateTreeLoadsChildrenByNameAndWritesEnumStringState()
+        {
+            var olt = new OltTemplate();
+            olt.Info.ProductCode = 0x3723;
+            olt.LegacyL3Config.DhcpRelayAgentSa = IpAddress.Parse("10.1.2.3");
+
+            var xml = olt.GetXml();
+            Assert.Equal("Discovering", xml["State"].InnerText);
+
+            var copy = new OltTemplate();
+            copy.FromXml(xml);
+            Assert.Equal(0x3723, copy.Info.ProductCode);
+            Assert.Equal(IpAddress.Parse("10.1.2.3"), copy.LegacyL3Config.DhcpRelayAgentSa);
+            // Parent is DontSave: the loaded children point back at the copy.
+            Assert.Same(copy, copy.Info.Parent);
+        }
+    }
+}

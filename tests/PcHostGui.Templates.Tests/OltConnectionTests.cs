@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Ixnedex.Host.Messages.Tip;
+using PcHostGui.Templates.Link_Templates;
+using PcHostGui.Templates.OLT_Templates;
+using PcHostGui.Templates.ONU_Templates;
+using Utilities;
+using Xunit;
+
+namespace PcHostGui.Templates.Tests
+{
+    /// <summary>
+    /// Against the stand-in's OltStandIn.ini: OLT product 3723 with 2 EPON and 2 NNI ports;
+    /// ONU 02:00:00:00:10:00 (links :10:01, :10:02), :20:00 (link :20:01), :30:00 (link :30:01).
+    /// </summary>
+    public class OltConnectionTests
+    {
+        private static OltTemplate Connect(StandInOlt standIn)
+        {
+            standIn.Connection.Connect();
+            var olt = new OltTemplate();
+            olt.SetComm(standIn.Connection);
+            return olt;
+        }
+
+        [Fact]
+        public void OltTemplateDiscoversPortsOnusAndLinks()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                int discoveries = 0;
+                standIn.Connection.AutonomousMessageSeen += (s, e) =>
+                {
+                    if (e.Message is LinkDiscoveryMessage)
+                        Interlocked.Increment(ref discoveries);
+                };
+                OltTemplate olt = Connect(standIn);
+
+                Assert.True(olt.Info.Revert());
+                Assert.Equal(0x3723, olt.GetProductID());
+                olt.UpdatePortTemplates();
+                Assert.Equal(2, olt.EponPorts.Count);
+                Assert.Equal(2, olt.NniPorts.Count);
+
+                var linkMacs = new GetListOfDiscoveredLinksRequest().TrySend(standIn.Connection.Comm).Response.LinkMacs;
+                olt.AcquireChangeLock();
+                try
+                {
+                    foreach (MacAddress mac in linkMacs)
+                    {
+                        var link = new LinkTemplate(olt);
+                        link.SetMac(mac);
+                        Assert.True(link.Info.Revert());
+                        MacAddress onuMac = link.Info.Info.BaseMac;
+                        OnuTemplate onu = olt.Onus.Find(o => o.Mac.Equals(onuMac));
+                        if (onu == null)
+                        {
+                            onu = new OnuTemplate(olt);
+                            onu.SetMac(onuMac);
+                            olt.Onus.Add(onu);
+                        }
+                        link.SetParent(onu);
+                        onu.Links.Add(link);
+                    }
+                }
+                finally
+                {
+                    olt.ReleaseChangeLock();
+                }
+
+                Assert.Equal(3, olt.GetAllOnus().Count);
+                Assert.Equal(4, olt.GetAllLinks().Count);
+                OnuTemplate first = olt.FindOnu(new MacAddress("020000001000"));
+                Assert.Equal(new[] { "020000001001", "020000001002" }.Select(m => new MacAddress(m)), first.GetAllLinks().Select(l => l.Mac));
+                Assert.Equal(2, olt.FindLink(new MacAddress("020000001002")).GetLinkIndex());
+
+                // The stand-in announces every link once the host has connected.
+                for (int i = 0; i < 50 && Volatile.Read(ref discoveries) < 4; i++)
+                    Thread.Sleep(100);
+                Assert.Equal(4, Volatile.Read(ref discoveries));
+            }
+        }
+
+        [Fact]
+        public void SettingsTemplateWritesAValueThatAGetReturns()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                OltTemplate olt = Connect(standIn);
+                OltL3ConfigTemplate config = olt.LegacyL3Config;
+                config.MaxLearnedIps = 77;
+                config.DhcpRelayAgentSa = IpAddress.Parse("10.1.2.3");
+                Assert.True(config.Apply());
+                Assert.False(config.Dirty);
+
+                config.MaxLearnedIps = 5;
+                Assert.True(config.Dirty);
+                Assert.True(config.Revert());
+                Assert.Equal(77, config.MaxLearnedIps);
+                Assert.Equal(IpAddress.Parse("10.1.2.3"), config.DhcpRelayAgentSa);
+                Assert.False(config.Dirty);
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using PcHostGui.Templates.Domain_Templates;
+using PcHostGui.Templates.Domain_Templates.Presets;
+using PcHostGui.Templates.OLT_Templates;
+using Ixnedex.Host.HostLibs.HostExtensions;
+using Ixnedex.Host.Messages.Tip.Structures;
+using Xunit;
+
+namespace PcHostGui.Templates.Tests
+{
+    public class PresetTests
+    {
+        [Fact]
+        public void SingleVidPresetBuildsADomainKeyedOnItsVid()
+        {
+            var olt = new OltTemplate();
+            olt.Info.ProductCode = 0x3723;
+            olt.Info.NumEponPorts = 1;
+            olt.Info.NumNniPorts = 1;
+            olt.UpdatePortTemplates();
+            // The well-known broadcast path (EPON 0 - NNI 0) the OLT reports.
+            olt.Paths.Paths.Add(new OltPath { PathID = 2, Params = OltPathParams.GetDefaultUnicast(0, 0) });
+
+            var preset = new DomainPresets.Single();
+            preset.SetParameterValueNumber(0, 100);
+            DomainTemplate domain = preset.GetDomain(12, olt);
+
+            Assert.Equal(12, domain.Params.DomainID);
+            Assert.Equal(DomainParamsTemplate.DomainSelectorType.Vid, domain.Params.SelectorType);
+            DomainSelectorValue selector = Assert.Single(domain.Selectors.Selectors);
+            Assert.Equal((ushort?)100, selector.GetStackedVid(DomainSelectorVidType.Cvid0));
+            Assert.Equal((ushort?)0, selector.GetStackedVid(DomainSelectorVidType.Svid0));
+            // Flooding rides the broadcast path.
+            var link = Assert.Single(domain.Params.MulticastLinks);
+            Assert.Equal((ushort?)2, Assert.Single(link.FloodingPaths).PathID);
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System.IO;
+using System.Linq;
+using PersonalityEditor;
+using PersonalityEditor.ProfileDiff;
+using Xunit;
+
+namespace tkPersEditor.Tests
+{
+    public class PersonalityEditorTests
+    {
+        private static PersNodeField Field(PersTree tree, string id)
+        {
+            return (PersNodeField)tree.GetNodeForUniqueId(id);
+        }
+
+        [Fact]
+        public void ChangedFieldIsSavedAndReopened()
+        {
+            string dir = TestFiles.NewDir();
+            PersTree tree = PersTree.FromXml(TestFiles.WriteProfile(dir, "plain.tkp", TestFiles.DefaultProfile()));
+            Field(tree, "cfg.speed").Default = new ulong[] { 0x2A };
+
+            string saved = Path.Combine(dir, "saved.tkp");
+            tree.WriteXml(saved);
+            PersTree reopened = PersTree.FromXml(saved);
+
+            Assert.Equal(new ulong[] { 0x2A }, Field(reopened, "CFG.Speed").Default);
+            Assert.Equal(new ulong[] { 0x2A }, Field(reopened, "cfg.speed").Value);
+        }
+
+        [Fact]
+        public void TkfPacksFieldsMostSignificantBitFirstAndReadsThemBack()
+        {
+            string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "p.tkp", TestFiles.DefaultProfile());
+            PersTree tree = PersTree.FromXml(tkp);
+            Field(tree, "cfg.speed").Value = new ulong[] { 0xAB };
+            Field(tree, "cfg.mode").Value = new ulong[] { 0xC };
+
+            byte[] tkf = tree.GetBytesWithHeader();
+            Assert.Equal(new byte[] { 0x36, 0xE1, 0x00, 0x0F }, tkf.Take(4));
+            Assert.Equal(new byte[] { 0xAB, 0xC0 }, tkf.Skip(16));
+
+            PersTree other = PersTree.FromXml(tkp);
+            Assert.Equal(ValidationResultSeverity.Success, other.ValidateTkfHeader(tkf).Severity);
+            other.SetBytesWithTkf(tkf);
+            Assert.Equal(new ulong[] { 0xAB }, Field(other, "cfg.speed").Value);
+            Assert.Equal(new ulong[] { 0xC }, Field(other, "cfg.mode").Value);
+        }
+
+        [Fact]
+        public void DiffOfTwoProfilesMarksChangedAddedAndDeletedNodes()
+        {
+            string dir = TestFiles.NewDir();
+            PersTree left = PersTree.FromXml(TestFiles.WriteProfile(dir, "l.tkp",
+                TestFiles.Struct("Config", "cfg", TestFiles.Number("Speed", "speed", 8, "5"), TestFiles.Raw("Mode", "mode", 8, "1")),
+                TestFiles.Raw("Old", "old", 8, "0")));
+            PersTree right = PersTree.FromXml(TestFiles.WriteProfile(dir, "r.tkp",
+                TestFiles.Struct("Config", "cfg", TestFiles.Number("Speed", "speed", 8, "6"), TestFiles.Raw("Mode", "mode", 8, "1"),
+                    TestFiles.Raw("Extra", "extra", 8, "0"))));
+
+            PersDiffTree diff = PersDiffTree.FromPersTrees(left, right);
+
+            Assert.Equal(new[] { PersDiffStatus.ChildrenDiffer, PersDiffStatus.Deleted }, diff.Nodes.Select(n => n.Status).ToArray());
+            Assert.Equal(new[] { PersDiffStatus.Changed, PersDiffStatus.Identical, PersDiffStatus.Added },
+                diff.Nodes[0].Children.Select(n => n.Status).ToArray());
+            Assert.Equal("Extra", diff.Nodes[0].Children[2].RightNode.Name);
+        }
+
+        [Fact]
+        public void CommandLineCreatesDefaultTkfAndChangesAValue()
+        {
+            string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "cmd.tkp", TestFiles.DefaultProfile());
+            string tkf = Path.ChangeExtension(tkp, ".tkf");
+
+            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-d", tkp }));
+            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { tkf, tkp, "cfg.speed", "0x2A" }));
+
+            PersTree tree = PersTree.FromXml(tkp);
+            byte[] bytes = File.ReadAllBytes(tkf);
+            Assert.Equal(ValidationResultSeverity.Success, tree.ValidateTkfHeader(bytes).Severity);
+            Assert.Equal(GenFunctions.GetCrc32(bytes.Skip(16).ToArray()), Ixnedex.Utils.Internal.TkfHeader.Create(bytes).Crc32);
+            tree.SetBytesWithTkf(bytes);
+            Assert.Equal(new ulong[] { 0x2A }, Field(tree, "cfg.speed").Value);
+            Assert.Equal(new ulong[] { 1 }, Field(tree, "cfg.mode").Value);
+        }
+
+        [Fact]
+        public void CommandLineRejectsAKeyNotInTheProfile()
+        {
+            string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "bad.tkp", TestFiles.DefaultProfile());
+            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-d", tkp }));
+
+            Assert.Equal(CmdError.KeyOrValue, Cmd.CmdMain(new[] { Path.ChangeExtension(tkp, ".tkf"), tkp, "cfg.nothing", "1" }));
+        }
+
+        [Fact]
+        public void SerialUploadAndDownloadThroughTheOnuConsole()
+        {
+            string dir = TestFiles.NewDir();
+            string tkp = TestFiles.WriteProfile(dir, "up.tkp", TestFiles.DefaultProfile());
+            string downTkp = TestFiles.WriteProfile(dir, "down.tkp", TestFiles.DefaultProfile());
+            string tkf = Path.Combine(dir, "up.tkf");
+            string store = Path.Combine(dir, "onu-flash.bin");
+            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-d", tkp }));
+            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { tkf, tkp, "cfg.speed", "0x77" }));
+
+            using (new OnuConsole("/tmp/tkPersEditor.Tests-onu-tty", store))
+            {
+                Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-upload", "-nosave", "-serial", "COM9", tkf, tkp }));
+                Assert.Equal(File.ReadAllBytes(tkf), File.ReadAllBytes(store));
+
+                string down = Path.Combine(dir, "down.tkf");
+                Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-download", "-serial", "COM9", down, downTkp }));
+                Assert.Equal(File.ReadAllBytes(tkf), File.ReadAllBytes(down));
+            }
+        }
+    }
+}
