@@ -169,7 +169,7 @@ namespace PcHostGui.Panels
 		}
 
 	    private IContainer components;
-        private Utilities.StateManager _stateMan;
+        private StateManager _stateMan;
     }
 
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixnedex.Host.Messages.Tip.Structures;
 using PcHostGui.Templates;
+using TaggedLabel = PcHostGui.Templates.TaggedLabel;
 
 namespace PcHostGui
 {
@@ -176,10 +177,10 @@ namespace PcHostGui
     /// </summary>
     private static bool ShouldDisplayAlarm(TaggedLabel lbl, Alarm alarm)
     {
-      if (lbl.Type == TaggedLabelType.UserPort || lbl.Type == TaggedLabelType.Onu)
+      if (lbl.Type == TaggedLabelType.OnuPort || lbl.Type == TaggedLabelType.Onu)
       {
         if (lbl.PortType == Ixnedex.Utils.Internal.PortType.UserPort &&
-            alarm == Alarm.TeknPacDownUserLink)
+            alarm == Alarm.LossOfSignal)
         {
           switch (Settings.Current.AlarmDisplay)
           {

@@ -1,5 +1,6 @@
 using Ixnedex.Host.Messages.Tip.Structures;
 using PcHostGui.Templates;
+using TaggedLabel = PcHostGui.Templates.TaggedLabel;
 
 namespace PcHostGui
 {

@@ -118,9 +118,9 @@ namespace PcHostGui
             if ((options & BatchOptions.VendorExtsRequired) == BatchOptions.VendorExtsRequired)
             {
                 OltTemplate olt = feature.FirstClassDevice.Olt;
-                VendorOamExtensions extSupport = olt.GetVendorOamSupported();
+                VendorOamTypes extSupport = olt.GetVendorOamSupported();
 
-                if ((extSupport & VendorOamExtensions.ALL) == VendorOamExtensions.None)
+                if ((extSupport & VendorOamTypes.All) == VendorOamTypes.None)
                     return false;
             }
             if ((options & BatchOptions.RequireDhcpSnooping) == BatchOptions.RequireDhcpSnooping)

@@ -61,7 +61,7 @@ namespace PcHostGui
           r.BaseStream.Position += 2;
           rawEthertype = r.ReadUInt16();
         }
-        if (rawEthertype != (ushort)EtherType.IPv4)
+        if (rawEthertype != (ushort)FrameLib.EthTypes.Ipv4)
         {
           throw new ArgumentException(String.Format("Non-IPv4 Ethertype (0x{0:X4})", rawEthertype), "pBytes");
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Utilities.Miscellaneous;
 using System.Xml;
 using PcHostGui.Templates;
 using System.Windows.Forms;

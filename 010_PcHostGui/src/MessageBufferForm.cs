@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SharedControls.SourceGridHelpers;
 using SourceGrid;
+using SourceGrid.Cells;
 using SourceGrid.Cells.Controllers;
 using SourceGrid.Cells.Models;
 using Ixnedex.Host.MessageFramework;

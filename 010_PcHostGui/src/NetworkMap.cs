@@ -3,9 +3,6 @@ namespace PcHostGui
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using CLEI = PcHostGui.Templates.ONU_Templates.LocallyAdministered_CLEI;
-    using Beacons = System.Collections.Generic.List<Ixnedex.Host.Messages.Tip.Structures.EponBeaconEntry>;
-    using BeaconJamming = System.Collections.Generic.List<Ixnedex.Host.Messages.Tip.Structures.EponBeaconJamming>;
     using System.Management;
 
     public class NetworkMap

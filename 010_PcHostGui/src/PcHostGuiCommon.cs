@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using PcHostGui.Plugin;
 using SharedControls;
 using System.Reflection;
 using System.Drawing;
@@ -13,25 +12,12 @@ using PcHostGui.Templates;
 using System.Windows.Forms;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
-using PcHostGui.Templates.OLT_Templates.Family7xx.Enum.Commands.Provisioning;
-using PcHostGui.Templates.OltConnection;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.Extensions;
-using Ixnedex.Host.Messages.Legacy;
-using PcHostGui.Templates.ONU_Templates.Family8xx.Enum.Commands.DeviceManagement;
-using Ixnedex.Host.Messages.EpcGlobal;
-using Ixnedex.Host.Messages.Legacy.Hguc;
-using Ixnedex.Host.Messages.Legacy.Tp;
-using Ixnedex.Host.Messages.OltManagement;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
-using Ixnedex.Host.Messages.Telbezo;
-using Ixnedex.Host.Messages.Utility;
-using Ixnedex.Host.OltCommunication;
 using Ixnedex.Utils.Internal;
 using System.IO.Compression;
 using IniFormat;
-using Utilities.Miscellaneous;
 
 namespace PcHostGui
 {
@@ -163,7 +149,7 @@ namespace PcHostGui
         /// </summary>
         public static String GetHostMessageName(UInt16 msgID)
         {
-            IMessageDescriptor msg = MessageManagement.GetMessageDescriptor(msgID);
+            IMessageDescriptor msg = OltConnection.MessageManagement.GetMessageDescriptor(msgID);
             if (msg != null)
             {
                 return msg.LongName;
@@ -206,7 +192,7 @@ namespace PcHostGui
         /// </summary>
         public static bool ShouldMessageBeVisible(ushort messageID)
         {
-            var msg = MessageManagement.GetMessageDescriptor(messageID);
+            var msg = OltConnection.MessageManagement.GetMessageDescriptor(messageID);
 
             if (msg == null)
                 return false;
@@ -219,7 +205,7 @@ namespace PcHostGui
 
         public static List<ushort> GetAllVisibleMessageIDs(bool includeAutonomous)
         {
-            var ret = MessageManagement.GetAllMessageIDs().ToList();
+            var ret = OltConnection.MessageManagement.GetAllMessageIDs().ToList();
 
             if (!includeAutonomous)
                 ret.RemoveAll(id => id >= 0x8000);

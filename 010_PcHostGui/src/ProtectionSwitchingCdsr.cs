@@ -246,10 +246,10 @@ namespace PcHostGui
             req.PendingGrantsLimit = message.Info.InfoFromOlt.HasPendingGrantsLimit ? message.Info.InfoFromOlt.PendingGrantsLimit : (byte)0;
             req.ProductCode = message.Info.InfoFromOlt.ProductCode;
             req.ProductVersion = message.Info.InfoFromOlt.ProductVersion;
-            req.ReportingFormats = message.Info.InfoFromOlt.HasReportingFormats ? message.Info.InfoFromOlt.ReportingFormats : Ixnedex.Host.Messages.Tip.Structures.OnuReportingFormats.Default;
+            req.ReportingFormats = message.Info.InfoFromOlt.HasReportingFormats ? message.Info.InfoFromOlt.ReportingFormats : Ixnedex.Host.Messages.Tip.Structures.OnuReportingFormats.None;
             req.Rtt = message.Info.InfoFromOlt.Rtt;
-            req.VendorType = message.Info.InfoFromOlt.HasVendorType ? message.Info.InfoFromOlt.VendorType : Ixnedex.Host.Messages.Tip.Structures.OnuVendorTypes.Default;
-            req.ProtectionOpts = Ixnedex.Host.Messages.Tip.Structures.StaticRegistrationProtectionOptions.Default;
+            req.VendorType = message.Info.InfoFromOlt.HasVendorType ? message.Info.InfoFromOlt.VendorType : Ixnedex.Host.Messages.Tip.Structures.OnuVendorTypes.None;
+            req.ProtectionOpts = Ixnedex.Host.Messages.Tip.Structures.StaticRegistrationProtectionOptions.None;
 
             var telbezoInfo = message.Info.Tlvs.OfType<Ixnedex.Host.Messages.Tip.Structures.OnuInfoTlvTelbezo>().FirstOrDefault();
             if (telbezoInfo != null)
@@ -265,7 +265,7 @@ namespace PcHostGui
             // If link discovery comes up on the active session, enable the link on the standby session; this will be a NOP if the link is already enabled.
             if (Settings.Current.EnableLinkOnDiscovery)
             {
-                EnableLinkRequest eLinkReq = new EnableLinkRequest(message.LinkMac, Ixnedex.Host.Messages.Tip.Structures.LinkEnableOptions.NoClear);
+                EnableLinkRequest eLinkReq = new EnableLinkRequest(message.LinkMac, Ixnedex.Host.Messages.Tip.Structures.LinkEnableOptions.DefaultBehavior);
                 eLinkReq.TrySend(GetOppositeOlt(origSession));
             }
 

@@ -11,6 +11,7 @@ using Ixnedex.Host.Messages.Tip.Structures;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Utils.Internal;
 using Utilities;
+using OltGpioPurpose = PcHostGui.Templates.OltGpioPurpose;
 
 namespace PcHostGui
 {
@@ -365,8 +366,8 @@ namespace PcHostGui
                         // Only alarm id 163 on an EPON MAC entity of an EPON OLT port counts as
                         // loss of signal. Every other autonomous message yields null and is
                         // ignored.
-                        if (reportedLabel.Type == PcHostGui.Templates.TaggedLabelType.EponMac &&
-                            reportedLabel.PortType == PortType.Eponlt && alarm.Alarm.AlarmId == 163)
+                        if (reportedLabel.Type == PcHostGui.Templates.TaggedLabelType.OltPort &&
+                            reportedLabel.PortType == PortType.Eponlt && (int)alarm.Alarm.AlarmId == 163)
                         {
                             return new LosAlarmInfo(alarm.Alarm.AlarmState, reportedLabel.PortNumber);
                         }
@@ -395,7 +396,7 @@ namespace PcHostGui
             this.sessionA = new SessionInfo(this, sessionA);
             this.sessionB = sessionB == null ? null : new SessionInfo(this, sessionB);
             this.StaticRegOptions = StaticRegistrationProtectionOptions.None;
-            this.HoldoverFlags = HoldoverFlags.ReRangingEnabled;
+            this.HoldoverFlags = HoldoverFlags.ReRangeEnable;
             this.HoldoverInterval = new TimeSpan(0, 0, 0, 1);
             this.BaseFlags = OltEponPortProtectionSwitchingFlags.None;
             this.EponLoSAlarmSoakTime = new TimeSpan(0, 0, 0, 0, 10);
@@ -481,7 +482,7 @@ namespace PcHostGui
         /// This is true when the ReRangingEnabled bit is set, whatever the other holdover flags
         /// are.
         /// </summary>
-        public bool IsReRangingEnabled { get { return (HoldoverFlags & HoldoverFlags.ReRangingEnabled) != HoldoverFlags.Disabled; } }
+        public bool IsReRangingEnabled { get { return (HoldoverFlags & HoldoverFlags.ReRangeEnable) != HoldoverFlags.None; } }
 
         public StaticRegistrationProtectionOptions StaticRegOptions { get; set; }
         public HoldoverFlags HoldoverFlags { get; set; }
@@ -800,7 +801,7 @@ namespace PcHostGui
 
         private void WaitForLinkRegistration()
         {
-            GetAllStateManagers().Parallel(s => s.WaitForLinkRegistrations());
+            ParallelPattern.Parallel(GetAllStateManagers(), s => s.WaitForLinkRegistrations());
         }
 
         /// <summary>
@@ -867,13 +868,13 @@ namespace PcHostGui
                 {
                     case ProtectionSwitchingType.TypeA:
                         if (this[ponIndex].GetTypeAGpioState())
-                            flags |= OltEponPortProtectionSwitchingFlags.InputSwitchingEnabledForNonActive;
+                            flags |= OltEponPortProtectionSwitchingFlags.PSStateWorkingGpioHigh;
                         break;
                     case ProtectionSwitchingType.TypeB:
-                        flags |= OltEponPortProtectionSwitchingFlags.OutputSwitchingEnabled;
+                        flags |= OltEponPortProtectionSwitchingFlags.ProtectionTypeB;
                         break;
                     case ProtectionSwitchingType.TypeC:
-                        flags |= OltEponPortProtectionSwitchingFlags.InputSwitchingEnabledForActive;
+                        flags |= OltEponPortProtectionSwitchingFlags.ProtectionTypeC;
                         break;
                 }
 
@@ -892,7 +893,7 @@ namespace PcHostGui
                     SetProtectionSwitchingParams(standbySession.Olt, ponIndex, flags,
                         includeSessionRtt == standbySession);
                     SetProtectionSwitchingParams(activeSession.Olt, ponIndex,
-                        flags | OltEponPortProtectionSwitchingFlags.InputSwitchingEnabledForNonActive,
+                        flags | OltEponPortProtectionSwitchingFlags.PSStateWorkingGpioHigh,
                         includeSessionRtt == activeSession);
                 }
             }

@@ -1,9 +1,6 @@
 using System;
 using System.Net.Sockets;
 using OltCommunicationLib;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.OltCommunication.OamMessages;
-using Ixnedex.Host.OltCommunication.OamMessages.Responses;
 using Ixnedex.Utils.Internal;
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;

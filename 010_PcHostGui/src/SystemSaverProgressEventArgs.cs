@@ -1,10 +1,7 @@
 namespace PcHostGui
 {
     using System;
-    using Ixnedex.Host.Commands;
     using Utilities;
-    using Ini = IniFormat.DataFile;
-    using CLEI = PcHostGui.Templates.ONU_Templates.LocallyAdministered_CLEI;
     using System.IO.Compression;
 
     /// <summary>

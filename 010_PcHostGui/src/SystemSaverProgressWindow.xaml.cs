@@ -91,7 +91,7 @@ namespace PcHostGui
             catch (Exception ex)
             {
                 // Errors are shown on the UI thread; the window is then closed as on success.
-                this.Dispatcher.Invoke(new Action<Exception>(Utilities.ExceptionDialog.ShowDialog), ex);
+                this.Dispatcher.Invoke(new Action<Exception>(e => Utilities.ExceptionDialog.ShowDialog(e)), ex);
             }
 
             // Set before Close is invoked so OnClosing lets that close through.

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using SharedControls;
-using Ixnedex.Host.OltCommunication;
-using Ixnedex.Host.OltCommunication.OamMessages;
 using PcHostGui.Templates;
-using PcHostGui.Templates.EtherBridge_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.ONU_Templates;
@@ -177,7 +174,7 @@ namespace PcHostGui
             return new Item(appID.ToString(),
                 new TaggedLabel() 
                 { 
-                    Type = TaggedLabelType.AppID,
+                    Type = TaggedLabelType.OltApp,
                     AppID = appID,
                     InnerLabel = olt.Label
                 });
@@ -196,7 +193,7 @@ namespace PcHostGui
                 new Item("Path " + pathID,
                     new TaggedLabel()
                     {
-                        Type = TaggedLabelType.Path,
+                        Type = TaggedLabelType.OltPath,
                         PathID = pathID
                     });
 
@@ -225,7 +222,7 @@ namespace PcHostGui
             return new Item("Queue " + queueIndex,
                     new TaggedLabel()
                     {
-                        Type = TaggedLabelType.OltPathQueue,
+                        Type = TaggedLabelType.OltQueue,
                         PathID = pathEndpointID,
                         QueueNumber = queueIndex
                     });

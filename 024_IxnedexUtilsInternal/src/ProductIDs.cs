@@ -28,6 +28,8 @@ namespace Ixnedex.Utils.Internal
         C620D = 0x400,
         C650 = 0x800,
         C600I = 0x1000,
+        LightStormNIU = 0x2000,
+        X4_X1_TELBEZO = 0x4000,
         TK3721Family = 
                  TK3721 |
                  TK21C2,

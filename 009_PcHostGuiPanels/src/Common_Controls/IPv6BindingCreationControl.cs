@@ -35,7 +35,7 @@ namespace PcHostGui.Panels.Common_Controls
                 IPAddress = value.IPAddress;
                 LinkMac = value.LinkMac;
                 ForwardingMac = value.ForwardingMac;
-                if (Type == DestIPv6BindingsTemplate.BindingType.BCAST_ADDRESS)
+                if (Type == DestIPv6BindingsTemplate.BindingType.Dynamic)
                 {
                     ValidLifetime = value.ValidLifetime;
                     LeaseAge = value.LeaseAge;
@@ -49,7 +49,7 @@ namespace PcHostGui.Panels.Common_Controls
                 binding.IPAddress = IPAddress;
                 binding.LinkMac = LinkMac;
                 binding.ForwardingMac = ForwardingMac;
-                if (Type == DestIPv6BindingsTemplate.BindingType.BCAST_ADDRESS)
+                if (Type == DestIPv6BindingsTemplate.BindingType.Dynamic)
                 {
                     binding.ValidLifetime = ValidLifetime;
                     binding.LeaseAge = LeaseAge;
@@ -64,7 +64,7 @@ namespace PcHostGui.Panels.Common_Controls
             set
             {
                 int height;
-                if (value == DestIPv6BindingsTemplate.BindingType.LINK_LOCAL)
+                if (value == DestIPv6BindingsTemplate.BindingType.Static)
                     height = macForwardingMac.Bottom + 6;
                 else
                     height = numLeaseAge.Bottom + 6;
@@ -86,8 +86,8 @@ namespace PcHostGui.Panels.Common_Controls
                 // broadcast is 217 (lease age bottom 211 + 6); only 217 exceeds the lifetime box
                 // bottom of 185.
                 if (Height > numValidLifetime.Bottom)
-                    return DestIPv6BindingsTemplate.BindingType.BCAST_ADDRESS;
-                return DestIPv6BindingsTemplate.BindingType.LINK_LOCAL;
+                    return DestIPv6BindingsTemplate.BindingType.Dynamic;
+                return DestIPv6BindingsTemplate.BindingType.Static;
             }
         }
 
@@ -154,7 +154,7 @@ namespace PcHostGui.Panels.Common_Controls
         {
             InitializeComponent();
             // Start in the broadcast layout so every field is visible.
-            Type = DestIPv6BindingsTemplate.BindingType.BCAST_ADDRESS;
+            Type = DestIPv6BindingsTemplate.BindingType.Dynamic;
         }
         #endregion
 

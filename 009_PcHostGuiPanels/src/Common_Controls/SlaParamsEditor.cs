@@ -53,20 +53,20 @@ namespace PcHostGui.Panels.Common_Controls
                 advancedEditor.Value = value;
                 switch (Settings.Current.SlaViewMode)
                 {
-                    case Settings.ViewMode.SimpleOnly:
+                    case Settings.ViewMode.Simple:
                         simpleMode = true;
                         break;
-                    case Settings.ViewMode.AdvancedOnly:
+                    case Settings.ViewMode.Advanced:
                         simpleMode = false;
                         break;
-                    case Settings.ViewMode.CanEdit:
+                    case Settings.ViewMode.NoPreferenceDontAsk:
                         // Starts in simple view only when the parameters can be shown as a simple
                         // view; otherwise it starts in advanced view.
                         simpleMode = simpleEditor.Value.IsValidSimpleView;
                         break;
                     // AdvancedDefault still opens in simple view. The mode button then offers to
                     // make the switch the saved default.
-                    case Settings.ViewMode.AdvancedDefault:
+                    case Settings.ViewMode.NoPreferenceAsk:
                         simpleMode = true;
                         break;
                     default:
@@ -91,7 +91,7 @@ namespace PcHostGui.Panels.Common_Controls
             set
             {
                 // DBA parameters are shown in the advanced editor only for the Peergress SLA type.
-                advancedEditor.HideDbaParams = value != Templates.Link_Templates.LinkSlaTemplate.SlaType.Peergress;
+                advancedEditor.HideDbaParams = value != Templates.Link_Templates.LinkSlaTemplate.SlaType.UpstreamLink;
                 simpleEditor.SlaType = value;
             }
         }
@@ -200,7 +200,7 @@ namespace PcHostGui.Panels.Common_Controls
             // unchanged.
             bool result = simpleMode;
 
-            if (Settings.Current.SlaViewMode == Settings.ViewMode.AdvancedDefault)
+            if (Settings.Current.SlaViewMode == Settings.ViewMode.NoPreferenceAsk)
             {
                 if (simpleMode)
                 {
@@ -210,7 +210,7 @@ namespace PcHostGui.Panels.Common_Controls
                         // Yes saves AdvancedOnly as the default and switches. No switches only
                         // this editor.
                         case DialogResult.Yes:
-                            Settings.Current.SlaViewMode = Settings.ViewMode.AdvancedOnly;
+                            Settings.Current.SlaViewMode = Settings.ViewMode.Advanced;
                             Settings.Current.Save();
                             result = false;
                             break;
@@ -225,7 +225,7 @@ namespace PcHostGui.Panels.Common_Controls
                     switch (choice)
                     {
                         case DialogResult.Yes:
-                            Settings.Current.SlaViewMode = Settings.ViewMode.SimpleOnly;
+                            Settings.Current.SlaViewMode = Settings.ViewMode.Simple;
                             Settings.Current.Save();
                             result = true;
                             break;

@@ -171,12 +171,12 @@ namespace PcHostGui.Panels.Common_Controls
             var tdmPoint = this.origDbaTdmPnlPosition;
             switch (value.GrantMode)
             {
-                case PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.DynamicBandwidthAllocation:
+                case PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.Dynamic:
                     radioDbaDynamic.Checked = true;
                     dynamicVisible = true;
                     break;
 
-                case PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.TimeDivisionMultiplexing:
+                case PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.Tdm:
                     radioDbaTdm.Checked = true;
                     tdmVisible = true;
                     // With TDM alone, the TDM panel takes the dynamic panel's slot so it is not
@@ -184,7 +184,7 @@ namespace PcHostGui.Panels.Common_Controls
                     tdmPoint = this.origDbaDynamicPnlPosition;
                     break;
 
-                case PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.DynamicBandwidthAllocationAndTimeDivisionMultiplexing:
+                case PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.DynamicAndTdm:
                     radioDbaDynamicAndTdm.Checked = true;
                     dynamicVisible = true;
                     tdmVisible = true;
@@ -200,7 +200,7 @@ namespace PcHostGui.Panels.Common_Controls
             // Shapers are hidden only when there is no dynamic grant and the mode is not strict
             // priority scheduling. Strict priority keeps the shapers but hides the DBA group,
             // because neither panel is visible.
-            this.ShapersHidden = !dynamicVisible && (value.GrantMode != PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.StrictPriorityScheduling);
+            this.ShapersHidden = !dynamicVisible && (value.GrantMode != PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.QueueSla);
 
             // The shaper and DBA methods below raise the count themselves, so releasing it here
             // does not let their spinner changes write back.
@@ -224,7 +224,7 @@ namespace PcHostGui.Panels.Common_Controls
             // only on the checked one runs Repopulate once per switch.
             if (radioDbaDynamic.Checked == true)
             {
-                value.GrantMode = PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.DynamicBandwidthAllocation;
+                value.GrantMode = PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.Dynamic;
 
                 Repopulate();
             }
@@ -236,7 +236,7 @@ namespace PcHostGui.Panels.Common_Controls
 
             if (radioDbaTdm.Checked == true)
             {
-                value.GrantMode = PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.TimeDivisionMultiplexing;
+                value.GrantMode = PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.Tdm;
 
                 Repopulate();
             }
@@ -258,7 +258,7 @@ namespace PcHostGui.Panels.Common_Controls
 
             if (radioDbaDynamicAndTdm.Checked == true)
             {
-                this.value.GrantMode = PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.DynamicBandwidthAllocationAndTimeDivisionMultiplexing;
+                this.value.GrantMode = PcHostGui.Templates.Common_Templates.SlaParamsGrantMode.DynamicAndTdm;
 
                 Repopulate();
             }

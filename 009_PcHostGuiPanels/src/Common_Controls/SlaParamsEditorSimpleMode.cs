@@ -46,15 +46,15 @@ namespace PcHostGui.Panels.Common_Controls {
         this.slaType = value;
         // DBA weight, force report and polling only apply upstream, so their panel is hidden for
         // the other types.
-        this.pnlDba.Visible = this.slaType == LinkSlaTemplate.SlaType.Upstream;
+        this.pnlDba.Visible = this.slaType == LinkSlaTemplate.SlaType.UpstreamLink;
         switch (value) {
-          case LinkSlaTemplate.SlaType.Upstream:
+          case LinkSlaTemplate.SlaType.UpstreamLink:
             this.picBoxDia.Image = Properties.Resources.UpLinkSLA;
             break;
           case LinkSlaTemplate.SlaType.UpstreamQueue:
             this.picBoxDia.Image = Properties.Resources.UpQueueSLA;
             break;
-          case LinkSlaTemplate.SlaType.Downstream:
+          case LinkSlaTemplate.SlaType.DownstreamQueue:
             this.picBoxDia.Image = Properties.Resources.DownQueueSLA;
             break;
           default:

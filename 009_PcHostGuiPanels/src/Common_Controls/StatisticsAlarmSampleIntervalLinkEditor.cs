@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using PcHostGui.SharedControls;
 
 using PcHostGui.Templates.Common_Templates;
 

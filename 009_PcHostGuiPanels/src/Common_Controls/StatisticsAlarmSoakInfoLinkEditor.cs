@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using PcHostGui.SharedControls;
 
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SharedControls.MessageStructureEditors;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace PcHostGui.Panels.Common_Controls

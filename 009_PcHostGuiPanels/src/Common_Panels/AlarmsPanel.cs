@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PcHostGui.Desktop.Core.Common_Panels;
-using Ixnedex.Host.Messages.Tip.Generated;
 namespace PcHostGui.Panels.Common_Panels {
     /// <summary>
     /// Lists the active device alarms and statistic alarms for this template's device or for all

@@ -85,9 +85,9 @@ namespace PcHostGui.Panels.Common_Panels
         LoopbackPlaces GetPlace()
         {
             if (RadioBoxMac.Checked)
-                return LoopbackPlaces.MAC;
+                return LoopbackPlaces.Mac;
             else
-                return LoopbackPlaces.PHY;
+                return LoopbackPlaces.Phy;
         }
 
         LoopbackDirections GetWay()
@@ -97,7 +97,7 @@ namespace PcHostGui.Panels.Common_Panels
             if (RadioBoxDownToUp.Checked)
                 return LoopbackDirections.DownstreamToUpstream;
             if (RadioBoxCrossNni.Checked)
-                return LoopbackDirections.AcrossNniPorts;
+                return LoopbackDirections.CrossNni;
             // Reached only if no direction is checked; the designer checks DownToUp by default, so
             // a selection normally exists.
             throw new NotSupportedException();

@@ -378,7 +378,7 @@ namespace PcHostGui.Panels.Common_Panels {
             // Off keeps both limits at 0 and leaves soak, sample interval and GPIO purpose at the
             // Entry defaults, whatever the links show.
             if( comboMode.SelectedIndex == 0 ) {
-                entry.Type = StatisticsAlarmThresholdsTemplate.Type.Off;
+                entry.Type = StatisticsAlarmThresholdsTemplate.Type.None;
                 entry.RisingOrUpper = 0;
                 entry.FallingOrLower = 0;
 
@@ -392,19 +392,19 @@ namespace PcHostGui.Panels.Common_Panels {
                 // changing all three switches.
                 switch( comboMode.SelectedIndex ) {
                     case 1:
-                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.Unsigned;
+                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.Threshold;
                         break;
                     case 2:
-                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.Signed;
+                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.ThresholdSigned;
                         break;
                     case 3:
                         entry.Type = StatisticsAlarmThresholdsTemplate.Type.Range;
                         break;
                     case 4:
-                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.OffTime;
+                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.Test;
                         break;
                     case 5:
-                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.Test;
+                        entry.Type = StatisticsAlarmThresholdsTemplate.Type.Zero;
                         break;
                     default:
                         throw new InvalidOperationException();
@@ -426,22 +426,22 @@ namespace PcHostGui.Panels.Common_Panels {
         /// </summary>
         private void SetCurrentEntry( StatisticsAlarmThresholdsTemplate.Entry entry ) {
             switch( entry.Type ) {
-                case StatisticsAlarmThresholdsTemplate.Type.Off:
+                case StatisticsAlarmThresholdsTemplate.Type.None:
                     comboMode.SelectedIndex = 0;
                     break;
-                case StatisticsAlarmThresholdsTemplate.Type.Unsigned:
+                case StatisticsAlarmThresholdsTemplate.Type.Threshold:
                     comboMode.SelectedIndex = 1;
                     break;
-                case StatisticsAlarmThresholdsTemplate.Type.Signed:
+                case StatisticsAlarmThresholdsTemplate.Type.ThresholdSigned:
                     comboMode.SelectedIndex = 2;
                     break;
                 case StatisticsAlarmThresholdsTemplate.Type.Range:
                     comboMode.SelectedIndex = 3;
                     break;
-                case StatisticsAlarmThresholdsTemplate.Type.OffTime:
+                case StatisticsAlarmThresholdsTemplate.Type.Test:
                     comboMode.SelectedIndex = 4;
                     break;
-                case StatisticsAlarmThresholdsTemplate.Type.Test:
+                case StatisticsAlarmThresholdsTemplate.Type.Zero:
                     comboMode.SelectedIndex = 5;
                     break;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PcHostGui.Application;
 using PcHostGui.Templates;
 using PcHostGui.Templates.Dest_Templates;
 

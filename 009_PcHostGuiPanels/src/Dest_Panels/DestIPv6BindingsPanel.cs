@@ -1,7 +1,6 @@
 using System;
 using PcHostGui.Templates;
 using PcHostGui.Templates.Dest_Templates;
-using PcHostGui.Panels.OltPanels;
 using System.Windows.Forms;
 
 namespace PcHostGui.Panels.Dest_Panels

@@ -9,7 +9,6 @@ using PcHostGui.Templates.Dest_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PopupControl;
 using Ixnedex.Host.HostLibs.HostExtensions;
-using Ixnedex.Host.HostLibs.HostExtensions.HostMessageExtensions.VlanMarking;
 using Utilities;
 
 namespace PcHostGui.Panels.Dest_Panels {

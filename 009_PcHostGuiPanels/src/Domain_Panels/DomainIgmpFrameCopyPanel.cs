@@ -371,33 +371,33 @@ namespace PcHostGui.Panels.Domain_Panels
 
             if (cs != null)
             {
-                if (GetDirection() == Direction.UpStream)
+                if (GetDirection() == Direction.Upstream)
                 {
                     // Process is the inverse of the stored bit: the box is checked when
                     // DropFromProcessing is clear.
-                    chkAllowProcess.Checked = ((byte) (cs.Upstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing) == 0);
+                    chkAllowProcess.Checked = ((byte) (cs.Upstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess) == 0);
                 }
                 else
                 {
-                    chkAllowProcess.Checked = ((byte) (cs.Downstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing) == 0);
+                    chkAllowProcess.Checked = ((byte) (cs.Downstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess) == 0);
                 }
 
-                if (GetDirection() == Direction.UpStream)
+                if (GetDirection() == Direction.Upstream)
                 {
-                    chkCaptureIfForwarded.Checked = ((byte) (cs.Upstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded) != 0);
+                    chkCaptureIfForwarded.Checked = ((byte) (cs.Upstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined) != 0);
                 }
                 else
                 {
-                    chkCaptureIfForwarded.Checked = ((byte) (cs.Downstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded) != 0);
+                    chkCaptureIfForwarded.Checked = ((byte) (cs.Downstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined) != 0);
                 }
 
-                if (GetDirection() == Direction.UpStream)
+                if (GetDirection() == Direction.Upstream)
                 {
-                    chkCaptureIfNotForwarded.Checked = ((byte) (cs.Upstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded) != 0);
+                    chkCaptureIfNotForwarded.Checked = ((byte) (cs.Upstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined) != 0);
                 }
                 else
                 {
-                    chkCaptureIfNotForwarded.Checked = ((byte) (cs.Downstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded) != 0);
+                    chkCaptureIfNotForwarded.Checked = ((byte) (cs.Downstream & DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined) != 0);
                 }
                
             }
@@ -419,26 +419,26 @@ namespace PcHostGui.Panels.Domain_Panels
             {
                 if (chkAllowProcess.Checked)
                 {
-                    if (GetDirection() == Direction.UpStream)
+                    if (GetDirection() == Direction.Upstream)
                     {
                         // Allowing processing clears the drop bit and leaves the two capture bits
                         // untouched.
-                        cs.Upstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing;
+                        cs.Upstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess;
                     }
                     else
                     {
-                        cs.Downstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing;
+                        cs.Downstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess;
                     }
                 }
                 else
                 {
-                    if (GetDirection() == Direction.UpStream)
+                    if (GetDirection() == Direction.Upstream)
                     {
-                        cs.Upstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing;
+                        cs.Upstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess;
                     }
                     else
                     {
-                        cs.Downstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing;
+                        cs.Downstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess;
                     }
                 }
 
@@ -460,24 +460,24 @@ namespace PcHostGui.Panels.Domain_Panels
             {
                 if (chkCaptureIfForwarded.Checked)
                 {
-                    if (GetDirection() == Direction.UpStream)
+                    if (GetDirection() == Direction.Upstream)
                     {
-                        cs.Upstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded;
+                        cs.Upstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined;
                     }
                     else
                     {
-                        cs.Downstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded;
+                        cs.Downstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined;
                     }
                 }
                 else
                 {
-                    if (GetDirection() == Direction.UpStream)
+                    if (GetDirection() == Direction.Upstream)
                     {
-                        cs.Upstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded;
+                        cs.Upstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined;
                     }
                     else
                     {
-                        cs.Downstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded;
+                        cs.Downstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined;
                     }
                 }
 
@@ -497,24 +497,24 @@ namespace PcHostGui.Panels.Domain_Panels
             {
                 if (chkCaptureIfNotForwarded.Checked)
                 {
-                    if (GetDirection() == Direction.UpStream)
+                    if (GetDirection() == Direction.Upstream)
                     {
-                        cs.Upstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded;
+                        cs.Upstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined;
                     }
                     else
                     {
-                        cs.Downstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded;
+                        cs.Downstream |= DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined;
                     }
                 }
                 else
                 {
-                    if (GetDirection() == Direction.UpStream)
+                    if (GetDirection() == Direction.Upstream)
                     {
-                        cs.Upstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded;
+                        cs.Upstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined;
                     }
                     else
                     {
-                        cs.Downstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded;
+                        cs.Downstream &= ~DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined;
                     }
                 }
 
@@ -611,7 +611,7 @@ namespace PcHostGui.Panels.Domain_Panels
 
         private Direction GetDirection()
         {
-            return radioUpstream.Checked ? Direction.UpStream : Direction.DownStream;
+            return radioUpstream.Checked ? Direction.Upstream : Direction.Downstream;
         }
 
 
@@ -638,7 +638,7 @@ namespace PcHostGui.Panels.Domain_Panels
             lstMain.BeginUpdate();
             lstMain.Items.Clear();
 
-            bool upstream = GetDirection() == Direction.UpStream;
+            bool upstream = GetDirection() == Direction.Upstream;
 
             String dirMain1 = upstream ? "Frames Entering EPON Port from PON" : "Frames Entering NNI Port from Network";
             String dirExp1 = upstream ? "Frames Generated by OLT and Exiting NNI Port" : "Frames Generated by OLT and Exiting EPON Port";
@@ -712,7 +712,7 @@ namespace PcHostGui.Panels.Domain_Panels
         {
             // Capturing in both forwarded states while leaving DropFromProcessing clear means the
             // frames are still processed.
-            SetAllOptions(DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded | DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded);
+            SetAllOptions(DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined | DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined);
 
         }
 
@@ -725,7 +725,7 @@ namespace PcHostGui.Panels.Domain_Panels
         private void btnAllNotProc_Click(object sender, System.EventArgs e)
         {
             // Only the drop bit is set, so any capture settings are cleared along with it.
-            SetAllOptions( DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing );
+            SetAllOptions( DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess );
         }
 
         /// <summary>
@@ -735,9 +735,9 @@ namespace PcHostGui.Panels.Domain_Panels
         /// </summary>
         private static string GetStatusString(DomainIgmpFrameCopyTemplate.ForwardingInfos info)
         {
-            bool doProcess = (((byte) (info & DomainIgmpFrameCopyTemplate.ForwardingInfos.DropFromProcessing) == 0));
-            bool doCapture = (((byte) (info & DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfForwarded) != 0) ||
-                              ((byte) (info & DomainIgmpFrameCopyTemplate.ForwardingInfos.CaptureIfNotForwarded) != 0));
+            bool doProcess = (((byte) (info & DomainIgmpFrameCopyTemplate.ForwardingInfos.DoNotProcess) == 0));
+            bool doCapture = (((byte) (info & DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfJoined) != 0) ||
+                              ((byte) (info & DomainIgmpFrameCopyTemplate.ForwardingInfos.CopyIfNotJoined) != 0));
 
             if (!doProcess && doCapture) return " (Not Processed, Captured)";
 

@@ -490,7 +490,7 @@ namespace PcHostGui.Panels.Domain_Panels
             this.Vid = info.Label.Vid;
             this.Bandwidth = info.Bandwidth;
             this.NniBitmap = info.NniPortBmp;
-            if (info.Label.ProtocolType == MulticastLabel.ProtocolTypes.Ipv4Multicast)
+            if (info.Label.ProtocolType == MulticastLabel.ProtocolTypes.IPv4)
             {
                 // UsingIPv6 must be set before the address and source setters, which throw
                 // InvalidOperationException unless the matching protocol is selected. Setting the
@@ -503,7 +503,7 @@ namespace PcHostGui.Panels.Domain_Panels
                 return;
             }
 
-            if (info.Label.ProtocolType == MulticastLabel.ProtocolTypes.Ipv6Multicast)
+            if (info.Label.ProtocolType == MulticastLabel.ProtocolTypes.IPv6)
             {
                 this.UsingIPv6 = true;
                 this.IPv6Start = info.Label.IPv6DestAddress;
@@ -531,7 +531,7 @@ namespace PcHostGui.Panels.Domain_Panels
             this.Vid = info.Start.Vid;
             this.Bandwidth = info.Bandwidth;
             this.NniBitmap = info.NniPortBmp;
-            if (info.Start.ProtocolType == MulticastLabel.ProtocolTypes.Ipv4Multicast)
+            if (info.Start.ProtocolType == MulticastLabel.ProtocolTypes.IPv4)
             {
                 this.UsingIPv6 = false;
                 this.IPv4Start = info.Start.IPv4DestAddress;
@@ -541,7 +541,7 @@ namespace PcHostGui.Panels.Domain_Panels
                 return;
             }
 
-            if (info.Start.ProtocolType == MulticastLabel.ProtocolTypes.Ipv6Multicast)
+            if (info.Start.ProtocolType == MulticastLabel.ProtocolTypes.IPv6)
             {
                 this.UsingIPv6 = true;
                 this.IPv6Start = info.Start.IPv6DestAddress;

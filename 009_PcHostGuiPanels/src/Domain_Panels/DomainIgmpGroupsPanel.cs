@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PcHostGui.Controls.DomainControls;
 using PcHostGui.Templates.Domain_Templates;
 
 namespace PcHostGui.Panels.Domain_Panels {

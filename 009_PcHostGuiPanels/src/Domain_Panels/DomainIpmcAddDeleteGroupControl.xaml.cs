@@ -59,7 +59,7 @@ namespace PcHostGui.Panels.Domain_Panels
             // Cursor.Position is in screen pixels while Left/Top are device-independent units, so
             // on scaled displays the offset is only approximate; the window opens 100 units up and
             // left of the pointer.
-            var pos = Cursor.Position;
+            var pos = System.Windows.Forms.Cursor.Position;
             w.Left = pos.X - 100;
             w.Top = pos.Y - 100;
             return w.ShowDialog();
@@ -164,7 +164,7 @@ namespace PcHostGui.Panels.Domain_Panels
                         lst.QueueLabels.Add(new OltQueueWithNni(q.QueueID, q.NniPort));
 
                     // Try to find my selected queue
-                    var idx = lst.QueueLabels.FindIndex(lbl => myQueues.Any(q => lbl.OltQueue.ToMsgLabel().Equals(q)));
+                    var idx = ListOps.FindIndex(lst.QueueLabels, lbl => myQueues.Any(q => lbl.OltQueue.ToMsgLabel().Equals(q)));
                     // A port whose queues match none of the entry's existing queues starts unused,
                     // and its index is then read as -1.
                     if (idx >= 0)
@@ -304,7 +304,7 @@ namespace PcHostGui.Panels.Domain_Panels
         {
             private static readonly NamedState[] LocalStates =
             {
-                new NamedState(MulticastGroupJoinState.DoNotJoin, "Do Not Join"),
+                new NamedState(MulticastGroupJoinState.NoChange, "Do Not Join"),
                 new NamedState(MulticastGroupJoinState.Stateless, "Stateless"),
                 new NamedState(MulticastGroupJoinState.Pinned, "Pinned"),
                 new NamedState(MulticastGroupJoinState.Normal, "Normal"),
@@ -317,8 +317,8 @@ namespace PcHostGui.Panels.Domain_Panels
             private static readonly NamedState[] RemoteStates =
             {
                 new NamedState(MulticastGroupJoinState.Stateless, "Do Not Join"),
-                new NamedState(MulticastGroupJoinState.JoinRemotelyDoNotSendReport, "Join Remotely, Do Not Send Report"),
-                new NamedState(MulticastGroupJoinState.JoinRemotelySendUpstreamReport, "Join Remotely, Send Report Upstream"),
+                new NamedState(MulticastGroupJoinState.RemoteDoNotSendReport, "Join Remotely, Do Not Send Report"),
+                new NamedState(MulticastGroupJoinState.RemoteSendReport, "Join Remotely, Send Report Upstream"),
             };
 
             private MulticastGroupJoinState localJoinState;
@@ -365,7 +365,7 @@ namespace PcHostGui.Panels.Domain_Panels
             {
                 // Returns -1 when the current state is not in the list, for example a remote state
                 // taken from the local-only values.
-                get { return LocalStates.FindIndex(s => s.First == localJoinState); }
+                get { return Array.FindIndex(LocalStates, s => s.First == localJoinState); }
                 set
                 {
                     // value must be a valid index into LocalStates; -1 from a cleared selection
@@ -383,7 +383,7 @@ namespace PcHostGui.Panels.Domain_Panels
 
             public override int RemoteStateIndex
             {
-                get { return RemoteStates.FindIndex(s => s.First == remoteJoinState); }
+                get { return Array.FindIndex(RemoteStates, s => s.First == remoteJoinState); }
                 set
                 {
                     remoteJoinState = RemoteStates[value].First;
@@ -398,7 +398,7 @@ namespace PcHostGui.Panels.Domain_Panels
                 {
                     // Do Not Join locally with the remote Do Not Join choice (stored as Stateless)
                     // means the entry does nothing, so it is rejected.
-                    return base.IsValid && !(localJoinState == MulticastGroupJoinState.DoNotJoin &&
+                    return base.IsValid && !(localJoinState == MulticastGroupJoinState.NoChange &&
                                              remoteJoinState == MulticastGroupJoinState.Stateless);
                 }
             }
@@ -415,9 +415,9 @@ namespace PcHostGui.Panels.Domain_Panels
         {
             private static readonly NamedState[] LocalStates =
             {
-                new NamedState(MulticastGroupLeaveState.DoNotLeave, "Do Not Leave"),
-                new NamedState(MulticastGroupLeaveState.LeaveLocal, "Leave Local"),
-                new NamedState(MulticastGroupLeaveState.LeaveLocalGenerateLeave, "Leave Local, Generate Leave"),
+                new NamedState(MulticastGroupLeaveState.NoChange, "Do Not Leave"),
+                new NamedState(MulticastGroupLeaveState.DoNotGenerateLeave, "Leave Local"),
+                new NamedState(MulticastGroupLeaveState.GenerateLeave, "Leave Local, Generate Leave"),
             };
 
             /// <summary>
@@ -426,9 +426,9 @@ namespace PcHostGui.Panels.Domain_Panels
             /// </summary>
             private static readonly NamedState[] RemoteStates =
             {
-                new NamedState(MulticastGroupLeaveState.LeaveLocal, "Do Not Leave"),
-                new NamedState(MulticastGroupLeaveState.LeaveRemotelyDoNotGenerate, "Leave Remote, Do Not Generate"),
-                new NamedState(MulticastGroupLeaveState.LeaveRemotelyGenerateLeaveReport, "Leave Remote, Generate Leave Report"),
+                new NamedState(MulticastGroupLeaveState.DoNotGenerateLeave, "Do Not Leave"),
+                new NamedState(MulticastGroupLeaveState.RemoteDoNotGenerate, "Leave Remote, Do Not Generate"),
+                new NamedState(MulticastGroupLeaveState.RemoteGenerate, "Leave Remote, Generate Leave Report"),
             };
 
             private MulticastGroupLeaveState localLeaveState;
@@ -472,7 +472,7 @@ namespace PcHostGui.Panels.Domain_Panels
 
             public override int LocalStateIndex
             {
-                get { return LocalStates.FindIndex(s => s.First == localLeaveState); }
+                get { return Array.FindIndex(LocalStates, s => s.First == localLeaveState); }
                 set
                 {
                     localLeaveState = LocalStates[value].First;
@@ -488,7 +488,7 @@ namespace PcHostGui.Panels.Domain_Panels
 
             public override int RemoteStateIndex
             {
-                get { return RemoteStates.FindIndex(s => s.First == remoteLeaveState); }
+                get { return Array.FindIndex(RemoteStates, s => s.First == remoteLeaveState); }
                 set
                 {
                     remoteLeaveState = RemoteStates[value].First;
@@ -503,8 +503,8 @@ namespace PcHostGui.Panels.Domain_Panels
                 {
                     // Leaving neither locally nor remotely (remote "Do Not Leave" is stored as
                     // LeaveLocal) leaves nothing to do, so the entry is rejected.
-                    return base.IsValid && !(localLeaveState == MulticastGroupLeaveState.DoNotLeave &&
-                                             remoteLeaveState == MulticastGroupLeaveState.LeaveLocal);
+                    return base.IsValid && !(localLeaveState == MulticastGroupLeaveState.NoChange &&
+                                             remoteLeaveState == MulticastGroupLeaveState.DoNotGenerateLeave);
                 }
             }
             #endregion Overrides

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PcHostGui.Application;
 using PcHostGui.Templates;
 using PcHostGui.Templates.Domain_Templates;
 
@@ -86,7 +85,7 @@ namespace PcHostGui.Panels.Domain_Panels
             lblUsage.Text = String.Format("Usage Count: {0}", template.UsageCount);
             chkDiscardUnknownMac.Checked = (template.CurFlags & DomainParamsTemplate.Flags.DiscardUnknownMac) != 0;
             chkDedicated.Checked = (template.CurFlags & DomainParamsTemplate.Flags.Dedicated) != 0;
-            chk10GBypass.Checked = (template.CurFlags & DomainParamsTemplate.Flags.OptimizeFor10g) != 0;
+            chk10GBypass.Checked = (template.CurFlags & DomainParamsTemplate.Flags.TenGBypass) != 0;
 
             numUpTableSize.Value = template.UpTableSize;
             numDownTableSize.Value = template.DownTableSize;
@@ -182,9 +181,9 @@ namespace PcHostGui.Panels.Domain_Panels
                 return;
 
             if (chk10GBypass.Checked)
-                template.CurFlags |= DomainParamsTemplate.Flags.OptimizeFor10g;
+                template.CurFlags |= DomainParamsTemplate.Flags.TenGBypass;
             else
-                template.CurFlags &= ~DomainParamsTemplate.Flags.OptimizeFor10g;
+                template.CurFlags &= ~DomainParamsTemplate.Flags.TenGBypass;
         }
 
         private void numUpTableSize_ValueChanged ( object sender, EventArgs e )

@@ -4,9 +4,7 @@ using PcHostGui.Templates;
 using PcHostGui.Panels.Common_Controls;
 using PcHostGui.Templates.Domain_Templates;
 using Ixnedex.Host.Messages;
-using Ixnedex.Host.Messages.Command;
-using Ixnedex.Host.Messages.Domain;
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Panels.Domain_Panels
 {

@@ -379,46 +379,46 @@ namespace PcHostGui.Panels.Link_Panels
 			switch (_t.BridgeMode)
 			{
 				// Standard VLAN/Bridging
-				case BridgingMode.DedicatedSingleVlan:
-				case BridgingMode.DedicatedDoubleVlan:
-				case BridgingMode.PriorityCopySingleVlan:
-				case BridgingMode.PriorityCopyDoubleVlan:
+				case BridgingMode.DedicatedSingle:
+				case BridgingMode.DedicatedDouble:
+				case BridgingMode.PriorityCopySingle:
+				case BridgingMode.PriorityCopyDouble:
 					this.StandardVlanPanelMain.ListVisible = false;
 					pControl = this.StandardVlanPanelMain;
 					break;
 
 				case BridgingMode.Shared:
 				case BridgingMode.PriorityCopyShared:
-				case BridgingMode.TransSharedWithBcast:
+				case BridgingMode.TransparentSharedWithBroadcast:
 				case BridgingMode.DoubleTagShared:
 					this.StandardVlanPanelMain.ListVisible = true;
 					pControl = this.StandardVlanPanelMain;
 					break;
 
 				// Transparent VLAN
-				case BridgingMode.TransparentVlan:
+				case BridgingMode.Transparent:
 					pControl = this.TransparentVlanPanelMain;
 					break;
 
 				// Translated VLAN
-				case BridgingMode.TranslatedVlan:
+				case BridgingMode.Translated:
 					pControl = this.TranslatedVlanPanelMain;
 					break;
 
 				// Link Cross-connect
-				case BridgingMode.CrossConnect:
+				case BridgingMode.LinkCrossConnect:
 					pControl = this.CrossConnectPanelMain;
 					break;
 
 				// Standard Priority VLAN/Bridging
-				case BridgingMode.PriorityVlan:
+				case BridgingMode.Prioritized:
 					this.PriorityVlanPanelMain.ListVisible = false;
 					this.PriorityVlanPanelMain.VlanSelectVisible = true;
 					pControl = this.PriorityVlanPanelMain;
 					break;
 
 				// Priority Bridging
-				case BridgingMode.PrioritySimpleBridge:
+				case BridgingMode.PrioritySimpleBridged:
 					this.PriorityVlanPanelMain.ListVisible = false;
 					this.PriorityVlanPanelMain.VlanSelectVisible = false;
 					pControl = this.PriorityVlanPanelMain;
@@ -426,7 +426,7 @@ namespace PcHostGui.Panels.Link_Panels
 
 				// Priority VLAN that has entry upstream
 				case BridgingMode.PriorityShared:
-				case BridgingMode.TransPriShared:
+				case BridgingMode.TransparentPriorityShared:
 					this.PriorityVlanPanelMain.ListVisible = true;
 					this.PriorityVlanPanelMain.VlanSelectVisible = true;
 					pControl = this.PriorityVlanPanelMain;
@@ -563,14 +563,14 @@ namespace PcHostGui.Panels.Link_Panels
 
 				// Are we switching to a "link cross connect" mode?  If so,
 				//  populate the flag to "true"...
-				else if (this._t.BridgeMode == BridgingMode.CrossConnect)
+				else if (this._t.BridgeMode == BridgingMode.LinkCrossConnect)
 				{
 					this._t.CrossConnected = true;
 				}
 
 				else if ( (this._t.BridgeMode != BridgingMode.SimpleBridged)   &&
-					(this._t.BridgeMode != BridgingMode.TransparentVlan) &&
-					(this._t.BridgeMode != BridgingMode.TranslatedVlan)  )
+					(this._t.BridgeMode != BridgingMode.Transparent) &&
+					(this._t.BridgeMode != BridgingMode.Translated)  )
 				{
 					// VLAN modes start with one tag of 1 in both lists, so the sub-panels always
 					// have an entry to show and edit.

@@ -40,7 +40,7 @@ namespace PcHostGui.Panels.Link_Panels
             if (template.Link.Onu != null)
             {
                 TipMessage.Structures.EponSpeeds speeds =
-                    template.Type == LinkSlaTemplate.SlaType.EponEgress
+                    template.Type == LinkSlaTemplate.SlaType.DownstreamQueue
                     ? template.Link.Onu.Info.DownstreamEponSpeed
                     : template.Link.Onu.Info.UpstreamEponSpeed;
                 // A 10G link in the SLA's direction shows bandwidth scaled by ten; every other
@@ -57,8 +57,8 @@ namespace PcHostGui.Panels.Link_Panels
 
 
             //update visibility of match up queue to NNI checkbox
-            chkMatchUpQueue.Visible = template.Type == LinkSlaTemplate.SlaType.EponIngress;
-            hlpMatchUpQueue.Visible = template.Type == LinkSlaTemplate.SlaType.EponIngress;
+            chkMatchUpQueue.Visible = template.Type == LinkSlaTemplate.SlaType.UpstreamQueue;
+            hlpMatchUpQueue.Visible = template.Type == LinkSlaTemplate.SlaType.UpstreamQueue;
 
             // temporarily accommodate Alloc ID dependency on Polling template
             UpdatePollingRateTemplate();

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Utilites;
 using Templates = PcHostGui.Templates;
 using OLT = PcHostGui.Templates.OLT_Templates;
 

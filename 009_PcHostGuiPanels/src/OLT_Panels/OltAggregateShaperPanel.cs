@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using OLT = PcHostGui.Templates.OLT_Templates;
 using Templates = PcHostGui.Templates;
-using Utilites;
 using Ixnedex.Host.Messages;
 
 namespace PcHostGui.Panels.OLT_Panels

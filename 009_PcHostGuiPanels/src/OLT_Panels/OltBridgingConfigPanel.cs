@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using Ixnedex.Host.Messages.ProductInfo;
 
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;

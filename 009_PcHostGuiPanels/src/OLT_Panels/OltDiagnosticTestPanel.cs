@@ -127,25 +127,25 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             switch (type)
             {
-                case OltDiagnosticTestTemplate.TestType.SdramDataBus:
+                case OltDiagnosticTestTemplate.TestType.ProcessorSdramDataBus:
                     return "Processor SDRAM Data Bus";
 
-                case OltDiagnosticTestTemplate.TestType.SdramAddressBus:
+                case OltDiagnosticTestTemplate.TestType.ProcessorSdramAddressBus:
                     return "Processor SDRAM Address Bus";
 
-                case OltDiagnosticTestTemplate.TestType.SdramWrite:
+                case OltDiagnosticTestTemplate.TestType.ProcessorSdramFullWrite:
                     return "Processor SDRAM Full Write";
 
-                case OltDiagnosticTestTemplate.TestType.FlashDataBus:
+                case OltDiagnosticTestTemplate.TestType.ProcessorFlashDataBus:
                     return "Processor Flash Data Bus";
 
-                case OltDiagnosticTestTemplate.TestType.FlashWrite:
+                case OltDiagnosticTestTemplate.TestType.ProcessorFlashFullWrite:
                     return "Processor Flash Full Write";
 
-                case OltDiagnosticTestTemplate.TestType.FlashCrc:
+                case OltDiagnosticTestTemplate.TestType.ProcessorFlashCrcValidation:
                     return "Processor Flash CRC Validation";
 
-                case OltDiagnosticTestTemplate.TestType.PktBufDdr2InternalLoopback:
+                case OltDiagnosticTestTemplate.TestType.PacketBufferDdr2InternalLoopback:
                     return "Packet Buffer DDR2 Internal Loopback";
 
                 default:

@@ -99,7 +99,7 @@ namespace PcHostGui.Panels.OLT_Panels
         {
           e.IsEnabled = false;
         }
-        else if (Equals(e.Value, EponSpeeds.Speed2500_1000))
+        else if (Equals(e.Value, EponSpeeds.TwoG))
         {
           e.IsEnabled = false;
         }
@@ -114,12 +114,12 @@ namespace PcHostGui.Panels.OLT_Panels
       {
         if (DataTemplate.PortNum == 0)
         {
-          if (Equals(e.Value, EponSpeeds.Speed1250_10000))
+          if (Equals(e.Value, EponSpeeds.TenG))
           {
             e.IsEnabled = false;
           }
         }
-        else if (Equals(e.Value, EponSpeeds.Speed2500_1000) || Equals(e.Value, EponSpeeds.Speed1250_10000))
+        else if (Equals(e.Value, EponSpeeds.TwoG) || Equals(e.Value, EponSpeeds.TenG))
         {
           e.IsEnabled = false;
         }

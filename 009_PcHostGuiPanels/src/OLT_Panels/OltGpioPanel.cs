@@ -8,12 +8,8 @@ using PcHostGui.Templates.OLT_Templates;
 
 
 using Ixnedex.Host.Messages;
-using Ixnedex.Host.Messages.Common;
-using Ixnedex.Host.Messages.Common.StateManagement;
-using Ixnedex.Host.Messages.Olt;
-using Ixnedex.Host.Messages.Olt.StateManagement;
-using Ixnedex.Host.Messages.Onu;
 using Ixnedex.Host.Messages.Tip.Structures;
+using OltGpioPurpose = PcHostGui.Templates.OltGpioPurpose;
 
 
 namespace PcHostGui.Panels.OLT_Panels
@@ -471,7 +467,7 @@ namespace PcHostGui.Panels.OLT_Panels
                 // entries whose nice name is non-null; a combo index equals an allPurposes index
                 // only while no purpose before it lacks a nice name.
                 this.allPurposes.Add( purpose );
-                string niceName = PanelCommon.GetNiceName( purpose );
+                string niceName = PanelCommon.GetNiceName( (Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose)purpose );
                 if ( niceName != null )
                     this.comboNewPurpose.Items.Add( niceName );
             }

@@ -52,12 +52,12 @@ namespace PcHostGui.Panels.OLT_Panels
 		private void RevertWidgetsGui()
 		{
 			this.bindingsCtrlStatic.Template = this.template;
-			this.bindingsCtrlStatic.Type = DestIPv4BindingsTemplate.BindingType.StaticBindingTable;
+			this.bindingsCtrlStatic.Type = DestIPv4BindingsTemplate.BindingType.Static;
 			this.bindingsCtrlStatic.ForceDest = null;
 			this.bindingsCtrlStatic.Repopulate();
 
 			this.bindingsCtrlDynamic.Template = this.template;
-			this.bindingsCtrlDynamic.Type = DestIPv4BindingsTemplate.BindingType.DynamicBindingTable;
+			this.bindingsCtrlDynamic.Type = DestIPv4BindingsTemplate.BindingType.Dynamic;
 			this.bindingsCtrlDynamic.ForceDest = null;
 			this.bindingsCtrlDynamic.Repopulate();
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using SharedControls;
-using Ixnedex.Host.Messages.IPv6;
 using Utilities;
 using PcHostGui.Templates.OLT_Templates;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using PcHostGui.Control;
 using PcHostGui.Templates.Dest_Templates;
 using PcHostGui.Templates.OLT_Templates;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Utilities;
-using PcHostGui.DisplayControls;
-using PcHostGui.RootContent;
 using PcHostGui.Templates.OLT_Templates;
 
 namespace PcHostGui.Panels.OLT_Panels {

@@ -141,27 +141,27 @@ namespace PcHostGui.Panels.OLT_Panels
                     // A null name for None keeps that value out of the selector as a visible
                     // option.
                     return null;
-                case OltIPv6ParamsTemplate.Modes.DhcpLearning:
+                case OltIPv6ParamsTemplate.Modes.DhcpSnooping:
                     return "DHCPv6 Learning (Snooping)";
-                case OltIPv6ParamsTemplate.Modes.AutonomousDhcpReport:
+                case OltIPv6ParamsTemplate.Modes.DhcpAutoReport:
                     return "DHCPv6 Autonomous Report";
-                case OltIPv6ParamsTemplate.Modes.DhcpRelay:
+                case OltIPv6ParamsTemplate.Modes.RelayAgent:
                     return "DHCPv6 Relay Agent";
-                case OltIPv6ParamsTemplate.Modes.PrefixLearning:
+                case OltIPv6ParamsTemplate.Modes.DelegatedPrefixSwLearning:
                     return "DHCPv6 Delegated Prefix Learning";
-                case OltIPv6ParamsTemplate.Modes.AutonomousPdReport:
+                case OltIPv6ParamsTemplate.Modes.DelegatedPrefixAutoReport:
                     return "DHCPv6 Delegated Prefix Autonomous Report";
-                case OltIPv6ParamsTemplate.Modes.NdpLearning:
+                case OltIPv6ParamsTemplate.Modes.NdpSnooping:
                     return "NDP Learning (Snooping)";
                 case OltIPv6ParamsTemplate.Modes.NdpProxy:
                     return "NDP Proxy Mode";
-                case OltIPv6ParamsTemplate.Modes.NdpAutonomousBindReport:
+                case OltIPv6ParamsTemplate.Modes.NdpSendBind:
                     return "NDP Bind Autonomous Report";
-                case OltIPv6ParamsTemplate.Modes.NdpSourceLearning:
+                case OltIPv6ParamsTemplate.Modes.NdpLearningFromRouterSolicitation:
                     return "NDP Learning from Router Solicitation";
-                case OltIPv6ParamsTemplate.Modes.MacQueueTable:
+                case OltIPv6ParamsTemplate.Modes.MacBasedHwForwarding:
                     return "Use MAC Based HW Forwarding Rules";
-                case OltIPv6ParamsTemplate.Modes.IPv6QueueTable:
+                case OltIPv6ParamsTemplate.Modes.IPBasedHwForwarding:
                     return "Use IPv6 Address Based HW Forwarding Rules";
                 case OltIPv6ParamsTemplate.Modes.ValidateUdpChecksum:
                     return "Validate UDP Checksum on Received Frames";
@@ -183,31 +183,31 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             switch (e.TargetValue)
             {
-                case OltIPv6ParamsTemplate.Modes.DhcpLearning:
+                case OltIPv6ParamsTemplate.Modes.DhcpSnooping:
                     return true;
-                case OltIPv6ParamsTemplate.Modes.AutonomousDhcpReport:
-                case OltIPv6ParamsTemplate.Modes.DhcpRelay:
-                    return e.IsSet(OltIPv6ParamsTemplate.Modes.DhcpLearning);
-                case OltIPv6ParamsTemplate.Modes.PrefixLearning:
+                case OltIPv6ParamsTemplate.Modes.DhcpAutoReport:
+                case OltIPv6ParamsTemplate.Modes.RelayAgent:
+                    return e.IsSet(OltIPv6ParamsTemplate.Modes.DhcpSnooping);
+                case OltIPv6ParamsTemplate.Modes.DelegatedPrefixSwLearning:
                     return true;
-                case OltIPv6ParamsTemplate.Modes.AutonomousPdReport:
-                    return e.IsSet(OltIPv6ParamsTemplate.Modes.PrefixLearning);
-                case OltIPv6ParamsTemplate.Modes.NdpLearning:
+                case OltIPv6ParamsTemplate.Modes.DelegatedPrefixAutoReport:
+                    return e.IsSet(OltIPv6ParamsTemplate.Modes.DelegatedPrefixSwLearning);
+                case OltIPv6ParamsTemplate.Modes.NdpSnooping:
                     return true;
                 case OltIPv6ParamsTemplate.Modes.NdpProxy:
-                    return e.IsSet(OltIPv6ParamsTemplate.Modes.NdpLearning);
-                case OltIPv6ParamsTemplate.Modes.NdpAutonomousBindReport:
+                    return e.IsSet(OltIPv6ParamsTemplate.Modes.NdpSnooping);
+                case OltIPv6ParamsTemplate.Modes.NdpSendBind:
                     return e.IsSet(OltIPv6ParamsTemplate.Modes.NdpProxy);
-                case OltIPv6ParamsTemplate.Modes.NdpSourceLearning:
-                    return e.IsSet(OltIPv6ParamsTemplate.Modes.NdpLearning);
-                case OltIPv6ParamsTemplate.Modes.MacQueueTable:
+                case OltIPv6ParamsTemplate.Modes.NdpLearningFromRouterSolicitation:
+                    return e.IsSet(OltIPv6ParamsTemplate.Modes.NdpSnooping);
+                case OltIPv6ParamsTemplate.Modes.MacBasedHwForwarding:
                     return true;
-                case OltIPv6ParamsTemplate.Modes.IPv6QueueTable:
+                case OltIPv6ParamsTemplate.Modes.IPBasedHwForwarding:
                     return true;
                 case OltIPv6ParamsTemplate.Modes.ValidateUdpChecksum:
                     // UDP checksum validation applies when either DHCP learning or prefix learning
                     // is on.
-                    return e.IsSet(OltIPv6ParamsTemplate.Modes.DhcpLearning) || e.IsSet(OltIPv6ParamsTemplate.Modes.PrefixLearning);
+                    return e.IsSet(OltIPv6ParamsTemplate.Modes.DhcpSnooping) || e.IsSet(OltIPv6ParamsTemplate.Modes.DelegatedPrefixSwLearning);
             }
             // Any enum value added to Modes must get a case here and in GetEnumName, or populating
             // the selector throws.

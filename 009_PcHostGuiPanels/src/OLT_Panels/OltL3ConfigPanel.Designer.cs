@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PcHostGui.Templates;
+using SharedControls;
 using OLT_Templates = PcHostGui.Templates.OLT_Templates;
 
 namespace PcHostGui.Panels.OLT_Panels
@@ -581,6 +582,7 @@ namespace PcHostGui.Panels.OLT_Panels
       {
          switch( mode )
          {
+#if NEVER_DEFINED_OLD_L3_MODES // these layer-3 mode names belong to another version of SharedLayer3Modes (025 has none of them)
             case SharedLayer3Modes.Layer3Enable:
                return new SharedLayer3Modes[] { };
 
@@ -609,6 +611,7 @@ namespace PcHostGui.Panels.OLT_Panels
             case SharedLayer3Modes.IpMulticastSnoopingEnable:
                return new SharedLayer3Modes[] { SharedLayer3Modes.AccelerateIpMulticastDsForwarding };
 
+#endif
             default:
                return new SharedLayer3Modes[] { };
          }
@@ -625,16 +628,16 @@ namespace PcHostGui.Panels.OLT_Panels
       {
          switch( val )
          {
-            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.DownstreamAckReplyValidationDisable:
+            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.DisableDnInformAckReplyValidation:
                return "Disable Downstream INFORM ACK Reply validation";
 
-            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.UpstreamReleaseValidationDisable:
+            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.DisableUpReleaseValidation:
                return "Disable Upstream RELEASE validation";
 
-            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.UpstreamDeclineValidationDisable:
+            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.DisableUpDeclineValidation:
                return "Disable Upstream DECLINE validation";
 
-            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.RelayInsertOption82EnableOption82Rewrite:
+            case OLT_Templates.OltL3ConfigTemplate.ExtendedOptions.OverwriteClientOption82:
                return "Overwrite Client's Option 82";
 
             default:

@@ -69,10 +69,10 @@ namespace PcHostGui.Panels.OLT_Panels
         static string GetEnumName(OltLegacyPppoeParamsTemplate.PppoeParamsModes mode)
         {
             switch (mode) {
-                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.StandardPppoe:               { return "PPPoE snooping / MAC learning enable"; }
-                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.PadtOnSessionTimeout:        { return "Send PADT to server (upstream) on session timeout"; }
-                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.PadtToLanOnSessionTimeout:   { return "Send PADT to client (downstream) on session timeout"; }
-                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.PppoePlus:                   { return "PPPoE+ feature enable"; }
+                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.SnoopingEnable:               { return "PPPoE snooping / MAC learning enable"; }
+                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.SendPadtToServerOnTimeout:        { return "Send PADT to server (upstream) on session timeout"; }
+                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.SendPadtToClientOnTimeout:   { return "Send PADT to client (downstream) on session timeout"; }
+                case OltLegacyPppoeParamsTemplate.PppoeParamsModes.PppoePlusEnable:                   { return "PPPoE+ feature enable"; }
             }
             // Modes not listed above get no display name.
             return null;
@@ -572,7 +572,7 @@ namespace PcHostGui.Panels.OLT_Panels
         private void UpdatePppoePlusEnabled()
         {
             // The tag type is editable only while the PPPoE+ mode bit is set.
-            bool enable = ((_t.ModeBits & OltLegacyPppoeParamsTemplate.PppoeParamsModes.PppoePlus) != 0);
+            bool enable = ((_t.ModeBits & OltLegacyPppoeParamsTemplate.PppoeParamsModes.PppoePlusEnable) != 0);
             lblPppoePlusTagType.Enabled = enable;
             comboPppoePlusTagType.Enabled = enable;
         }

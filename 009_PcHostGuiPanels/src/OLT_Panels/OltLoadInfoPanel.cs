@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates;
-using PcHostGui.Framework;
 
 namespace PcHostGui.Panels.OLT_Panels
 {

@@ -37,7 +37,7 @@ namespace PcHostGui.Panels.OLT_Panels
             this.spinReg = new SharedControls.SpinnerWithUnits();
             this.lblReg = new System.Windows.Forms.Label();
             this.lblPort = new System.Windows.Forms.Label();
-            this.portSelectorMain = new PcHostGui.Panels.OLT_Panels.OltPortSelector();
+            this.portSelectorMain = new PcHostGui.Panels.OltPortSelector();
             this.SuspendLayout();
             // 
             // lblValHex

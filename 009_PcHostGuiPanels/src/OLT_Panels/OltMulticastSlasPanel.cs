@@ -6,15 +6,11 @@ using PcHostGui.Panels.Common_Controls;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.Link_Templates;
-using PcHostGui.Message.Helpers;
-using PcHostGui.Templates.Chassis_Templates;
-using PcHostGui.Message.Clients;
 using PcHostGui.Panels.ONU_Panels;
 using PcHostGui.Templates;
 using PcHostGui.Templates.Domain_Templates;
 using System.Windows.Forms.Integration;
 using Ixnedex.Host.Messages;
-using PcHostGui.Panels.Common_Controls.Gui_Windows;
 using System.Collections;
 
 namespace PcHostGui.Panels.OLT_Panels
@@ -411,7 +407,7 @@ namespace PcHostGui.Panels.OLT_Panels
             SlaParamsEditor editor = new SlaParamsEditor();
             // Polling priority level is shown only on OLTs reporting IsTwoGigPlus.
             editor.HidePollingPriLevel = !template.Olt.Info.IsTwoGigPlus;
-            editor.SlaType = LinkSlaTemplate.SlaType.BaseOnly;
+            editor.SlaType = LinkSlaTemplate.SlaType.DownstreamQueue;
             editor.ShowDeleteButton = false;
             // Edits a clone, so cancelling the dialog leaves the entry unchanged.
             editor.Value = (SlaParams)firstEntry.Params.Clone();

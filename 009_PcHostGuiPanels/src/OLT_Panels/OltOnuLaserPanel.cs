@@ -5,7 +5,7 @@ using Utilities;
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
-using PcHostGui.ToStringHelpers;
+using PortLabel = PcHostGui.Templates.PortLabel;
 
 namespace PcHostGui.Panels.OLT_Panels
 {

@@ -35,7 +35,7 @@ namespace PcHostGui.Panels.OLT_Panels
             comboHwType.Items.Add("ADC 7992");
             comboHwType.Items.Add("ADC 7992 Hybrid");
             comboHwType.Items.Add("Strobe Only");
-            comboHwType.SelectedIndex = (int)OLTMonTemplate.HWType.DISABLE;
+            comboHwType.SelectedIndex = (int)OLTMonTemplate.HWType.None;
 
             // Only the first four characters, the address itself, are clickable; this replaces the
             // designer's wider link area.

@@ -110,7 +110,7 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             // Reads the run mode from the template, so the template must be updated before this is
             // called.
-            bool val = template.NewRunMode == OltOpticalMonitoringConfigTemplate.RunMode.Link;
+            bool val = template.NewRunMode == OltOpticalMonitoringConfigTemplate.RunMode.Single;
 
             lblLinkMac.Enabled = val;
             linkSelector.Enabled = val;
@@ -124,7 +124,7 @@ namespace PcHostGui.Panels.OLT_Panels
             template.NewRunMode = (OltOpticalMonitoringConfigTemplate.RunMode) comboRunMode.SelectedIndex;
             // Leaving single-link mode clears the link to a zero MAC, so no stale link is kept for
             // the other modes.
-            if (template.NewRunMode != OltOpticalMonitoringConfigTemplate.RunMode.Link)
+            if (template.NewRunMode != OltOpticalMonitoringConfigTemplate.RunMode.Single)
                 template.LinkMac = new MacAddress(0);
 
             // Redraws every widget from the template, which also enables or disables the link

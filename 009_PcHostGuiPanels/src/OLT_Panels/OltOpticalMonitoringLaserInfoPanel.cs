@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;
-using PcHostGui.Utils.Widgets;
 using SourceGrid.Cells.Controllers;
 using System.Collections.Generic;
 namespace PcHostGui.Panels.OLT_Panels

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using PcHostGui.Panels;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Widgets;
 using PcHostGui.Templates.OLT_Templates;
 
 namespace PcHostGui.Panels.OLT_Panels

@@ -3,7 +3,6 @@ using Utilities;
 using Ixnedex.Utils;
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;
-using PcHostGui.ToStringHelpers;
 
 namespace PcHostGui.Panels.OLT_Panels
 {

@@ -31,15 +31,15 @@ namespace PcHostGui.Panels.OLT_Panels
 		{
 			switch (mode)
 			{
-			case OltPppoeParamsTemplate.PppoeModes.SwLearning:
+			case OltPppoeParamsTemplate.PppoeModes.PppoeSnooping:
 				return "PPPoE Snooping / SW Learning";
-			case OltPppoeParamsTemplate.PppoeModes.AutonomousBindUnbind:
+			case OltPppoeParamsTemplate.PppoeModes.PppoeAutoReport:
 				return "PPPoE Autonomous Bind / Unbind Reporting";
-			case OltPppoeParamsTemplate.PppoeModes.SendUpstreamPadtOnSessionTimeout:
+			case OltPppoeParamsTemplate.PppoeModes.SendPadtToServer:
 				return "Send PADT to Server (upstream) on Session Timeout";
-			case OltPppoeParamsTemplate.PppoeModes.SendDownstreamPadtOnSessionTimeout:
+			case OltPppoeParamsTemplate.PppoeModes.SendPadtToClient:
 				return "Send PADT to Client (downstream) on Session Timeout";
-			case OltPppoeParamsTemplate.PppoeModes.PppoePlusFeature:
+			case OltPppoeParamsTemplate.PppoeModes.PppoePlus:
 				return "PPPoE+ Feature";
 			}
 
@@ -188,7 +188,7 @@ namespace PcHostGui.Panels.OLT_Panels
 		{
 			// The tag type only applies while the PPPoE+ mode bit is set, so its label and combo
 			// are enabled only then.
-			bool isPppoePlus = (template.ModeBits & OltPppoeParamsTemplate.PppoeModes.PppoePlusFeature) != 0;
+			bool isPppoePlus = (template.ModeBits & OltPppoeParamsTemplate.PppoeModes.PppoePlus) != 0;
 			lblPppoePlusTagType.Enabled = isPppoePlus;
 			comboPppoePlusTagType.Enabled = isPppoePlus;
 		}

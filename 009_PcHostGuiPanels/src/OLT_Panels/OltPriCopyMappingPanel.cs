@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using PcHostGui.Controller;
-using PcHostGui.Model;
 using PcHostGui.Templates;
 using PcHostGui.Properties;
 using PcHostGui.Templates.OLT_Templates;

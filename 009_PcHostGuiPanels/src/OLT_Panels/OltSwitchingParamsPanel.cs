@@ -245,7 +245,7 @@ namespace PcHostGui.Panels.OLT_Panels
             // Counter, not flag: widget setters below raise CheckedChanged/ValueChanged, which
             // must not write back into the template while it is being loaded.
             this.suspendEvents++;
-            chkStrictAcl.Checked = (template.AclOptions & OltAclOptions.StrictMode) != 0;
+            chkStrictAcl.Checked = (template.AclOptions & OltAclOptions.StrictAcl) != 0;
             chkDiscardQueue.Checked = (template.AclOptions & OltAclOptions.QueueDiscard) != 0;
             chkAllowOnuTraffic.Checked = template.AllowOnuTraffic;
             // The up-down range is 0 to 255, matching the byte cast when the value is written
@@ -278,7 +278,7 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             // Both hints describe the same flag; only StrictMode selects between them, and
             // QueueDiscard has no effect here.
-            lblAclModeHint.Text = ((template.AclOptions & OltAclOptions.StrictMode) != 0) ? AclHintOn : AclHintOff;
+            lblAclModeHint.Text = ((template.AclOptions & OltAclOptions.StrictAcl) != 0) ? AclHintOn : AclHintOff;
         }
 
         private string GetOptionsName(object val)
@@ -308,9 +308,9 @@ namespace PcHostGui.Panels.OLT_Panels
             // Only the StrictMode bit is set or cleared, so QueueDiscard and other bits in
             // AclOptions are kept.
             if (chkStrictAcl.Checked)
-                template.AclOptions |= OltAclOptions.StrictMode;
+                template.AclOptions |= OltAclOptions.StrictAcl;
             else
-                template.AclOptions &= ~OltAclOptions.StrictMode;
+                template.AclOptions &= ~OltAclOptions.StrictAcl;
 
             UpdateAclModeHint();
         }

@@ -417,8 +417,8 @@ namespace PcHostGui.Panels.ONU_Panels
             // values, so the index and the enum cast into each other directly; reordering either
             // breaks the mapping both ways.
             comboMatchMode.SelectedIndex = (int) template.MatchMode;
-			chkDropUnknown.Checked = ( template.Flags & Onu10GVlanLlidMappingFlags.DropUnknown ) != 0;
-			chkStripVlan.Checked = ( template.Flags & Onu10GVlanLlidMappingFlags.StripVlanTags ) != 0;
+			chkDropUnknown.Checked = ( template.Flags & Onu10GVlanLlidMappingFlags.DropUntagged ) != 0;
+			chkStripVlan.Checked = ( template.Flags & Onu10GVlanLlidMappingFlags.StripVlan ) != 0;
 			numDefaultDestLink.Value = template.DefaultDestination.Link;
 			numDefaultDestQueue.Value = template.DefaultDestination.Queue;
 
@@ -466,9 +466,9 @@ namespace PcHostGui.Panels.ONU_Panels
 				return;
 
 			if ( chkDropUnknown.Checked )
-				template.Flags |= Onu10GVlanLlidMappingFlags.DropUnknown;
+				template.Flags |= Onu10GVlanLlidMappingFlags.DropUntagged;
 			else
-				template.Flags &= ~Onu10GVlanLlidMappingFlags.DropUnknown;
+				template.Flags &= ~Onu10GVlanLlidMappingFlags.DropUntagged;
 		}
 
 		private void chkStripVlan_CheckedChanged( object sender, EventArgs e )
@@ -477,9 +477,9 @@ namespace PcHostGui.Panels.ONU_Panels
 				return;
 
 			if ( chkStripVlan.Checked )
-				template.Flags |= Onu10GVlanLlidMappingFlags.StripVlanTags;
+				template.Flags |= Onu10GVlanLlidMappingFlags.StripVlan;
 			else
-				template.Flags &= ~Onu10GVlanLlidMappingFlags.StripVlanTags;
+				template.Flags &= ~Onu10GVlanLlidMappingFlags.StripVlan;
 		}
 
 		private void numDefaultDestLink_ValueChanged( object sender, EventArgs e )

@@ -306,8 +306,8 @@ namespace PcHostGui.Panels.ONU_Panels
 
             // Both buttons of each pair are set explicitly because only one button per pair has a
             // handler, and that handler fires whenever its button is checked or unchecked.
-            RadioButton8021d.Checked = template.ForwardingMode == OnuForwardMode.Type8021D;
-            RadioButtonMacAccessControl.Checked = template.ForwardingMode == OnuForwardMode.MacAccessControl;
+            RadioButton8021d.Checked = template.ForwardingMode == OnuForwardMode.Forward802dot1d;
+            RadioButtonMacAccessControl.Checked = template.ForwardingMode == OnuForwardMode.MacAddrControl;
 
             SpinnerLearnLimit.Value = template.MinGuaranteedMacLearningLimit;
 
@@ -357,7 +357,7 @@ namespace PcHostGui.Panels.ONU_Panels
             if (suspendEvents) return;
             // Only this button is wired; checking either button in the pair unchecks the other, so
             // this one event covers both choices.
-            template.ForwardingMode = (RadioButton8021d.Checked) ? OnuForwardMode.Type8021D : OnuForwardMode.MacAccessControl;
+            template.ForwardingMode = (RadioButton8021d.Checked) ? OnuForwardMode.Forward802dot1d : OnuForwardMode.MacAddrControl;
         }
 
         private void SpinnerLearnLimit_ValueChanged(object pSender, EventArgs e)

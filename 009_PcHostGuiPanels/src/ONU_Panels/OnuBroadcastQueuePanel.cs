@@ -139,8 +139,8 @@ namespace PcHostGui.Panels.ONU_Panels
 			/// </summary>
 			public OnuBroadcastQueueTemplate Template { get { return Panel.template; } }
 
-			ColumnHeader portHdr = new ColumnHeader("UNI Port");
-			ColumnHeader queueHdr = new ColumnHeader("Broadcast Queue (255 to Disable)");
+			SourceGrid.Cells.ColumnHeader portHdr = new SourceGrid.Cells.ColumnHeader("UNI Port");
+			SourceGrid.Cells.ColumnHeader queueHdr = new SourceGrid.Cells.ColumnHeader("Broadcast Queue (255 to Disable)");
 			PortNameCell portCell = new PortNameCell();
 			QueueCell queueCell = new QueueCell();
 
@@ -201,9 +201,9 @@ namespace PcHostGui.Panels.ONU_Panels
 						return 1;
 					}
 				}
-				public override AutoSizeMode GetAutoSizeMode(int row)
+				public override SourceGrid.AutoSizeMode GetAutoSizeMode(int row)
 				{
-					return AutoSizeMode.EnableAutoSize | AutoSizeMode.EnableStretch;
+					return SourceGrid.AutoSizeMode.EnableAutoSize | SourceGrid.AutoSizeMode.EnableStretch;
 				}
 			}
 			class PortNameCell : CellVirtual

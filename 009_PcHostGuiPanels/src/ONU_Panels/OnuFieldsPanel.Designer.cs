@@ -1,4 +1,4 @@
-using PcHostGui.Templates.Layer;
+using static PcHostGui.Templates.Layer;
 using Utilities;
 
 namespace PcHostGui.Panels.ONU_Panels

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PcHostGui.Templates;
-using PcHostGui.Templates.Layer;
+using Utilities;
+using static PcHostGui.Templates.Layer;
 using PcHostGui.Templates.ONU_Templates;
 
 namespace PcHostGui.Panels.ONU_Panels

@@ -85,9 +85,9 @@ namespace PcHostGui.Panels.ONU_Panels
 
             // Each checkbox reflects one bit of Flags. Any other bits are left alone by these
             // handlers.
-            this.chkSleepTx.Checked = (((this.template.Flags & OpticalSleepFlags.OpticalSleepFlagTx)    != 0) ? true : false);
-            this.chkSleepRx.Checked = (((this.template.Flags & OpticalSleepFlags.OpticalSleepFlagRx)    != 0) ? true : false);
-            this.chkSleepSerdes.Checked = (((this.template.Flags & OpticalSleepFlags.OpticalSleepFlagSerdes) != 0) ? true : false);
+            this.chkSleepTx.Checked = (((this.template.Flags & OpticalSleepFlags.Tx)    != 0) ? true : false);
+            this.chkSleepRx.Checked = (((this.template.Flags & OpticalSleepFlags.Rx)    != 0) ? true : false);
+            this.chkSleepSerdes.Checked = (((this.template.Flags & OpticalSleepFlags.Serdes) != 0) ? true : false);
 
             this.suspendEvents--;
         }
@@ -147,9 +147,9 @@ namespace PcHostGui.Panels.ONU_Panels
             // Sets or clears only the transmit bit, leaving the receive and serializer bits
             // unchanged.
             if (this.chkSleepTx.Checked == true)
-                this.template.Flags |= OpticalSleepFlags.OpticalSleepFlagTx;
+                this.template.Flags |= OpticalSleepFlags.Tx;
             else
-                this.template.Flags &= (~OpticalSleepFlags.OpticalSleepFlagTx);
+                this.template.Flags &= (~OpticalSleepFlags.Tx);
         }
 
         //---
@@ -160,9 +160,9 @@ namespace PcHostGui.Panels.ONU_Panels
                 return;
 
             if (this.chkSleepRx.Checked == true)
-                this.template.Flags |= OpticalSleepFlags.OpticalSleepFlagRx;
+                this.template.Flags |= OpticalSleepFlags.Rx;
             else
-                this.template.Flags &= (~OpticalSleepFlags.OpticalSleepFlagRx);
+                this.template.Flags &= (~OpticalSleepFlags.Rx);
         }
 
         //---
@@ -173,9 +173,9 @@ namespace PcHostGui.Panels.ONU_Panels
                 return;
 
             if (this.chkSleepSerdes.Checked == true)
-                this.template.Flags |= OpticalSleepFlags.OpticalSleepFlagSerdes;
+                this.template.Flags |= OpticalSleepFlags.Serdes;
             else
-                this.template.Flags &= (~OpticalSleepFlags.OpticalSleepFlagSerdes);
+                this.template.Flags &= (~OpticalSleepFlags.Serdes);
         }
 
         #region Windows Form Designer generated code

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PcHostGui.Templates;
+using SharedControls;
 using PcHostGui.Templates.ONU_Templates;
 using Ixnedex.Utils.Internal;
 
@@ -128,14 +129,14 @@ namespace PcHostGui.Panels.ONU_Panels
         {
             switch(val)
             {
-                case OnuMulticastDomainsTemplate.MulticastDomainOptions.ProxyLeaves: return "Proxy IGMP/MLD Leaves";
-                case OnuMulticastDomainsTemplate.MulticastDomainOptions.UnblockOverMaxGroups: return "Unblock Upstream IGMP/MLD Even if Max Groups Joined";
-                case OnuMulticastDomainsTemplate.MulticastDomainOptions.NoForwardingUs: 
+                case OnuMulticastDomainsTemplate.MulticastDomainOptions.ProxyLeave: return "Proxy IGMP/MLD Leaves";
+                case OnuMulticastDomainsTemplate.MulticastDomainOptions.UnblockEvenIfMaxGroups: return "Unblock Upstream IGMP/MLD Even if Max Groups Joined";
+                case OnuMulticastDomainsTemplate.MulticastDomainOptions.DisableAutoForwardingUp: 
                     // Returns null when the ONU has an external switch, so the editor gets no
                     // display name for these two flags on such devices. The same applies to the
                     // downstream flag below.
                     return IsNonSwitch() ? "Disable Auto-Forwarding to CPU Upstream" : null;
-                case OnuMulticastDomainsTemplate.MulticastDomainOptions.NoForwardingDs:
+                case OnuMulticastDomainsTemplate.MulticastDomainOptions.DisableAutoForwardingDown:
                     return IsNonSwitch() ? "Disable Auto-Forwarding to CPU Downtream" : null;
 
                 default:
@@ -159,15 +160,15 @@ namespace PcHostGui.Panels.ONU_Panels
         {
             switch(val)
             {
-                case OnuIgmpSnoopingParamsGroupFwdModes.DmacOnly:
+                case OnuIgmpSnoopingParamsGroupFwdModes.L2Da:
                     return "L2 DA";
-                case OnuIgmpSnoopingParamsGroupFwdModes.VlanPlusDmac :
+                case OnuIgmpSnoopingParamsGroupFwdModes.Vid :
                     return "VID";
-                case OnuIgmpSnoopingParamsGroupFwdModes.IpDstPlusDmac:
+                case OnuIgmpSnoopingParamsGroupFwdModes.IpDa:
                     return "IP DA";
-                case OnuIgmpSnoopingParamsGroupFwdModes.IpSrcPlusDmac:
+                case OnuIgmpSnoopingParamsGroupFwdModes.IpSa:
                     return "IP SA";
-                case OnuIgmpSnoopingParamsGroupFwdModes.LLIDPlusDmac:
+                case OnuIgmpSnoopingParamsGroupFwdModes.LogicalLink:
                     return "Logical Link";
             }
 
@@ -1164,7 +1165,7 @@ namespace PcHostGui.Panels.ONU_Panels
             template.Domains.Add(new OnuMulticastDomainsTemplate.MulticastDomain()
             {
                 DomainID = id,
-                ForwardingQualifiers = OnuIgmpSnoopingParamsGroupFwdModes.DmacOnly,
+                ForwardingQualifiers = OnuIgmpSnoopingParamsGroupFwdModes.L2Da,
             });
             // UpdateDomainsList leaves nothing selected. Assigning SelectedItem below raises
             // SelectedIndexChanged with the counter at zero, and that handler fills the parameter

@@ -683,7 +683,7 @@ namespace PcHostGui.Panels.ONU_Panels
             // ProtocolType is tested as a flag for Mac but compared exactly for the IP types. A
             // label with the Mac bit set shows the MAC editor whatever other bits it has, and any
             // other combination throws.
-            if ((t & MulticastLabel.ProtocolTypes.Mac) != 0)
+            if ((t & MulticastLabel.ProtocolTypes.L2) != 0)
             {
                 macDA.Mac = curGroup.Label.MacDestAddress;
                 macDA.Visible = true;
@@ -714,7 +714,7 @@ namespace PcHostGui.Panels.ONU_Panels
         {
             ++suspendEvents;
             MulticastLabel.ProtocolTypes t = curGroup.Label.ProtocolType;
-            if ((t & MulticastLabel.ProtocolTypes.Mac) != 0)
+            if ((t & MulticastLabel.ProtocolTypes.L2) != 0)
             {
                 radioDAMac.Checked = true;
             }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Ixnedex.Host.MessageFramework;
-using Ixnedex.Host.Messages.ONU;
 using PcHostGui.Templates;
 using PcHostGui.Templates.ONU_Templates;
 using McastOptions = PcHostGui.Templates.ONU_Templates.OnuMulticastSnoopingParamsTemplate.McastOptions;
@@ -284,31 +283,31 @@ namespace PcHostGui.Panels.ONU_Panels
 					comboIgmpMode.SelectedIndex = 0;
 					break;
 
-				case IgmpMldMode.IgmpV1V2Only:
+				case IgmpMldMode.IgmpV12:
 					comboIgmpMode.SelectedIndex = 1;
 					break;
 
-				case IgmpMldMode.IgmpV3Only:
+				case IgmpMldMode.IgmpV3:
 					comboIgmpMode.SelectedIndex = 2;
 					break;
 
-				case IgmpMldMode.IgmpV3Compatibility:
+				case IgmpMldMode.IgmpV123:
 					comboIgmpMode.SelectedIndex = 3;
 					break;
 
-				case IgmpMldMode.IgmpMldCompatibility:
+				case IgmpMldMode.IgmpV3MldCoexistence:
 					comboIgmpMode.SelectedIndex = 4;
 					break;
 
-				case IgmpMldMode.MldV1Only:
+				case IgmpMldMode.MldV1:
 					comboIgmpMode.SelectedIndex = 5;
 					break;
 
-				case IgmpMldMode.MldV2Only:
+				case IgmpMldMode.MldV2:
 					comboIgmpMode.SelectedIndex = 6;
 					break;
 
-				case IgmpMldMode.MldV2Compatibility:
+				case IgmpMldMode.MldV12:
 					comboIgmpMode.SelectedIndex = 7;
 					break;
 
@@ -356,13 +355,13 @@ namespace PcHostGui.Panels.ONU_Panels
 		{
 			switch (val)
 			{
-				case McastOptions.DiscardOnUnknown:
+				case McastOptions.DiscardOnUnknownDomain:
 					return "Discard Messages on Unknown Domain";
 
-				case McastOptions.ForwardWithNullGroup:
+				case McastOptions.AllowNullLeaves:
 					return "Forward Leaves with Null Group Address";
 
-				case McastOptions.ForwardWithAnyGroup:
+				case McastOptions.AllowAllLeaves:
 					return "Forward Leaves with Any Group Address";
 
 				default:
@@ -407,31 +406,31 @@ namespace PcHostGui.Panels.ONU_Panels
 					break;
 
                 case 1:
-                    mTemplate.Mode = IgmpMldMode.IgmpV1V2Only;
+                    mTemplate.Mode = IgmpMldMode.IgmpV12;
                     break;
 
                 case 2:
-                    mTemplate.Mode = IgmpMldMode.IgmpV3Only;
+                    mTemplate.Mode = IgmpMldMode.IgmpV3;
                     break;
 
                 case 3:
-                    mTemplate.Mode = IgmpMldMode.IgmpV3Compatibility;
+                    mTemplate.Mode = IgmpMldMode.IgmpV123;
                     break;
 
                 case 4:
-                    mTemplate.Mode = IgmpMldMode.IgmpMldCompatibility;
+                    mTemplate.Mode = IgmpMldMode.IgmpV3MldCoexistence;
                     break;
 
                 case 5:
-                    mTemplate.Mode = IgmpMldMode.MldV1Only;
+                    mTemplate.Mode = IgmpMldMode.MldV1;
                     break;
 
                 case 6:
-                    mTemplate.Mode = IgmpMldMode.MldV2Only;
+                    mTemplate.Mode = IgmpMldMode.MldV2;
                     break;
 
                 case 7:
-                    mTemplate.Mode = IgmpMldMode.MldV2Compatibility;
+                    mTemplate.Mode = IgmpMldMode.MldV12;
                     break;
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ixnedex.Host.Messages.ONU;
 using PcHostGui.Templates;
 using PcHostGui.Templates.ONU_Templates;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using PcHostGui.Templates.ONU_Templates;
 
-using WinFormsSupport;
 
 namespace PcHostGui.Panels.ONU_Panels
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Ixnedex.Host.Messages.Tip.High;
 using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace PcHostGui
@@ -49,6 +48,7 @@ namespace PcHostGui
 					// added.
 					switch (val)
 					{
+#if NEVER_DEFINED_OTHER_FAMILY_ALARMS // alarms of other OLT families, not in 018 Alarm
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.LCPDyingGasp:
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.LCPLoopback:
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.LCP_PPOE_To_Raw_Ethernet_OVERFLOW:
@@ -58,6 +58,7 @@ namespace PcHostGui
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.OAM_PDU_DISCOVERY_ORG_SPECIFIC_INFORMATION:
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.OAM_PDU_DISCOVERY_ORG_SPECIFIC_PON_INFORMATION:
 							continue;
+#endif
 						default:
 							utilized.Add(val);
 							break;
@@ -94,20 +95,20 @@ namespace PcHostGui
 		{
 			switch (pId)
 			{
-				case PcHostGui.Templates.SharedLayer3Modes.DhcpSnoop: return "DHCP Snooping Enable";
-				case PcHostGui.Templates.SharedLayer3Modes.DhcpAddrLearn: return "DHCP IPv4/MAC Address Learning Enable";
-				case PcHostGui.Templates.SharedLayer3Modes.AgentOption: return "DHCP Relay Agent Enable (Insert Option 82 for Provisioned Links)";
-				case PcHostGui.Templates.SharedLayer3Modes.AgentGiAddr: return "DHCP Relay Agent Sets \"giaddr\"";
-				case PcHostGui.Templates.SharedLayer3Modes.AgentCircuitID: return "Insert Option 82 in Unicast Frames";
-				case PcHostGui.Templates.SharedLayer3Modes.KeepAgentCircuitID: return "Forward DHCP Frames with Option 82 Inserted by Customer";
-				case PcHostGui.Templates.SharedLayer3Modes.ArpSnoop: return "ARP Snooping Enable";
+				case PcHostGui.Templates.SharedLayer3Modes.DhcpSnoopingEnable: return "DHCP Snooping Enable";
+				case PcHostGui.Templates.SharedLayer3Modes.DhcpIpMacAddressLearningEnabled: return "DHCP IPv4/MAC Address Learning Enable";
+				case PcHostGui.Templates.SharedLayer3Modes.DhcpRelayAgent: return "DHCP Relay Agent Enable (Insert Option 82 for Provisioned Links)";
+				case PcHostGui.Templates.SharedLayer3Modes.DhcpRelayAgentSetGiaddr: return "DHCP Relay Agent Sets \"giaddr\"";
+				case PcHostGui.Templates.SharedLayer3Modes.InsertOption82ForUnicastDhcpRequestsAlso: return "Insert Option 82 in Unicast Frames";
+				case PcHostGui.Templates.SharedLayer3Modes.TrustOtherDhcpRelayAgents: return "Forward DHCP Frames with Option 82 Inserted by Customer";
+				case PcHostGui.Templates.SharedLayer3Modes.ArpSnoopingEnableOnly: return "ARP Snooping Enable";
 				case PcHostGui.Templates.SharedLayer3Modes.ArpProxy: return "ARP Mode (Unchecked=Directed ARP, Checked=ARP Proxy)";
-				case PcHostGui.Templates.SharedLayer3Modes.RarpSnoop: return "RARP Snooping Enable";
+				case PcHostGui.Templates.SharedLayer3Modes.RarpSnoopingEnable: return "RARP Snooping Enable";
 				case PcHostGui.Templates.SharedLayer3Modes.RarpProxy: return "RARP Mode (Unchecked=Directed RARP, Checked=RARP Proxy)";
-				case PcHostGui.Templates.SharedLayer3Modes.UpArpValidDisable: return "Disable Upstream ARP Request Validation";
-				case PcHostGui.Templates.SharedLayer3Modes.DownArpValidDisable: return "Disable Downstream ARP Reply Validation";
-				case PcHostGui.Templates.SharedLayer3Modes.UpArpReplyValidDisable: return "Disable Upstream ARP Reply Validation";
-				case PcHostGui.Templates.SharedLayer3Modes.UdpMulticastIpFragments: return "Exclude UDP Multicast IP Fragments";
+				case PcHostGui.Templates.SharedLayer3Modes.DisableUpstreamArpRequestValidation: return "Disable Upstream ARP Request Validation";
+				case PcHostGui.Templates.SharedLayer3Modes.DisableDownstreamArpReplyValidation: return "Disable Downstream ARP Reply Validation";
+				case PcHostGui.Templates.SharedLayer3Modes.DisableUpstreamArpReplyValidation: return "Disable Upstream ARP Reply Validation";
+				case PcHostGui.Templates.SharedLayer3Modes.ExcludeUdpMulticastIpFragments: return "Exclude UDP Multicast IP Fragments";
 				// An undefined or combined bitmap value falls through to here. Only single-bit
 				// values that match a case get a name.
 				default: return $"Unknown Shared L3 Mode ({(int)pId})";
@@ -124,34 +125,34 @@ namespace PcHostGui
 		{
 			switch (pAction)
 			{
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StatInc: return "Increment Statistic";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.Discard: return "Set Discard Flag";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AcceptPacket: return "Clear Discard Flag";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanAdd: return "Add VLAN Tag";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanDelete: return "Delete VLAN Tag";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.HostVlanAdd: return "Capture To Host, Pre-Modification";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearStagVlanAdd: return "Clear Add VLAN";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearStagVlanDelete: return "Clear Delete VLAN";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.Priority: return "Set Queue";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.EnableUnicast: return "Set Unicast Link";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.EnableMulticast: return "Set Multicast Link";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ExitLookup: return "No Operation";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.IncrementStat: return "Increment Statistic";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetDiscardFlag: return "Set Discard Flag";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearDiscardFlag: return "Clear Discard Flag";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AddVlanTag: return "Add VLAN Tag";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.DeleteVlanTag: return "Delete VLAN Tag";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CaptureToHostPreMod: return "Capture To Host, Pre-Modification";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearAddVlan: return "Clear Add VLAN";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearDeleteVlan: return "Clear Delete VLAN";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetQueue: return "Set Queue";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetUnicastLink: return "Set Unicast Link";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetMulticastLink: return "Set Multicast Link";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.NoOperation: return "No Operation";
 				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearCos: return "Clear CoS";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanCos: return "Set CoS";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetCos: return "Set CoS";
 				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearTos: return "Clear ToS";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanTos: return "Set ToS";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetTos: return "Set ToS";
 				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CopyCos: return "Copy CoS";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagCosRTag: return "Set CoS With Replace Tag";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldAND: return "AND Output Field";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldOR: return "OR Output Field";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldCOPY: return "Copy Output Field";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldSET: return "Set Output Field";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.HostPostCmod: return "Capture To Host, Post-Modification";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.QueuePend: return "Set Queue Pending";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClrQueuePend: return "Clear Queue Pending";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldADD: return "Add Output Field";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.HostOneStepVlanAdd: return "Capture To Host, Pre-Mod with Domain/Dest";
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OneStepHostPostCmod: return "Capture To Host, Post-Mod with Domain/Dest";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetCosWithReplaceTag: return "Set CoS With Replace Tag";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AndOutputField: return "AND Output Field";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OrOutputField: return "OR Output Field";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CopyOutputField: return "Copy Output Field";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetOutputField: return "Set Output Field";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CaptureToHostPostMod: return "Capture To Host, Post-Modification";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetQueuePending: return "Set Queue Pending";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearQueuePending: return "Clear Queue Pending";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AddOutputField: return "Add Output Field";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CaptureToHostPreModDomain: return "Capture To Host, Pre-Mod with Domain/Dest";
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CaptureToHostPostModDomain: return "Capture To Host, Post-Mod with Domain/Dest";
 				// Returns null for unlisted commands, so callers must handle a missing name.
 				default: return null;
 			}
@@ -166,7 +167,7 @@ namespace PcHostGui
 		public static string GetNiceName(Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose purpose)
 		{
 			// None has no name and returns null without a descriptor lookup.
-			if (purpose == Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose.None)
+			if (purpose == Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose.Unused)
 				return null;
 
 			Ixnedex.Host.MessageFramework.IEnumDescriptor typeDescriptor = (Ixnedex.Host.MessageFramework.IEnumDescriptor)PcHostGui.Templates.OltConnection.MessageManagement.GetCustomTypeDescriptor(typeof(Ixnedex.Host.Messages.Tip.Structures.OltGpioPurpose));
@@ -189,12 +190,12 @@ namespace PcHostGui
 				case PcHostGui.Templates.OltRuleFieldOperand.Vlan0Tpid: return "VLAN 0 TPID";
 				case PcHostGui.Templates.OltRuleFieldOperand.Vlan0Cos: return "VLAN 0 CoS";
 				case PcHostGui.Templates.OltRuleFieldOperand.Vlan0Vid: return "VLAN 0 VID";
-				case PcHostGui.Templates.OltRuleFieldOperand.Vlan0CosVid: return "VLAN 0 CoS/VID";
+				case PcHostGui.Templates.OltRuleFieldOperand.Vlan0CosAndVid: return "VLAN 0 CoS/VID";
 				case PcHostGui.Templates.OltRuleFieldOperand.Vlan1Tpid: return "VLAN 1 TPID";
 				case PcHostGui.Templates.OltRuleFieldOperand.Vlan1Cos: return "VLAN 1 CoS";
 				case PcHostGui.Templates.OltRuleFieldOperand.Vlan1Vid: return "VLAN 1 VID";
-				case PcHostGui.Templates.OltRuleFieldOperand.Vlan1CosVid: return "VLAN 1 CoS/VID";
-				case PcHostGui.Templates.OltRuleFieldOperand.IPv4Tos: return "IPv4 ToS";
+				case PcHostGui.Templates.OltRuleFieldOperand.Vlan1CosAndVid: return "VLAN 1 CoS/VID";
+				case PcHostGui.Templates.OltRuleFieldOperand.IPv4ToS: return "IPv4 ToS";
 				default: return null;
 			}
 		}
@@ -228,26 +229,26 @@ namespace PcHostGui
 				case PcHostGui.Templates.OltFieldSelect.DestinationMac: return "Destination MAC";
 				case PcHostGui.Templates.OltFieldSelect.SourceMac: return "Source MAC";
 				case PcHostGui.Templates.OltFieldSelect.EtherType: return "EtherType";
-				case PcHostGui.Templates.OltFieldSelect.SVLAN0: return "SVLAN-0";
-				case PcHostGui.Templates.OltFieldSelect.SVLAN1: return "SVLAN-1";
-				case PcHostGui.Templates.OltFieldSelect.CVLAN0: return "CVLAN-0";
-				case PcHostGui.Templates.OltFieldSelect.CVLAN1: return "CVLAN-1";
-				case PcHostGui.Templates.OltFieldSelect.IPv4ToSIPv6TrafficClass: return "IPv4 ToS / IPv6 Traffic Class";
-				case PcHostGui.Templates.OltFieldSelect.IPv6NextHeader: return "IPv6 Next Header";
-				case PcHostGui.Templates.OltFieldSelect.IPv4TtlIPv6HopLimit: return "IPv4 TTL / IPv6 Hop Limit";
-				case PcHostGui.Templates.OltFieldSelect.IPv4ProtocolType: return "IPv4 Protocol Type";
-				case PcHostGui.Templates.OltFieldSelect.IPv4SAIPv6SA6364: return "IPv4 SA / IPv6 SA [63:0]";
-				case PcHostGui.Templates.OltFieldSelect.IPv6SA127064: return "IPv6 SA [127:64]";
-				case PcHostGui.Templates.OltFieldSelect.IPv4DAIPv6DA6364: return "IPv4 DA / IPv6 DA [63:0]";
-				case PcHostGui.Templates.OltFieldSelect.IPv6DA127064: return "IPv6 DA [127:64]";
-				case PcHostGui.Templates.OltFieldSelect.TCPUDPSourcePort: return "TCP/UDP Source Port";
-				case PcHostGui.Templates.OltFieldSelect.TCPUDPDestinationPort: return "TCP/UDP Destination Port";
-				case PcHostGui.Templates.OltFieldSelect.IPv6ProtocolType: return "IPv6 Protocol Type";
-				case PcHostGui.Templates.OltFieldSelect.UserFieldSelector1: return "User Field Selector 1";
-				case PcHostGui.Templates.OltFieldSelect.UserFieldSelector2: return "User Field Selector 2";
-				case PcHostGui.Templates.OltFieldSelect.UserFieldSelector3: return "User Field Selector 3";
-				case PcHostGui.Templates.OltFieldSelect.UserFieldSelector4: return "User Field Selector 4";
-				case PcHostGui.Templates.OltFieldSelect.UserFieldSelector5: return "User Field Selector 5";
+				case PcHostGui.Templates.OltFieldSelect.Svlan0: return "SVLAN-0";
+				case PcHostGui.Templates.OltFieldSelect.Svlan1: return "SVLAN-1";
+				case PcHostGui.Templates.OltFieldSelect.Cvlan0: return "CVLAN-0";
+				case PcHostGui.Templates.OltFieldSelect.Cvlan1: return "CVLAN-1";
+				case PcHostGui.Templates.OltFieldSelect.IpPriority: return "IPv4 ToS / IPv6 Traffic Class";
+				case PcHostGui.Templates.OltFieldSelect.IpV6NextHeader: return "IPv6 Next Header";
+				case PcHostGui.Templates.OltFieldSelect.IpTtl: return "IPv4 TTL / IPv6 Hop Limit";
+				case PcHostGui.Templates.OltFieldSelect.IpV4Protocol: return "IPv4 Protocol Type";
+				case PcHostGui.Templates.OltFieldSelect.IpSource: return "IPv4 SA / IPv6 SA [63:0]";
+				case PcHostGui.Templates.OltFieldSelect.Ipv6SourceUpper: return "IPv6 SA [127:64]";
+				case PcHostGui.Templates.OltFieldSelect.IpDestination: return "IPv4 DA / IPv6 DA [63:0]";
+				case PcHostGui.Templates.OltFieldSelect.Ipv6DestinationUpper: return "IPv6 DA [127:64]";
+				case PcHostGui.Templates.OltFieldSelect.SourcePort: return "TCP/UDP Source Port";
+				case PcHostGui.Templates.OltFieldSelect.DestinationPort: return "TCP/UDP Destination Port";
+				case PcHostGui.Templates.OltFieldSelect.IpV6Protocol: return "IPv6 Protocol Type";
+				case PcHostGui.Templates.OltFieldSelect.User1: return "User Field Selector 1";
+				case PcHostGui.Templates.OltFieldSelect.User2: return "User Field Selector 2";
+				case PcHostGui.Templates.OltFieldSelect.User3: return "User Field Selector 3";
+				case PcHostGui.Templates.OltFieldSelect.User4: return "User Field Selector 4";
+				case PcHostGui.Templates.OltFieldSelect.User5: return "User Field Selector 5";
 				default: return null;
 			}
 		}
@@ -399,10 +400,10 @@ namespace PcHostGui
 			// Actions not listed here get no parameter text, and only the name is returned.
 			switch (action.Result)
 			{
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StatInc:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.IncrementStat:
 					value = action.Param.StatisticNumber.ToString();
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanAdd:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AddVlanTag:
 					// When the VID and EtherType are excluded, only the layer bitmap is shown.
 					// Otherwise the result looks like "[8100-0064 (bitmap 01)]".
 					if (action.Param.ExcludeVidAndEtherType)
@@ -410,34 +411,34 @@ namespace PcHostGui
 					else
 						value = string.Format("[{0:X4}-{1:X4} (bitmap {2:X2})]", action.Param.VlanEtherType, action.Param.Vid, action.Param.VlanLayerBitmap);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanDelete:
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearStagVlanAdd:
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearStagVlanDelete:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.DeleteVlanTag:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearAddVlan:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.ClearDeleteVlan:
 					value = string.Format("[VLAN bitmap {0:X2}]", action.Param.VlanLayerBitmap);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.Priority:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetQueue:
 					value = string.Format("to {0}", action.Param.Queue);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.EnableUnicast:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetUnicastLink:
 					// Shown as destination.link. For example, destination 3 with link offset 2
 					// prints "to 3.2".
 					value = string.Format("to {0}", action.Param.DestinationID + "." + action.Param.LinkOffset);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.EnableMulticast:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetMulticastLink:
 					value = string.Format("to {0}", action.Param.DomainID + "." + action.Param.LinkOffset);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.StagVlanCos:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetCos:
 					value = string.Format("to {0} (bitmap {1:X2})", action.Param.CoS, action.Param.VlanLayerBitmap);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldAND:
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldOR:
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldSET:
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldADD:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AndOutputField:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OrOutputField:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.SetOutputField:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.AddOutputField:
 					// The operand value is printed in hex with no padding. For example, 100 prints
 					// as "0x64".
 					value = string.Format("[{0} = 0x{1:X}]", GetNiceName(action.Param.Operand), action.Param.OperandValue);
 					break;
-				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.OutputFieldCOPY:
+				case Ixnedex.Host.Messages.Tip.Structures.OltRuleCmd.CopyOutputField:
 					value = string.Format("[{0} to {1}]", GetOltFieldSelectName(oltChipID, dir, action.Param.OltField), GetNiceName(action.Param.Operand));
 					break;
 			}

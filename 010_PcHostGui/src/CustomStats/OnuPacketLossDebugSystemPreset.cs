@@ -4,11 +4,11 @@ using System.Windows.Forms;
 
 using Utilities;
 
-using PcHostGui.Plugin;
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.ONU_Templates;
+using PortLabel = PcHostGui.Templates.PortLabel;
 
 namespace PcHostGui.CustomStats
 {
@@ -114,7 +114,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = nni_label,
-							Group = StatisticGroup.OltNni,
+							Group = StatisticGroup.NniRx,
 							OltMac = olt.Mac,
 						};
 					yield return new StatCategory(nni);
@@ -124,7 +124,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = nni_label,
-							Group = StatisticGroup.OltNniExtended,
+							Group = StatisticGroup.NniTx,
 							OltMac = olt.Mac,
 						};
 					yield return new StatCategory(nni_extended);
@@ -149,8 +149,8 @@ namespace PcHostGui.CustomStats
 							new StatIDSelector.Selection
 							{
 								Mode = StatIDSelector.ElementMode.AllNonZero,
-								Label = new TaggedLabel { Type = TaggedLabelType.OltQueueCounters, PathID = queue.PathEndpointID, QueueNumber = queue.QueueIndex },
-								Group = StatisticGroup.LinkFifo,
+								Label = new TaggedLabel { Type = TaggedLabelType.OltQueue, PathID = queue.PathEndpointID, QueueNumber = queue.QueueIndex },
+								Group = StatisticGroup.OltQueue,
 								OltMac = onu.Olt.Mac,
 							};
 						yield return new StatCategory(link_fifo);
@@ -172,7 +172,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = pon_label,
-							Group = StatisticGroup.OltPon,
+							Group = StatisticGroup.EponMacRx,
 							OltMac = olt.Mac,
 						};
 					yield return new StatCategory(pon);
@@ -183,7 +183,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = pon_label,
-							Group = StatisticGroup.OltDba,
+							Group = StatisticGroup.EponLifRx,
 							OltMac = olt.Mac,
 						};
 					yield return new StatCategory(pon_dba);
@@ -193,7 +193,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = pon_label,
-							Group = StatisticGroup.OltSecure,
+							Group = StatisticGroup.EponLifTx,
 							OltMac = olt.Mac,
 						};
 					yield return new StatCategory(pon_secure);
@@ -203,7 +203,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = pon_label,
-							Group = StatisticGroup.OltPonExtended,
+							Group = StatisticGroup.EponMacTx,
 							OltMac = olt.Mac,
 						};
 					yield return new StatCategory(pon_extended);
@@ -223,7 +223,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = port_label,
-							Group = StatisticGroup.OnuUni,
+							Group = StatisticGroup.UniRx,
 							OltMac = onu.Olt.Mac,
 						};
 					yield return new StatCategory(port);
@@ -233,7 +233,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = port_label,
-							Group = StatisticGroup.OnuUniExtended,
+							Group = StatisticGroup.UniTx,
 							OltMac = onu.Olt.Mac,
 						};
 					yield return new StatCategory(port_extended);
@@ -262,12 +262,12 @@ namespace PcHostGui.CustomStats
 								Mode = StatIDSelector.ElementMode.AllNonZero,
 								Label = new TaggedLabel
 								{
-									Type = TaggedLabelType.OnuUniFifo,
+									Type = TaggedLabelType.OnuPortQueue,
 									Mac = onu.Mac,
 									PortLabel = PortLabel.FromOnuAbsolutePortNumber(port_index, onu.Olt.Context),
 									QueueNumber = queue_index,
 								},
-								Group = StatisticGroup.OnuUniFifo,
+								Group = StatisticGroup.OnuQueue,
 								OltMac = onu.Olt.Mac,
 							};
 						yield return new StatCategory(onu_uni_fifo);
@@ -285,11 +285,11 @@ namespace PcHostGui.CustomStats
 								Mode = StatIDSelector.ElementMode.AllNonZero,
 								Label = new TaggedLabel
 								{
-									Type = TaggedLabelType.OnuNniFifo,
+									Type = TaggedLabelType.OnuLinkQueue,
 									Mac = new MacAddress(onu.Mac.ToLong() + llid_index),
 									QueueNumber = queue_index,
 								},
-								Group = StatisticGroup.OnuUniFifo,
+								Group = StatisticGroup.OnuQueue,
 								OltMac = onu.Olt.Mac,
 							};
 						yield return new StatCategory(onu_nni_fifo);
@@ -311,7 +311,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = uni_label,
-							Group = StatisticGroup.OnuUni,
+							Group = StatisticGroup.UniRx,
 							OltMac = onu.Olt.Mac,
 						};
 					yield return new StatCategory(uni);
@@ -321,7 +321,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = uni_label,
-							Group = StatisticGroup.OnuUniExtended,
+							Group = StatisticGroup.UniTx,
 							OltMac = onu.Olt.Mac,
 						};
 					yield return new StatCategory(uni_extended);

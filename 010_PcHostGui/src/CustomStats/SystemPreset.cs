@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PcHostGui.Templates.OLT_Templates;
-using Ixnedex.Host.Messages.Common.OAM_Structures;
-using Ixnedex.Host.Messages.Common.Sat;
 using Ixnedex.Host.Messages.Tip.Structures;
 using Utilities;
 

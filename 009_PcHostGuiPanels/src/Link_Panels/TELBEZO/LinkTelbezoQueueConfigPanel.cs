@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using PcHostGui.Templates;
-using PcHostGui.Widgets;
 
-using Ixnedex.Utils.Containers;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.Link_Templates.TELBEZO;
 using SharedControls;

@@ -97,7 +97,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 			spinAlarmThreshold.UnitsLabel = units;
 			spinClearingThreshold.UnitsLabel = units;
 
-			if (template.AlarmState == Telbezo21AlarmConfigState.Activated)
+			if (template.AlarmState == Telbezo21AlarmConfigState.Enabled)
 			{
 				radioActivated.Checked = true;
 			}
@@ -172,8 +172,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 			}
 
             template.AlarmState = radioActivated.Checked ?
-				Telbezo21AlarmConfigState.Activated :
-				Telbezo21AlarmConfigState.Deactivated;
+				Telbezo21AlarmConfigState.Enabled :
+				Telbezo21AlarmConfigState.Disabled;
 		}
 
 		private void btnEnableAll_Click(object sender, EventArgs e)
@@ -184,7 +184,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             foreach (var id in template.GetAllAlarmIDs())
             {
                 template.CurrentAlarmID = id;
-                template.AlarmState = Telbezo21AlarmConfigState.Activated;
+                template.AlarmState = Telbezo21AlarmConfigState.Enabled;
 
                 template.ApplyState();
             }
@@ -200,7 +200,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             foreach (var id in template.GetAllAlarmIDs())
             {
                 template.CurrentAlarmID = id;
-                template.AlarmState = Telbezo21AlarmConfigState.Deactivated;
+                template.AlarmState = Telbezo21AlarmConfigState.Disabled;
 
                 template.ApplyState();
             }

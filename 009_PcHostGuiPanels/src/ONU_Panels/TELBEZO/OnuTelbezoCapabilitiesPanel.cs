@@ -6,10 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PcHostGui.Templates;
 using PcHostGui.Templates.ONU_Templates.TELBEZO;
-using PcHostGui.Utilities;
-using Ixnedex.Host.Messages.Epon.Structures;
 using Ixnedex.Host.Messages.Tip.Structures;
-using PcHostGui.Controls;
 using System.ComponentModel;
 
 #endregion
@@ -173,13 +170,13 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             {
                 // A flag counts as supported when its masked bits are non-zero.
                 AddItem("Supports Gigabit Ethernet", 
-                    ((_t.Caps20.Services & TelbezoOnuServices.SupportGigabitEthernet) > 0));
+                    ((_t.Caps20.Services & TelbezoOnuServicesSupported.GePort) > 0));
                 AddItem("Supports Fast Ethernet",
-                    ((_t.Caps20.Services & TelbezoOnuServices.SupportsFastEthernet) > 0));
+                    ((_t.Caps20.Services & TelbezoOnuServicesSupported.FePort) > 0));
                 AddItem("Supports VoIP",
-                    ((_t.Caps20.Services & TelbezoOnuServices.SupportsVoip) > 0));
+                    ((_t.Caps20.Services & TelbezoOnuServicesSupported.Voip) > 0));
                 AddItem("Supports TDM",
-                    ((_t.Caps20.Services & TelbezoOnuServices.SupportsTdm) > 0));
+                    ((_t.Caps20.Services & TelbezoOnuServicesSupported.Tdm) > 0));
                 AddItem("Number of Gigabit Ethernet Ports", _t.Caps20.NumGEPorts.ToString());
                 // X16 pads to 16 hex digits, so a map of 5 shows as "0x0000000000000005".
                 AddItem("Gigabit Ethernet Port Bitmap", "0x" + _t.Caps20.GEPortMap.ToString("X16"));
@@ -238,11 +235,11 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                 case TelbezoOnuType.Sfu: return "SFU";
                 case TelbezoOnuType.Hgu: return "HGU";
                 case TelbezoOnuType.Sbu: return "SBU";
-                case TelbezoOnuType.MduBox: return "Box MDU (Ethernet Port)";
-                case TelbezoOnuType.MduSmLc: return "Small L/C MDU (Ethernet Port)";
-                case TelbezoOnuType.MduBoxMix: return "Box L/C MDU (DSL Port)";
-                case TelbezoOnuType.MduLcMix: return "Chassis L/C MDU (DSL port)";
-                case TelbezoOnuType.MdUlcAllMix: return "L/C MDU (Support mixing insertion of Ethernet Port L/C and DSL Port L/C)";
+                case TelbezoOnuType.BoxMdu: return "Box MDU (Ethernet Port)";
+                case TelbezoOnuType.SmallLCMdu: return "Small L/C MDU (Ethernet Port)";
+                case TelbezoOnuType.BoxLCMdu: return "Box L/C MDU (DSL Port)";
+                case TelbezoOnuType.ChassisLCMdu: return "Chassis L/C MDU (DSL port)";
+                case TelbezoOnuType.LCMdu: return "L/C MDU (Support mixing insertion of Ethernet Port L/C and DSL Port L/C)";
                 case TelbezoOnuType.Mtu: return "MTU";
                 default: return String.Format("Unknown Type ({0})", (int)type);
             }
@@ -252,7 +249,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
         {
             switch (type)
             {
-                case TelbezoOnuProtectionType.NotSupport: return "Not Supported";
+                case TelbezoOnuProtectionType.NotSupported: return "Not Supported";
                 case TelbezoOnuProtectionType.TypeC: return "Supports Type C";
                 case TelbezoOnuProtectionType.TypeD: return "Supports Type D";
                 default: return String.Format("Unknown Type ({0})", (int)type);
@@ -263,15 +260,15 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
         {
             switch (type)
             {
-                case Telbezo21OnuInterfaceType.GigabitEthernet: return "GE (Gagabit Ethernet)";
-                case Telbezo21OnuInterfaceType.FastEthernet: return "FE (Fast Ethernet, max rate:100M)";
+                case Telbezo21OnuInterfaceType.GE: return "GE (Gagabit Ethernet)";
+                case Telbezo21OnuInterfaceType.FE: return "FE (Fast Ethernet, max rate:100M)";
                 case Telbezo21OnuInterfaceType.Voip: return "VoIP Port";
                 case Telbezo21OnuInterfaceType.Tdm: return "TDM Port";
-                case Telbezo21OnuInterfaceType.Adsl: return "ADSL2+ Port";
-                case Telbezo21OnuInterfaceType.Vdsl: return "VDSL2 Port";
+                case Telbezo21OnuInterfaceType.Adsl2Plus: return "ADSL2+ Port";
+                case Telbezo21OnuInterfaceType.Vdsl2: return "VDSL2 Port";
                 case Telbezo21OnuInterfaceType.Wlan: return "WLAN Port";
                 case Telbezo21OnuInterfaceType.Usb: return "USB Port";
-                case Telbezo21OnuInterfaceType.CatvRf: return "CATV RF Port";
+                case Telbezo21OnuInterfaceType.CatvRF: return "CATV RF Port";
                 default: return String.Format("Unknown Type ({0})", (int)type); ;
             }
         }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PcHostGui.Templates;
 using PcHostGui.Templates.ONU_Templates.TELBEZO;
-using Templates;
 
 namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 {

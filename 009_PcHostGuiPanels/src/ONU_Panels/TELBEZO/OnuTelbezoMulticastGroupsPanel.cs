@@ -449,21 +449,21 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                 // UpdateButtonText and the add/delete handler parse this text back.
                 userid = "0x" + ((UInt16)t.UserID).ToString("X4");
 
-                if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDa)
+                if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDa)
                 {
                     da = t.Da.ToString();
                 }
-                else if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid)
+                else if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan)
                 {
                     da = t.Da.ToString();
                     vid = "0x" + ((UInt16)t.Vlan).ToString("X4");
                 }
-                else if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa)
+                else if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa)
                 {
                     sa = t.Sa.ToString();
                     da = t.Da.ToString();
                 }
-                else if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid)
+                else if (t.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan)
                 {
                     vid = "0x" + ((UInt16)t.Vlan).ToString("X4");
                     ip = t.Ip.ToString();
@@ -516,7 +516,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             // The caption is "Delete" when a listed row matches the editor on every key field of
             // the current type, and "Add" otherwise. The add/delete handler below uses the same
             // matching rules, so the caption tells what a click will do.
-            if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDa)
+            if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDa)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -534,7 +534,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     }
                 }
             }
-            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa)
+            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -551,7 +551,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     }
                 }
             }
-            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid)
+            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -568,7 +568,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     }
                 }
             }
-            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid)
+            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -615,7 +615,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             MacAddress sa = MacAddress.Default;
             IpAddress ip = IpAddress.Default;
 
-            if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDa)
+            if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDa)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -634,7 +634,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     }
                 }
             }
-            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa)
+            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -652,7 +652,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     }
                 }
             }
-            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid)
+            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -670,7 +670,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     }
                 }
             }
-            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid)
+            else if (group.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan)
             {
                 foreach (ListViewItem item in _lstMain.Items)
                 {
@@ -742,14 +742,14 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
         {
             TelbezoOnuPortMulticastGroupTypes type = (TelbezoOnuPortMulticastGroupTypes)_comboType.SelectedIndex;
 
-            _lblDa.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdDa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid) ? true : false);
-            _macDa.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdDa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid) ? true : false);
-            _lblSa.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa);
-            _macSa.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdDaSa);
-            _lblVid.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid));
-            _spinVid.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdDaVid) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid));
-            _lblIpAddr.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid);
-            compactIpV4IpAddr.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdIpVid);
+            _lblDa.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan) ? true : false);
+            _macDa.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan) ? true : false);
+            _lblSa.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa);
+            _macSa.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa);
+            _lblVid.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan));
+            _spinVid.Visible = ((type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan) || (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan));
+            _lblIpAddr.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan);
+            compactIpV4IpAddr.Visible = (type == TelbezoOnuPortMulticastGroupTypes.UserIdAndIpAndMVlan);
 
             // Visibility is updated even while events are suspended, so the editor always matches
             // the selected type.

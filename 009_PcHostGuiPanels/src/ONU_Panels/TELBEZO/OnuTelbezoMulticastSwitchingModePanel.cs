@@ -190,7 +190,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     radioIgmpSnooping.Checked = true;
                     break;
 
-                case Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.TelbezoControllable:
+                case Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.TelbezoControllableIgmp:
                     radioTelbezoControllable.Checked = true;
                     break;
 
@@ -202,7 +202,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     radioTelbezoControllableIgmpMld.Checked = true;
                     break;
                     
-                case Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.TelbezoOnuMulticastSwitchingModeUndefined:
+                case Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.PassThrough:
                     radioUndefined.Checked = true;
                     break;
             }
@@ -242,7 +242,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             if (suspendEvents > 0) return;
             if (radioTelbezoControllable.Checked)
             {
-                template.Mode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.TelbezoControllable;
+                template.Mode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.TelbezoControllableIgmp;
             }
         }
 
@@ -269,7 +269,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             if (suspendEvents > 0) return;
             if (radioUndefined.Checked)
             {
-                template.Mode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.TelbezoOnuMulticastSwitchingModeUndefined;
+                template.Mode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastSwitchingMode.PassThrough;
             }
         }
         #endregion

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using PcHostGui.Templates;
 using PcHostGui.Templates.ONU_Templates.TELBEZO;
 using SharedControls;
-using Templates;
 using Utilities;
 
 namespace PcHostGui.Panels.ONU_Panels.TELBEZO
@@ -348,13 +347,13 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             // version clears the selection.
             switch (template.SnmpVersion)
             {
-                case SnmpVersion.SnmpVer1:
+                case SnmpVersion.SNMPv1:
                     _cboxSnmpVer.SelectedIndex = 0;
                     break;
-                case SnmpVersion.SnmpVer2c:
+                case SnmpVersion.SNMPv2c:
                     _cboxSnmpVer.SelectedIndex = 1;
                     break;
-                case SnmpVersion.SnmpVer3:
+                case SnmpVersion.SNMPv3:
                     _cboxSnmpVer.SelectedIndex = 2;
                     break;
                 default:
@@ -395,13 +394,13 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             switch (_cboxSnmpVer.SelectedIndex)
             {
                 case 0:    
-                    template.SnmpVersion = SnmpVersion.SnmpVer1;
+                    template.SnmpVersion = SnmpVersion.SNMPv1;
                     break;
                 case 1:
-                    template.SnmpVersion = SnmpVersion.SnmpVer2c;
+                    template.SnmpVersion = SnmpVersion.SNMPv2c;
                     break;
                 case 2:
-                    template.SnmpVersion = SnmpVersion.SnmpVer3;
+                    template.SnmpVersion = SnmpVersion.SNMPv3;
                     break;
                 // An index of -1 (nothing selected) leaves the template version unchanged.
                 default:

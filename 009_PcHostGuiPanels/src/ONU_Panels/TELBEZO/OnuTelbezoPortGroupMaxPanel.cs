@@ -42,7 +42,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 			InitializeComponent();
 
 			// The trunk port stands for the whole ONU, so this text names no port number.
-			if (_t.PortType == Ixnedex.Utils.Internal.PortType.OnuTrunkPort)
+			if (_t.Port.PortType == Ixnedex.Utils.Internal.PortType.OnuTrunkPort)
 			{
 				_lblTop.Text = "With this you can set the maximum number of groups the entire ONU can join simultaneously.";
 			}

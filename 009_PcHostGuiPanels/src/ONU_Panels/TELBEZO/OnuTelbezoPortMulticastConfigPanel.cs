@@ -322,7 +322,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             {
                 case 0:
                 default:
-                    _t.StripMode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastStripMode.NotStrip;
+                    _t.StripMode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastStripMode.NotStripVlanTag;
                     break;
                 case 1:
                     _t.StripMode = Ixnedex.Host.Messages.Tip.Structures.TelbezoOnuMulticastStripMode.StripVlanTag;

@@ -416,10 +416,10 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                 string vid = "";
                 // The VLAN and SA columns are filled only for the type that uses them, and stay
                 // blank otherwise.
-                if (g.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVid)
+                if (g.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan)
                     vid = "0x" + g.Vlan.ToString("X4");
                 string sa = "";
-                if (g.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSaIgmpv3)
+                if (g.Type == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa)
                     sa = g.Sa.ToString();
                 System.Windows.Forms.ListViewItem item = 
                     new System.Windows.Forms.ListViewItem(new string[] {userId, da, vid, sa});
@@ -438,9 +438,9 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 
         #region Polling
 
-        public override void StartPolling()
+        public override void UserViewStarted()
         {
-            base.StartPolling();
+            base.UserViewStarted();
             // A dirty template is reloaded into the widgets when polling resumes.
             if (_t != null && _t.Dirty)
                 DoRevert();
@@ -560,8 +560,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             TelbezoOnuPortMulticastGroupTypes curType = (TelbezoOnuPortMulticastGroupTypes)_comboType.SelectedIndex;
             // The panels are toggled even while events are suspended, so the visible inputs always
             // follow the selected type.
-            _pnlVid.Visible = curType == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVid;
-            _pnlSa.Visible = curType == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSaIgmpv3;
+            _pnlVid.Visible = curType == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndVlan;
+            _pnlSa.Visible = curType == TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa;
             if (!_suspendEvents)
             {
                 // Switching the classification applies one type to every group on the port, so the

@@ -156,7 +156,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO {
             switch (comboVoiceT38Mode.SelectedIndex)
             {
                 case 0:
-                    _t.Mode = Telbezo21VoiceT38Mode.VoicePassthrough;
+                    _t.Mode = Telbezo21VoiceT38Mode.Passthrough;
                     break;
                 case 1:
                     _t.Mode = Telbezo21VoiceT38Mode.T38Mode;
@@ -172,10 +172,10 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO {
             switch (comboFaxModemControl.SelectedIndex)
             {
                 case 0:
-                    _t.VoiceFaxModemCtr = Telbezo21VoiceFaxModemControlMode.VoicePassthrough;
+                    _t.VoiceFaxModemCtr = Telbezo21VoiceFaxModemControlMode.Negotiation;
                     break;
                 case 1:
-                    _t.VoiceFaxModemCtr = Telbezo21VoiceFaxModemControlMode.T38Mode;
+                    _t.VoiceFaxModemCtr = Telbezo21VoiceFaxModemControlMode.AutoBvd;
                     break;
             }
             RevertWidgetsGui();

@@ -543,18 +543,18 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             // group only. The VLAN group always stays enabled.
             switch (this._t.VoipMode)
             {
-                case Telbezo21VoiceIPMode.Static:
+                case Telbezo21VoiceIPMode.StaticIP:
                     {
                         groupPppoeParam.Enabled = false;
                         break;
                     }
-                case Telbezo21VoiceIPMode.DHCPMode:
+                case Telbezo21VoiceIPMode.Dhcp:
                     {
                         groupIpConfig.Enabled = false;
                         groupPppoeParam.Enabled = false;
                         break;
                     }
-                case Telbezo21VoiceIPMode.PPPoE:
+                case Telbezo21VoiceIPMode.Pppoe:
                     {
                         this.groupIpConfig.Enabled = false;
                         break;
@@ -603,9 +603,9 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             // unchanged.
             switch (this.comboVoipMode.SelectedIndex)
             {
-                case 0: this._t.VoipMode = Telbezo21VoiceIPMode.Static; break;
-                case 1: this._t.VoipMode = Telbezo21VoiceIPMode.DHCPMode; break;
-                case 2: this._t.VoipMode = Telbezo21VoiceIPMode.PPPoE; break;
+                case 0: this._t.VoipMode = Telbezo21VoiceIPMode.StaticIP; break;
+                case 1: this._t.VoipMode = Telbezo21VoiceIPMode.Dhcp; break;
+                case 2: this._t.VoipMode = Telbezo21VoiceIPMode.Pppoe; break;
             }
 
             // Reloading the widgets here makes the group enabling follow the newly chosen mode at
@@ -617,7 +617,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
         {
             switch (this.comboPppoeMode.SelectedIndex)
             {
-                case 0: this._t.PppoeMode = TelbezoPppoeMode.AutoMode; break;
+                case 0: this._t.PppoeMode = TelbezoPppoeMode.Auto; break;
                 case 1: this._t.PppoeMode = TelbezoPppoeMode.Chap; break;
                 case 2: this._t.PppoeMode = TelbezoPppoeMode.Pap; break;
             }
@@ -658,7 +658,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             switch (this.comboxTagFlag.SelectedIndex)
             {
                 case 0: this._t.TaggedFlag = Telbezo21VoiceTaggingMode.PassThrough; break;
-                case 1: this._t.TaggedFlag = Telbezo21VoiceTaggingMode.Tagged; break;
+                case 1: this._t.TaggedFlag = Telbezo21VoiceTaggingMode.Tag; break;
                 case 2: this._t.TaggedFlag = Telbezo21VoiceTaggingMode.VlanStacking; break;
             }
             // The widgets are reloaded from the template after the tagging mode changes.

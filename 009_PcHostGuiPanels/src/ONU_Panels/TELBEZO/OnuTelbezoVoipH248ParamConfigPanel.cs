@@ -548,7 +548,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
            // This runs after every field is restored, so the registration mode decides the final
            // state of the MID box.
            textMid.Enabled = true;
-           if (_t.RegMode == Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.IpAddress)
+           if (_t.RegMode == Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.IPAddress)
            {
                // Clearing the box fires textMid_TextChanged. In IP address mode this also sets the
                // template's Mid to an empty string.
@@ -611,13 +611,13 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
            switch (comboRegMode.SelectedIndex)
            {
                case 0:
-                   _t.RegMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.IpAddress;
+                   _t.RegMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.IPAddress;
                    break;
                case 1:
-                   _t.RegMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.DomainName;
+                   _t.RegMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.Domain;
                    break;
                case 2:
-                   _t.RegMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.DeviceName;
+                   _t.RegMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248RegMode.Device;
                    break;
            }
 
@@ -638,7 +638,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                    _t.HeartbeatMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248HeartbeatMode.Close;
                    break;
                case 1:
-                   _t.HeartbeatMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248HeartbeatMode.H248TELBEZOStdNotifyCommand;
+                   _t.HeartbeatMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21H248HeartbeatMode.H248Telbezo;
                    break;
            }
        }

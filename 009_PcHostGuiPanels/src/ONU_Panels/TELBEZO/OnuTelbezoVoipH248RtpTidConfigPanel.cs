@@ -388,10 +388,10 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             switch (comboRtpTidMode.SelectedIndex)
             {
                 case 0:
-                    _t.RtpTidMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21RtpTidMode.AlignmentMode;
+                    _t.RtpTidMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21RtpTidMode.Alignment;
                     break;
                 case 1:
-                    _t.RtpTidMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21RtpTidMode.NonAlignmentMode;
+                    _t.RtpTidMode = Ixnedex.Host.Messages.Tip.Structures.Telbezo21RtpTidMode.NonAlignment;
                     break;
             }
         }

@@ -72,7 +72,7 @@ namespace PcHostGui.Panels.ONU_Panels.Velbenex
             chkEnabled.Checked = template.Enabled;
             chkAutonegotiation.Checked = template.AutoNegotiation;
             numSpeed.Value = template.SpeedMbps;
-            if (template.Duplex == PortConfigTemplate.PortDuplex.HalfDuplex)
+            if (template.Duplex == PortConfigTemplate.PortDuplex.Half)
             {
                 radioHalfDuplex.Checked = true;
             }
@@ -164,11 +164,11 @@ namespace PcHostGui.Panels.ONU_Panels.Velbenex
             // raises this event and takes the else branch.
             if (radioHalfDuplex.Checked)
             {
-                template.Duplex = PortConfigTemplate.PortDuplex.HalfDuplex;
+                template.Duplex = PortConfigTemplate.PortDuplex.Half;
             }
             else
             {
-                template.Duplex = PortConfigTemplate.PortDuplex.FullDuplex;
+                template.Duplex = PortConfigTemplate.PortDuplex.Full;
             }
         }
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using PcHostGui.Templates;
 using PcHostGui.Templates.ONU_Templates.Velbenex;
 using Ixnedex.Host.HostLibs;
-using Ixnedex.Utils.Ixnedex;
+using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Panels.ONU_Panels.Velbenex
 {
