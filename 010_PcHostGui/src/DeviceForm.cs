@@ -282,13 +282,23 @@ namespace PcHostGui
             {
                 // Panels hosting WPF cannot run where WPF is missing (Mono).
                 Exception inner = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                GuiDebug.WriteLine("{0}: the panel could not be shown: {1}", setting.Name, inner.Message);
+                GuiDebug.WriteLine("{0}: the panel could not be shown: {1}", setting.Name, inner);
                 return new Label { Text = "This view cannot be shown here:\r\n" + inner.Message, Dock = DockStyle.Fill };
             }
 
             // No panel for this setting: its properties, read from the device.
             if (!setting.HasRevertedAtLeastOnce && setting.IsConnected)
-                setting.Revert();
+            {
+                try
+                {
+                    setting.Revert();
+                }
+                catch (Exception ex)
+                {
+                    // A reply the template cannot read: the grid shows the values it has.
+                    GuiDebug.WriteLine("{0}: reading from the device failed: {1}", setting.Name, ex.Message);
+                }
+            }
             return new PropertyGrid { SelectedObject = setting, Dock = DockStyle.Fill, ToolbarVisible = false };
         }
 

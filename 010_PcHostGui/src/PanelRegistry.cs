@@ -40,27 +40,44 @@ namespace PcHostGui
                 types = ex.Types.Where(t => t != null).ToArray();
             }
 
-            foreach (Type type in types.OrderBy(t => t.FullName))
+            foreach (Type type in types)
             {
-                if (type.IsAbstract || !typeof(TemplatedControl).IsAssignableFrom(type))
-                    continue;
-                foreach (ConstructorInfo ctor in type.GetConstructors())
+                try
                 {
-                    ParameterInfo[] parameters = ctor.GetParameters();
-                    if (parameters.Length != 1)
-                        continue;
-                    Type templateType = parameters[0].ParameterType;
-                    // A panel for any device (MultiTemplatedControl's own constructor) or for a
-                    // whole first-class device is not the panel of one setting.
-                    if (!typeof(DeviceTemplate).IsAssignableFrom(templateType) ||
-                        templateType == typeof(DeviceTemplate) ||
-                        typeof(FirstClassDeviceTemplate).IsAssignableFrom(templateType))
-                        continue;
-                    if (!map.ContainsKey(templateType))
-                        map[templateType] = type;
+                    AddPanelType(map, type);
+                }
+                catch (Exception)
+                {
+                    // A panel whose fields are WPF types cannot be loaded without WPF (Mono).
                 }
             }
             return map;
+        }
+
+        /// <summary>
+        /// Maps the setting type that the panel's constructor takes to the panel.
+        /// </summary>
+        private static void AddPanelType(Dictionary<Type, Type> map, Type type)
+        {
+            if (type.IsAbstract || !typeof(TemplatedControl).IsAssignableFrom(type))
+                return;
+            foreach (ConstructorInfo ctor in type.GetConstructors())
+            {
+                ParameterInfo[] parameters = ctor.GetParameters();
+                if (parameters.Length != 1)
+                    continue;
+                Type templateType = parameters[0].ParameterType;
+                // A panel for any device (MultiTemplatedControl's own constructor) or for a
+                // whole first-class device is not the panel of one setting.
+                if (!typeof(DeviceTemplate).IsAssignableFrom(templateType) ||
+                    templateType == typeof(DeviceTemplate) ||
+                    typeof(FirstClassDeviceTemplate).IsAssignableFrom(templateType))
+                    continue;
+                // The first panel found (by name) wins when two take the same setting.
+                Type existing;
+                if (!map.TryGetValue(templateType, out existing) || string.CompareOrdinal(type.FullName, existing.FullName) < 0)
+                    map[templateType] = type;
+            }
         }
 
         /// <summary>

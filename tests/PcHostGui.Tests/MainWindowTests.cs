@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Ixnedex.Host.Messages.Tip;
+using OltCommunicationLib;
+using PcHostGui.Panels.ONU_Panels;
+using PcHostGui.Templates;
+using PcHostGui.Templates.Link_Templates;
+using PcHostGui.Templates.OLT_Templates;
+using PcHostGui.Templates.ONU_Templates;
+using Utilities;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PcHostGui.Tests
+{
+    /// <summary>
+    /// The program as Main starts it, against the OLT stand-in.
+    /// </summary>
+    public class MainWindowTests
+    {
+        private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in AllNodes(node.Nodes))
+                    yield return child;
+            }
+        }
+
+        private static MainForm StartMainWindow()
+        {
+            Program.Init();
+            var form = new MainForm();
+            form.Show();
+            Assert.True(StandInOlt.PumpUntil(() =>
+                AllNodes(form.DeviceTree.Nodes).Count(n => n.Tag is LinkTemplate) == 4));
+            return form;
+        }
+
+        [Fact]
+        public void StartConnectsShowsTheNetworkAndOpensTheSelectedOnu()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                var nodes = AllNodes(form.DeviceTree.Nodes).ToList();
+                Assert.Single(nodes, n => n.Tag is OltTemplate);
+                Assert.Equal(4, nodes.Count(n => n.Tag is OltPortTemplate));
+                Assert.Equal(3, nodes.Count(n => n.Tag is OnuTemplate));
+                TreeNode onuNode = nodes.Single(n => n.Tag is OnuTemplate &&
+                    ((OnuTemplate)n.Tag).Mac.Equals(MacAddress.Parse("02:00:00:00:10:00")));
+                Assert.Equal(2, onuNode.Nodes.Cast<TreeNode>().Count(n => n.Tag is LinkTemplate));
+                Assert.Contains("registered", form.ConsoleText);
+
+                form.DeviceTree.SelectedNode = onuNode;
+                StandInOlt.PumpUntil(() => form.MdiChildren.Length > 0, 5);
+
+                DeviceForm device = form.MdiChildren.OfType<DeviceForm>().Single();
+                var onu = (OnuTemplate)onuNode.Tag;
+                Assert.Same(onu, device.Device);
+                device.SelectSetting(onu.IxnedexHardware);
+                Assert.IsType<OnuMdioPanel>(device.ActivePanel);
+                Assert.Same(form.Sessions[0].StateManager, device.ActivePanel.StateManager);
+            }
+        }
+
+        [Fact]
+        public void AChangeInAPanelReachesTheOlt()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                Settings.Current.ShowLegacyFeatures = true;
+                OltTemplate olt = form.Sessions[0].Olt;
+                DeviceForm device = form.OpenDevice(form.Sessions[0], olt);
+                device.SelectSetting(olt.LegacyL3Config);
+                var spinner = (SharedControls.SpinnerWithUnits)device.ActivePanel.Controls.Find("SpinnerMaxIps", true).Single();
+
+                spinner.Value = 77;
+                device.Apply();
+
+                olt.LegacyL3Config.MaxLearnedIps = 1;
+                Assert.True(olt.LegacyL3Config.Revert());
+                Assert.Equal(77, olt.LegacyL3Config.MaxLearnedIps);
+            }
+        }
+
+        [Fact]
+        public void ResetOltForgetsTheNetworkAndFindsItAgain()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                StateManager sm = form.Sessions[0].StateManager;
+                int removed = 0;
+                sm.DeviceRemoved += (s, e) => { if (e.Device is LinkTemplate) System.Threading.Interlocked.Increment(ref removed); };
+
+                sm.ResetOlt();
+
+                Assert.Equal(4, removed);
+                Assert.True(StandInOlt.PumpUntil(() =>
+                    sm.Olt.State == OltTemplate.States.Discovered && sm.Olt.GetAllLinks().Count == 4));
+                Assert.Equal(3, sm.Olt.GetAllOnus().Count);
+            }
+        }
+
+        [Fact]
+        public void MessageBufferSendsItsRequestsAndKeepsTheResponses()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                MessageBufferForm buffer = form.ShowMessageBuffer(form.Sessions[0].Olt);
+                var entries = ((MessageBuffer)typeof(MessageBufferForm).GetField("buffer",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(buffer)).Entries;
+                entries.Add(new MessageBufferEntry(MessagePacker.PackRequest(new GetOltInformationRequest(), 0)));
+
+                var sendAll = (ToolStripButton)typeof(MessageBufferForm).GetField("tsBtnSendAll",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(buffer);
+                sendAll.PerformClick();
+
+                Assert.NotNull(entries[0].Response);
+                var response = (GetOltInformationResponse)MessagePacker.UnpackResponse(
+                    Templates.OltConnection.MessageManagement, entries[0].Response);
+                Assert.Equal(0x3723, response.Info.ProductCode);
+            }
+        }
+    }
+}
