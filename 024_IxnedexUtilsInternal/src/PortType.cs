@@ -7,7 +7,7 @@ namespace Ixnedex.Utils.Internal
     {
         Epon = 0,
         User = 1,
-        Nni = 2,
+        Nni = User, // the port that is not the PON port: NNI on an OLT, UNI on an ONU
 
         // Names other parts write for the same port types.
         EPON = Epon, PortType_Epon = Epon, EponPort = Epon, EponPon = Epon, PON = Epon, Pon = Epon,

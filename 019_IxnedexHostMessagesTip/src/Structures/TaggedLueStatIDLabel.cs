@@ -39,7 +39,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             : base()
         {
             this.statID = 0;
-            this.Tag = TaggedLabel.LueStatID;
+            base.Tag = TaggedLabel.LueStatID;
         }
 
         public TaggedLueStatIDLabel(uint statID)
