@@ -435,6 +435,7 @@ namespace PcHostGui
 
         private TreeNode BuildSessionNode(Session session)
         {
+            // The state manager changes the device lists on its own thread: the tree is built from copies.
             var node = new TreeNode(session.ConnectionInfo.GetNameOrDescription() + (session.Connected ? "" : " (not connected)"))
             {
                 Tag = session
@@ -447,18 +448,18 @@ namespace PcHostGui
             node.Nodes.Add(oltNode);
 
             TreeNode ports = Folder("Ports");
-            foreach (OltPortTemplate port in olt.Ports)
+            foreach (OltPortTemplate port in olt.Ports.ToArray())
                 ports.Nodes.Add(DeviceNode(port.PortLabel.ToOltString(), port));
             oltNode.Nodes.Add(ports);
 
             TreeNode onus = Folder("ONUs");
-            foreach (OnuTemplate onu in olt.GetAllOnus())
+            foreach (OnuTemplate onu in olt.GetAllOnus().ToArray())
             {
                 TreeNode onuNode = DeviceNode(string.Format("{0} ({1})", onu.GetLabelString(), onu.State), onu);
-                foreach (LinkTemplate link in onu.GetAllLinks())
+                foreach (LinkTemplate link in onu.GetAllLinks().ToArray())
                     onuNode.Nodes.Add(DeviceNode(string.Format("{0} ({1})", link.GetLabelString(), link.State), link));
                 TreeNode onuPorts = Folder("Ports");
-                foreach (OnuPortTemplate port in onu.Ports)
+                foreach (OnuPortTemplate port in onu.Ports.ToArray())
                     onuPorts.Nodes.Add(DeviceNode(string.Format("{0}-{1}", port.PortType == Ixnedex.Utils.Internal.PortType.Epon ? "EPON" : "UNI", port.PortNum), port));
                 if (onuPorts.Nodes.Count > 0)
                     onuNode.Nodes.Add(onuPorts);
@@ -476,10 +477,10 @@ namespace PcHostGui
             }
 
             TreeNode domains = Folder("Domains");
-            foreach (DomainTemplate domain in olt.GetAllDomains())
+            foreach (DomainTemplate domain in olt.GetAllDomains().ToArray())
             {
                 TreeNode domainNode = DeviceNode(domain.GetLabelString(), domain);
-                foreach (DestTemplate dest in domain.GetAllDests())
+                foreach (DestTemplate dest in domain.GetAllDests().ToArray())
                     domainNode.Nodes.Add(DeviceNode(dest.GetLabelString(), dest));
                 domains.Nodes.Add(domainNode);
             }

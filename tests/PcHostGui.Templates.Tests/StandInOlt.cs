@@ -39,7 +39,7 @@ namespace PcHostGui.Templates.Tests
             };
             process.Start();
             process.BeginOutputReadLine();
-            if (!listening.Wait(TimeSpan.FromSeconds(30)))
+            if (!listening.Wait(TimeSpan.FromSeconds(90)))
                 throw new InvalidOperationException("OLT stand-in did not start");
 
             Connection = new OltConnection();

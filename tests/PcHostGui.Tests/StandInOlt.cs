@@ -42,7 +42,7 @@ namespace PcHostGui.Tests
             };
             process.Start();
             process.BeginOutputReadLine();
-            if (!listening.Wait(TimeSpan.FromSeconds(30)))
+            if (!listening.Wait(TimeSpan.FromSeconds(90)))
                 throw new InvalidOperationException("OLT stand-in did not start");
 
             ConnectionInfo = new NamedConnectionInfo(

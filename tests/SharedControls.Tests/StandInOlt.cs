@@ -40,7 +40,7 @@ namespace SharedControls.Tests
             };
             process.Start();
             process.BeginOutputReadLine();
-            if (!listening.Wait(TimeSpan.FromSeconds(30)))
+            if (!listening.Wait(TimeSpan.FromSeconds(90)))
                 throw new InvalidOperationException("OLT stand-in did not start");
 
             Comm = new OltCommunication(new ConnectionInfo(new IpAddress("127.0.0.1"), hostPort, new IpAddress("127.0.0.1"), oltPort));

@@ -133,8 +133,6 @@ namespace SharedControls.Panels
             if (queueInfo == null)
                 return;
             int ports = onu != null ? onu.NumUserPorts : (int)queueInfo.NumPorts;
-            if (queueInfo.NumPorts != ports)
-                queueInfo.NumPorts = (uint)ports; // a template that reads its count from the ONU takes no set
             bool changed = false;
             while (queueInfo.Ports.Count < ports)
             {
