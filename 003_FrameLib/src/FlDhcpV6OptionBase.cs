@@ -115,11 +115,11 @@ namespace FrameLib
         /// <returns>True if supported</returns>
         public static bool IsSupportedOption(ushort optNum)
         {
-            // 1 thru 20 are supported, then 23 thru 26
-            if ((optNum > 0 && optNum < 21) || ((optNum >= 23) && optNum < 27))
+            // 1 thru 20 are supported, then 25 and 26
+            if ((optNum > 0 && optNum < 21) || ((optNum >= 25) && optNum < 27))
                 return true;
             
-            // 0, 21, 22 and anything above 26 are reported as unsupported.
+            // 0, 21 thru 24 and anything above 26 are reported as unsupported.
             return false;
         }
     

@@ -176,5 +176,23 @@ namespace FrameLib.Tests
             Assert.Null(parsed.Ipv4.Udp);
             Assert.Equal(5, parsed.Trailer.Count);
         }
+
+        // A DHCPv6 reply carrying a DNS-servers option (23): the option is skipped by its length,
+        // as unsupported ones are, and the parse ends with the options it knows.
+        [Fact]
+        public void DhcpV6ReplyWithDnsServersOptionUnpacks()
+        {
+            FlFrame reply = new FlFactoryDhcpV6().BasicReply(HostMac, ServerMac,
+                new Ipv6Address("fe80::211:22ff:fe33:4455"), new Ipv6Address("fe80::2aa:bbff:fecc:ddee"), 0x123456, 1, 2);
+            byte[] dns = Bytes("0017 0010 20010DB8000000000000000000000053");
+            byte[] bytes = reply.ToBytes().Concat(dns).ToArray();
+            bytes[14 + 5] += (byte)dns.Length;      // IPv6 payload length
+            bytes[14 + 40 + 5] += (byte)dns.Length; // UDP length
+
+            var parse = System.Threading.Tasks.Task.Run(() => new FlFrame(bytes));
+
+            Assert.True(parse.Wait(5000), "unpacking did not finish");
+            Assert.Equal(2, parse.Result.Ipv6.Udp.DhcpV6.DhcpV6.Options.Count);
+        }
     }
 }
