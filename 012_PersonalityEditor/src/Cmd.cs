@@ -499,8 +499,8 @@ namespace PersonalityEditor
         {
             CreateSerialPort(argParams);
             var tree = GetProfile(argParams.TkpFile);
-            // Snapshot taken before LoadPersonality overwrites the tree. It is compared from
-            // offset 16 against the reloaded bytes, which have no header.
+            // Snapshot taken before LoadPersonality overwrites the tree. Like the reloaded bytes,
+            // it has no header.
             var bytes = tree.GetBytes();
             try
             {
@@ -525,15 +525,15 @@ namespace PersonalityEditor
                 // Despite its name, true here means a mismatch was found: either the lengths
                 // differ or some byte differs.
                 bool isValid = false;
-                if (serialBytes.Length != bytes.Length - 16)
+                if (serialBytes.Length != bytes.Length)
                 {
                     isValid = true;
                 }
                 else
                 {
-                    for (int i = 16; i < bytes.Length; i++)
+                    for (int i = 0; i < bytes.Length; i++)
                     {
-                        if (bytes[i] != serialBytes[i - 16])
+                        if (bytes[i] != serialBytes[i])
                         {
                             isValid = true;
                             break;

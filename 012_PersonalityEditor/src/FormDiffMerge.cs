@@ -63,9 +63,6 @@ namespace PersonalityEditor
 		public FormDiffMerge()
 		{
 			InitializeComponent();
-			// Captured before any user resize, so FormDiffMerge_Resize keeps the centre panel at
-			// its designer width.
-			_centerWidth = PanelCenter.Width;
 
 			TextBoxLeftVal.ReadOnly = true;
 			TextBoxRightVal.ReadOnly = true;
@@ -602,6 +599,9 @@ namespace PersonalityEditor
 		{
 			// Splits the width left beside the fixed centre panel evenly. With the designer sizes,
 			// (528 - 128) / 2 = 200 per side.
+			// Until Load has taken the laid-out centre width, the side panels keep their own
+			// (scaled) widths.
+			if (_centerWidth < 0) return;
 			int sidewidth = (ClientSize.Width - _centerWidth) / 2;
 			PanelLeft.Width = sidewidth;
 			PanelRight.Width = sidewidth;
@@ -845,6 +845,9 @@ namespace PersonalityEditor
 
 		private void FormDiffMerge_Load(object pSender, EventArgs e)
 		{
+			// Taken once the form is scaled and laid out, before any user resize, so
+			// FormDiffMerge_Resize keeps the centre panel at this width.
+			_centerWidth = PanelCenter.Width;
 			if (TreeViewLeft.Nodes.Count > 0)
 			{
 				// Selecting the first node fills the value boxes and the right-hand selection

@@ -77,15 +77,19 @@ namespace PersonalityEditor
             // expand the mirrors too. So all differences start revealed in both trees.
             btnNext.Enabled = diffs.Future.Count > 0;
 
-            // Ensure the current diff is visible and then the "Future" diffs
-            diffs.Current.EnsureVisible();
+            // Ensure the current diff is visible and then the "Future" diffs (identical profiles
+            // have none)
+            diffs.Current?.EnsureVisible();
             foreach (TreeNode node in diffs.Future)
             {
                 node.EnsureVisible();
             }
 
             // Select the current diff and everything will follow suit.
-            SelectNode(diffs.Current);
+            if (diffs.Current != null)
+            {
+                SelectNode(diffs.Current);
+            }
 
             Cursor = Cursors.Default;
         }

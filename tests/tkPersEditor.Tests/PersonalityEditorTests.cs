@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using PersonalityEditor;
 using PersonalityEditor.ProfileDiff;
 using Xunit;
@@ -112,6 +113,50 @@ namespace tkPersEditor.Tests
                 string down = Path.Combine(dir, "down.tkf");
                 Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-download", "-serial", "COM9", down, downTkp }));
                 Assert.Equal(File.ReadAllBytes(tkf), File.ReadAllBytes(down));
+            }
+        }
+
+        [Fact]
+        public void SerialUploadWithVerifyMatchesAndSaves()
+        {
+            string dir = TestFiles.NewDir();
+            string tkp = TestFiles.WriteProfile(dir, "v.tkp", TestFiles.DefaultProfile());
+            string tkf = Path.Combine(dir, "v.tkf");
+            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-d", tkp }));
+            File.SetLastWriteTimeUtc(tkf, new System.DateTime(2000, 1, 1));
+
+            using (new OnuConsole("/tmp/tkPersEditor.Tests-onu-tty", Path.Combine(dir, "onu-flash.bin")))
+                Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-upload", "-verify", "-serial", "COM9", tkf, tkp }));
+            Assert.True(File.GetLastWriteTimeUtc(tkf).Year > 2000);
+        }
+
+        [Fact]
+        public void DiffMergeWindowShowsItsCentrePanel()
+        {
+            PersTree left = PersTree.FromXml(TestFiles.WriteProfile(TestFiles.NewDir(), "m.tkp", TestFiles.DefaultProfile()));
+            PersTree right = left.Clone();
+            Field(right, "cfg.speed").Value = new ulong[] { 0x2A };
+
+            using (new FormPrimary())
+            using (var form = new FormDiffMerge(true, left, right))
+            {
+                form.Show();
+                Control center = form.Controls["PanelCenter"];
+                Assert.InRange(center.Controls["ButtonAcceptRight"].Right, 1, center.ClientSize.Width);
+            }
+        }
+
+        [Fact]
+        public void ProfileDiffOfTwoIdenticalProfilesOpens()
+        {
+            string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "same.tkp", TestFiles.DefaultProfile());
+
+            using (new FormPrimary())
+            using (var form = new FormDiffProfile(tkp, tkp))
+            {
+                form.Show();
+                // Load sets the default cursor back only when it ran to its end.
+                Assert.Equal(Cursors.Default, form.Cursor);
             }
         }
     }
