@@ -60,7 +60,7 @@ namespace PlaybackEditor
             statusLabel = new Label { Location = new Point(8, 10), AutoSize = true };
             pauseButton = new Button { Text = "Pause", Anchor = AnchorStyles.Top | AnchorStyles.Right };
             stopButton = new Button { Text = "Stop", Anchor = AnchorStyles.Top | AnchorStyles.Right };
-            stopButton.Location = new Point(ClientSize.Width - stopButton.Width - 8, 5);
+            stopButton.Location = new Point(bottom.ClientSize.Width - stopButton.Width - 8, 5);
             pauseButton.Location = new Point(stopButton.Left - pauseButton.Width - 6, 5);
             pauseButton.Click += PauseButton_Click;
             stopButton.Click += (s, e) => playback.Stop();

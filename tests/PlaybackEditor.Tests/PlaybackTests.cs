@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using Ixnedex.Host.Messages.Tip;
 using OltCommunicationLib;
 using PlaybackEditor;
@@ -128,6 +129,17 @@ namespace PlaybackEditor.Tests
                 Assert.Equal(PlaybackStatus.Stopped, playback.Status);
                 Assert.Single(playback.GetResults());
             });
+        }
+
+        [Fact]
+        public void PlaybackWindowKeepsPauseAndStopInsideTheirPanel()
+        {
+            using (var form = new FormSimulationOutput(new MessagePlayback(), null))
+            {
+                form.Show();
+                Panel bottom = form.Controls.OfType<Panel>().Single();
+                Assert.Equal(2, bottom.Controls.OfType<Button>().Count(b => b.Left >= 0 && b.Right <= bottom.ClientSize.Width));
+            }
         }
     }
 }
