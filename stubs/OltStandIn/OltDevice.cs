@@ -29,6 +29,8 @@ namespace OltStandIn
             public MacAddress Mac;
             public Onu Onu;
             public ushort Llid;
+            /// <summary>The EAP-MD5 secret its supplicant answers with (none: the empty secret).</summary>
+            public string Secret = "";
         }
 
         /// <summary>UNI ports each ONU reports (its port count adds the EPON port).</summary>
@@ -42,6 +44,8 @@ namespace OltStandIn
         public byte EponPorts = 2;
         public byte NniPorts = 2;
         public List<Onu> Onus = new List<Onu>();
+        /// <summary>Optical levels ("Group.Element" -> value) by ONU MAC or "port N" of an EPON port.</summary>
+        public Dictionary<string, Dictionary<string, ulong>> Optics = new Dictionary<string, Dictionary<string, ulong>>();
 
         public List<Link> Links { get { return Onus.SelectMany(o => o.Links).ToList(); } }
 
@@ -88,6 +92,16 @@ namespace OltStandIn
                         foreach (string linkMac in parts.Skip(3))
                             onu.Links.Add(new Link { Mac = new MacAddress(linkMac), Onu = onu, Llid = llid++ });
                         device.Onus.Add(onu);
+                        break;
+                    case "LinkSecret":
+                        string[] secret = value.Split(new[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                        device.Links.First(l => l.Mac == new MacAddress(secret[0])).Secret = secret.Length > 1 ? secret[1] : "";
+                        break;
+                    case "Optics":
+                        string[] levels = value.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        string entity = byte.TryParse(levels[0], out byte eponPort) ? "port " + eponPort : new MacAddress(levels[0]).ToString();
+                        device.Optics[entity] = levels.Skip(1).Select(l => l.Split('='))
+                            .ToDictionary(l => l[0], l => ulong.Parse(l[1]), StringComparer.OrdinalIgnoreCase);
                         break;
                     default:
                         Console.Error.WriteLine("Unknown setting '{0}' in {1}", key, file);

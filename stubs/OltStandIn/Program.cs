@@ -16,16 +16,27 @@
 // A TFTP frame in a request (one-device firmware upgrade) is answered as a TFTP server would
 // (ACK); a TFTP frame for a session (parallel upgrade) answers IdUnknown. After ResetOlt it
 // forgets what it was told and sends OltReady and the link registrations again.
+// GetStatistics is answered with the values Statistics.cs keeps per port, ONU and link: counters
+// of the requests handled for each, optical levels from the ini's Optics lines.
+// A TransmitEapFrame carrying an EAP-MD5 Request is answered as the link's supplicant would: an
+// EapFrame message with the Response, MD5 over id, the link's LinkSecret (ini) and the challenge.
+// Commands on standard input, one a line (it reads none when there is no input):
+//   alarm <AlarmName> <port|link MAC> set|clear   sends ReportAlarm to the connected host(s)
 // Usage: mono OltStandIn.exe [port] [--settings FILE]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Linq;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
+using Utilities;
 
 namespace OltStandIn
 {
@@ -68,6 +79,7 @@ namespace OltStandIn
         private readonly MessageManagement messages = new MessageManagement(new MessageSet());
         private readonly object storeLock = new object();
         private MessageStore store;
+        private Statistics statistics;
         private readonly Dictionary<IPEndPoint, DateTime> connectedHosts = new Dictionary<IPEndPoint, DateTime>();
         private readonly object sendLock = new object();
         private UdpClient udp;
@@ -87,6 +99,7 @@ namespace OltStandIn
             lock (storeLock)
             {
                 store = new MessageStore(messages, device.Macs);
+                statistics = new Statistics(device);
                 device.Keep(store);
             }
         }
@@ -96,6 +109,7 @@ namespace OltStandIn
             udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, device.Port));
             Console.WriteLine("OLT stand-in listening on 127.0.0.1:{0}: OLT {1}, {2} ONU(s), {3} link(s)",
                 device.Port, device.Mac, device.Onus.Count, device.Links.Count);
+            new Thread(ReadCommands) { IsBackground = true }.Start();
             while (true)
             {
                 IPEndPoint from = null;
@@ -153,9 +167,17 @@ namespace OltStandIn
                 IMessageResponse response = (IMessageResponse)Activator.CreateInstance(descriptor.ResponseType);
                 ReturnCodes code;
                 lock (storeLock)
+                {
+                    statistics.Count(request);
                     code = store.Answer(descriptor, request, response);
+                    if (code == ReturnCodes.Ok && request is GetStatisticsRequest)
+                        statistics.Answer((GetStatisticsRequest)request, (GetStatisticsResponse)response);
+                }
                 Answer(from, header, code == ReturnCodes.Ok ? response : null, code, descriptor.ShortName);
             }
+
+            if (request is TransmitEapFrameRequest)
+                AnswerEap(from, (TransmitEapFrameRequest)request);
 
             if (request is ResetOltMessage)
                 ThreadPool.QueueUserWorkItem(_ => Restart(from));
@@ -190,6 +212,92 @@ namespace OltStandIn
                     return false;
                 connectedHosts[from] = DateTime.Now;
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// The link's supplicant answers an EAP-MD5 Request (code 1, id, length, type 4, value size,
+        /// challenge) with the Response: MD5 over the id, its secret and the challenge.
+        /// </summary>
+        private void AnswerEap(IPEndPoint host, TransmitEapFrameRequest request)
+        {
+            byte[] frame = request.ToSend.ToArray();
+            OltDevice.Link link = device.Links.FirstOrDefault(l => l.Mac == request.Link);
+            if (link != null && frame.Length > 0 && (frame[0] == 3 || frame[0] == 4))
+                Console.WriteLine("<- EAP {0} for link {1}", frame[0] == 3 ? "Success" : "Failure", link.Mac);
+            if (link == null || frame.Length < 6 || frame[0] != 1 || frame[4] != 4 || frame.Length < 6 + frame[5])
+                return;
+
+            byte[] digest;
+            using (MD5 md5 = MD5.Create())
+                digest = md5.ComputeHash(new[] { frame[1] }.Concat(Encoding.ASCII.GetBytes(link.Secret))
+                    .Concat(frame.Skip(6).Take(frame[5])).ToArray());
+            int length = 6 + digest.Length;
+            var answer = new EapFrameMessage { Link = link.Mac };
+            answer.Frame.AddRange(new byte[] { 2, frame[1], (byte)(length >> 8), (byte)length, 4, (byte)digest.Length });
+            answer.Frame.AddRange(digest);
+            SendAutonomous(host, answer);
+            Console.WriteLine("-> {0}: EAP-MD5 Response of link {1}", host, link.Mac);
+        }
+
+        /// <summary>
+        /// Reads commands from standard input, one a line, until it ends; the UDP side runs on.
+        /// </summary>
+        private void ReadCommands()
+        {
+            try
+            {
+                string line;
+                while ((line = Console.In.ReadLine()) != null)
+                {
+                    string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (words.Length == 4 && words[0] == "alarm")
+                        SendAlarm(words[1], words[2], words[3]);
+                    else if (words.Length > 0)
+                        Console.Error.WriteLine("Commands: alarm <AlarmName> <port|link MAC> set|clear");
+                }
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Sends ReportAlarm for an OLT port (its number) or a link (its MAC) to the connected hosts.
+        /// </summary>
+        private void SendAlarm(string name, string entity, string state)
+        {
+            TaggedLabelBase label = null;
+            if (ushort.TryParse(entity, out ushort port) && port < device.EponPorts + device.NniPorts)
+                label = new TaggedOltPortLabel(new PortLabel(device.Mac, port));
+            else
+            {
+                try
+                {
+                    var mac = new MacAddress(entity);
+                    if (device.Links.Any(l => l.Mac == mac))
+                        label = new TaggedOltLinkLabel(mac);
+                }
+                catch (Exception)
+                {
+                    // Not a MAC.
+                }
+            }
+            if (!Enum.TryParse(name, true, out Alarm alarm) || !Enum.IsDefined(typeof(Alarm), alarm) || alarm == Alarm.StatisticsAlarm)
+                Console.Error.WriteLine("Unknown alarm '{0}'", name);
+            else if (label == null)
+                Console.Error.WriteLine("Unknown entity '{0}': an OLT port number or a link MAC", entity);
+            else if (state != "set" && state != "clear")
+                Console.Error.WriteLine("'{0}': set or clear", state);
+            else
+            {
+                var message = new ReportAlarmMessage { Entity = label, Alarm = new AlarmInfoNonStat(state == "set", 1) { AlarmId = alarm } };
+                List<IPEndPoint> hosts;
+                lock (connectedHosts)
+                    hosts = connectedHosts.Keys.ToList();
+                foreach (IPEndPoint host in hosts)
+                    SendAutonomous(host, message);
+                Console.WriteLine("-> {0} host(s): ReportAlarm {1} {2} {3}", hosts.Count, alarm, entity, state);
             }
         }
 

@@ -11,7 +11,7 @@ namespace OpticalMonitoringChartPlugin.Tests
 {
     /// <summary>
     /// The test playing an OLT that answers every GetStatistics request with Value for each stat
-    /// asked (the OLT stand-in answers with no values).
+    /// asked.
     /// </summary>
     public sealed class StatsOlt : IDisposable
     {
