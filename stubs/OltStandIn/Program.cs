@@ -12,7 +12,8 @@
 //   unknown ID     CommandNotSupported
 // Its OLT, EPON ports, ONUs and links come from OltStandIn.ini: GetOltInformation,
 // GetListOfDiscoveredLinks and GetOnuInformation answer with them, and when a host connects (its
-// first request, or a GetOltInformation) it sends a LinkDiscovery message for each link.
+// first request, or a GetOltInformation) it sends, once the host's requests pause, a
+// LinkDiscovery message for each link.
 // A TFTP frame in a request (one-device firmware upgrade) is answered as a TFTP server would
 // (ACK); a TFTP frame for a session (parallel upgrade) answers IdUnknown. After ResetOlt it
 // forgets what it was told and sends OltReady and the link registrations again.
@@ -21,13 +22,14 @@
 // A TransmitEapFrame carrying an EAP-MD5 Request is answered as the link's supplicant would: an
 // EapFrame message with the Response, MD5 over id, the link's LinkSecret (ini) and the challenge.
 // Commands on standard input, one a line (it reads none when there is no input):
-//   alarm <AlarmName> <port|link MAC> set|clear   sends ReportAlarm to the connected host(s)
+//   alarm <AlarmName> <OLT port number|link MAC> set|clear
+//                  sends ReportAlarm (e.g. LossOfSignal, not StatisticsAlarm) to the connected host(s)
 // Usage: mono OltStandIn.exe [port] [--settings FILE]
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
@@ -84,6 +86,7 @@ namespace OltStandIn
         private readonly object sendLock = new object();
         private UdpClient udp;
         private ushort autonomousTag;
+        private long lastRequestTicks;
 
         public StandIn(OltDevice device)
         {
@@ -137,6 +140,7 @@ namespace OltStandIn
         {
             if (bytes.Length < 6)
                 return;
+            Interlocked.Exchange(ref lastRequestTicks, DateTime.Now.Ticks);
             MessageHeader header = MessageHeader.UnpackTx(bytes);
             byte[] payload = new byte[Math.Min(header.MessageLength, bytes.Length - 6)];
             Array.Copy(bytes, 6, payload, 0, payload.Length);
@@ -248,13 +252,15 @@ namespace OltStandIn
             try
             {
                 string line;
-                while ((line = Console.In.ReadLine()) != null)
+                // A NUL is no console's: with standard input closed, Mono's reads come from
+                // whatever file took its handle.
+                while ((line = Console.In.ReadLine()) != null && line.IndexOf('\0') < 0)
                 {
                     string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     if (words.Length == 4 && words[0] == "alarm")
                         SendAlarm(words[1], words[2], words[3]);
                     else if (words.Length > 0)
-                        Console.Error.WriteLine("Commands: alarm <AlarmName> <port|link MAC> set|clear");
+                        Console.Error.WriteLine("Commands: alarm <AlarmName> <OLT port number|link MAC> set|clear");
                 }
             }
             catch (IOException)
@@ -301,10 +307,18 @@ namespace OltStandIn
             }
         }
 
+        /// <summary>
+        /// Once the host's connect has ended (no request for a second, at most ten seconds on): the
+        /// links its discovery found have then answered their EAP challenge, and a registration
+        /// brings each up (and challenges it) again.
+        /// </summary>
         private void SendLinkRegistrations(IPEndPoint to)
         {
-            // After the answer to the connecting request.
-            Thread.Sleep(300);
+            DateTime start = DateTime.Now;
+            do
+                Thread.Sleep(300);
+            while (DateTime.Now - new DateTime(Interlocked.Read(ref lastRequestTicks)) < TimeSpan.FromSeconds(1) &&
+                   DateTime.Now - start < TimeSpan.FromSeconds(10));
             foreach (IMessageResponse message in device.LinkRegistrations())
                 SendAutonomous(to, message);
             Console.WriteLine("-> {0}: {1} link registration message(s)", to, device.Links.Count);

@@ -9,6 +9,7 @@ using OltCommunicationLib;
 using PcHostGui.Templates;
 using PcHostGui.Templates.OLT_Templates;
 using Xunit;
+using Alarm = Ixnedex.Host.Messages.Tip.Structures.Alarm;
 
 namespace PcHostGui.Tests
 {
@@ -86,6 +87,31 @@ namespace PcHostGui.Tests
                     Assert.True(StandInOlt.PumpUntil(() => log.GetAllEntries().Count == 1, 10));
                     Assert.Equal(3, log.GetAllEntries()[0].GpioPort);
                     Assert.True(log.GetAllEntries()[0].Value);
+                }
+                finally
+                {
+                    session.Disconnect();
+                }
+            }
+        }
+
+        [Fact]
+        public void AnAlarmTheOltReportsIsActiveUntilItIsCleared()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                Session session = Connect(standIn);
+                try
+                {
+                    standIn.Command("alarm LossOfSignal 1 set");
+                    Assert.True(StandInOlt.PumpUntil(() => session.StateManager.GetAllActiveAlarms().Count == 1, 10));
+                    var active = session.StateManager.GetAllActiveAlarms()[0];
+                    Assert.Equal(Alarm.LossOfSignal, active.Second);
+                    Assert.Equal(TaggedLabelType.OltPort, active.First.Type);
+                    Assert.Equal(1, active.First.PortNumber);
+
+                    standIn.Command("alarm LossOfSignal 1 clear");
+                    Assert.True(StandInOlt.PumpUntil(() => session.StateManager.GetAllActiveAlarms().Count == 0, 10));
                 }
                 finally
                 {

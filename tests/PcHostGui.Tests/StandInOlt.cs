@@ -31,6 +31,7 @@ namespace PcHostGui.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardInput = true,
                 CreateNoWindow = true
             };
             var listening = new ManualResetEventSlim();
@@ -62,6 +63,13 @@ namespace PcHostGui.Tests
         public static string SettingsPath
         {
             get { return Path.Combine(FileFinder.ExecutablePath.DirectoryName, Settings.SettingsFilename); }
+        }
+
+        /// <summary>A command line on the stand-in's console, e.g. "alarm LossOfSignal 1 set".</summary>
+        public void Command(string line)
+        {
+            process.StandardInput.WriteLine(line);
+            process.StandardInput.Flush();
         }
 
         private static int FreePort()
