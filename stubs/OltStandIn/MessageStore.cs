@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Ixnedex.Host.MessageFramework;
+using Ixnedex.Host.Messages.Tip;
 using OltCommunicationLib;
 using Utilities;
 
@@ -29,6 +30,7 @@ namespace OltStandIn
         private readonly Dictionary<string, string> normalizedGets = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Get message name (without "Get") -> the requests (or answers) kept for it.</summary>
         private readonly Dictionary<string, List<object>> kept = new Dictionary<string, List<object>>(StringComparer.OrdinalIgnoreCase);
+        private readonly OnuOam onuOam = new OnuOam();
 
         public MessageStore(MessageManagement messages, List<MacAddress> deviceMacs)
         {
@@ -62,6 +64,8 @@ namespace OltStandIn
             CopyByName(request, response);
             if (!AnswerTftp(request, response))
                 return ReturnCodes.IdUnknown;
+            if (request is TransmitVendorOamPduRequest oam)
+                return onuOam.Answer(oam, (TransmitVendorOamPduResponse)response, deviceMacs);
 
             string shortName = descriptor.ShortName;
             if (shortName.StartsWith("Get"))

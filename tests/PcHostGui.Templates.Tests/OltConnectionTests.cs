@@ -6,6 +6,7 @@ using Ixnedex.Host.Messages.Tip;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
+using PcHostGui.Templates.ONU_Templates.IPN;
 using Utilities;
 using Xunit;
 
@@ -80,6 +81,25 @@ namespace PcHostGui.Templates.Tests
                 for (int i = 0; i < 50 && Volatile.Read(ref discoveries) < 4; i++)
                     Thread.Sleep(100);
                 Assert.Equal(4, Volatile.Read(ref discoveries));
+            }
+        }
+
+        [Fact]
+        public void OnuTemplateReadsItsSettingsOverOam()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                OltTemplate olt = Connect(standIn);
+                var onu = new OnuTemplate(olt);
+                onu.SetMac(new MacAddress("020000002000"));
+                OnuIpnCrossConnectTemplate cross = onu.IpnCrossConnect;
+                cross.SetSingleUserConnection(1, 2);
+
+                // Nothing was set on the ONU: every port map reads back empty.
+                Assert.True(cross.Revert());
+                Assert.Equal(4, cross.UserEpons.Count);
+                Assert.Null(cross.GetSingleUserConnection(1));
+                Assert.Null(cross.GetSingleManagementConnection());
             }
         }
 
