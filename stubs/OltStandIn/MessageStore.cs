@@ -31,6 +31,7 @@ namespace OltStandIn
         /// <summary>Get message name (without "Get") -> the requests (or answers) kept for it.</summary>
         private readonly Dictionary<string, List<object>> kept = new Dictionary<string, List<object>>(StringComparer.OrdinalIgnoreCase);
         private readonly OnuOam onuOam = new OnuOam();
+        private readonly TftpFiles tftpFiles = new TftpFiles();
 
         public MessageStore(MessageManagement messages, List<MacAddress> deviceMacs)
         {
@@ -235,12 +236,12 @@ namespace OltStandIn
         #region TFTP
 
         /// <summary>
-        /// A request carrying a TFTP frame (firmware upgrade) gets the frame a TFTP server sends
-        /// back: ACK of a write request (block 0) and of each DATA block; a read is refused. The
-        /// OLT runs no TFTP sessions: a frame for a session (parallel upgrade) names an unknown
-        /// one (false), so the host upgrades one device at a time.
+        /// A request carrying a TFTP frame (firmware or personality, to the OLT or to the ONU its
+        /// OnuMac names) gets the frame a TFTP server sends back (TftpFiles keeps what a write
+        /// delivers and serves a read of it). The OLT runs no TFTP sessions: a frame for a session
+        /// (parallel upgrade) names an unknown one (false), so the host upgrades one device at a time.
         /// </summary>
-        private static bool AnswerTftp(IMessageRequest request, IMessageResponse response)
+        private bool AnswerTftp(IMessageRequest request, IMessageResponse response)
         {
             PropertyInfo sent = Property(request.GetType(), "TftpFrame");
             PropertyInfo reply = Property(response.GetType(), "TftpFrame");
@@ -251,15 +252,8 @@ namespace OltStandIn
             byte[] frame = frameBytes.ToArray();
             if (reply == null || frame.Length < 2)
                 return true;
-            int opcode = (frame[0] << 8) | frame[1];
-            byte[] answer;
-            if (opcode == 2) // WRQ
-                answer = new byte[] { 0, 4, 0, 0 };
-            else if (opcode == 3 && frame.Length >= 4) // DATA
-                answer = new byte[] { 0, 4, frame[2], frame[3] };
-            else // ERROR 4, illegal operation
-                answer = new byte[] { 0, 5, 0, 4, (byte)'n', (byte)'o', 0 };
-            Assign(response, reply, answer);
+            object onu = Property(request.GetType(), "OnuMac")?.GetValue(request, null);
+            Assign(response, reply, tftpFiles.Answer(onu != null ? onu.ToString() : "OLT", frame));
             return true;
         }
 

@@ -13,9 +13,14 @@
 // Its OLT, EPON ports, ONUs and links come from OltStandIn.ini: GetOltInformation,
 // GetListOfDiscoveredLinks and GetOnuInformation answer with them, and when a host connects (its
 // first request, or a GetOltInformation) it sends a LinkDiscovery message for each link.
-// A TFTP frame in a request (one-device firmware upgrade) is answered as a TFTP server would
-// (ACK); a TFTP frame for a session (parallel upgrade) answers IdUnknown. After ResetOlt it
-// forgets what it was told and sends OltReady and the link registrations again.
+// A TFTP frame in a request (firmware or personality, to the OLT or one ONU) is answered as a
+// TFTP server would: a write's blocks are kept per target and file name, a read gets them back
+// in blocks (a file never written: ERROR 1, file not found); a TFTP frame for a session
+// (parallel upgrade) answers IdUnknown. A TransmitVendorOamPdu gets the ONU's answer: a
+// vendor-extended set is kept per ONU, object context and attribute, a vendor-extended get
+// answers with what was kept (or the attribute's empty value); other OAM PDUs get no ONU answer
+// (NoOnuResponse). After ResetOlt it forgets what it was told and sends OltReady and the link
+// registrations again.
 // Usage: mono OltStandIn.exe [port] [--settings FILE]
 using System;
 using System.Collections.Generic;

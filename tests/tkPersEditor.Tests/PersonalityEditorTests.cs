@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using PersonalityEditor;
 using PersonalityEditor.ProfileDiff;
+using Utilities;
 using Xunit;
 
 namespace tkPersEditor.Tests
@@ -113,6 +114,22 @@ namespace tkPersEditor.Tests
                 Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-download", "-serial", "COM9", down, downTkp }));
                 Assert.Equal(File.ReadAllBytes(tkf), File.ReadAllBytes(down));
             }
+        }
+
+        [Fact]
+        public void HostUploadThenHostReadThroughTheOlt()
+        {
+            string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "host.tkp", TestFiles.DefaultProfile());
+            PersTree sent = PersTree.FromXml(tkp), read = PersTree.FromXml(tkp);
+            Field(sent, "cfg.speed").Value = new ulong[] { 0x77 };
+            MacAddress onu = MacAddress.Parse("02:00:00:00:20:00");
+
+            using (var olt = new StandInOlt())
+            {
+                Assert.Null(new EthernetOperations(olt.Comm, sent, onu).SendPersonality());
+                Assert.Equal(ValidationResultSeverity.Success, new EthernetOperations(olt.Comm, read, onu).LoadPersonality(r => false).Severity);
+            }
+            Assert.Equal(new ulong[] { 0x77 }, Field(read, "cfg.speed").Value);
         }
     }
 }
