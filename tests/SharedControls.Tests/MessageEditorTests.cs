@@ -71,6 +71,34 @@ namespace SharedControls.Tests
         }
 
         [Fact]
+        public void ResponseShowsEachHeaderRowAndTakesOneFieldEditAfterAnother()
+        {
+            using (var form = new Form())
+            {
+                var editor = new MessageEditorWithBytes { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.MessageManagement = Management;
+                editor.SetMessageBytes(MessagePacker.PackResponse(new GetPortResponse(), 6, ReturnCodes.Ok, null), false);
+                editor.Repopulate();
+
+                PropertyGrid grid = ControlsTests.AllControls(editor).OfType<PropertyGrid>().First();
+                TypeIntoGrid(grid, "Port Number", "3");
+                TypeIntoGrid(grid, "Duplex", "True");
+                Assert.Equal(3, ((GetPortResponse)editor.Message).Port.PortNumber);
+                Assert.True(((GetPortResponse)editor.Message).Duplex);
+
+                // After the edits the grid still shows the header rows, each under its own name.
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                var rows = Descendants(root).ToDictionary(i => i.Label, i => i.Value);
+                Assert.Equal((ushort)6, rows["Correlation Tag"]);
+                Assert.Equal(ReturnCodes.Ok, rows["Return Code"]);
+            }
+        }
+
+        [Fact]
         public void ParseMenuListsTheHeaderAndFieldsOfPackedBytes()
         {
             byte[] bytes = MessagePacker.PackRequest(new SetOltRegisterRequest(0x10, 0x20), 9);

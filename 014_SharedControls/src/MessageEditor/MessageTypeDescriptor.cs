@@ -107,20 +107,15 @@ namespace SharedControls.MessageEditor
 
         public object GetPropertyOwner(PropertyDescriptor pd)
 	    {
-            // Header descriptors must be handed the MessageHeader and field descriptors the
-            // message part; the grid passes this owner as the component to GetValue and SetValue.
-            if (pd is MessageHeaderPropertyDescriptorBase)
-            {
-                return Info.MessageHeader;
-            }
-            return info.MessagePart;
+            // Mono's grid writes the owner returned here over its selected object, so the owner is
+            // this type descriptor; header and field descriptors turn it into the header or the part.
+            return this;
 	    }
         #endregion
 
         /// <summary>
-        /// Mono's property grid asks GetPropertyOwner only once, with the first descriptor (a header
-        /// one), and hands that owner to every top-level descriptor; this gives a field descriptor
-        /// the owner .NET would pass, the message part.
+        /// The grid hands every top-level descriptor the owner GetPropertyOwner returns, this type
+        /// descriptor; this gives a field descriptor the message part.
         /// </summary>
         internal static object GetFieldOwner(object component, MessageEditorInfo info)
         {
@@ -153,11 +148,10 @@ namespace SharedControls.MessageEditor
                 get { return typeof(MessageHeader); }
             }
             /// <summary>
-            /// Every header descriptor shares the name "HeaderAttr"; the grid tells them apart only
-            /// by DisplayName.
+            /// Each header descriptor is named after its field, as Mono's grid looks rows up by name.
             /// </summary>
-            public MessageHeaderPropertyDescriptorBase()
-                : base("HeaderAttr", new Attribute[]{})
+            public MessageHeaderPropertyDescriptorBase(string name)
+                : base(name, new Attribute[]{})
             {
 
             }
@@ -206,14 +200,16 @@ namespace SharedControls.MessageEditor
                 set;
             }
 
-            public MessageHeaderPropertyDescriptor()
+            public MessageHeaderPropertyDescriptor(MessageEditorInfo info, string name) : base(name)
             {
+                this.info = info;
                 ForceReadOnly = null;
             }
 
             public override object GetValue(object component)
             {
-                return ValueGetter((MessageHeader)component);
+                // The grid hands the owner GetPropertyOwner returns, not the header; fall back to it.
+                return ValueGetter(component as MessageHeader ?? info.MessageHeader);
             }
 
             public override bool IsReadOnly
@@ -235,8 +231,10 @@ namespace SharedControls.MessageEditor
             {
                 // Calling this on a descriptor with no setter throws a NullReferenceException;
                 // IsReadOnly keeps the grid from doing that.
-                ValueSetter((MessageHeader)component, (T)value);
+                ValueSetter(component as MessageHeader ?? info.MessageHeader, (T)value);
             }
+
+            MessageEditorInfo info;
         }
 
         #endregion
@@ -260,7 +258,7 @@ namespace SharedControls.MessageEditor
             // grid's row set follows the header's state.
             if(Info.MessageHeader.HasMessageID)
             {
-                ret.Add(new MessageHeaderPropertyDescriptor<ushort>() 
+                ret.Add(new MessageHeaderPropertyDescriptor<ushort>(info, "MessageID") 
                 { 
                     FieldName = "Message ID",
                     FieldDescription = "Type: U16" + Environment.NewLine + "Message header type identifier", 
@@ -271,7 +269,7 @@ namespace SharedControls.MessageEditor
             if (Info.MessageHeader.HasCorrelationTag)
             {
                 ret.Add(
-                    new MessageHeaderPropertyDescriptor<ushort>()
+                    new MessageHeaderPropertyDescriptor<ushort>(info, "CorrelationTag")
                     {
                         FieldName = "Correlation Tag", 
                         FieldDescription = "Type: U16" + Environment.NewLine + "Message header correlation tag", 
@@ -283,7 +281,7 @@ namespace SharedControls.MessageEditor
 
             if(Info.MessageHeader.HasMessageLength)
             {
-                ret.Add(new MessageHeaderPropertyDescriptor<ushort>()
+                ret.Add(new MessageHeaderPropertyDescriptor<ushort>(info, "MessageLength")
                     {
                         FieldName = "Message Length",
                         FieldDescription = "Type: U16" + Environment.NewLine + "Length of the message following this field",
@@ -294,7 +292,7 @@ namespace SharedControls.MessageEditor
             if(Info.MessageHeader.HasReturnCode)
             {
                 ret.Add(
-                    new MessageHeaderPropertyDescriptor<ReturnCodes>()
+                    new MessageHeaderPropertyDescriptor<ReturnCodes>(info, "ReturnCode")
                     {
                         FieldName = "Return Code",
                         FieldDescription = "Type: U16" + Environment.NewLine + "OLT return code for message response",
@@ -307,7 +305,7 @@ namespace SharedControls.MessageEditor
             if (Info.MessageHeader.HasSequenceNumber)
             {
                 ret.Add(
-                    new MessageHeaderPropertyDescriptor<ushort>()
+                    new MessageHeaderPropertyDescriptor<ushort>(info, "SequenceNumber")
                     {
                         FieldName = "Sequence Number",
                         FieldDescription = "Type: U16" + Environment.NewLine + "Message response sequence number",
