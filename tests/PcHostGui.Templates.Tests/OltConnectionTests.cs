@@ -85,7 +85,7 @@ namespace PcHostGui.Templates.Tests
         }
 
         [Fact]
-        public void OnuTemplateReadsItsSettingsOverOam()
+        public void OnuTemplateWritesAndReadsItsSettingsOverOam()
         {
             using (var standIn = new StandInOlt())
             {
@@ -93,12 +93,17 @@ namespace PcHostGui.Templates.Tests
                 var onu = new OnuTemplate(olt);
                 onu.SetMac(new MacAddress("020000002000"));
                 OnuIpnCrossConnectTemplate cross = onu.IpnCrossConnect;
-                cross.SetSingleUserConnection(1, 2);
 
-                // Nothing was set on the ONU: every port map reads back empty.
+                // Nothing was set on the ONU yet: every port map reads back empty.
                 Assert.True(cross.Revert());
                 Assert.Equal(4, cross.UserEpons.Count);
                 Assert.Null(cross.GetSingleUserConnection(1));
+
+                cross.SetSingleUserConnection(1, 2);
+                Assert.True(cross.Apply());
+                cross.SetSingleUserConnection(1, null);
+                Assert.True(cross.Revert());
+                Assert.Equal((byte?)2, cross.GetSingleUserConnection(1));
                 Assert.Null(cross.GetSingleManagementConnection());
             }
         }

@@ -35,7 +35,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // below refuses to change it afterward.
             vars = new BoundedList<BeltaraVarContainerBase>();
 
-            Op = BeltaraOpCode.SetRequest;
+            base.Op = BeltaraOpCode.SetRequest;
         }
 
         /// <summary>
