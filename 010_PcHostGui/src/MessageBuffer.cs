@@ -60,7 +60,7 @@ namespace PcHostGui
                     if (pos >= fields.Length)
                         continue;
 
-                    string hex = string.Concat(fields, pos, fields.Length - pos);
+                    string hex = string.Join("", fields, pos, fields.Length - pos);
                     char type = 'T';
                     if ("TRA".IndexOf(char.ToUpperInvariant(hex[0])) >= 0)
                     {

@@ -125,6 +125,28 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void AMessageBufferSavedOpensAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "h010-buffer-" + Guid.NewGuid() + ".plb");
+            try
+            {
+                var saved = new MessageBuffer();
+                saved.Entries.Add(new MessageBufferEntry(MessagePacker.PackRequest(new GetOltInformationRequest(), 7)) { Response = MessagePacker.PackResponse(new GetOltInformationResponse(), 7, ReturnCodes.Ok, null) });
+                saved.SavePlb(file);
+
+                var opened = new MessageBuffer();
+                opened.LoadPlb(file);
+
+                Assert.Equal(saved.Entries[0].Request, opened.Entries.Single().Request);
+                Assert.Equal(saved.Entries[0].Response, opened.Entries[0].Response);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ADeviceProfileExportedThenImportedRestoresTheSettings()
         {
             Program.Init();
