@@ -1136,8 +1136,7 @@ namespace PcHostGui
 
         /// <summary>
         /// Returns null when session A or a listed session B is not among the given sessions.
-        /// Malformed XML throws, and any group built so far is disposed first. Saved per-session
-        /// transceiver and registration state is not read back here.
+        /// Malformed XML throws, and any group built so far is disposed first.
         /// </summary>
         public static ProtectionSwitchingGroup ReadFromXmlElement(
             IEnumerable<Session> sessions, XmlElement element)
@@ -1169,6 +1168,9 @@ namespace PcHostGui
                 }
 
                 ret = new ProtectionSwitchingGroup(type, sessionA, sessionB);
+                ret.sessionA.ReadFromXmlElement(sessionAElement);
+                if (sessionBElement != null)
+                    ret.sessionB.ReadFromXmlElement(sessionBElement);
                 ret.StaticRegOptions = (StaticRegistrationProtectionOptions)
                     Enum.Parse(typeof(StaticRegistrationProtectionOptions),
                         element.GetAttribute("StaticRegOptions"));

@@ -104,6 +104,7 @@ namespace PcHostGui.Tests
                 {
                     var group = new ProtectionSwitchingGroup(ProtectionSwitchingType.TypeA, session, null);
                     group.HoldoverInterval = TimeSpan.FromSeconds(5);
+                    group.SetSessionAStaticLinkRegistration();
                     ProtectionSwitchingControl.AddProtectionSwitchingGroup(group);
                     ProtectionSwitchingControl.SaveToFile();
 
@@ -115,6 +116,20 @@ namespace PcHostGui.Tests
                     Assert.Same(session, loaded.SessionA);
                     Assert.Equal(ProtectionSwitchingType.TypeA, loaded.Type);
                     Assert.Equal(TimeSpan.FromSeconds(5), loaded.HoldoverInterval);
+                    Assert.True(loaded.IsSessionAStaticLinkRegistrationSet);
+
+                    // A Loss-Of-Signal alarm on EPON port 0, as the OLT sends it, switches that PON.
+                    int switched = -1;
+                    loaded.Switched += (s, e) => switched = e.PonIndex;
+                    var eponPort = session.Olt.Ports.First(p => p.PortType == Ixnedex.Utils.Internal.PortType.Epon && p.PortNum == 0);
+                    var alarm = new ReportAlarmMessage
+                    {
+                        Entity = eponPort.Label.ToTaggedLabel(session.Olt.Context),
+                        Alarm = new Ixnedex.Host.Messages.Tip.Structures.AlarmInfoNonStat(true, 1)
+                            { AlarmId = Ixnedex.Host.Messages.Tip.Structures.Alarm.NoReportsOnEponPort }
+                    };
+                    session.Connection.SpoofMessage(MessagePacker.PackResponse(alarm, 0, ReturnCodes.Ok, null));
+                    Assert.True(StandInOlt.PumpUntil(() => switched == 0, 10));
                     ProtectionSwitchingControl.DeleteProtectionSwitchingGroup(loaded);
                 }
                 finally
