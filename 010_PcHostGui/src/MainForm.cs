@@ -858,7 +858,7 @@ namespace PcHostGui
             console.AppendText(line + Environment.NewLine);
             int capacity = Settings.Current.BufferCapacity;
             if (capacity > 0 && console.Lines.Length > capacity)
-                console.Lines = console.Lines.Skip(console.Lines.Length - capacity).ToArray();
+                console.Text = console.Text.Substring(console.GetFirstCharIndexFromLine(console.Lines.Length - capacity));
         }
 
         private void GuiDebug_LineWritten(object sender, LogEventArgs e)

@@ -90,6 +90,21 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void TheConsoleKeepsItsLastLinesWhole()
+        {
+            Program.Init();
+            Settings.Current.ShowTimestamps = false;
+            Settings.Current.BufferCapacity = 3;
+            using (var form = new MainForm())
+            {
+                foreach (string line in new[] { "one", "two", "three", "four" })
+                    form.Log(line);
+
+                Assert.Equal(new[] { "three", "four", "" }, form.ConsoleText.Split('\n').Select(l => l.TrimEnd('\r')));
+            }
+        }
+
+        [Fact]
         public void ResetOltForgetsTheNetworkAndFindsItAgain()
         {
             using (new StandInOlt())
