@@ -275,6 +275,7 @@ namespace PcHostGui
                     panel.FinishConstruction();
                     panel.Dock = DockStyle.Fill;
                     panels[page] = panel;
+                    ListenToChanges(panel);
                     return panel;
                 }
             }
@@ -300,6 +301,33 @@ namespace PcHostGui
                 }
             }
             return new PropertyGrid { SelectedObject = setting, Dock = DockStyle.Fill, ToolbarVisible = false };
+        }
+
+        /// <summary>
+        /// Until the window closes, a setting of the device that signals a change (after a Revert
+        /// or Apply) refreshes the panel's widgets, on the GUI thread, when the panel listens to it.
+        /// </summary>
+        private void ListenToChanges(TemplatedControl panel)
+        {
+            EventHandler changed = (s, e) => BeginInvoke(new MethodInvoker(() =>
+            {
+                if (panel.ShouldListenToChanges((DeviceTemplate)s))
+                    panel.RevertWidgets();
+            }));
+            List<DeviceTemplate> settings = GetSettingTree(Device).ToList();
+            settings.ForEach(t => t.ChangeSignaled += changed);
+            FormClosed += (s, e) => settings.ForEach(t => t.ChangeSignaled -= changed);
+        }
+
+        /// <summary>
+        /// The device and its settings, its ports' settings included (not other devices').
+        /// </summary>
+        private static IEnumerable<DeviceTemplate> GetSettingTree(DeviceTemplate device)
+        {
+            yield return device;
+            foreach (DeviceTemplate child in device.Children.OfType<DeviceTemplate>().Where(c => !(c is FirstClassDeviceTemplate)))
+                foreach (DeviceTemplate setting in GetSettingTree(child))
+                    yield return setting;
         }
 
         private void Panel_ActionDesired(object sender, ActionDesiredEventArgs e)

@@ -90,6 +90,27 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void APanelShowsWhatRevertReadsFromTheOlt()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                Settings.Current.ShowLegacyFeatures = true;
+                OltTemplate olt = form.Sessions[0].Olt;
+                olt.LegacyL3Config.MaxLearnedIps = 55;
+                Assert.True(olt.LegacyL3Config.Apply());
+                DeviceForm device = form.OpenDevice(form.Sessions[0], olt);
+                device.SelectSetting(olt.LegacyL3Config);
+                var spinner = (SharedControls.SpinnerWithUnits)device.ActivePanel.Controls.Find("SpinnerMaxIps", true).Single();
+
+                spinner.Value = 3;
+                device.Revert();
+
+                Assert.True(StandInOlt.PumpUntil(() => spinner.Value == 55, 5));
+            }
+        }
+
+        [Fact]
         public void TheConsoleKeepsItsLastLinesWhole()
         {
             Program.Init();

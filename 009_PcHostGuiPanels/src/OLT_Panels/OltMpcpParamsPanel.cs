@@ -431,9 +431,11 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             base.UserViewStarted();
             // Drops unapplied edits left from an earlier view so the panel opens on the template's
-            // stored values.
+            // stored values; a template already read is shown as it is.
             if ((this.template != null) && this.template.Dirty)
                 this.template.Revert();
+            else
+                this.RevertWidgets();
         }
 
         private void UpdateGateList()
