@@ -582,6 +582,7 @@ namespace PcHostGui
             mnuTools.DropDownItems.Add("&Settings...", null, (s, e) => ShowSettings());
             mnuTools.DropDownItems.Add("&Message Buffer...", null, (s, e) => WithStateManager(sm => ShowMessageBuffer(sm.Olt)));
             mnuTools.DropDownItems.Add("&Custom Statistics...", null, (s, e) => ShowCustomStats());
+            mnuTools.DropDownItems.Add("&Firmware Upgrade...", null, (s, e) => ShowFirmwareUpgrade());
             mnuTools.DropDownItems.Add(new ToolStripSeparator());
             mnuTools.DropDownItems.Add("Clear &Console", null, (s, e) => console.Clear());
 
@@ -688,6 +689,21 @@ namespace PcHostGui
             form.MdiParent = this;
             form.Show();
             return form;
+        }
+
+        /// <summary>
+        /// The firmware upgrade of the connected OLTs and their ONUs; its refresh reads the network again.
+        /// </summary>
+        public SharedControls.FirmwareUpgrade.FirmwareUpgradeControl ShowFirmwareUpgrade()
+        {
+            var upgrade = new SharedControls.FirmwareUpgrade.FirmwareUpgradeControl { Dock = DockStyle.Fill };
+            upgrade.FirmwareFileGetter = new SharedControls.FirmwareUpgrade.IxnedexFirmwareFileGetter();
+            upgrade.NetworkMap = PcHostGuiCommon.GetNetworkMap(sessions.Where(s => s.Connected));
+            upgrade.RefreshNetworkRequested += (s, e) => upgrade.NetworkMap = PcHostGuiCommon.GetNetworkMap(sessions.Where(c => c.Connected));
+            var form = new Form { Text = "Firmware Upgrade", Size = new Size(800, 500), MdiParent = this };
+            form.Controls.Add(upgrade);
+            form.Show();
+            return upgrade;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
