@@ -130,6 +130,7 @@ namespace PcHostGui.Tests
                 {
                     var group = new ProtectionSwitchingGroup(ProtectionSwitchingType.TypeA, session, null);
                     group.HoldoverInterval = TimeSpan.FromSeconds(5);
+                    group.SetSessionAStaticLinkRegistration();
                     ProtectionSwitchingControl.AddProtectionSwitchingGroup(group);
                     ProtectionSwitchingControl.SaveToFile();
 
@@ -141,12 +142,48 @@ namespace PcHostGui.Tests
                     Assert.Same(session, loaded.SessionA);
                     Assert.Equal(ProtectionSwitchingType.TypeA, loaded.Type);
                     Assert.Equal(TimeSpan.FromSeconds(5), loaded.HoldoverInterval);
+                    Assert.True(loaded.IsSessionAStaticLinkRegistrationSet);
+
+                    // A Loss-Of-Signal alarm on EPON port 0, as the OLT sends it, switches that PON.
+                    int switched = -1;
+                    loaded.Switched += (s, e) => switched = e.PonIndex;
+                    var eponPort = session.Olt.Ports.First(p => p.PortType == Ixnedex.Utils.Internal.PortType.Epon && p.PortNum == 0);
+                    var alarm = new ReportAlarmMessage
+                    {
+                        Entity = eponPort.Label.ToTaggedLabel(session.Olt.Context),
+                        Alarm = new Ixnedex.Host.Messages.Tip.Structures.AlarmInfoNonStat(true, 1)
+                            { AlarmId = Ixnedex.Host.Messages.Tip.Structures.Alarm.NoReportsOnEponPort }
+                    };
+                    session.Connection.SpoofMessage(MessagePacker.PackResponse(alarm, 0, ReturnCodes.Ok, null));
+                    Assert.True(StandInOlt.PumpUntil(() => switched == 0, 10));
                     ProtectionSwitchingControl.DeleteProtectionSwitchingGroup(loaded);
                 }
                 finally
                 {
                     session.Disconnect();
                 }
+            }
+        }
+
+        [Fact]
+        public void AMessageBufferSavedOpensAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "h010-buffer-" + Guid.NewGuid() + ".plb");
+            try
+            {
+                var saved = new MessageBuffer();
+                saved.Entries.Add(new MessageBufferEntry(MessagePacker.PackRequest(new GetOltInformationRequest(), 7)) { Response = MessagePacker.PackResponse(new GetOltInformationResponse(), 7, ReturnCodes.Ok, null) });
+                saved.SavePlb(file);
+
+                var opened = new MessageBuffer();
+                opened.LoadPlb(file);
+
+                Assert.Equal(saved.Entries[0].Request, opened.Entries.Single().Request);
+                Assert.Equal(saved.Entries[0].Response, opened.Entries[0].Response);
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 
