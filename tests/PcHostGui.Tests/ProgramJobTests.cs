@@ -144,17 +144,10 @@ namespace PcHostGui.Tests
                     Assert.Equal(TimeSpan.FromSeconds(5), loaded.HoldoverInterval);
                     Assert.True(loaded.IsSessionAStaticLinkRegistrationSet);
 
-                    // A Loss-Of-Signal alarm on EPON port 0, as the OLT sends it, switches that PON.
+                    // A Loss-Of-Signal alarm (no reports on the EPON port) from the OLT switches that PON.
                     int switched = -1;
                     loaded.Switched += (s, e) => switched = e.PonIndex;
-                    var eponPort = session.Olt.Ports.First(p => p.PortType == Ixnedex.Utils.Internal.PortType.Epon && p.PortNum == 0);
-                    var alarm = new ReportAlarmMessage
-                    {
-                        Entity = eponPort.Label.ToTaggedLabel(session.Olt.Context),
-                        Alarm = new Ixnedex.Host.Messages.Tip.Structures.AlarmInfoNonStat(true, 1)
-                            { AlarmId = Ixnedex.Host.Messages.Tip.Structures.Alarm.NoReportsOnEponPort }
-                    };
-                    session.Connection.SpoofMessage(MessagePacker.PackResponse(alarm, 0, ReturnCodes.Ok, null));
+                    standIn.Command("alarm NoReportsOnEponPort 0 set");
                     Assert.True(StandInOlt.PumpUntil(() => switched == 0, 10));
                     ProtectionSwitchingControl.DeleteProtectionSwitchingGroup(loaded);
                 }
