@@ -31,6 +31,12 @@ namespace OpticalMonitoringChartPlugin.Tests
 
         private static int Count(StandInOlt olt, string message)
         {
+            // The stand-in's lines reach the test a moment after its answers: let them settle.
+            for (int i = 0, seen = -1; i < 25 && seen != olt.Lines.Count; i++)
+            {
+                seen = olt.Lines.Count;
+                System.Threading.Thread.Sleep(200);
+            }
             return olt.Lines.Count(l => l.StartsWith("<- " + message + " "));
         }
 
@@ -129,7 +135,8 @@ namespace OpticalMonitoringChartPlugin.Tests
                 network.Repopulate(olt.Comm, true);
 
                 network.Olt.GetAllOnus().First().SendLaserOff(olt.Comm, TimeSpan.FromSeconds(30));
-                Assert.Single(olt.Lines, l => l.StartsWith("<- ShutdownOnuLaser ") && l.EndsWith(": Ok"));
+                Assert.Equal(1, Count(olt, "ShutdownOnuLaser"));
+                Assert.EndsWith(": Ok", olt.Lines.Single(l => l.StartsWith("<- ShutdownOnuLaser ")));
             }
         }
 
