@@ -105,11 +105,6 @@ namespace PcHostGui
             get { return activePanel; }
         }
 
-        public TabControl Tabs
-        {
-            get { return tabs; }
-        }
-
         /// <summary>
         /// Selects the tab of the setting (creating its panel).
         /// </summary>

@@ -119,19 +119,6 @@ namespace PcHostGui
             get { return console.Text; }
         }
 
-        /// <summary>
-        /// True while connections started by the window are still connecting.
-        /// </summary>
-        public bool Connecting
-        {
-            get { return Volatile.Read(ref connectsPending) > 0; }
-        }
-
-        /// <summary>
-        /// Raised on the GUI thread when all connecting started by ConnectAll has finished.
-        /// </summary>
-        public event EventHandler ConnectsFinished;
-
         #endregion
 
         protected override void OnShown(EventArgs e)
@@ -223,8 +210,6 @@ namespace PcHostGui
             ProtectionSwitchingControl.LoadFromFile(sessions.Where(s => s.Connected).ToList());
             NotifyPluginsOfConnections();
             RebuildConnectionsMenu();
-            if (ConnectsFinished != null)
-                ConnectsFinished(this, EventArgs.Empty);
         }
 
         /// <summary>

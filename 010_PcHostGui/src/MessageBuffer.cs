@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using Utilities;
 
 namespace PcHostGui
 {
@@ -67,7 +68,7 @@ namespace PcHostGui
                         type = char.ToUpperInvariant(hex[0]);
                         hex = hex.Substring(1);
                     }
-                    byte[] bytes = FromHex(hex);
+                    byte[] bytes = util.StringToByteArray(hex);
 
                     if (type == 'T')
                         entries.Add(new MessageBufferEntry(bytes));
@@ -101,14 +102,6 @@ namespace PcHostGui
         {
             int hash = line.IndexOf('#');
             return hash < 0 ? line : line.Substring(0, hash);
-        }
-
-        private static byte[] FromHex(string hex)
-        {
-            byte[] bytes = new byte[hex.Length / 2];
-            for (int i = 0; i < bytes.Length; i++)
-                bytes[i] = byte.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber);
-            return bytes;
         }
 
         private static string ToHex(byte[] bytes)

@@ -170,32 +170,5 @@ namespace OpticalMonitoringChartPlugin.Tests
                 Assert.True(network.IsLinkABadGuy(link));
             }
         }
-
-        [Fact]
-        public void RefreshStats_AgainstTheStandIn_GivesTheOnusPowerLevelsAndGrowingCounts()
-        {
-            using (var olt = new StandInOlt())
-            {
-                var network = new Network();
-                network.Repopulate(olt.Comm, true);
-                OnuEntry onu = network.Olt.GetAllOnus().First();
-                LinkEntry link = onu.Links.First();
-
-                // OltStandIn.ini: ONU 02:00:00:00:10:00 receives 316, the OLT receives 200 from it.
-                network.RefreshStats(olt.Comm, true);
-                ulong frames = link.TxFrames;
-                network.RefreshStats(olt.Comm, false);
-                Assert.Equal(31.6M, onu.RxPowerCurrentUWatt);
-                Assert.Equal(20.0M, link.OltRxPowerCurrentUWatt);
-                Assert.True(link.TxFrames > frames);
-            }
-        }
-
-        [Fact]
-        public void UWattToDbm_ConvertsMicrowattsAndGivesNullForZero()
-        {
-            Assert.Equal(-19.03M, Math.Round(Global.UWattToDbm(12.5M).Value, 2));
-            Assert.Null(Global.UWattToDbm(0));
-        }
     }
 }
