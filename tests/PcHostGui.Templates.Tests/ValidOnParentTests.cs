@@ -17,11 +17,8 @@ namespace PcHostGui.Templates.Tests
             olt.Info.ProductCode = 0x3721;
             Assert.False(olt.QueueStats.ValidOnParent());
             Assert.True(olt.Info.ValidOnParent());
-        }
 
-        [Fact]
-        public void TemplateWithoutParentCountsAsValid()
-        {
+            // Without a parent a template counts as valid.
             Assert.True(new OltQueueStatsTemplate().ValidOnParent());
         }
     }

@@ -40,11 +40,6 @@ namespace PcHostGui.Panels.Dest_Panels
 
 		public event EventHandler ValueChanged;
 
-		/// <summary>
-		/// The OLT the paths belong to (null when none is shown).
-		/// </summary>
-		public OltTemplate Olt { get; private set; }
-
 		public DestPathEditor()
 		{
 			listPaths.Dock = DockStyle.Fill;
@@ -71,7 +66,6 @@ namespace PcHostGui.Panels.Dest_Panels
 		/// </summary>
 		public void SetPaths(OltTemplate olt, IEnumerable<DestParamsTemplate.DestPath> paramsPaths, IEnumerable<DestRulesTemplate.Path> rulesPaths)
 		{
-			Olt = olt;
 			paths.Clear();
 			paths.AddRange(paramsPaths.Zip(rulesPaths, (p, r) => new PathPair { ParamsPath = p, RulesPath = r }));
 			RefreshList();
