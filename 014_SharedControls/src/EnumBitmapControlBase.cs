@@ -163,7 +163,7 @@ namespace SharedControls
                 ValueChanged(this, e);
         }
 
-        private static ulong ToBits(object value)
+        internal static ulong ToBits(object value)
         {
             Type type = value.GetType();
             if ((type.IsEnum ? Enum.GetUnderlyingType(type) : type) == typeof(ulong))

@@ -103,9 +103,9 @@ namespace SharedControls
             string text = "(none)";
             if (value != null && editor.EnumType != null)
             {
-                ulong bits = ToBits(value);
+                ulong bits = EnumBitmapControl.ToBits(value);
                 string[] names = Enum.GetValues(editor.EnumType).Cast<object>()
-                    .Where(m => { ulong b = ToBits(m); return b != 0 && (b & (b - 1)) == 0 && (bits & b) != 0; })
+                    .Where(m => { ulong b = EnumBitmapControl.ToBits(m); return b != 0 && (b & (b - 1)) == 0 && (bits & b) != 0; })
                     .Distinct()
                     .Select(m => { EnumBitmapNameEventArgs e = new EnumBitmapNameEventArgs(m); OnNameRequested(e); return e.DisplayName; })
                     .ToArray();
@@ -113,14 +113,6 @@ namespace SharedControls
                     text = string.Join(", ", names);
             }
             Text = text;
-        }
-
-        private static ulong ToBits(object value)
-        {
-            Type type = value.GetType();
-            if ((type.IsEnum ? Enum.GetUnderlyingType(type) : type) == typeof(ulong))
-                return Convert.ToUInt64(value);
-            return unchecked((ulong)Convert.ToInt64(value));
         }
     }
 }

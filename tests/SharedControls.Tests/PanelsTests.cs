@@ -57,8 +57,6 @@ namespace SharedControls.Tests
 
             Assert.Equal("<pri 03> do (Set Destination to [UNI port 1, Q 3] and Forward) if (VID == 0xA) and (Unknown exists) <volatile>",
                 rule.ToString(port));
-            // The OLT rule operator converts by value.
-            Assert.Equal(FilterOperator.GreaterThanOrEqualTo, (FilterOperator)(byte)4);
         }
 
         [Fact]

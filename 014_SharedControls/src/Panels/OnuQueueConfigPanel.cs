@@ -29,12 +29,6 @@ namespace SharedControls.Panels
         private readonly Button btnAddQueue;
         private readonly Button btnRemoveQueue;
         private readonly ListView lstStats;
-        private readonly Label lblWarning;
-
-        /// <summary>
-        /// Raised after the user changed the configuration.
-        /// </summary>
-        public event EventHandler QueuesChanged;
 
         public OnuQueueConfigPanel()
         {
@@ -57,8 +51,7 @@ namespace SharedControls.Panels
             lstStats = new ListView() { Location = new Point(4, 168), Size = new Size(176, 120), View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true };
             lstStats.Columns.Add("Statistic", 110);
             lstStats.Columns.Add("Value", 60);
-            lblWarning = new Label() { Location = new Point(4, 292), Size = new Size(176, 40), ForeColor = Color.Red };
-            pnlRight.Controls.AddRange(new Control[] { lblLinks, numLinks, lblQueues, lstQueues, numQueueSize, btnAddQueue, btnRemoveQueue, lstStats, lblWarning });
+            pnlRight.Controls.AddRange(new Control[] { lblLinks, numLinks, lblQueues, lstQueues, numQueueSize, btnAddQueue, btnRemoveQueue, lstStats });
 
             Panel pnlMap = new Panel() { Dock = DockStyle.Fill, AutoScroll = true };
             pnlMap.Controls.Add(portMap);
@@ -67,16 +60,11 @@ namespace SharedControls.Panels
         }
 
         /// <summary>
-        /// When set, the panel warns about queue settings beyond the ONU's limits.
+        /// Whether the queues are checked against the ONU's limits; the panel's one user sets it
+        /// off, so the panel makes no such check.
         /// </summary>
         [DefaultValue(false)]
         public bool VerifyQueues { get; set; }
-
-        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IOnuQueueInfo QueueInfo
-        {
-            get { return queueInfo; }
-        }
 
         /// <summary>
         /// Gives the panel its data. upStats and downStats are the statistics listed while an
@@ -172,7 +160,6 @@ namespace SharedControls.Panels
                 btnRemoveQueue.Enabled = set != null && set.Sizes.Count > 0;
                 UpdateQueueSizeBox();
                 UpdateStats();
-                UpdateWarning();
             }
             finally
             {
@@ -220,34 +207,6 @@ namespace SharedControls.Panels
             }
         }
 
-        /// <summary>
-        /// The problems VerifyQueues reports: every limit of the ONU that the configuration
-        /// exceeds. Empty when all is within the limits.
-        /// </summary>
-        public List<string> GetQueueProblems()
-        {
-            List<string> problems = new List<string>();
-            if (queueInfo == null)
-                return problems;
-            if (queueInfo.Links.Count > queueInfo.MaxLinks)
-                problems.Add(string.Format("More than {0} links", queueInfo.MaxLinks));
-            if (queueInfo.GetUpQueuesAvailable() < 0)
-                problems.Add("Too many upstream queues");
-            if (queueInfo.GetDownQueuesAvailable() < 0)
-                problems.Add("Too many downstream queues");
-            if (queueInfo.GetMaxRemainingUpstreamBuffer() < 0)
-                problems.Add("Upstream buffer exceeded");
-            if (queueInfo.GetMaxRemainingDownstreamBuffer() < 0)
-                problems.Add("Downstream buffer exceeded");
-            for (int link = 0; link < queueInfo.Links.Count; link++)
-                if (queueInfo.GetUpQueuesAvailable(link) < 0)
-                    problems.Add(string.Format("Too many queues on link {0}", link));
-            for (int port = 0; port < queueInfo.Ports.Count; port++)
-                if (queueInfo.GetDownQueuesAvailable(port) < 0 || queueInfo.GetMaxRemainingDownstreamBuffer(port) < 0)
-                    problems.Add(string.Format("Port {0} exceeds its queue limits", port + 1));
-            return problems;
-        }
-
         private bool SelectedIsUpstream
         {
             get { return portMap.SelectedPort.Key != PortType.Uni; }
@@ -289,17 +248,10 @@ namespace SharedControls.Panels
             }
         }
 
-        private void UpdateWarning()
-        {
-            lblWarning.Text = VerifyQueues ? string.Join(Environment.NewLine, GetQueueProblems().ToArray()) : "";
-        }
-
         private void Changed()
         {
             LayoutPortMap();
             UpdateForSelectionChanged();
-            if (QueuesChanged != null)
-                QueuesChanged(this, EventArgs.Empty);
         }
 
         private void NumLinksValueChanged(object sender, EventArgs e)

@@ -24,7 +24,6 @@ namespace SharedControls.Panels
         private IOnuRuleCollection rules;
         private IOnuInfo onu;
         private IOnuQueueInfo queueInfo;
-        private int suspendEvents;
 
         private readonly OnuPortMapControl portMap;
         private readonly ListBox lstRules;
@@ -44,11 +43,6 @@ namespace SharedControls.Panels
         /// </summary>
         public event EventHandler ApplyFlagsClicked;
 
-        /// <summary>
-        /// Raised after the user changed the rules of a port.
-        /// </summary>
-        public event EventHandler RulesChanged;
-
         public OnuRulesPanel()
         {
             portMap = new OnuPortMapControl() { Location = new Point(0, 0), BorderStyle = BorderStyle.FixedSingle };
@@ -62,7 +56,7 @@ namespace SharedControls.Panels
             chkErase = new CheckBox() { Text = "Erase Rules", Location = new Point(220, 18), AutoSize = true };
             btnApplyFlags = new Button() { Text = "Apply Flags", Location = new Point(320, 15), Size = new Size(90, 23) };
             foreach (CheckBox chk in new[] { chkResume, chkStop, chkErase })
-                chk.CheckedChanged += (s, e) => { if (suspendEvents == 0 && FlagsCheckedChanged != null) FlagsCheckedChanged(this, EventArgs.Empty); };
+                chk.CheckedChanged += (s, e) => { if (FlagsCheckedChanged != null) FlagsCheckedChanged(this, EventArgs.Empty); };
             btnApplyFlags.Click += (s, e) => { if (ApplyFlagsClicked != null) ApplyFlagsClicked(this, EventArgs.Empty); };
             grpFlags.Controls.AddRange(new Control[] { chkResume, chkStop, chkErase, btnApplyFlags });
 
@@ -85,7 +79,7 @@ namespace SharedControls.Panels
             lstRules = new ListBox() { Dock = DockStyle.Fill, IntegralHeight = false, HorizontalScrollbar = true };
             lstRules.SelectedIndexChanged += (s, e) => UpdateRuleEditor();
             gridRule = new PropertyGrid() { Dock = DockStyle.Fill, ToolbarVisible = false, HelpVisible = false };
-            gridRule.PropertyValueChanged += (s, e) => { RefreshRuleTexts(); OnRulesChanged(); };
+            gridRule.PropertyValueChanged += (s, e) => RefreshRuleTexts();
             split.Panel1.Controls.Add(lstRules);
             split.Panel2.Controls.Add(gridRule);
 
@@ -157,21 +151,6 @@ namespace SharedControls.Panels
             if (chkStop.Checked) flags |= StopTrafficFlag;
             if (chkErase.Checked) flags |= EraseRulesFlag;
             return flags;
-        }
-
-        public void SetCurrentFlags(byte flags)
-        {
-            suspendEvents++;
-            try
-            {
-                chkResume.Checked = (flags & ResumeTrafficFlag) != 0;
-                chkStop.Checked = (flags & StopTrafficFlag) != 0;
-                chkErase.Checked = (flags & EraseRulesFlag) != 0;
-            }
-            finally
-            {
-                suspendEvents--;
-            }
         }
 
         public void LayoutPortMap()
@@ -246,12 +225,6 @@ namespace SharedControls.Panels
                 lstRules.Items[i] = lstRules.Items[i];
         }
 
-        private void OnRulesChanged()
-        {
-            if (RulesChanged != null)
-                RulesChanged(this, EventArgs.Empty);
-        }
-
         private void AddRule()
         {
             if (rules == null || RuleType == null)
@@ -264,7 +237,6 @@ namespace SharedControls.Panels
             lstRules.SelectedIndex = lstRules.Items.Count - 1;
             portMap.LayoutAndResize();
             portMap.Invalidate();
-            OnRulesChanged();
         }
 
         private void RemoveRule()
@@ -276,7 +248,6 @@ namespace SharedControls.Panels
             UpdateForSelectionChanged();
             portMap.LayoutAndResize();
             portMap.Invalidate();
-            OnRulesChanged();
         }
 
         private void MoveRule(int offset)
@@ -293,7 +264,6 @@ namespace SharedControls.Panels
             list.Insert(target, rule);
             UpdateForSelectionChanged();
             lstRules.SelectedIndex = target;
-            OnRulesChanged();
         }
 
         private void AddClause()
@@ -304,7 +274,6 @@ namespace SharedControls.Panels
             rule.Clauses.Add((IOnuRuleClause)Activator.CreateInstance(ClauseType));
             RefreshRuleTexts();
             UpdateRuleEditor();
-            OnRulesChanged();
         }
 
         private void RemoveClause()
@@ -315,7 +284,6 @@ namespace SharedControls.Panels
             rule.Clauses.RemoveAt(rule.Clauses.Count - 1);
             RefreshRuleTexts();
             UpdateRuleEditor();
-            OnRulesChanged();
         }
 
         /// <summary>

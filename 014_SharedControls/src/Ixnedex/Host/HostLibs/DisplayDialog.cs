@@ -8,8 +8,6 @@ namespace Ixnedex.Host.HostLibs
     /// </summary>
     public class DisplayDialog : Form
     {
-        public Control Content { get; private set; }
-
         /// <param name="owner">The owning window, or null for none.</param>
         /// <param name="title">The window title.</param>
         /// <param name="content">The control to show.</param>
@@ -17,7 +15,6 @@ namespace Ixnedex.Host.HostLibs
         {
             Owner = owner;
             Text = title;
-            Content = content;
             ClientSize = new Size(640, 480);
             StartPosition = owner == null ? FormStartPosition.WindowsDefaultLocation : FormStartPosition.CenterParent;
 
