@@ -308,12 +308,12 @@ namespace PersonalityEditor
 		{
 			Win32.POINT point = new Win32.POINT();
 			IntPtr p = new IntPtr((void*)(&point));
-			Win32.SendMessage(this.Handle, 1245, 0, p); // EM_GETSCROLLPOS
+			NativeFuncs.SendMessage(this.Handle, 1245, 0, p); // EM_GETSCROLLPOS
 			return point;
 		}
 		private unsafe void SetScrollPos(Win32.POINT point)
 		{
-			Win32.SendMessage(this.Handle, 1246, 0, new IntPtr((void*)(&point))); // EM_SETSCROLLPOS
+			NativeFuncs.SendMessage(this.Handle, 1246, 0, new IntPtr((void*)(&point))); // EM_SETSCROLLPOS
 		}
 		#endregion
 		#region Private Fields

@@ -29,13 +29,11 @@ namespace PlaybackEditor
         public ushort StartTag
         {
             get { return (ushort)numStart.Value; }
-            set { numStart.Value = value; }
         }
 
         public ushort Interval
         {
             get { return (ushort)numInterval.Value; }
-            set { numInterval.Value = value; }
         }
     }
 }

@@ -43,13 +43,11 @@ namespace PlaybackEditor
         public string Filename
         {
             get { return textFile.Text; }
-            set { textFile.Text = value; }
         }
 
         public MergeMode Mode
         {
             get { return (MergeMode)comboMode.SelectedItem; }
-            set { comboMode.SelectedItem = value; }
         }
 
         /// <summary>
@@ -58,7 +56,6 @@ namespace PlaybackEditor
         public decimal StartTime
         {
             get { return numOffset.Value; }
-            set { numOffset.Value = value; }
         }
 
         private void Browse_Click(object sender, EventArgs e)

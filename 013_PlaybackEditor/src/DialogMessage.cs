@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 
 using Ixnedex.Host.MessageFramework;
@@ -114,7 +112,7 @@ namespace PlaybackEditor
                 MessageTime = record.Time;
                 radioRequest.Checked = record.Sent;
                 radioReceived.Checked = !record.Sent;
-                textBytes.Text = ToHex(record.Bytes);
+                textBytes.Text = Utilities.util.WriteBytes(record.Bytes);
                 MessageHeader header = record.GetMessageHeader();
                 if (header != null)
                     comboMessage.SelectedItem = comboMessage.Items.Cast<MessageItem>().FirstOrDefault(m => m.Descriptor.MessageID == header.MessageID);
@@ -142,44 +140,6 @@ namespace PlaybackEditor
         }
 
         /// <summary>
-        /// Reads hex text: pairs of hex digits, white space and dashes between them are skipped.
-        /// </summary>
-        internal static byte[] ParseHex(string text)
-        {
-            StringBuilder digits = new StringBuilder();
-            foreach (char c in text)
-            {
-                if (char.IsWhiteSpace(c) || c == '-')
-                    continue;
-                if (!Uri.IsHexDigit(c))
-                    throw new FormatException("'" + c + "' is not a hex digit");
-                digits.Append(c);
-            }
-            if (digits.Length % 2 != 0)
-                throw new FormatException("The number of hex digits is odd");
-
-            byte[] bytes = new byte[digits.Length / 2];
-            for (int i = 0; i < bytes.Length; i++)
-                bytes[i] = byte.Parse(digits.ToString(i * 2, 2), NumberStyles.HexNumber);
-            return bytes;
-        }
-
-        /// <summary>
-        /// Hex pairs separated by spaces, 16 bytes a line.
-        /// </summary>
-        private static string ToHex(byte[] bytes)
-        {
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < bytes.Length; i++)
-            {
-                if (i > 0)
-                    sb.Append(i % 16 == 0 ? Environment.NewLine : " ");
-                sb.Append(bytes[i].ToString("X2"));
-            }
-            return sb.ToString();
-        }
-
-        /// <summary>
         /// Starts the message over from the picked message's default request (or response, with
         /// return code Ok), keeping the correlation tag already entered.
         /// </summary>
@@ -199,12 +159,12 @@ namespace PlaybackEditor
                 if (IsRequest)
                 {
                     IMessageRequest request = (IMessageRequest)Activator.CreateInstance(item.Descriptor.RequestType);
-                    textBytes.Text = ToHex(MessagePacker.PackRequest(request, corrTag));
+                    textBytes.Text = Utilities.util.WriteBytes(MessagePacker.PackRequest(request, corrTag));
                 }
                 else
                 {
                     IMessageResponse response = (IMessageResponse)Activator.CreateInstance(item.Descriptor.ResponseType);
-                    textBytes.Text = ToHex(MessagePacker.PackResponse(response, corrTag, ReturnCodes.Ok, null));
+                    textBytes.Text = Utilities.util.WriteBytes(MessagePacker.PackResponse(response, corrTag, ReturnCodes.Ok, null));
                 }
             }
             catch (Exception ex)
@@ -217,7 +177,7 @@ namespace PlaybackEditor
         {
             try
             {
-                return MessageHeader.Unpack(ParseHex(textBytes.Text), IsRequest);
+                return MessageHeader.Unpack(Utilities.util.StringToByteArray(textBytes.Text), IsRequest);
             }
             catch (FormatException)
             {
@@ -242,7 +202,7 @@ namespace PlaybackEditor
         {
             try
             {
-                messageBytes = ParseHex(textBytes.Text);
+                messageBytes = Utilities.util.StringToByteArray(textBytes.Text);
             }
             catch (FormatException ex)
             {

@@ -30,19 +30,16 @@ namespace PlaybackEditor
         public int NumTimes
         {
             get { return (int)numTimes.Value; }
-            set { numTimes.Value = value; }
         }
 
         public bool CompressGaps
         {
             get { return checkCompress.Checked; }
-            set { checkCompress.Checked = value; }
         }
 
         public bool PauseOnError
         {
             get { return checkPause.Checked; }
-            set { checkPause.Checked = value; }
         }
     }
 }

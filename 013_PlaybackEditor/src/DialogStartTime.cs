@@ -30,13 +30,11 @@ namespace PlaybackEditor
         public decimal StartTime
         {
             get { return numStart.Value; }
-            set { numStart.Value = value; }
         }
 
         public ApplyToSubset ApplyTo
         {
             get { return (ApplyToSubset)comboApplyTo.SelectedIndex; }
-            set { comboApplyTo.SelectedIndex = (int)value; }
         }
     }
 }

@@ -32,19 +32,16 @@ namespace PlaybackEditor
         public decimal StartTime
         {
             get { return numStart.Value; }
-            set { numStart.Value = value; }
         }
 
         public decimal Interval
         {
             get { return numInterval.Value; }
-            set { numInterval.Value = value; }
         }
 
         public ApplyToSubset ApplyTo
         {
             get { return (ApplyToSubset)comboApplyTo.SelectedIndex; }
-            set { comboApplyTo.SelectedIndex = (int)value; }
         }
     }
 }

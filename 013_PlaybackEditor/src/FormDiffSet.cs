@@ -19,7 +19,6 @@ namespace PlaybackEditor
         private static readonly Color RightOnlyColor = Color.Honeydew;
 
         private readonly MessageManagement msgMgmt;
-        private readonly MessageSetDiff diff;
         private readonly ListView listView;
         private readonly ColumnHeader leftColumn;
         private readonly ColumnHeader rightColumn;
@@ -28,7 +27,6 @@ namespace PlaybackEditor
         public FormDiffSet(MessageManagement msgMgmt, MessageSetDiff diff)
         {
             this.msgMgmt = msgMgmt;
-            this.diff = diff;
 
             Text = "Diff";
             ClientSize = new Size(760, 560);

@@ -70,7 +70,6 @@ namespace PlaybackEditor
         public OltCommunication OltComm { get; set; }
         public int TimesToRun { get; set; }
         public bool PauseOnError { get; set; }
-        public bool CompressGaps { get; private set; }
         /// <summary>
         /// The name of the list that was compiled (shown as the playback's title).
         /// </summary>
@@ -129,7 +128,6 @@ namespace PlaybackEditor
             if (isRunning)
                 throw new InvalidOperationException("The playback is running");
 
-            CompressGaps = compressGaps;
             Name = list.Name;
             steps.Clear();
             lock (sync)

@@ -38,22 +38,10 @@ namespace PlaybackEditor
             }
         }
 
-        public IMessageRecordList Left { get; private set; }
-        public IMessageRecordList Right { get; private set; }
         public List<Entry> Entries { get; private set; }
-
-        /// <summary>
-        /// True when every entry is Same.
-        /// </summary>
-        public bool IsSame
-        {
-            get { return Entries.TrueForAll(e => e.Type == DiffType.Same); }
-        }
 
         public MessageSetDiff(IMessageRecordList left, IMessageRecordList right)
         {
-            Left = left;
-            Right = right;
             Entries = Compare(new List<MessageRecord>(left), new List<MessageRecord>(right));
         }
 

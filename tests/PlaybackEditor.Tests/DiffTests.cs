@@ -43,7 +43,6 @@ namespace PlaybackEditor.Tests
                 diff.Entries.Select(e => e.Type).ToArray());
             Assert.Same(onuA, diff.Entries[1].Left);
             Assert.Same(onuB, diff.Entries[1].Right);
-            Assert.False(diff.IsSame);
 
             // Field level: the changed pair differs in its correlation tag and its link MAC only.
             var treeDiff = new MessageTreeDiff();

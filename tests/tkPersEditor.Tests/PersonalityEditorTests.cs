@@ -84,15 +84,8 @@ namespace tkPersEditor.Tests
             tree.SetBytesWithTkf(bytes);
             Assert.Equal(new ulong[] { 0x2A }, Field(tree, "cfg.speed").Value);
             Assert.Equal(new ulong[] { 1 }, Field(tree, "cfg.mode").Value);
-        }
 
-        [Fact]
-        public void CommandLineRejectsAKeyNotInTheProfile()
-        {
-            string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "bad.tkp", TestFiles.DefaultProfile());
-            Assert.Equal(CmdError.OK, Cmd.CmdMain(new[] { "-d", tkp }));
-
-            Assert.Equal(CmdError.KeyOrValue, Cmd.CmdMain(new[] { Path.ChangeExtension(tkp, ".tkf"), tkp, "cfg.nothing", "1" }));
+            Assert.Equal(CmdError.KeyOrValue, Cmd.CmdMain(new[] { tkf, tkp, "cfg.nothing", "1" }));
         }
 
         [Fact]
