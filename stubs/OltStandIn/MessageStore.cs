@@ -1,3 +1,5 @@
+// STAND-IN, not part of the product: what the OLT stand-in (Program.cs) keeps from the host's
+// set/add/delete/clear requests and answers its gets with.
 using System;
 using System.Collections;
 using System.Collections.Generic;

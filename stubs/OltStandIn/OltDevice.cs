@@ -1,3 +1,5 @@
+// STAND-IN, not part of the product: the OLT the OLT stand-in (Program.cs) plays, its ONUs and
+// links, read from OltStandIn.ini.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,3 +1,5 @@
+// STAND-IN, not part of the product: the ONUs' answers to vendor OAM PDUs for the OLT stand-in
+// (Program.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +12,7 @@ using Utilities;
 namespace OltStandIn
 {
     /// <summary>
-    /// STAND-IN, not part of the product: the ONUs' side of the vendor OAM PDUs that a
+    /// The ONUs' side of the vendor OAM PDUs that a
     /// TransmitVendorOamPdu request carries, with 018's OAM classes. A vendor-extended set is
     /// kept per ONU, object context and attribute, and answered with a set response; a
     /// vendor-extended get is answered with a get response holding, for each attribute asked

@@ -1,3 +1,5 @@
+// STAND-IN, not part of the product: the statistics counters and optical levels the OLT
+// stand-in (Program.cs) answers GetStatistics with.
 using System;
 using System.Collections.Generic;
 using System.Linq;

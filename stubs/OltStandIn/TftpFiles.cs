@@ -1,3 +1,4 @@
+// STAND-IN, not part of the product: the TFTP server side of the OLT stand-in (Program.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,7 +8,7 @@ using System.Text;
 namespace OltStandIn
 {
     /// <summary>
-    /// STAND-IN, not part of the product: the TFTP server side of the frames that the host's
+    /// The TFTP server side of the frames that the host's
     /// TFTP requests carry, one transfer at a time per target (an ONU MAC, or the OLT). A write
     /// (WRQ, DATA) keeps the file per target and file name, block by block, and acknowledges
     /// each block; a read (RRQ, ACK) sends the kept file back in 512-byte DATA blocks, the last

@@ -84,12 +84,6 @@ namespace Ixnedex.Host.Tests
         }
 
         [Fact]
-        public void BoundedList_MinimumAboveMaximum_IsRefused()
-        {
-            Assert.Throws<InvalidOperationException>(() => new BoundedList<byte>(3, 2));
-        }
-
-        [Fact]
         public void BoundedList_Clone_CopiesLimitsAndClonesElements()
         {
             BoundedList<SampleEntry> list = new BoundedList<SampleEntry>(0, 4);

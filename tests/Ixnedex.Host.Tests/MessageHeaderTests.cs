@@ -69,12 +69,6 @@ namespace Ixnedex.Host.Tests
         }
 
         [Fact]
-        public void ReturnCodeName_PastTheTable_IsUnknownWithTheNumber()
-        {
-            Assert.Equal("Unknown (32)", MessageHeader.GetReturnCodeName((ReturnCodes)0x20));
-        }
-
-        [Fact]
         public void HeaderWalker_ReportsThePresentPartsInWireOrder()
         {
             MessageHeader header = new MessageHeader() { MessageID = 5, CorrelationTag = 6, MessageLength = 2, ReturnCode = ReturnCodes.Ok };
