@@ -29,7 +29,7 @@
 // Commands on standard input, one a line (it reads none when there is no input):
 //   alarm <AlarmName> <OLT port number|link MAC> set|clear
 //                  sends ReportAlarm (e.g. LossOfSignal, not StatisticsAlarm) to the connected host(s)
-// Usage: mono OltStandIn.exe [port] [--settings FILE]
+// Usage: mono OltStandIn.exe [port]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,13 +55,11 @@ namespace OltStandIn
             int? port = null;
             for (int i = 0; i < args.Length; i++)
             {
-                if (args[i] == "--settings" && i + 1 < args.Length)
-                    settingsFile = args[++i];
-                else if (int.TryParse(args[i], out int p))
+                if (int.TryParse(args[i], out int p))
                     port = p;
                 else
                 {
-                    Console.Error.WriteLine("Usage: OltStandIn.exe [port] [--settings FILE]");
+                    Console.Error.WriteLine("Usage: OltStandIn.exe [port]");
                     return 2;
                 }
             }

@@ -8,7 +8,7 @@
 //                           its CRC and saves it ("saving ... successful")
 //   /ontm/reset, /olt/reset warm reset: commits RAM to "flash" (the --store file)
 // Numbers are hex without prefix; every answer ends with the prompt "/>".
-// Usage: mono OnuSerialConsole.exe [--link PATH] [--store FILE] [--product HEX] [--version HEX]
+// Usage: mono OnuSerialConsole.exe [--link PATH] [--store FILE]
 //   --link   also make PATH a symbolic link to the device, so settings can name a fixed path
 //   --store  file holding the stored personality (read at start, written on save/reset)
 using System;
@@ -40,8 +40,6 @@ namespace OnuSerialConsole
                 {
                     case "--link": link = args[i + 1]; break;
                     case "--store": storeFile = args[i + 1]; break;
-                    case "--product": productId = ushort.Parse(args[i + 1], NumberStyles.HexNumber); break;
-                    case "--version": persVersion = ushort.Parse(args[i + 1], NumberStyles.HexNumber); break;
                     default:
                         Console.Error.WriteLine("Unknown option " + args[i]);
                         return 2;
