@@ -8,7 +8,7 @@ namespace PlaybackEditor
 {
     /// <summary>
     /// Lists the MAC addresses found in a message list, each with a box for the address that
-    /// replaces it. Only rows whose new address differs from the old one become pairs.
+    /// replaces it. Every row becomes a pair; an unchanged row maps its address to itself.
     /// </summary>
     public class FrmMacAddressReplace : Form
     {
@@ -50,7 +50,7 @@ namespace PlaybackEditor
         }
 
         /// <summary>
-        /// The (old, new) pairs of the rows whose address was changed.
+        /// The (old, new) pairs of all rows.
         /// </summary>
         public List<Pair<MacAddress, MacAddress>> GetMacPairs()
         {
@@ -58,8 +58,7 @@ namespace PlaybackEditor
             for (int i = 0; i < macs.Count; i++)
             {
                 MacAddress replacement = MacAddress.Parse(GetReplacementText(i));
-                if (replacement != macs[i])
-                    pairs.Add(new Pair<MacAddress, MacAddress>(macs[i], replacement));
+                pairs.Add(new Pair<MacAddress, MacAddress>(macs[i], replacement));
             }
             return pairs;
         }

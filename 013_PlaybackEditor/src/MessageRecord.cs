@@ -522,9 +522,8 @@ namespace PlaybackEditor
 
         public MessageRecord Clone()
         {
-            // The bytes array is shared with the clone, not copied; the comments list is copied by
-            // the constructor.
-            return new MessageRecord(Time, Bytes, Sent, Ignore, comments);
+            // The bytes array is copied here; the comments list is copied by the constructor.
+            return new MessageRecord(Time, (byte[])Bytes.Clone(), Sent, Ignore, comments);
         }
 
         object ICloneable.Clone()
