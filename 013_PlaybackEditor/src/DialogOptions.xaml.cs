@@ -16,13 +16,11 @@ namespace PlaybackEditor
         public DialogOptions()
         {
             InitializeComponent();
-            // DataContext is set before the properties are filled; plain auto-properties raise no
-            // change notice, so the boxes may not show these values.
-            DataContext = this;
 
             Offset = Settings.DefaultOffset;
             CaptureInNew = Settings.CaptureInNewTab;
             WaitForResponses = Settings.WaitForResponsesTime;
+            DataContext = this;
         }
 
         private void OkClick(object sender, RoutedEventArgs e)

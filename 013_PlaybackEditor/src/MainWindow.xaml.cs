@@ -751,6 +751,8 @@ namespace PlaybackEditor
             instance = this;
 
             InitializeComponent();
+            // data's initializer built the results window first, so WPF made that window MainWindow.
+            Application.Current.MainWindow = this;
 
             // Allow WinForms controls in our WPF window
             WindowsFormsHost.EnableWindowsFormsInterop();
