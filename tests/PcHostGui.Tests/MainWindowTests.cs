@@ -90,6 +90,26 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void TheLargestAlarmSoakTimeReachesTheOlt()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                OltTemplate olt = form.Sessions[0].Olt;
+                DeviceForm device = form.OpenDevice(form.Sessions[0], olt);
+                device.SelectSetting(olt.AlarmSoakTimes);
+                var spinner = (SharedControls.SpinnerWithUnits)device.ActivePanel.Controls.Find("SpinnerSet", true).Single();
+
+                spinner.Value = spinner.Maximum;
+                device.Apply();
+                spinner.Value = 1;
+                device.Revert();
+
+                Assert.True(StandInOlt.PumpUntil(() => spinner.Value == spinner.Maximum, 5));
+            }
+        }
+
+        [Fact]
         public void APanelShowsWhatRevertReadsFromTheOlt()
         {
             using (new StandInOlt())

@@ -129,7 +129,7 @@ namespace PcHostGui.Panels.OLT_Panels
         "x 500ms = $total:1 sec"};
             this.SpinnerSet.Location = new System.Drawing.Point(220, 72);
             this.SpinnerSet.Maximum = new decimal(new int[] {
-            65400,
+            13107,
             0,
             0,
             0});
@@ -160,7 +160,7 @@ namespace PcHostGui.Panels.OLT_Panels
         "x 500ms = $total:1 sec"};
             this.SpinnerClear.Location = new System.Drawing.Point(220, 120);
             this.SpinnerClear.Maximum = new decimal(new int[] {
-            65400,
+            13107,
             0,
             0,
             0});
@@ -307,8 +307,7 @@ namespace PcHostGui.Panels.OLT_Panels
                 if (ent != null)
                 {
                     // Inverse of the revert scaling: spinner value 3 is stored as 15. The spinner
-                    // maximum of 65400 gives 327000, which does not fit a ushort, so the cast
-                    // keeps only the low 16 bits for large values.
+                    // maximum of 13107 gives 65535, the largest that fits a ushort.
                     ent.SoakTimeUntilSet = (ushort)(SpinnerSet.Value * 5);
                 }
             }
