@@ -46,6 +46,7 @@ namespace PcHostGui
         private readonly List<IPlugin> openPlugins = new List<IPlugin>();
         private int treeRefreshRequested;
         private int connectsPending;
+        private bool groupsToLoad;
 
         public MainForm()
         {
@@ -148,7 +149,8 @@ namespace PcHostGui
         {
             treeTimer.Stop();
             GuiDebug.LineWritten -= GuiDebug_LineWritten;
-            ProtectionSwitchingControl.SaveToFile();
+            if (!groupsToLoad)
+                ProtectionSwitchingControl.SaveToFile();
             foreach (Session session in sessions)
                 session.Disconnect();
             try
@@ -166,7 +168,7 @@ namespace PcHostGui
 
         /// <summary>
         /// Connects every enabled connection that is not connected, each on its own thread; when
-        /// all are done the protection switching groups are loaded.
+        /// all are done and their OLTs discovered, the protection switching groups are loaded.
         /// </summary>
         public void ConnectAll()
         {
@@ -207,9 +209,23 @@ namespace PcHostGui
         {
             if (Interlocked.Decrement(ref connectsPending) != 0)
                 return;
-            ProtectionSwitchingControl.LoadFromFile(sessions.Where(s => s.Connected).ToList());
+            groupsToLoad = true;
+            LoadGroupsOnceDiscovered();
             NotifyPluginsOfConnections();
             RebuildConnectionsMenu();
+        }
+
+        /// <summary>
+        /// The groups read their OLTs' number of EPON ports, so they are loaded once every
+        /// connected session's OLT is discovered; until then closing leaves their file as it is.
+        /// </summary>
+        private void LoadGroupsOnceDiscovered()
+        {
+            var connected = sessions.Where(s => s.Connected).ToList();
+            if (!groupsToLoad || connected.Any(s => s.Olt.State != OltTemplate.States.Discovered))
+                return;
+            groupsToLoad = false;
+            ProtectionSwitchingControl.LoadFromFile(connected);
         }
 
         /// <summary>
@@ -220,7 +236,7 @@ namespace PcHostGui
             StateManager sm = session.StateManager;
             sm.DeviceAdded += (s, e) => { RequestTreeRefresh(); LogDeviceAdded(e.Device); };
             sm.DeviceRemoved += (s, e) => { RequestTreeRefresh(); CloseDeviceForms(e.Device); };
-            sm.DeviceStateChanged += (s, e) => RequestTreeRefresh();
+            sm.DeviceStateChanged += (s, e) => { RequestTreeRefresh(); if (e.Device == session.Olt) BeginInvoke(new MethodInvoker(LoadGroupsOnceDiscovered)); };
             sm.DeviceAlarmSet += (s, e) => LogAlarm(e.Label, e.Alarm.ToString(), true);
             sm.DeviceAlarmCleared += (s, e) => LogAlarm(e.Label, e.Alarm.ToString(), false);
             sm.DeviceStatisticAlarmSet += (s, e) => LogAlarm(e.Label, "Statistic " + e.StatID.Group + "/" + e.StatID.Element, true);
@@ -859,7 +875,11 @@ namespace PcHostGui
             console.AppendText(line + Environment.NewLine);
             int capacity = Settings.Current.BufferCapacity;
             if (capacity > 0 && console.Lines.Length > capacity)
+            {
                 console.Text = console.Text.Substring(console.GetFirstCharIndexFromLine(console.Lines.Length - capacity));
+                console.SelectionStart = console.TextLength;
+                console.ScrollToCaret();
+            }
         }
 
         private void GuiDebug_LineWritten(object sender, LogEventArgs e)

@@ -111,6 +111,25 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void ProtectionSwitchingGroupsAreLoadedOnceTheOltIsDiscovered()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                System.IO.File.WriteAllText(System.IO.Path.Combine(FileFinder.ExecutablePath.DirectoryName, "PcHostGuiPSConfig.conf"),
+                    "<Groups><Group Type=\"TypeA\" IsCdsrRunning=\"False\" IsProvisioningReflected=\"False\" StaticRegOptions=\"None\" HoldoverFlags=\"None\" HoldoverInterval=\"00:00:01\">" +
+                    "<SessionA ConnectionInfo=\"" + standIn.ConnectionInfo + "\" IsStaticLinkRegistrationSet=\"True\"><TranceiverStates /></SessionA><PonInfos /></Group></Groups>");
+                using (MainForm form = StartMainWindow())
+                {
+                    Assert.True(StandInOlt.PumpUntil(() => ProtectionSwitchingControl.GetGroups().Any()));
+                    ProtectionSwitchingGroup group = ProtectionSwitchingControl.GetGroups().Single();
+                    // The stand-in's OLT has 2 EPON ports: PON 1 gets its default entry.
+                    Assert.False(group[1].Enabled);
+                    ProtectionSwitchingControl.DeleteProtectionSwitchingGroup(group);
+                }
+            }
+        }
+
+        [Fact]
         public void TheConsoleKeepsItsLastLinesWhole()
         {
             Program.Init();
