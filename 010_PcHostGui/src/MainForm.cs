@@ -874,9 +874,9 @@ namespace PcHostGui
         {
             console.AppendText(line + Environment.NewLine);
             int capacity = Settings.Current.BufferCapacity;
-            if (capacity > 0 && console.Lines.Length > capacity)
+            if (capacity > 0 && console.Lines.Length > capacity + 1)
             {
-                console.Text = console.Text.Substring(console.GetFirstCharIndexFromLine(console.Lines.Length - capacity));
+                console.Text = console.Text.Substring(console.GetFirstCharIndexFromLine(console.Lines.Length - 1 - capacity));
                 console.SelectionStart = console.TextLength;
                 console.ScrollToCaret();
             }

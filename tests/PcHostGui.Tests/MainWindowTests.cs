@@ -160,7 +160,7 @@ namespace PcHostGui.Tests
                 foreach (string line in new[] { "one", "two", "three", "four" })
                     form.Log(line);
 
-                Assert.Equal(new[] { "three", "four", "" }, form.ConsoleText.Split('\n').Select(l => l.TrimEnd('\r')));
+                Assert.Equal(new[] { "two", "three", "four", "" }, form.ConsoleText.Split('\n').Select(l => l.TrimEnd('\r')));
             }
         }
 
