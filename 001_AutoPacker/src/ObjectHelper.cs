@@ -618,6 +618,7 @@ namespace AutoPacker
 				// The default entry is reported only when at least one non-default classifier
 				// exists for this attribute type. A type with only a default yields an empty array
 				// here.
+				lock (assemblyLock)
 				if (perTypeHash.ContainsKey(classType))
 				{
 					if (perTypeDefaultHash.ContainsKey(classType))
@@ -634,6 +635,8 @@ namespace AutoPacker
 		public static Type GetClassifiedTypeForClassifier(Type classType, Object classifier)
 		{
 			LoadMetaData();
+			lock (assemblyLock)
+			{
 			Dictionary<Object, Type> perTypeClassHash = perTypeHash.ContainsKey(classType) ? perTypeHash[classType] : null;
 			Type specificType;
 			if (perTypeClassHash == null)
@@ -655,6 +658,7 @@ namespace AutoPacker
 			if (specificType == null)
 				throw new ApplicationException("Error looking up " + classType);
 			return specificType;
+			}
 		}
 
 		public static object GetObjectForClassiferType(Type classType, Object classifier)
