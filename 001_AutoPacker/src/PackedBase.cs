@@ -97,15 +97,15 @@ namespace AutoPacker
             }
             else
             {
-                throw new Exception("Unknown class type");
+                return false;
             }
 
             byte[] otherAns = m.ToArray();
 
             if (myAns.Length != otherAns.Length) return false;
 
-            // The loop starts at index 1, so the first packed byte is never compared.
-            for (int i = 1; i < myAns.Length; i++)
+            // The loop compares every packed byte.
+            for (int i = 0; i < myAns.Length; i++)
             {
                 if (myAns[i] != otherAns[i])
                 {
