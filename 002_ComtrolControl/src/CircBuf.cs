@@ -4,8 +4,8 @@ using System.Net.Sockets;
 namespace ComtrolControl
 {
   /// <summary>
-  /// Fixed-size byte queue addressed through two ever-increasing counters; only their difference
-  /// and the modulo mapping matter, so neither counter is ever wrapped back to zero.
+  /// Fixed-size byte queue addressed through two advancing counters; only their difference
+  /// and the modulo mapping matter, so both are lowered together by the buffer length when start reaches it.
   /// </summary>
   public class CircBuf
   {
@@ -65,6 +65,13 @@ namespace ComtrolControl
 
       //Move up the start
       lineBufStart++;
+
+      //Keep both counters small without changing their difference or mapping
+      if (lineBufStart >= lineBuf.Length)
+      {
+        lineBufStart -= lineBuf.Length;
+        lineBufEnd -= lineBuf.Length;
+      }
   
       //Return the element
       return b;
