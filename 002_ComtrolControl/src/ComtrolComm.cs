@@ -94,11 +94,13 @@ namespace ComtrolControl {
     if (socket == null) return;
     try {
      int bytes = socket.EndReceive(result);
+     if (bytes == 0) return;
      byte[] rxData = new byte[bytes];
      // Copy the data out first, since the next BeginReceive reuses recieveBuffer.
      Array.Copy(recieveBuffer, 0, rxData, 0, bytes);
      OnRxBytes(rxData);
     } catch (SocketException) {
+     return;
     }
     socket.BeginReceive(recieveBuffer, 0, recieveBuffer.Length, SocketFlags.None, new AsyncCallback(SocketRx), socket);
    } catch (ObjectDisposedException) {
