@@ -116,11 +116,14 @@ namespace ComtrolControl
                     try
                     {
                         // Poll waits 1000 microseconds; a readable socket with zero Available
-                        // means the peer closed, and the resulting empty buffer is still passed to
-                        // listeners.
+                        // means the peer closed, and is handled like a socket error.
                         if (!serialSocket.Poll(1000, SelectMode.SelectRead))
                         {
                             continue;
+                        }
+                        if (serialSocket.Available == 0)
+                        {
+                            throw new SocketException((int)SocketError.ConnectionReset);
                         }
                         byte[] b = new byte[serialSocket.Available];
                         serialSocket.Receive(b, 0, b.Length, SocketFlags.None);
@@ -138,7 +141,7 @@ namespace ComtrolControl
                         if(DateTime.Now-lastOpenAttempt<new TimeSpan(0,0,0,ComtrolSerialPort.Settings.SecondsToAttempComtrolPortOpening, 0))
                         {
                             connected = false;
-                            throw;
+                            break;
                         }
                         // Try opening the socket again
                         try
