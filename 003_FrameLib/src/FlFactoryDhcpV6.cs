@@ -373,7 +373,7 @@ namespace FrameLib
         {
             // The relay sends from the server port to the server port at the all-servers multicast
             // address. Hop limit 32 lets the frame cross routers, unlike the client multicasts.
-            FlFrame ret = Common(relayMac, NeighborDiscMac, relayIp, AllServers, FlUdpPorts.Dhcpv6Server, FlUdpPorts.Dhcpv6Server);
+            FlFrame ret = Common(relayMac, new MacAddress("3333-0001-0003"), relayIp, AllServers, FlUdpPorts.Dhcpv6Server, FlUdpPorts.Dhcpv6Server);
             ret.Ipv6.Ipv6.Header.HopLimit = 32;
 
             FlLayerDhcpV6 solicitLayer = new FlLayerDhcpV6(FlDhcpV6MessageTypes.Solicit, txId);
@@ -405,7 +405,7 @@ namespace FrameLib
         /// </summary>
         public FlFrame RelayForwardRequestFromRelay(MacAddress clientMac, MacAddress serverMac, MacAddress relayMac, Ipv6Address clientIp, Ipv6Address relayIp, Ipv6Address newClientIp, uint clientTimeStamp, uint serverTimeStamp, uint txId, uint iaId, FlDhcpV6InterfaceIdOption interfaceOpt)
         {
-            FlFrame ret = Common(relayMac, NeighborDiscMac, relayIp, AllServers, FlUdpPorts.Dhcpv6Server, FlUdpPorts.Dhcpv6Server);
+            FlFrame ret = Common(relayMac, new MacAddress("3333-0001-0003"), relayIp, AllServers, FlUdpPorts.Dhcpv6Server, FlUdpPorts.Dhcpv6Server);
             ret.Ipv6.Ipv6.Header.HopLimit = 32;
 
             FlLayerDhcpV6 requestLayer = new FlLayerDhcpV6(FlDhcpV6MessageTypes.Request, txId);
