@@ -114,7 +114,7 @@ namespace FrameLib
         {
             // The source address is unspecified, as duplicate address detection requires before
             // the address is confirmed.
-            FlFrame frame = Common(clientMac, new MacAddress("3333-0000-0002"), Ipv6Address.Factory.Unspecified, destAddr);
+            FlFrame frame = Common(clientMac, MacAddress.Factory.Ipv6Multicast(destAddr), Ipv6Address.Factory.Unspecified, destAddr);
 
             FlLayerIcmpV6DataNDNeighborSolicit ns = new FlLayerIcmpV6DataNDNeighborSolicit(targetAddr);
 
