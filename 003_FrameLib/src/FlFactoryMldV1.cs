@@ -45,9 +45,9 @@ namespace FrameLib
 
         public FlFrame Join(FlUtilSourceIpv6 sa, Ipv6Address grp)
         {
-            // Reports and Done messages are sent to the Factory.Mld address rather than to the
-            // group itself. The group travels only inside the MLD body.
-            FlFrame f = Common(sa, Ipv6Address.Factory.Mld);
+            // Reports are sent to the group itself, while Done messages go to the Factory.Mld
+            // address. The group also travels inside the MLD body.
+            FlFrame f = Common(sa, grp);
             f.Ipv6.MldV1.MldV1.Type = FlMldV1Type.Report;
             f.Ipv6.MldV1.MldV1.Group = grp;
             // The MLD fields are filled first, and then the IPv6 fields from the finished MLD
