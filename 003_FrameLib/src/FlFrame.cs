@@ -85,7 +85,7 @@ namespace FrameLib
             // Size is counted including the existing trailer, because ToBytes already writes the
             // trailer. Example: a 42-byte frame with an empty trailer gets 18 zero bytes, reaching
             // 60.
-            int totalSize = ToBytes().Length + trailer.Count;
+            int totalSize = ToBytes().Length;
             // 60 bytes is the Ethernet minimum without FCS. A frame of exactly 60 adds an empty
             // array, which changes nothing.
             if (totalSize <= 60)
