@@ -72,7 +72,7 @@ namespace FrameLib
             Group = grp;
             // The counts are taken from the arrays here but are not kept in step with later
             // changes to Sources or AuxData.
-            AuxDataLength = (byte)auxData.Length;
+            AuxDataLength = (byte)(auxData.Length / 4);
             AuxData = new List<byte>();
             AuxData.AddRange(auxData);
             SourceCount = (ushort)sources.Length;
@@ -135,8 +135,9 @@ namespace FrameLib
                 Sources.Add(new IpAddress(b));
             }
             AuxData.Clear();
-            // AuxDataLength is read as it appears in the packet and used directly as a byte count.
-            AuxData.AddRange(b.ReadBytes(AuxDataLength));
+            // AuxDataLength is read as it appears in the packet; it counts 32-bit words, so the byte
+            // count is four times that value.
+            AuxData.AddRange(b.ReadBytes(AuxDataLength * 4));
         }
 
 
