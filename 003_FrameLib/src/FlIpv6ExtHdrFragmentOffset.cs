@@ -5,7 +5,7 @@ using Utilities;
 namespace FrameLib
 {
     /// <summary>
-    /// 16-bit fragment field: the offset in the top 13 bits, 2 reserved bits, and the last-fragment
+    /// 16-bit fragment field: the offset in the top 13 bits, 2 reserved bits, and the more-fragments
     /// bit at bit 0.
     /// </summary>
     [TypeDescriptionProvider(typeof(CustomTypeDescriptionProvider))]
@@ -15,11 +15,11 @@ namespace FrameLib
 
         public bool IsLastFragment
         {
-            // The bit is set when this is the last fragment, which is the reverse of the
+            // The bit is clear when this is the last fragment; the property is the reverse of the
             // protocol's "more fragments" flag.
-            get { return (fragmentOffset & 0x1) != 0; }
+            get { return (fragmentOffset & 0x1) == 0; }
             set {
-                var val = value ? 0x1 : 0x0;
+                var val = value ? 0x0 : 0x1;
                 fragmentOffset = (ushort)((fragmentOffset & 0xfffe)
                                           | (val & 0x1));
             }
