@@ -38,8 +38,8 @@ namespace FrameLib
         public override void Pack(BinaryWriter b)
         {
             b.Write((byte)MessageType);
-            // Written big-endian-style as 1 byte and then 2 bytes. The ushort write uses
-            // BinaryWriter's little-endian order.
+            // Written big-endian-style as 1 byte and then 2 bytes. The frame's BigEndianBinaryWriter
+            // writes the ushort high byte first, matching Unpack.
             b.Write((byte)((TransactionId >> 16) & 0xff));
             b.Write((ushort)(TransactionId & 0xffff));
             foreach(var o in Options) {
@@ -53,9 +53,9 @@ namespace FrameLib
             MessageType = (FlDhcpV6MessageTypes)b.ReadByte();
             var id = b.ReadBytes(3);
             TransactionId = (uint)(id[0] << 16 | id[1] << 8 | id[2]);
-            // The loop stops once fewer than 5 bytes remain, so a trailing 4-byte option header
-            // with no data is left unread.
-            while (b.BaseStream.Position + 4 < b.BaseStream.Length) {
+            // The loop stops once fewer than 4 bytes remain, so a trailing 4-byte option header
+            // with no data is still read.
+            while (b.BaseStream.Position + 4 <= b.BaseStream.Length) {
                 ushort optCode = b.ReadUInt16();
                 if (FlDhcpV6OptionBase.IsSupportedOption(optCode)) {
                     Options.Add(FlDhcpV6OptionBase.UnpackOption(b, (FlDhcpV6OptCodes)optCode));
