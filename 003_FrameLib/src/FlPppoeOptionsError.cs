@@ -12,12 +12,12 @@ namespace FrameLib
     {
         public string Error {
             get {
-                // Sized by bytes, which is at least the character count for UTF-8. Multibyte text
-                // therefore leaves trailing '\0' characters in the result.
+                // Sized by bytes, which is at least the character count for UTF-8. Only the
+                // characters actually decoded are placed in the result.
                 char[] buff = new char[error.Length];
                 var decoder = Encoding.UTF8.GetDecoder();
-                decoder.GetChars(error, 0, error.Length, buff, 0);
-                return new string(buff);
+                int count = decoder.GetChars(error, 0, error.Length, buff, 0);
+                return new string(buff, 0, count);
             }
             set {
                 error = Encoding.UTF8.GetBytes(value.ToCharArray());
@@ -66,8 +66,8 @@ namespace FrameLib
             get {
                 char[] buff = new char[error.Length];
                 var decoder = Encoding.UTF8.GetDecoder();
-                decoder.GetChars(error, 0, error.Length, buff, 0);
-                return new string(buff);
+                int count = decoder.GetChars(error, 0, error.Length, buff, 0);
+                return new string(buff, 0, count);
             }
             set {
                 error = Encoding.UTF8.GetBytes(value.ToCharArray());
