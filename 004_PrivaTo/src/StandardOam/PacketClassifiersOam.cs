@@ -320,12 +320,12 @@ namespace StandardOam
     {
         /// <summary>
         /// Bit flags that can be combined. For example, an active mode unit with loopback support
-        /// sets 0x9.
+        /// sets 0x5.
         /// </summary>
         ActiveMode = 0x1,
         UnidirectionalSupport = 0x2,
-        EventSupport = 0x4,
-        LoopbackSupport = 0x8,
+        EventSupport = 0x8,
+        LoopbackSupport = 0x4,
         VariableResps = 0x10
     };
 
