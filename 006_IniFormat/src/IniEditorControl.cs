@@ -116,7 +116,12 @@ namespace IniFormat
 			else if ( control is CheckBox )
 				( (CheckBox)control ).Checked = bool.Parse( value );
 			else if ( control is NumericUpDown )
-				( (NumericUpDown)control ).Value = decimal.Parse( value );
+			{
+				try
+				{ ( (NumericUpDown)control ).Value = decimal.Parse( value ); }
+				catch ( Exception )
+				{ }
+			}
 		}
 
 		/// <summary>
