@@ -277,6 +277,9 @@ namespace IniFormat {
 					pWriter.WriteLine("[" + lCategory + "]");
 					ListHashTable values = (ListHashTable)_categories[lCategory];
 					foreach (string lValueName in values.Keys) {
+						if (values[lValueName] == null) {
+							continue;
+						}
 						// Names and values are encoded so that newlines, tabs and backslashes stay
 						// on one line and survive Load. Section names are not encoded.
 						pWriter.WriteLine(Encode(lValueName) + "=" + Encode((string)values[lValueName]));
@@ -295,7 +298,7 @@ namespace IniFormat {
 		/// <returns>String representation.</returns>
 		public string Dump() {
 			try {
-				// The buffered text is read back as ASCII bytes below.
+				// The buffered text is read back as UTF-8 bytes below.
 				StreamWriter lOut = new StreamWriter(new MemoryStream());
 				Save(lOut);
 				// The writer must be flushed before ToArray, or buffered text would be missing
@@ -303,7 +306,7 @@ namespace IniFormat {
 				lOut.Flush();
 				Byte[] lBytes = ((MemoryStream)lOut.BaseStream).ToArray();
 				lOut.Close();
-				string lDump = Encoding.ASCII.GetString(lBytes);
+				string lDump = Encoding.UTF8.GetString(lBytes);
 				return lDump;
 			} catch (Exception) {
 				return null;
@@ -400,7 +403,7 @@ namespace IniFormat {
 			try {
 				// The string is turned into bytes so the same reader-based Load can parse it line
 				// by line. ReadLine accepts CR, LF or CRLF endings.
-				Byte[] lBytes = Encoding.ASCII.GetBytes(pIniString);
+				Byte[] lBytes = Encoding.UTF8.GetBytes(pIniString);
 				lIn = new StreamReader(new MemoryStream(lBytes));
 				lSuccess = Load(lIn);
 			} catch (Exception) {
