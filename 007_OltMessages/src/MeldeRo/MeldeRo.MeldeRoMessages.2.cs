@@ -150,6 +150,7 @@ namespace MeldeRo
                 // load metadata if needed
                 if (metaDataDirty)
                 {
+                    metaDataDirty = false;
                     // Cleared first, so the cache is rebuilt completely rather than merged.
                     msgTypes.Clear();
                     Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
@@ -157,7 +158,6 @@ namespace MeldeRo
                     {
                         ProcessAssembly(a);
                     }
-                    metaDataDirty = false;
                 }
             } // lock
         }
@@ -199,14 +199,17 @@ namespace MeldeRo
         /// <returns></returns>
         public static Type GetMessageType(ushort messageID)
         {
-            LoadMetaData();
-            if (TkMessageClassifierAttribute.msgTypes.ContainsKey(messageID))
+            lock (TkMessageClassifierAttribute.assemblyLock)
             {
-                return TkMessageClassifierAttribute.msgTypes[messageID];
-            }
-            else
-            {
-                return null;
+                LoadMetaData();
+                if (TkMessageClassifierAttribute.msgTypes.ContainsKey(messageID))
+                {
+                    return TkMessageClassifierAttribute.msgTypes[messageID];
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 
