@@ -222,13 +222,16 @@ namespace MeldeRo
         public static Type GetMessageType(ushort messageID)
         {
             LoadMetaData();
-            if (TkMessageClassifierAttribute.msgTypes.ContainsKey(messageID))
+            lock (TkMessageClassifierAttribute.assemblyLock)
             {
-                return TkMessageClassifierAttribute.msgTypes[messageID];
-            }
-            else
-            {
-                return null;
+                if (TkMessageClassifierAttribute.msgTypes.ContainsKey(messageID))
+                {
+                    return TkMessageClassifierAttribute.msgTypes[messageID];
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 
