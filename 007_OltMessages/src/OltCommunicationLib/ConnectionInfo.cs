@@ -183,9 +183,13 @@ namespace OltCommunicationLib
                     && Serial.Equals(other.Serial);
         }
 
+        /// <summary>
+        /// Equals reads only the settings selected by this side's Type, so no field is safe to hash.
+        /// A constant keeps every pair that Equals accepts in the same bucket.
+        /// </summary>
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            return 0;
         }
 
         #region ICloneable Members
