@@ -140,6 +140,7 @@ namespace OltCommunicationLib
                 //Compatability mode uses inject
                 do
                 {
+                    retry = false;
                     string injectString = "/mfi/inject ";
                     foreach (byte b in bytes)
                     {
