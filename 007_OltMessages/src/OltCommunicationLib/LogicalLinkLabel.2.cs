@@ -124,7 +124,9 @@ namespace OltCommunicationLib
         ///<returns>True if they are the same</returns>
         public static bool operator ==(TaggedQueueLabel a, TaggedQueueLabel b)
         {
-            // Calls a.Equals straight away, so a null left side throws.
+            // A null left side is equal only to a null right side.
+            if (object.ReferenceEquals(a, null))
+                return object.ReferenceEquals(b, null);
             return a.Equals(b);
         }
 
@@ -136,7 +138,7 @@ namespace OltCommunicationLib
         ///<returns>True if they are not the same</returns>
         public static bool operator !=(TaggedQueueLabel a, TaggedQueueLabel b)
         {
-            return !(a.Equals(b));
+            return !(a == b);
         }
 
         ///<summary>
@@ -146,9 +148,10 @@ namespace OltCommunicationLib
         ///<returns>True if they're the same</returns>
         public override bool Equals(object obj)
         {
-            // The cast throws for any other type, and a null compares by its label type and
-            // throws.
-            TaggedQueueLabel other = (TaggedQueueLabel)obj;
+            // A null or any other type is not equal.
+            TaggedQueueLabel other = obj as TaggedQueueLabel;
+            if (object.ReferenceEquals(other, null))
+                return false;
             // Label type counts, so OLT and ONU queues on the same port and queue number are not
             // equal.
             return (this.labelType == other.labelType) && (this.PortLbl == other.PortLbl)
