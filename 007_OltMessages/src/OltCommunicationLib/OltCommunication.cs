@@ -476,6 +476,7 @@ private void ReactToAutonomousMessageReceived(MessageHeader header, byte[] bytes
 
   if ( correlator.State == MessageCorellatorState.Complete )
   {
+    autonomousCorrelators.Remove(corrTag);
     var descriptor = MessageManagement.GetMessageDescriptor(header.MessageID);
 
     // Autonomous messages with an unknown message ID are dropped without an event.
