@@ -548,13 +548,22 @@ namespace OltCommunicationLib
         private string serialDisconnectString;
         public void Disconnect()
         {
-            // Pending events are cleared first, so queued timeouts and callbacks for the old
-            // connection never fire after a disconnect.
+            // Pending events are cleared first; senders still waiting for a reply are then given
+            // a timeout result so that they do not block after a disconnect.
             lock (this)
             {
                 lock (eventsToReport)
                 {
                     eventsToReport.Clear();
+                }
+                ArrayList pendingSends;
+                lock (sentMsgTable.SyncRoot)
+                {
+                    pendingSends = new ArrayList(sentMsgTable.Values);
+                }
+                foreach (MessageSendInfo pending in pendingSends)
+                {
+                    TimeOutCheck(pending);
                 }
                 //If anything initiates communication with us it will have to go through this table
                 //so if we make it return null for anything then we rule things out if we
@@ -1272,6 +1281,7 @@ namespace OltCommunicationLib
                 bool retry = false;
                 do
                 {
+                    retry = false;
                     string hexString = "/mfi/inject ";
                     foreach (byte b in bytes)
                     {
