@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using Utilities;
 
 namespace OltCommunicationLib
@@ -52,9 +53,12 @@ namespace OltCommunicationLib
             // Breaks at the first colon, so the MAC part must contain no colons.
             portMac = new MacAddress(formatStr.Substring(0, formatStr.IndexOf(":")));
             string valStr = formatStr.Substring(formatStr.IndexOf(":") + 1);
-            // Enum.Parse takes a name or a decimal number, but ToString prints hex, so labels of
-            // 10 or more do not survive the round trip.
-            portLabel = (PortLabels)Enum.Parse(typeof(PortLabels), valStr);
+            // The number is read as hex, matching ToString; anything else is taken as an enum name.
+            short portNum;
+            if (short.TryParse(valStr, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out portNum))
+                portLabel = (PortLabels)portNum;
+            else
+                portLabel = (PortLabels)Enum.Parse(typeof(PortLabels), valStr);
         }       
 
         /// <summary>
