@@ -309,9 +309,9 @@ namespace OltCommunicationLib
 
         private int GetNumBlocksToSend()
         {
-            // Ceiling of length / 512 plus one. An empty file gives 1, and a 512-byte file gives
-            // 2.
-            return ((bytesToSend.Length + BlockSize - 1) / BlockSize) + 1;
+            // Floor of length / 512 plus two, so the final short or empty block is counted. An
+            // empty file gives 2, and a 512-byte file gives 3.
+            return (bytesToSend.Length / BlockSize) + 2;
         }
 
         private void SetChunkReceived(UInt16 blockNum, byte[] chunk)
