@@ -165,8 +165,7 @@ namespace OltMessages
         public byte[] rangingStrobeOffset = new byte[3];
         [MessageField(PackAttributes.UnsignedByte)]
         public byte unassignedGrantStrobePolarity;
-        [MessageField(PackAttributes.RawArray | PackAttributes.SizeBasedOnField,
-                       SizeBasedOnFieldName = "unassignedGrantStrobePolarity")]
+        [MessageField(PackAttributes.RawArray, SizeValue = 3)]
         public byte[] unassignedGrantStrobeOffset = new byte[3];
 
         /// <summary>
