@@ -143,13 +143,24 @@ namespace OltMessages
         {
             AutonomousAlarmMessage clone = new AutonomousAlarmMessage();
 
-            // Only a statistic payload gets a new object here, so for any other payload clone.info
-            // is still null when the next line runs.
+            // Each payload kind gets a new object of its own type here before the common fields
+            // are copied.
             if (this.info is AlarmStatistic)
             {
 	            clone.info = new AlarmStatistic();
 	            ((AlarmStatistic)clone.info).id.grpAndId = ((AlarmStatistic)this.info).id.grpAndId;
 	            ((AlarmStatistic)clone.info).id.flags = ((AlarmStatistic)this.info).id.flags;
+	            ((AlarmStatistic)clone.info).dataLength = ((AlarmStatistic)this.info).dataLength;
+            }
+            else if (this.info is Alarm)
+            {
+                clone.info = new Alarm();
+                ((Alarm)clone.info).dataLength = ((Alarm)this.info).dataLength;
+                ((Alarm)clone.info).data = ((Alarm)this.info).data;
+            }
+            else if (this.info != null)
+            {
+                clone.info = (AlarmBase)Activator.CreateInstance(this.info.GetType());
             }
             
             clone.info.alarmCode = this.info.alarmCode;
