@@ -20,7 +20,7 @@ namespace OltMessages
 
         public AutonomousCapturedFrameToHostWithDest()
         {
-            SetType(AutoPacker.MessageTypes.GET_MESSAGE, MessageIds.AutonomousCapturedFrameToHostWithDestId);
+            SetType(AutoPacker.MessageTypes.UNSOLICITED_NOTIFICATION_MESSAGE, MessageIds.AutonomousCapturedFrameToHostWithDestId);
         }
     }
 }
