@@ -58,8 +58,10 @@ namespace OltMessages
 		}
 
 		public object Clone() {
-			// The clone always starts as enable, whichever mode the source was in.
-			return new EnableDisableOltMessage();
+			// The clone keeps the same mode (enable or disable) as the source.
+			EnableDisableOltMessage clone = new EnableDisableOltMessage();
+			clone.msgId = this.msgId;
+			return clone;
 		}
 		#endregion
 	}
