@@ -503,14 +503,14 @@ namespace OltMessages.HostUtilities
                 UtilityLinkSla linkSla = ProvSla.GetLinkSla( link );
 
                 // Tokens are replaced only on a shaper that is not disabled, so disabled shapers
-                // stay disabled. The minSchedtokens and maxSchedtokens arguments are not read.
+                // stay disabled. The dbaTokens argument is not read.
                 if ( linkSla.MinTokens != ProvSla.DisableValueTokens )
-                    linkSla.MinTokens = dbaTokens;
+                    linkSla.MinTokens = minSchedtokens;
                 else
                     Status( "MinSchedTokens on Link was not set because it was disabled" );
 
                 if ( linkSla.MaxTokens != ProvSla.DisableValueTokens )
-                    linkSla.MaxTokens = dbaTokens;
+                    linkSla.MaxTokens = maxSchedtokens;
                 else
                     Status( "MaxSchedTokens on Link was not set because it was disabled" );
 
