@@ -87,7 +87,7 @@ namespace OltMessages.HostUtilities
                         ushort fifo;
                         if (!allocated)
                         {
-                            pos += 2;
+                            pos++;
                             fifo = 0;
                         }
                         else
