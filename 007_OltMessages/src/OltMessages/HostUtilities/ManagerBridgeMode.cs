@@ -202,6 +202,7 @@ namespace OltMessages.HostUtilities
                 // Usage is updated after the bridge commit succeeds, so a throwing commit leaves
                 // the counts as they were.
                 UpdateUsage(link, pathSet);
+                linkToVlanUtil.Remove(link);
                 Status("Configured " + link + " " + bm + " Entries:" + entries + pathSet.ToString());
             }
         }
@@ -563,6 +564,7 @@ namespace OltMessages.HostUtilities
                     linkToPaths.Remove(link);
                     links.Remove(link);
                     linkToBridge.Remove(link);
+                    linkToVlanUtil.Remove(link);
                 }
             }
         }
