@@ -111,6 +111,17 @@ namespace OltMessages.HostUtilities
             // Escalates step by step: delete unused IDs, clear SLAs and link provisioning, then as
             // a last step wipe and reset the OLT.
             Status("Host IDs in use.  Clearing all queue SLAs.");
+            foreach (ushort id in ManagementPath.GetHostIdsInUse())
+            {
+                UtilityPath path = ProvPath.GetPath(id);
+
+                for (ushort i = 0; i < path.QueuesA.Queues.Length; i++)
+                    ProvSla.DeleteQueueSla(new LabelOltQueue(id, i));
+
+                for (ushort i = 0; i < path.QueuesB.Queues.Length; i++)
+                    ProvSla.DeleteQueueSla(new LabelOltQueue((ushort)(id + 1), i));
+            }
+            DeleteAllUnusedHostIds();
             if (!HostIdInUse())
                 return;
 
@@ -254,8 +265,9 @@ namespace OltMessages.HostUtilities
         private static string WriteUshorts(ushort[] a)
         {
             StringBuilder sb = new StringBuilder();
-            // Throws on a null array; callers passing null queue sizes fail here before anything
-            // is committed.
+            // A null array is written as an empty string.
+            if (a == null)
+                return sb.ToString();
             for (int i = 0; i < a.Length; i++)
                 sb.Append(a[i] + " ");
             return sb.ToString();
@@ -288,9 +300,10 @@ namespace OltMessages.HostUtilities
                     usedHostIds.Remove(id);
                     freeHostIds.Add(id);
                 }
+                idToUtility.Remove((ushort)(id - (id % 2)));
             }
-            // Entries stay in idToUtility, so a later GetPath of the same ID returns the stale
-            // object.
+            // Entries are removed from idToUtility, so a later GetPath of the same ID reads the
+            // OLT again.
             ManagementPath.DeletePath(ids);
         }
 
