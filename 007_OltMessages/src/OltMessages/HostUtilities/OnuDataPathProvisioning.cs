@@ -209,9 +209,10 @@ namespace OltMessages.HostUtilities {
             List<BetterOnuRuleClause> bnClauses = new List<BetterOnuRuleClause>();
             bnClauses.Add(ClauseAlwaysTrue());
             RuleWithNoActionParam ruleWithNoActionParam = new RuleWithNoActionParam(RulePriority.Pri15, NoParamRuleAction.Discard, bnClauses.ToArray());
-            // This holder is built for UNI2 and is kept in the returned holder. Unlike the other
-            // holders, it is not passed to ConfigureRules here.
+            // This holder is built for UNI2 and is kept in the returned holder. Like the other
+            // holders, it is passed to ConfigureRules here.
             UpstreamRulesHolder urh2 = new UpstreamRulesHolder(EnumOnuPort.UNI2, ruleWithNoActionParam);
+            ConfigureRules(urh2, onus);
 
             // Both LLIDs deliver to Port1, on queues 0 and 1.
             DownstreamRulesHolder drh = DownstreamRulesByLlid(RulePriority.Pri5, PortDest.Port1, PortDest.Port1);
