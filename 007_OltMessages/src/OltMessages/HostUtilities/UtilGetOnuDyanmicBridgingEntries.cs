@@ -42,8 +42,8 @@ namespace OltMessages.HostUtilities
       UtilGetOnuDyanmicBridgingEntries update = ProvOnu.GetOnuDyanmicBridgingEntries(onuPort);
       onuPort = update.onuPort;
 
-      // Appends to the existing entries instead of replacing them, so repeated calls can hold the
-      // same address more than once.
+      // Replaces the existing entries with the ones in the reply.
+      entries.Clear();
       entries.AddRange(update.entries);
     }
 
