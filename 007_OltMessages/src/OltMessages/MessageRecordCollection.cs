@@ -90,7 +90,7 @@ namespace OltMessages
                     String newLine = line.Split('\\')[0];
                     line = newLine + sr.ReadLine().Split('#')[0];
                 }
-                if (line.Length == 0) continue;
+                if (line.Trim().Length == 0) continue;
                 decimal time = 0;
                 Byte[] message = new Byte[0];
                 line = line.Replace("\t", " ").Replace("\n", " ");
