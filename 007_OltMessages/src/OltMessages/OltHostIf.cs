@@ -53,10 +53,9 @@ namespace OltMessages
     public class HostIfOnuBridgingConfiguration : AutoPackMessage, IGetMessage, ISetMessage
     {
         /// <summary>
-        /// The attribute combines one octet with six octets, so this address occupies more than a
-        /// bare six-octet MAC on the wire.
+        /// This address goes out as six octets.
         /// </summary>
-        [MessageField(PackAttributes.ONE_OCTET | PackAttributes.SIX_OCTETS)]
+        [MessageField(PackAttributes.SIX_OCTETS)]
         public MacAddress onu = MacAddress.Default;
 
         [MessageField(PackAttributes.TWO_OCTETS)]
