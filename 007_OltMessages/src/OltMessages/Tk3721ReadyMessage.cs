@@ -23,10 +23,10 @@ namespace OltMessages
         public UInt16 productVersion = 0;
 
         /// <summary>
-        /// Starts empty and is filled in when the message is unpacked.
+        /// Starts as 3 zero bytes until unpacked.
         /// </summary>
         [MessageField(PackAttributes.NETWORK_ORDER | PackAttributes.SINGLE_FIELD)]
-        public byte[] IEEEOui = new byte[0];
+        public byte[] IEEEOui = new byte[3];
 
         /// <summary>
         /// Starts as 64 zero bytes until unpacked.
