@@ -224,7 +224,7 @@ namespace OltMessages
                 return -1;
             }
 
-            for (int i = 0; i < bob.clauseCount; i++)
+            for (int i = 0; i < bob.clauses.Length; i++)
             {
                 int result = this.clauses[i].CompareTo(bob.clauses[i]);
                 if (result != 0)
