@@ -81,7 +81,7 @@ namespace OltMessages {
 			: base ()
 		{
 			dest = new DestinationId ();
-			SetType (MessageTypes.Host | MessageTypes.Delete, MessageIds.DestAddStaticEntry);
+			SetType (MessageTypes.Host | MessageTypes.Insert, MessageIds.DestAddStaticEntry);
 		}
 	}
 
