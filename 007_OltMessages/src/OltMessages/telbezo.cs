@@ -133,7 +133,7 @@ namespace OltMessages
 
         public void SetToSetMessage()
         {
-            SetType(MessageTypes.Put, MessageIds.SetFloatingIpv6ServiceBinding);
+            SetType(MessageTypes.GetSet, MessageIds.SetFloatingIpv6ServiceBinding);
         }
 
         /// <summary>
