@@ -233,7 +233,7 @@ namespace VelvaLin.Classification
     /// <summary>
     /// Mac Table Static Entry Message
     /// </summary>
-    [TkMessageClassifier(0x0025, MessageTypes.GetResponse)]
+    [TkMessageClassifier(0x0025, MessageTypes.Add)]
     [TkMessageClassifier(0x0026, MessageTypes.Remove)]
     [Comment("Manage static bridging entry to a link")]
     public class TkOltStaticBridgingEntry : TkMessage
