@@ -70,10 +70,10 @@ namespace VelvaLin.Classification
         public UInt16 destID;
     }
     /// <summary>
-    /// Declared as a clear message, yet it packs delete keys and values, so only the listed MACs
+    /// Declared as a delete message, it packs delete keys and values, so only the listed MACs
     /// are sent with it.
     /// </summary>
-    [TkMessageClassifier(0x0211, MessageTypes.ClearMessage)]
+    [TkMessageClassifier(0x0211, MessageTypes.DeleteMessage)]
     [Comment("Clear all dynamic entries for a destination")]
     public class TkDestinationDeleteDynamicEntries : TkMessage
     {
