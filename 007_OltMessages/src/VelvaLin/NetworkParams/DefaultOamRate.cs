@@ -281,7 +281,7 @@ namespace VelvaLin.NetworkParams
     /// <summary>
     /// Determine if an ONU or link supports upstream or downstream FEC
     /// </summary>
-    [TkMessageClassifier((ushort)476, MessageTypes.GetRequest | MessageTypes.SetRequest)]
+    [TkMessageClassifier((ushort)476, MessageTypes.GetRequest)]
     [Comment("Get whether or not FEC is supported on a per-ONU or per-link basis")]
     public class TkOltFecAbility : TkMessage
     {
