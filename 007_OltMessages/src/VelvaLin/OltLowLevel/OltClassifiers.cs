@@ -76,7 +76,7 @@ namespace VelvaLin.OltLowLevel
         public Boolean state;
     }
 
-    [TkMessageClassifier(0x0048, MessageTypes.SendMessage)]
+    [TkMessageClassifier(0x0048, MessageTypes.GetMessage)]
     [TkMessageClassifier(0x0049, MessageTypes.SetMessage | MessageTypes.Response)]
     [Comment("OLT GPIO Legacy")]
     public class TkOltGpioLegacy : TkMessage
@@ -103,7 +103,7 @@ namespace VelvaLin.OltLowLevel
         [Comment("Target link")]
         public TkMacAddr link;
         /// <summary>
-        /// This list is never initialised here, so it stays null unless something assigns it.
+        /// This list is created by the TkMessage constructor, as every MessageField field is.
         /// </summary>
         [MessageField(PackAttributes.RxInclude | PackAttributes.TxSetValue | PackAttributes.TxSendValue)]
         [Comment("Frame contents")]
