@@ -79,12 +79,12 @@ namespace VelvaLin.OltManagement
         public uint chipVersion;
 
         /// <summary>
-        /// Unpacked only when at least two bytes remain, which would otherwise be left unread.
+        /// Unpacked only when at least one byte remains.
         /// Otherwise it keeps the default of 1, so an older OLT that omits it reads as one port.
         /// </summary>
         [Comment("Number of EPON ports on the OLT")]
         [DefaultValue("1")]
-        [MessageContinueOnlyIfDataLeft(sizeof(ushort))]
+        [MessageContinueOnlyIfDataLeft(sizeof(byte))]
         [MessageField(PackAttributes.OnuManagement)]
         public byte numEponPorts;
 
