@@ -87,7 +87,7 @@ namespace VelvaLin.Pppoe
         public UInt16 vid;
     }
 
-    [TkMessageClassifier(0x100, MessageTypes.WriteRequest)]
+    [TkMessageClassifier(0x100, MessageTypes.ReadRequest)]
     [Comment("Get OLT PPPoE entries")]
     public class TkOltGetLegacyPppoeEntries : TkMessage
     {
