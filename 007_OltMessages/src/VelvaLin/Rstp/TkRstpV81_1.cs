@@ -62,11 +62,11 @@ namespace VelvaLin.Rstp
     }
 
     /// <summary>
-    /// Here the control message ID is tied to get/response and the status ID to set/notify; both
+    /// Here the control message ID is tied to set/notify and the status ID to get/response; both
     /// share this one field layout.
     /// </summary>
-    [TkMessageClassifier(MsgType.TkMsgOnuFwControlRstp, MessageTypes.Get | MessageTypes.Response)]
-    [TkMessageClassifier(MsgType.TkMsgOnuFwStatusRstp, MessageTypes.Set | MessageTypes.Notify)]
+    [TkMessageClassifier(MsgType.TkMsgOnuFwControlRstp, MessageTypes.Set | MessageTypes.Notify)]
+    [TkMessageClassifier(MsgType.TkMsgOnuFwStatusRstp, MessageTypes.Get | MessageTypes.Response)]
     [Comment("ONU RSTP control")]
     public class TkOnuRstpControl : TkMessage
     {
