@@ -52,9 +52,9 @@ namespace VelvaLin.Statistics
             // public field with exactly that name; renaming it in a subclass makes this method
             // throw.
             FieldInfo fi = GetType().GetField("element");
-            // Only an enum backed by byte passes, which covers the typed group subclasses;
-            // TkStatElemUnknown declares a plain byte, so it fails this check and throws here.
-            if (fi != null && fi.FieldType.IsEnum && Enum.GetUnderlyingType(fi.FieldType) == typeof(byte))
+            // An enum backed by byte covers the typed group subclasses; a plain byte covers
+            // TkStatElemUnknown.
+            if (fi != null && (fi.FieldType == typeof(byte) || (fi.FieldType.IsEnum && Enum.GetUnderlyingType(fi.FieldType) == typeof(byte))))
             {
                 // Unboxing a boxed enum as its underlying type is allowed, so the cast to byte
                 // works without first converting the enum.
@@ -69,7 +69,7 @@ namespace VelvaLin.Statistics
         /// </summary>
         public void SetElement(byte value)
         {
-            // Same lookup and rules as GetElement, but when no matching field exists the value is
+            // Same lookup as GetElement, limited to byte-backed enums; when no matching field exists the value is
             // silently dropped rather than raising an error.
             FieldInfo fi = GetType().GetField("element");
             if (fi != null && fi.FieldType.IsEnum && Enum.GetUnderlyingType(fi.FieldType) == typeof(byte))
