@@ -153,6 +153,10 @@ namespace VelvaLin
 
         public bool Equals(TkMacAddr b)
         {
+            if ((object) b == null)
+            {
+                return false;
+            }
             return ObjectFieldsEqual(this, b);
         }
 
