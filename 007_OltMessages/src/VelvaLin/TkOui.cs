@@ -46,6 +46,10 @@ namespace VelvaLin
 
         public bool Equals(TkOui b)
         {
+            if ((object) b == null)
+            {
+                return false;
+            }
             return ObjectFieldsEqual(this, b);
         }
 
