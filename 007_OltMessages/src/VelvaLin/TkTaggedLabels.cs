@@ -198,7 +198,7 @@ namespace VelvaLin
 
             // innerLabel can be any tagged label, so this comparison delegates to that subclass's
             // own Equals. If innerLabel is null on this side, the call throws.
-            return (appID.Equals(objCast.appID) && innerLabel.Equals(objCast.innerLabel));
+            return (appID.Equals(objCast.appID) && innerLabel.Equals((object)objCast.innerLabel));
         }
 
         public override int GetHashCode()
