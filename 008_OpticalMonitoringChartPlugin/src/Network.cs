@@ -123,13 +123,18 @@ namespace OpticalMonitoringChartPlugin
         }
 
         /// <summary>
-        /// True if the link's current power is more than BadOnuDiffDbm below the idle power of any
-        /// port, not only its own; a null dBm value on either side never counts.
+        /// True if the link's current power is within BadOnuDiffDbm of the idle power of its own
+        /// port; a null dBm value on either side never counts.
         /// </summary>
         public bool IsLinkABadGuy(LinkEntry link)
         {
             foreach (EponPortEntry epon in Olt.EponPorts)
             {
+                if (!epon.Onus.Exists(o => o.Links.Contains(link)))
+                {
+                    continue;
+                }
+
                 decimal? change = Global.GetDbmDifference(
                     link.OltRxPowerCurrentDbm, epon.IdlePowerDbm);
                 
