@@ -160,9 +160,9 @@ namespace PcHostGui.Panels.Common_Controls
 
         private void UpdateVisibility(bool repopulatePreviouslyHiddenPanel)
         {
-            // When the simple editor's visibility already matches the requested mode, nothing
+            // When both editors' visibility already matches the requested mode, nothing
             // changes and nothing is repopulated.
-            if (simpleMode == simpleEditor.Visible)
+            if (simpleMode == simpleEditor.Visible && simpleMode != advancedEditor.Visible)
             {
                 return;
             }
