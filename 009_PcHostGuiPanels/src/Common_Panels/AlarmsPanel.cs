@@ -283,11 +283,17 @@ namespace PcHostGui.Panels.Common_Panels {
                     ListViewMain.Items.Clear();
                     var alarmTags = GetAlarms();
                     foreach (var a in alarmTags) {
-                        ListViewMain.Items.Add(GetListViewItem(a.First, a.Second));
+                        var item = GetListViewItem(a.First, a.Second);
+                        if (item != null) {
+                            ListViewMain.Items.Add(item);
+                        }
                     }
                     var statTags = GetStatAlarms();
                     foreach (var a in statTags) {
-                        ListViewMain.Items.Add(GetListViewItem(a.First, a.Second));
+                        var item = GetListViewItem(a.First, a.Second);
+                        if (item != null) {
+                            ListViewMain.Items.Add(item);
+                        }
                     }
                     ListViewMain.EndUpdate();
                 }
