@@ -405,7 +405,7 @@ namespace PcHostGui.Panels.Domain_Panels
             
 
             suspendEvents = false;
-            PanelCheckBoxes.Visible = true;
+            PanelCheckBoxes.Visible = (cs != null);
         }
 
         private void chkAllowProcess_CheckedChanged(object sender, System.EventArgs e)
