@@ -220,7 +220,7 @@ namespace PcHostGui.Panels.Link_Panels
         public override void DoRevert()
         {
             //revert this template
-            template.Revert();
+            if (template != null) template.Revert();
 
             if (template != null && template.IsConnected)
             {
