@@ -58,7 +58,7 @@ namespace PcHostGui.Panels
                 {
                     // Only settings that have been read from the device at least once count as
                     // unsaved, so a dirty value that was never reverted does not raise the prompt.
-                    if (t.HasRevertedAtLeastOnce && t.Dirty)
+                    if ((t != null) && t.HasRevertedAtLeastOnce && t.Dirty)
                     {
                         return true;
                     }
