@@ -144,7 +144,7 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             // Milliseconds per hardware unit. The displayed time is this value times 2^exponent.
             // For 2G+, 100 ms gives exponent 4 and shows 150.000 ms.
-            return _t.Olt.Info.IsTwoGigPlus ? 9.375 : 35;
+            return _t.Olt.Info.IsTwoGigPlus ? 9.375 : 8.75;
         }
 
 
