@@ -98,9 +98,9 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             base.UserViewStarted();
 
-            // Reload from the device only when the template has unsaved edits.
-            if( template != null && template.Dirty )
-                DoRevert();
+            // Reload from the device when the template is dirty or never read, else show it.
+            if( template != null )
+                RevertIfDirty();
         }
 
         public override void DoApply()
