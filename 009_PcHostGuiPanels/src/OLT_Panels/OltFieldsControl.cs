@@ -109,6 +109,14 @@ namespace PcHostGui.Panels.OLT_Panels
                 int offset = this.BitOffset;
                 int width = this.BitWidth;
 
+                // With no selection yet, start an empty selection at the beginning of the word.
+                if (offset < 0 || width < 0)
+                {
+                    _selectionStart = value * 32;
+                    _selectionLength = 0;
+                    return;
+                }
+
                 // Ruler labels count down from the left, so the user's bit offset is measured from
                 // the right end of the word; a selection of width 4 at offset 0 in word 1 starts
                 // at absolute bit 32 + 28 = 60.
