@@ -497,8 +497,8 @@ namespace PcHostGui.Panels.OLT_Panels
         public override void UserViewStarted()
         {
             base.UserViewStarted();
-            // Reloads widgets only when the template holds unsaved changes.
-            if (_t != null && _t.Dirty) { DoRevert(); }
+            // Reloads from the device when the template is dirty or never read, else shows it.
+            if (_t != null) { RevertIfDirty(); }
         }
 
         public override void DoApply()
