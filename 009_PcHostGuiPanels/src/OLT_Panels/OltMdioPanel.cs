@@ -181,7 +181,7 @@ namespace PcHostGui.Panels.OLT_Panels
             portSelectorMain.Olt = ((OltSettingsTemplate)template).Olt;
             // This must follow InitializeComponent, which sets PortType to PhyOlt; assigning it
             // here replaces that designer value.
-            portSelectorMain.PortType = PortType.PhyOnu;
+            portSelectorMain.PortType = PortType.PhyOlt;
         }
 
 
