@@ -67,11 +67,11 @@ namespace PcHostGui.Panels.OLT_Panels
         public override void UserViewStarted()
         {
             base.UserViewStarted();
-            // Discards unapplied edits from a previous visit so the panel opens showing the stored
-            // values.
-            if (template != null && template.Dirty)
+            // Rereads a dirty template so the panel opens showing the stored values; a clean one
+            // is shown as it is.
+            if (template != null)
             {
-                template.Revert();
+                RevertIfDirty();
             }
         }
         #endregion
