@@ -1194,10 +1194,9 @@ namespace PcHostGui.Panels.OLT_Panels
 		public override void UserViewStarted()
 		{
 			base.UserViewStarted();
-			// Reloads the widgets only when the template holds unapplied changes, so a clean view
-			// keeps what is already shown.
-			if (_t != null && _t.Dirty)
-				DoRevert();
+			// Reloads from the device when the template is dirty or never read, else shows it.
+			if (_t != null)
+				RevertIfDirty();
 		}
 
 		public override void DoApply()
