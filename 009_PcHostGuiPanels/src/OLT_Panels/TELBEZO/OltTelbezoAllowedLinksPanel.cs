@@ -196,10 +196,10 @@ namespace PcHostGui.Panels.OLT_Panels.TELBEZO
         public override void UserViewStarted()
         {
             base.UserViewStarted();
-            // Only reloads when the template has unapplied changes.
-            if (_t != null && _t.Dirty)
+            // Reloads from the device when the template is dirty or never read, else shows it.
+            if (_t != null)
             {
-                DoRevert();
+                RevertIfDirty();
             }
         }
 
