@@ -140,7 +140,7 @@ namespace PcHostGui.Panels.ONU_Panels.Graphical.Gliph
                     }
                 }
 
-                if (BendPoint > 0)
+                if (BendPoint < totalWidth)
                 {
                     gp.AddLine(
                         ul.X + Start.X + BendPoint + CornerRadius,
