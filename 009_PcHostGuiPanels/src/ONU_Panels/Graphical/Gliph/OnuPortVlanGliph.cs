@@ -139,9 +139,14 @@ namespace PcHostGui.Panels.ONU_Panels.Graphical.Gliph
 
             // Order matters: CreateConnections looks up _portRects, _vlanRects and _vlanDomains,
             // so ports and VLANs must be created first.
+            int selectedVid = (_selectedVlan >= 0 && _selectedVlan < _vlanDomains.Count) ? _vlanDomains[_selectedVlan] : -1;
             Children.Clear();
             CreatePorts();
             CreateVlans();
+            if (selectedVid >= 0)
+            {
+                _selectedVlan = _vlanDomains.IndexOf((ushort)selectedVid);
+            }
             CreateConnections();
 
             Children.Add(_portsHdr);
@@ -479,7 +484,7 @@ namespace PcHostGui.Panels.ONU_Panels.Graphical.Gliph
                 {
                     // A secondary click on a port does something only while a domain is selected;
                     // the selection is kept so more ports can be toggled.
-                    if (_selectedVlan >= 0)
+                    if (_selectedVlan >= 0 && _selectedVlan < _vlanDomains.Count)
                     {
                         // Toggling may leave a non-forced domain unused, but the domain list is
                         // rebuilt only on Refresh, so its box stays until then.
