@@ -270,12 +270,13 @@ namespace PcHostGui.Panels.ONU_Panels
                 OnuFieldsControlMain.OverrideString = null;
                 OnuPortFieldsTemplate.Field field = (OnuPortFieldsTemplate.Field) item.Tag;
                 Layer sl = OnuLayers.GetLayerForNumber(field.LayerSelect);
-                // A stored layer number that has no known layer leaves the layer panel enabled but
+                // A stored layer number that has no known layer leaves the layer panel enabled (for
+                // an unreferenced field) but
                 // the bit view read-only, so the only way to edit such a field is to choose a
                 // layer first.
                 if (sl == null)
                 {
-                    PanelLayerSelect.Enabled = true;
+                    PanelLayerSelect.Enabled = (field.ReferenceCount == 0);
                     ComboBoxLayer.SelectedIndex = -1;
                     OnuFieldsControlMain.SelectedLayer = -1;
                     OnuFieldsControlMain.ReadOnly = true;
@@ -354,13 +355,14 @@ namespace PcHostGui.Panels.ONU_Panels
                 return;
             }
             Layer layer = ComboBoxLayer.SelectedItem as Layer;
-            // A read-only control means the field is in use or reserved, so a layer change is
+            // A disabled layer panel means the field is in use or reserved, so a layer change is
             // ignored for it.
-            if (layer != null && !OnuFieldsControlMain.ReadOnly)
+            if (layer != null && PanelLayerSelect.Enabled)
             {
                 if (ListViewMain.SelectedItems.Count > 0)
                 {
                     ListViewItem item = ListViewMain.SelectedItems[0];
+                    OnuFieldsControlMain.ReadOnly = false;
                     item.SubItems[2].Text = layer.LayerNum.ToString();
                     // Picking a new layer resets the range to DWord 0, offset 32, width 0, the
                     // same default used for a field that is not proper, and marks the row with the
