@@ -178,10 +178,10 @@ namespace PcHostGui.Panels.ONU_Panels
         private List<byte> GetInternalAddress()
         {
             string s = ValidatedTextBoxIntAddr.Text;
-            // An odd digit count gets a trailing 0, so "ABC" is sent as bytes AB C0. Digits are
+            // An odd digit count gets a leading 0, so "ABC" is sent as bytes 0A BC. Digits are
             // read as typed, with no stripping, so any non-hex character makes Byte.Parse throw.
             if (s.Length % 2 != 0)
-            { s += "0"; }
+            { s = "0" + s; }
 
             List<byte> ret = new List<byte>();
             for (int i = 0; i < s.Length / 2; i++)
