@@ -594,7 +594,7 @@ namespace PcHostGui.Panels.ONU_Panels
 					{
 						_builder.Append(" and ");
 					}
-					_builder.Append((_portIndex + 1).ToString());
+					_builder.Append(_portIndex.ToString());
 				}
 			}
 			return _builder.ToString();
