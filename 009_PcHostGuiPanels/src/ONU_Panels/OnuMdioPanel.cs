@@ -653,7 +653,10 @@ namespace PcHostGui.Panels.ONU_Panels
             }
             // Setting index 0 needs at least one port in the list. Without a template, or with
             // zero hardware user ports, the list stays empty.
-            ComboBoxStdPort.SelectedIndex = 0;
+            if (ComboBoxStdPort.Items.Count > 0)
+            {
+                ComboBoxStdPort.SelectedIndex = 0;
+            }
             ComboBoxStdPort.EndUpdate();
         }
 
