@@ -662,9 +662,14 @@ namespace PcHostGui.Panels.ONU_Panels
                     }
                 }
                 // If the current group's domain is no longer in the list, the first domain is
-                // shown. Events are suspended, so curGroup.DomainID is not changed to match and
-                // can differ from what is displayed.
-                comboDomain.SelectedIndex = (index < 0 ? 0 : index);
+                // shown. Events are suspended, so curGroup.DomainID is set here to match what is
+                // displayed.
+                if (index < 0)
+                {
+                    index = 0;
+                    curGroup.DomainID = (byte)comboDomain.Items[0];
+                }
+                comboDomain.SelectedIndex = index;
             }
             --suspendEvents;
         }
