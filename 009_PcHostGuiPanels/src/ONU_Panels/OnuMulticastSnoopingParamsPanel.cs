@@ -268,6 +268,8 @@ namespace PcHostGui.Panels.ONU_Panels
 			// Every assignment below raises its change event, and the counter stops those handlers
 			// from writing the loaded values back into the template.
 			suspendEvents++;
+			try
+			{
 
 			// The template counts must lie within 0 to 12, the designer range of both spinners,
 			// because NumericUpDown.Value throws for anything outside it.
@@ -316,7 +318,11 @@ namespace PcHostGui.Panels.ONU_Panels
 					break;
 			}
 
-			suspendEvents--;
+			}
+			finally
+			{
+				suspendEvents--;
+			}
 		}
 
         public override void UserViewStarted()
