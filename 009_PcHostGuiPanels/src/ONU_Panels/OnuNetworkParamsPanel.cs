@@ -211,10 +211,12 @@ namespace PcHostGui.Panels.ONU_Panels
             base.UserViewStarted();
             if (_t != null)
             {
-                // Reverts only when the template has unsaved edits. Otherwise the widgets keep
-                // their current values.
+                // Reverts only when the template has unsaved edits. Otherwise the widgets are
+                // loaded from the template.
                 if (_t.Dirty)
                     DoRevert();
+                else
+                    RevertWidgets();
             }
         }
         #endregion
