@@ -60,9 +60,11 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             InitializeComponent();
 
             // Choosing index 0 raises SelectedIndexChanged, which sets field visibility.
-            // _suspendEvents is false at this point, so it also retags the template's groups and
-            // rebuilds the list, which needs _t to be set.
+            // _suspendEvents is held true here, so it does not retag the template's groups or
+            // rebuild the list.
+            _suspendEvents = true;
             _comboType.SelectedIndex = 0;
+            _suspendEvents = false;
         }
         #endregion Constructors
 
