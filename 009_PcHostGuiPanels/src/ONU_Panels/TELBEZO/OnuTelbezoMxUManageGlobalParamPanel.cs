@@ -154,7 +154,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
             this.spinCVlan.Location = new System.Drawing.Point(99, 99);
             this.spinCVlan.Maximum = new decimal(new int[] {
-            100,
+            4094,
             0,
             0,
             0});
@@ -196,7 +196,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
             this.spinSVlan.Location = new System.Drawing.Point(99, 128);
             this.spinSVlan.Maximum = new decimal(new int[] {
-            100,
+            4094,
             0,
             0,
             0});
@@ -374,8 +374,9 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             compactIpV4DefaultGw.Value = _t.OnuDefaultGW;
             compactIpV4DefaultGw.Text = _t.OnuDefaultGW.ToString();
 
-            // The casts assume the template values fit the spinner range of 0 to 100. Assigning a
-            // value outside Minimum and Maximum normally throws.
+            // The casts assume the template values fit the spinner ranges, 0 to 4094 for the VLANs
+            // and 0 to 100 for the priority. Assigning a value outside Minimum and Maximum normally
+            // throws.
             spinCVlan.Value = (UInt16)_t.DataCVlan;
 
             spinSVlan.Value = (UInt16)_t.DataSVlan;
@@ -419,8 +420,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 
         private void spinCVlan_ValueChanged(object sender, EventArgs e)
         {
-            // Casting decimal to UInt16 or byte drops any fractional part. The spinner range of 0
-            // to 100 keeps the value within both types.
+            // Casting decimal to UInt16 or byte drops any fractional part. The spinner ranges
+            // keep the values within both types.
             _t.DataCVlan = (UInt16)spinCVlan.Value;
         }
 
