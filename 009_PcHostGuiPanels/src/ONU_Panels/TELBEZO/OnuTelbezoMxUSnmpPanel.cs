@@ -367,10 +367,20 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             _spinTrapPort.Value = template.TrapPort;
             _spinSnmpPort.Value = template.SnmpPort;
             _txtSecurityName.Text = template.SecurityName.ToString();
-            // The combo is a drop-down list, so a community text not among "Public"/"Private" may
-            // not stick as the shown value.
-            _combCommunityForRead.Text = template.CommunityForRead.ToString();
-            _combCommunityForWrite.Text = template.CommunityForWrite.ToString();
+            // The combo is a drop-down list, so a community text not among "Public"/"Private" is
+            // added as an item before it is selected.
+            SelectCommunity(_combCommunityForRead, template.CommunityForRead.ToString());
+            SelectCommunity(_combCommunityForWrite, template.CommunityForWrite.ToString());
+        }
+
+        private static void SelectCommunity(PopupControl.ComboBox combo, string community)
+        {
+            int index = combo.Items.IndexOf(community);
+            if (index < 0)
+            {
+                index = combo.Items.Add(community);
+            }
+            combo.SelectedIndex = index;
         }
 
         public override void UserViewStarted()
