@@ -25,7 +25,9 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             InitializeComponent();
             // This selects the first classification type, so the type-to-enum casts never see -1
             // at start.
+            _suspendEvents = true;
             _comboType.SelectedIndex = 0;
+            _suspendEvents = false;
         }
 
         #endregion //Constructor
