@@ -613,7 +613,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
                     break;
                 case TelbezoOnuPortVlanModes.SpecialTransparent:
                     _comboMode.SelectedIndex = 5;
-                    RevertWidgetsGuiTransparentMode();
+                    RevertWidgetsGuiSpecialTransparent();
                     break;
                 // An unknown mode clears the selection and leaves both parameter panels as they
                 // were.
@@ -933,6 +933,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 		{
 			_pnlTagParams.Visible = true;
 			_pnlTransParams.Visible = false;
+			_spinTagEthType.Value = _t.EtherType;
+			_vlanCtrlTag.Value = _t.VlanTag;
 		}
 
 		private void RevertWidgetsGuiTranslateMode()
@@ -1107,6 +1109,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 		{
 			_pnlTagParams.Visible = true;
 			_pnlTransParams.Visible = false;
+			_spinTagEthType.Value = _t.EtherType;
+			_vlanCtrlTag.Value = _t.VlanTag;
 		}
 
 		private void UpdateButtonTextTransparent()
