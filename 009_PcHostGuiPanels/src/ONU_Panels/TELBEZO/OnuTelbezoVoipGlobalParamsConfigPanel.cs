@@ -304,7 +304,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
             this.spinVoiceCVlan.Location = new System.Drawing.Point(109, 44);
             this.spinVoiceCVlan.Maximum = new decimal(new int[] {
-            100,
+            4095,
             0,
             0,
             0});
@@ -383,6 +383,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             this.textPppoePassword.PasswordChar = '*';
             this.textPppoePassword.Size = new System.Drawing.Size(180, 20);
             this.textPppoePassword.TabIndex = 5;
+            this.textPppoePassword.TextChanged += new System.EventHandler(this.textPppoePassword_TextChanged);
             // 
             // lblPppoePassword
             // 
@@ -400,6 +401,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             this.textPppoeUserName.Name = "textPppoeUserName";
             this.textPppoeUserName.Size = new System.Drawing.Size(180, 20);
             this.textPppoeUserName.TabIndex = 3;
+            this.textPppoeUserName.TextChanged += new System.EventHandler(this.textPppoeUserName_TextChanged);
             // 
             // lblPppoeUsername
             // 
@@ -432,6 +434,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             this.comboPppoeMode.Name = "comboPppoeMode";
             this.comboPppoeMode.Size = new System.Drawing.Size(145, 21);
             this.comboPppoeMode.TabIndex = 0;
+            this.comboPppoeMode.SelectedIndexChanged += new System.EventHandler(this.comboPppoeMode_SelectedIndexChanged);
             // 
             // OnuTelbezoVoipGlobalParamsConfigPanel
             // 
@@ -627,7 +630,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 
         private void spinVoiceCVlan_ValueChanged( object sender, EventArgs e )
         {
-            // The spinner is bounded to 0 to 100, so the ushort cast cannot overflow.
+            // The spinner is bounded to 0 to 4095, so the ushort cast cannot overflow.
             this._t.VoiceCVlan = ( ushort )this.spinVoiceCVlan.Value;
         }
 
