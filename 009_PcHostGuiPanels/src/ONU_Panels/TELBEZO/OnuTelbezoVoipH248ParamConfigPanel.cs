@@ -362,7 +362,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
            spinHeartbeatCount.Location = new System.Drawing.Point(112, 85);
            spinHeartbeatCount.Maximum = new decimal(new int[] {
-            256,
+            255,
             0,
             0,
             0});
