@@ -104,7 +104,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
             this.spinRtpTidNum.Location = new System.Drawing.Point(132, 8);
             this.spinRtpTidNum.Maximum = new decimal(new int[] {
-            256,
+            255,
             0,
             0,
             0});
@@ -154,9 +154,9 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
             this.spinRtpTidDigitLen.Location = new System.Drawing.Point(140, 135);
             this.spinRtpTidDigitLen.Maximum = new decimal(new int[] {
+            255,
             0,
             0,
-            1,
             0});
             this.spinRtpTidDigitLen.Minimum = new decimal(new int[] {
             0,
@@ -371,7 +371,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
         #region EventHandlers
 
         /// <summary>
-        /// The spinner allows 0 to 256 but the cast to byte wraps 256 to 0.
+        /// The spinner allows 0 to 255, so the cast to byte cannot overflow.
         /// </summary>
         private void spinRtpTidNum_ValueChanged(object sender, EventArgs e) { _t.NumRtpTids = (byte)spinRtpTidNum.Value; }
         private void textFirstRtpTidName_TextChanged(object sender, EventArgs e) { _t.FirstRtpTidName = textFirstRtpTidName.Text; }
