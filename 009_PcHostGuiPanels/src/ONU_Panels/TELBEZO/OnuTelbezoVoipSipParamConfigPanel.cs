@@ -155,8 +155,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
 			this.spinSipRegIntervalSIP.Location = new System.Drawing.Point(139, 243);
 			this.spinSipRegIntervalSIP.Maximum = new decimal(new int[] {
+            -1,
             0,
-            1,
             0,
             0});
 			this.spinSipRegIntervalSIP.Minimum = new decimal(new int[] {
@@ -609,6 +609,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0,
             0});
 			this.spinHeartbeatCycle.Validating += new System.ComponentModel.CancelEventHandler(this.spinHeartbeatCycle_Validating);
+			this.spinHeartbeatCycle.ValueChanged += new System.EventHandler(this.spinHeartbeatCycle_ValueChanged);
 			// 
 			// lblHeartbeatCycle
 			// 
@@ -750,8 +751,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 		private void RevertWidgetsGui()
 		{
 			// Each assignment fires that widget's change handler, which writes the same value back
-			// into _t. The exception is the heartbeat cycle, which is written back only on
-			// Validating.
+			// into _t. The heartbeat cycle is also written back on Validating.
 			compactSipProxyServIp.Value = _t.SipProxyServIp;
 			spinSipProxyServComPortNo.Value = _t.SipProxyServComPort;
 			compactBackupSipProxyServIp.Value = _t.BackupSipProxyServIp;
@@ -876,11 +876,16 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 		}
 
 		/// <summary>
-		/// Unlike the other fields, the cycle reaches the template only when the spinner is
-		/// validated, usually on losing focus, not on every value change. An apply made while the
+		/// The cycle reaches the template on every value change and again when the spinner is
+		/// validated, usually on losing focus. An apply made while the
 		/// spinner still has focus may run before this handler.
 		/// </summary>
 		private void spinHeartbeatCycle_Validating(object sender, CancelEventArgs e)
+		{
+			_t.HeartbeatCycle = (ushort)spinHeartbeatCycle.Value;
+		}
+
+		private void spinHeartbeatCycle_ValueChanged(object sender, EventArgs e)
 		{
 			_t.HeartbeatCycle = (ushort)spinHeartbeatCycle.Value;
 		}
