@@ -38,6 +38,7 @@ namespace PcHostGui
                 SendMessage(pControl.Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                 // The event mask is stored as returned and restored unchanged on unlock.
                 _ctrlToIntPtr[pControl] = SendMessage(pControl.Handle, EM_GETEVENTMASK, 0, IntPtr.Zero);
+                SendMessage(pControl.Handle, EM_SETEVENTMASK, 0, IntPtr.Zero);
             }
         }
 
