@@ -314,6 +314,7 @@ namespace PcHostGui.CustomStats
                     if (cat != null)
                     {
                         grid.SetCategory(sender.Position.Row, cat);
+                        grid.Rows.RowsChanged();
                         grid.Refresh();     // Causes redraw.
                     }
                 }
