@@ -145,6 +145,13 @@ namespace PcHostGui
             }
 
             byte[] md5Data = reader.ReadBytes(hashSize);
+            if (md5Data.Length != hashSize)
+            {
+
+                GuiDebug.WriteLine("Bad EAP value data {0} bytes, expected {1}!", md5Data.Length, hashSize);
+                return false;
+
+            }
 
             bool authenticated = true;
             for (int i = 0; i < digest.Count; ++i)
