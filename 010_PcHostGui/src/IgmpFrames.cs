@@ -267,7 +267,8 @@ namespace PcHostGui
           ushort numRecords = r.ReadUInt16();
           _strTbl["Num Records"] = numRecords.ToString();
 
-          // Each group record is type, aux length, source count, the sources, then the aux data.
+          // Each group record is type, aux length, source count, multicast address, the sources, then
+          // the aux data.
           for (int i = 0; i < numRecords; ++i)
           {
             _strTbl[String.Format("Record {0} Type", i)] = r.ReadByte().ToString();
@@ -275,6 +276,7 @@ namespace PcHostGui
             _strTbl[String.Format("Record {0} Aux Len", i)] = auxLen.ToString();
             ushort numSources = r.ReadUInt16();
             _strTbl[String.Format("Record {0} Num Sources", i)] = numSources.ToString();
+            _strTbl[String.Format("Record {0} Multicast Address", i)] = new IpAddress(r).ToString();
             for (int j = 0; j < numSources; ++j)
             {
               _strTbl[String.Format("Record {0} Source Addr {1}", i, j)] = new IpAddress(r).ToString();
