@@ -54,9 +54,15 @@ namespace PcHostGui
                 // actually loaded.
                 Template.GlobalBeforeXmlLoad = t => profile.IsIncluded(t);
                 Template.GlobalAfterXmlLoad = t => loaded.Add((DeviceTemplate)t);
-                target.FromXml(element);
-                Template.GlobalBeforeXmlLoad = null;
-                Template.GlobalAfterXmlLoad = null;
+                try
+                {
+                    target.FromXml(element);
+                }
+                finally
+                {
+                    Template.GlobalBeforeXmlLoad = null;
+                    Template.GlobalAfterXmlLoad = null;
+                }
             }
 
             return loaded;
