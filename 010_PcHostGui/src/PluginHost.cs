@@ -79,15 +79,19 @@ namespace PcHostGui
 
             foreach (Assembly asm in assemblies)
             {
-                // GetTypes throws on an assembly whose types cannot all be loaded, and that ends
-                // the whole scan.
-                foreach (Type type in asm.GetTypes())
+                // GetTypes throws on an assembly whose types cannot all be loaded; the types
+                // that did load are still scanned.
+                Type[] types;
+                try { types = asm.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+
+                foreach (Type type in types)
                 {
-                    if (type != typeof(IPlugin) &&
+                    if (type != null && type != typeof(IPlugin) && !type.IsAbstract &&
                         typeof(IPlugin).IsAssignableFrom(type))
                     {
-                        // Requires a public parameterless constructor. Abstract types that
-                        // implement IPlugin would make CreateInstance throw.
+                        // Requires a public parameterless constructor. Abstract types and
+                        // interfaces that implement IPlugin are skipped.
                         retPlugins.Add((IPlugin)Activator.CreateInstance(type));
                     }
                 }
