@@ -179,10 +179,10 @@ namespace PcHostGui
                 {
                     var group = ProtectionSwitchingGroup.ReadFromXmlElement(allSessions, groupElement);
                     // Groups that ReadFromXmlElement returns as null are skipped. Loaded groups
-                    // bypass AddProtectionSwitchingGroup, so its rules are not checked and no
-                    // Switched handler is attached.
-                    if (group != null)
-                        groups.Add(group);
+                    // bypass AddProtectionSwitchingGroup, so its rules are not checked; the
+                    // Switched handler is attached here instead.
+                    if (group != null && groups.Add(group))
+                        group.Switched += GroupSwitched;
                 }
             }
             catch
