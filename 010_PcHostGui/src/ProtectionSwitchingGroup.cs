@@ -681,6 +681,8 @@ namespace PcHostGui
 
         public void EnableSessionBLinks()
         {
+            if (SessionB == null)
+                return;
             foreach (LinkTemplate link in SessionB.Olt.GetAllLinks())
             {
                 link.LinkState.Enabled = true;
@@ -847,7 +849,7 @@ namespace PcHostGui
             {
                 // We actually have to send it to the OLT with the end LOS input and have it switch
                 // on the OLT output, while disabling input switching for the OLT with the standby LOS.
-                includesSession = ponInfo[ponIndex].IsActiveOnSessionA ?
+                includesSession = ponInfo[ponIndex].IsActiveOnSessionA && sessionB != null ?
                     sessionB.Session : sessionA.Session;
             }
             SendSwitchMessage(ponIndex, includesSession);
