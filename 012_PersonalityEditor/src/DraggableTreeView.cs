@@ -185,7 +185,7 @@ namespace PersonalityEditor
 
             // Dropping a node onto itself or one of its descendants is refused, since that would
             // put the node inside its own subtree.
-            if (ContainsNode(this.SelectedNode, this._destNode))
+            if (!e.Data.GetDataPresent(typeof(TreeNode)) || ContainsNode(this.SelectedNode, this._destNode))
             {
                 e.Effect = DragDropEffects.None;
             }
@@ -195,6 +195,7 @@ namespace PersonalityEditor
             }
 
             DrawCurrent(graphics);
+            graphics.Dispose();
 
             // Remembered only after drawing, so the next call erases this frame's marker.
             _lastIdx = _currentIdx;
