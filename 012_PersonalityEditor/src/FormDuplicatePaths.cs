@@ -31,6 +31,11 @@ namespace PersonalityEditor
         /// FindDuplicatePaths when the form loads.
         /// </summary>
         private PersNode[][] _offenders;
+        /// <summary>
+        /// Paths already suggested for earlier rows, so that no two rows get the same suggestion;
+        /// compared without case, as the tree compares ids.
+        /// </summary>
+        private HashSet<string> _suggestedPaths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         public FormDuplicatePaths()
         {
@@ -232,13 +237,14 @@ namespace PersonalityEditor
         /// </summary>
         private string GetNonDuplicatedPath(PersNode offendingNode, string path)
         {
-            if (_tree.GetNodeForUniqueId(path) != offendingNode)
+            if (_tree.GetNodeForUniqueId(path) != offendingNode || _suggestedPaths.Contains(path))
             {
-                while (_tree.GetNodeForUniqueId(path) != null)
+                while (_tree.GetNodeForUniqueId(path) != null || _suggestedPaths.Contains(path))
                 {
                     path = IncrementCopyNum(path);
                 }
             }
+            _suggestedPaths.Add(path);
             return path;
         }
 
