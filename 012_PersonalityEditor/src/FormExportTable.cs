@@ -324,8 +324,8 @@ namespace PersonalityEditor
         bool desc3Span = false;
         int desc2NumLeaves = 1;
         int desc3NumLeaves = 1;
-        PersNode[] pathToUse = new PersNode[levelsToUse];
-        for (int i = 0; i < levelsToUse; i++)
+        PersNode[] pathToUse = new PersNode[Math.Min(levelsToUse, pns.Length)];
+        for (int i = 0; i < pathToUse.Length; i++)
           pathToUse[i] = pns[i];
         desc1 = GetNameAndDescriptionString(pathToUse);
         if (pns.Length > levelsToUse)
