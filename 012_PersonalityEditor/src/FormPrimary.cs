@@ -2001,7 +2001,7 @@ namespace PersonalityEditor {
             //then we shouldn't be lisening for inputs.
             if (!TreeViewMain.Focused) { return; }
 
-            if (e.Shift) {
+            if (e.Shift && Mode == ModeType.Author) {
                 // Any Shift chord is marked handled, so the tree's own arrow-key navigation does
                 // not also move the selection.
                 e.Handled = true;
@@ -2425,9 +2425,13 @@ namespace PersonalityEditor {
                         // DoOpen clears the image name, so it is set again after the retried load
                         // succeeds.
                         if (_OpenAutomaticProfile(bytes)) {
-                            _TrySetBytes(dlg.FileName, ref bytes);
-                            this._currentTkfFile = dlg.FileName;
-                            this.UpdateTitleAndMenu();
+                            try {
+                                _TrySetBytes(dlg.FileName, ref bytes);
+                                this._currentTkfFile = dlg.FileName;
+                                this.UpdateTitleAndMenu();
+                            } catch (Exception) {
+                                StatusBarText = "Failed loading values from: " + dlg.FileName;
+                            }
                         } else {
                             MessageBox.Show(this, "Error: Could not find proper profile.\n"
                                 + "Check that you have a profile with the correct chip ID and personality version.",
@@ -2981,6 +2985,7 @@ namespace PersonalityEditor {
         /// searched.
         /// </summary>
         private void DoFind() {
+            if (TreeViewMain.Nodes.Count == 0) { return; }
             TreeNode startNode = TreeViewMain.SelectedNode;
             if (startNode == null) { startNode = TreeViewMain.Nodes[0]; }
             startNode = (_findSearchUp) ? GetPrevNode(startNode) : GetNextNode(startNode);
