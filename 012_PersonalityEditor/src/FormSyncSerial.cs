@@ -253,13 +253,13 @@ namespace PersonalityEditor
 				// Failure
 				string transactionOutput;
 
-				transactionOutput = "Device rejected the file." + Environment.NewLine;
+				transactionOutput = "The profile could not be sent. " + err + Environment.NewLine;
 				transactionOutput += Environment.NewLine + "CLI Dump:" + Environment.NewLine;
 				transactionOutput += response;
 
 				this.StatusBarMain.Text = "Error while sending...";
 				MessageBox.Show(this, transactionOutput,
-					"Profile Rejected", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					"Error Sending Profile", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			this.Cursor = c;
