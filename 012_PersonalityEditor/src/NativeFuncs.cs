@@ -8,10 +8,10 @@ namespace PersonalityEditor
 	public class NativeFuncs
 	{
 		/// <summary>
-		/// Zero is the value sent as the message for redraw here, and the wParam of SendMessage
+		/// 0x000B is the value sent as the message for redraw here, and the wParam of SendMessage
 		/// turns drawing off or on.
 		/// </summary>
-		public const int WM_SETREDRAW	= 0;
+		public const int WM_SETREDRAW	= 0x000B;
 		public const int WM_USER		= 0x0400;
 		/// <summary>
 		/// The rich edit messages are counted up from WM_USER, so 0x0400 plus 59 and 0x0400 plus
