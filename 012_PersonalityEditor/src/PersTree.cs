@@ -455,6 +455,7 @@ namespace PersonalityEditor
         public void SetBytesWithoutTkf(Stream stream)
         {
             // Use a BitReader to read from stream.
+            long payloadStart = stream.Position;
             BitReader bitReader = new BitReader(stream, _bigEndian);
 
             // Use our profile to drive the reading of bits, the profile will help structure the bits in the source stream.
@@ -470,11 +471,9 @@ namespace PersonalityEditor
             uint offset = this.GetAppendixOffset();
             if (offset != 0)
             {
-                // Appendix offsets count from the start of the payload, so the 16-byte header
-                // skipped by SetBytesWithTkf is added back. A raw image read through
-                // SetBytesWithoutTkf is still sought 16 bytes further, so the appendix is read
-                // from 16 bytes past its offset.
-                bitReader.BaseStream.Seek(offset + 16u, SeekOrigin.Begin);
+                // Appendix offsets count from the start of the payload, which is where the
+                // stream stood when reading began.
+                bitReader.BaseStream.Seek(payloadStart + offset, SeekOrigin.Begin);
                 this.Appendix.SetBytes(bitReader);
             }
         }
