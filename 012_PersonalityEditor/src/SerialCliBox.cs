@@ -468,6 +468,10 @@ namespace PersonalityEditor
                 sb.Append((char)pArray[i]);
             }
 
+            if (sb.Length == 0)
+            {
+                return -1;
+            }
             return int.Parse(sb.ToString());
         }
 
@@ -526,7 +530,7 @@ namespace PersonalityEditor
         }
 
         /// <summary>
-        /// _ctrl is set here and cleared in KeyUp only while Control is still among the modifiers.
+        /// _ctrl is set here and cleared in KeyUp once Control is no longer among the modifiers.
         /// Arrow keys are sent as VT100 ESC [ A/B/C/D; Keys.Escape is 27, the ESC byte.
         /// </summary>
         void DirectSerialCliBox_KeyDown(object pSender, KeyEventArgs e)
@@ -536,6 +540,10 @@ namespace PersonalityEditor
             if (ctrl)
             {
                 _ctrl = true;
+            }
+            if (_serial == null || !_serial.Online)
+            {
+                return;
             }
             if (e.KeyCode == Keys.Up)
             {
@@ -571,7 +579,7 @@ namespace PersonalityEditor
         {
             bool ctrl = (e.Modifiers & Keys.Control) != 0;
 
-            if (ctrl)
+            if (!ctrl)
             {
                 _ctrl = false;
             }
