@@ -159,10 +159,12 @@ namespace PersonalityEditor
                         suggestions = MAX_SUGGESTIONS;
 
                     string[] sugs = new string[suggestions];
+                    string[] sugList = val.Substring(val.IndexOf(": ") + 2).Split(
+                        new string[] { ", " }, StringSplitOptions.None);
 
                     for (int i = 0; i < suggestions; i++)
                     {
-                        sugs[i] = parts[4 + i].Trim(',');
+                        sugs[i] = sugList[i];
                     }
 
                     results.Add(new Result(
