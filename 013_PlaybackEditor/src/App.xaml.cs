@@ -49,14 +49,16 @@ namespace PlaybackEditor
 
         protected override void OnStartup(StartupEventArgs e)
         {
-            // Returning before base.OnStartup means the main window is never created.
+            // Shutting down before base.OnStartup means the main window is never created.
             if (!DotNetVersionChecker.CheckForLatestVersionWithDisplay())
             {
+                Shutdown();
                 return;
             }
 
             if (!TestForPCap())
             {
+                Shutdown();
                 return;
             }
 
