@@ -336,11 +336,12 @@ namespace PlaybackEditor
                 {
                     // No, we'll need to create a new dialog to work with
                     dialog = new DialogMessage(MessageSet, ActiveListControl.SelectedMessage);
+                    var editedList = ActiveMessageList;
                     SetupMessageDialog(dialog, () =>
                     {
                         // The dialog changes the record in place, so OK only needs to mark the
                         // list as modified.
-                        ActiveMessageList.IsModified = true;
+                        editedList.IsModified = true;
                     });
                     dialog.Show();
                 }
@@ -603,6 +604,7 @@ namespace PlaybackEditor
                             break;
                         case MessageBoxResult.Yes:
                             PerformSave(msgList);
+                            retVal = msgList.File != null;
                             break;
                         case MessageBoxResult.Cancel:
                             retVal = false;
