@@ -758,7 +758,7 @@ namespace PlaybackEditor
                     if(editValue is decimal)
                     {
                         decimal val = (decimal)editValue;
-                        String numText = val.ToString();
+                        String numText = val.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         int numDec = 0;
                         if (numText.Contains("."))
                         {
