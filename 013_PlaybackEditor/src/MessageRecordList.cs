@@ -116,6 +116,8 @@ namespace PlaybackEditor
       {
         using (Stream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read))
         {
+          foreach (MessageRecord msg in this.ToList())
+            Remove(msg);
           Load(fileStream);
           // Cleared after the stream load, because every Add during loading sets it to true.
           IsModified = false;
@@ -335,7 +337,7 @@ namespace PlaybackEditor
           // The existing messages are shifted past the incoming list's last time first. The
           // incoming messages keep their times and sort ahead of them.
           foreach (MessageRecord msg in this)
-            msg.Time += (list.Last.Time + offset);
+            msg.Time += ((list.Last != null ? list.Last.Time : 0m) + offset);
 
           foreach (MessageRecord msg in list)
             Add(msg);
@@ -384,7 +386,15 @@ namespace PlaybackEditor
       Action<MessageElement> dontProcessMessageElementContents = a => { };
       Action<MessageElement> walkAction =
             // Replace if the current MAC == any first and it's the last match in the list
-        elem => { if (FieldIsMac(elem)) elem.Value = macs.FindLast(p => p.First == (MacAddress) elem.Value).Second; };
+        elem =>
+        {
+          if (FieldIsMac(elem))
+          {
+            int i = Array.FindLastIndex(macs, p => p.First == (MacAddress) elem.Value);
+            if (i >= 0)
+              elem.Value = macs[i].Second;
+          }
+        };
 
       foreach (MessageRecord msg in this)
       {
