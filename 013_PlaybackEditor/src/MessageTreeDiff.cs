@@ -66,10 +66,10 @@ namespace PlaybackEditor
                     MakeNodeError(name + ": " + value);
                 }
                 // Fields are paired by position. A pair matches when the node text starts with the
-                // name and ends with the value.
+                // name and equals the name followed by the value.
                 if (curNode.Text.StartsWith(name))
                 {
-                    if (!curNode.Text.EndsWith(value.ToString()))
+                    if (curNode.Text != name + ": " + value)
                     {
                         MakeNodeError(value.ToString());
                     }
