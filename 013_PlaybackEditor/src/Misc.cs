@@ -118,8 +118,13 @@ namespace PlaybackEditor
             foreach (string file in Directory.GetFiles(MessageSetFolderPath, "*.dll"))
             {
                 // Every DLL in the folder is loaded, including non-plug-in libraries; a file that
-                // fails to load stops the whole scan with an exception.
-                assemblies.Add(Assembly.LoadFile(file));
+                // fails to load is skipped.
+                try
+                {
+                    assemblies.Add(Assembly.LoadFile(file));
+                }
+                catch
+                { }
             }
             return assemblies;
         }
