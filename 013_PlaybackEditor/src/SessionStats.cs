@@ -75,7 +75,7 @@ namespace PlaybackEditor {
         return new Stats() {
           TotalPackets = TotalPackets + other.TotalPackets,
           TotalBytes = TotalBytes + other.TotalBytes,
-          start = Math.Min(start, other.start),
+          start = start == 0 ? other.start : other.start == 0 ? start : Math.Min(start, other.start),
           end = Math.Max(end, other.end)
         };
       }
