@@ -564,8 +564,8 @@ namespace SharedControls
 				else
 				{
 					// Throw in a space to fill the gap.
-					lines[cursor.Y] = line.Substring(0, cursor.X) + " " +
-									  line.Substring(cursor.X + 1);
+					lines[cursor.Y] = line.Substring(0, cursor.X - 1) + " " +
+									  line.Substring(cursor.X);
 				}
 
 				// Point is a struct, and Offset changes it in place only because cursor is a
@@ -596,7 +596,8 @@ namespace SharedControls
 			{
 				// This removes every row below the cursor row. Example: 5 lines with Y = 1 removes
 				// 3 lines starting at row 2.
-				lines.RemoveRange(cursor.Y + 1, lines.Count - cursor.Y - 1);
+				if (cursor.Y < lines.Count)
+					lines.RemoveRange(cursor.Y + 1, lines.Count - cursor.Y - 1);
 				ClearLineFromCursor();
 			}
 		}
@@ -626,7 +627,8 @@ namespace SharedControls
 				int length = Math.Max(cursor.X, 0);
                 // The cursor's own character is removed. For example, "abcdef" with X = 2 becomes
                 // "ab".
-                lines[cursor.Y] = lines[cursor.Y].Substring(0, length);
+                if (cursor.Y < lines.Count)
+                    lines[cursor.Y] = lines[cursor.Y].Substring(0, length);
 				OnDataChanged(EventArgs.Empty);
 			}
 		}
@@ -636,7 +638,7 @@ namespace SharedControls
 		/// </summary>
 		public void ClearLineToCursor()
 		{
-			if (CursorIsValid)
+			if (CursorIsValid && cursor.Y < lines.Count)
 			{
 				if (lines[cursor.Y].Length <= cursor.X)
 				{
