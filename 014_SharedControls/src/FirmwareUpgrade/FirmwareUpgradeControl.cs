@@ -1163,13 +1163,14 @@ namespace SharedControls.FirmwareUpgrade
 
 							// The gradient runs one pixel past each edge of the cell, so its end
 							// colours sit just outside the visible area.
-							System.Drawing.Brush brush = new System.Drawing.Drawing2D.LinearGradientBrush
+							using (System.Drawing.Brush brush = new System.Drawing.Drawing2D.LinearGradientBrush
 								(
 									new System.Drawing.Point((int)area.Left - 1, 0),
 									new System.Drawing.Point((int)area.Right + 1, 0),
 									leftColor,
 									rightColor
-								);
+								))
+							{
 
 							// PercentComplete is a fraction, not a percentage. For example, 0.25
 							// in a cell 200 wide gives a bar 49 pixels wide and one pixel shorter
@@ -1184,6 +1185,7 @@ namespace SharedControls.FirmwareUpgrade
 								);
 
 							graphics.Graphics.FillRectangle(brush, rect);
+							}
 						}
 					}
 
