@@ -748,10 +748,8 @@ namespace SharedControls.FirmwareUpgrade {
 
             public bool IsWritingFlash {
                 get {
-                    // This holds only at block NumBlocks - 2 exactly. A block past that, before
-                    // Finished is set, makes neither property true, and
-                    // GetCurrentlyUpgradingStatus throws NotSupportedException.
-                    return !Finished && (CurBlock == (NumBlocks - 2));
+                    // This holds from block NumBlocks - 2 onward, until Finished is set.
+                    return !Finished && (CurBlock >= (NumBlocks - 2));
                 }
             }
         }
