@@ -42,11 +42,12 @@ namespace SharedControls.FirmwareUpgrade {
     private static readonly byte[] LoadNotesStartUuid = new byte[] { 0xEE, 0x53, 2, 0xCC, 0x2B, 0xB5, 0x49, 0x45, 0xB9, 0xB4, 0x46, 0x6D, 0x26, 0x29, 0x8A, 0x13 };
 
     private static int FindNotesMarker(byte[] loadFile, byte[] notes) {
-      // ASCII decoding maps every byte to one char, so the char index found equals the byte
+      // Latin-1 decoding maps every byte to one char, so the char index found equals the byte
       // offset.
-      var load = Encoding.ASCII.GetString(loadFile);
-      var nte = Encoding.ASCII.GetString(notes);
-      return load.IndexOf(nte);
+      var latin1 = Encoding.GetEncoding(28591);
+      var load = latin1.GetString(loadFile);
+      var nte = latin1.GetString(notes);
+      return load.IndexOf(nte, StringComparison.Ordinal);
     }
   }
 }
