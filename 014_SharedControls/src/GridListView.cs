@@ -60,10 +60,10 @@ namespace SharedControls
         // Windows has defined, that the ListView implemented in CommCtrl32.dll does not
         // expose directly.
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
-        private static extern Int64 GetWindowLong(IntPtr pHwnd, Int32 pNIndex);
+        private static extern Int32 GetWindowLong(IntPtr pHwnd, Int32 pNIndex);
 
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
-        private static extern Int64 SetWindowLong(IntPtr pHwnd, Int32 pNIndex, Int64 pDwNewLong);
+        private static extern Int32 SetWindowLong(IntPtr pHwnd, Int32 pNIndex, Int32 pDwNewLong);
 
         [DllImport("User32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern IntPtr SendMessage(IntPtr pHwnd, Int32 pMsg, IntPtr pWParam, IntPtr pLParam);
@@ -125,7 +125,7 @@ namespace SharedControls
             base.OnHandleCreated(pE);
 
             // Retrieve the current window style of the ListView.
-            Int64 lStyle = GetWindowLong(Handle, -16);
+            Int32 lStyle = GetWindowLong(Handle, -16);
 
             // Report view with owner-drawn fixed height items.
             lStyle = lStyle | 0x00000400 | 0x00000001;
@@ -140,8 +140,8 @@ namespace SharedControls
         /// <param name="pM"></param>
         protected override void WndProc(ref Message pM)
         {
-            // These GDI objects are created on every message and are never disposed here, so each
-            // pass through WndProc allocates four more.
+            // These GDI objects are created on every message and are disposed when the message
+            // has been handled.
             Brush lBackBrush = new SolidBrush(BackColor);
             Brush lBackBackBrush = new SolidBrush(BackBackColor);
             Brush lBrush = new SolidBrush(ForeColor);
@@ -263,7 +263,7 @@ namespace SharedControls
                                     lG.FillRectangle(lBackBrush, lX, lY, lW, lH);
                                 }
                                 // Fill in the cell with text (possibly empty)
-                                lG.DrawString(lItem.SubItems[lIndex].Text, Font, lBrush, lX + 5, lY);
+                                lG.DrawString(GetTextAt(lIndex, lDW.itemID), Font, lBrush, lX + 5, lY);
                             }
 
                             // Following methods do what can best be described as cell perimiter
@@ -352,6 +352,13 @@ namespace SharedControls
             {
                 // User clicked on a blank grid of the control.
             }
+            finally
+            {
+                lBackBrush.Dispose();
+                lBackBackBrush.Dispose();
+                lBrush.Dispose();
+                lPen.Dispose();
+            }
         }
         #endregion
 
@@ -369,6 +376,10 @@ namespace SharedControls
             // Out-of-range coordinates read as empty, so neighbour checks at the edges need no
             // special case.
             if (pX < 0 || pY < 0 || pX >= Columns.Count || pY >= Items.Count)
+            {
+                return "";
+            }
+            if (pX >= Items[pY].SubItems.Count)
             {
                 return "";
             }
