@@ -46,9 +46,9 @@ namespace SharedControls.MessageEditor.Fields
         {
             foreach (ISubStructureDescriptor subStruct in desc.GetSubStructures())
             {
-                // Each sub structure is cast straight to the classified descriptor type, and an
-                // invalid cast throws. A name with no match returns null.
-                IClassifiedStructureDescriptor descStruct = (IClassifiedStructureDescriptor)subStruct;
+                // Each sub structure's target type is resolved to its structure descriptor.
+                // A name with no match returns null.
+                IStructureDescriptor descStruct = (IStructureDescriptor)Info.Management.GetCustomTypeDescriptor(subStruct.TargetType);
                 if (descStruct.LongName.Equals(str, StringComparison.CurrentCultureIgnoreCase))
                 {
                     return Activator.CreateInstance(descStruct.Type);
