@@ -136,8 +136,11 @@ namespace SharedControls.MessageEditor
             }
             var msgDesc = MessageManagement.GetMessageDescriptor(msgStructure.MessageID);
 
-            // Only a null message is guarded here; the descriptor lookup result is used as
-            // returned.
+            // A message with no registered descriptor has no conversions.
+            if (msgDesc == null)
+            {
+                return new IMessageConverter[0];
+            }
             return msgIsRequest ? msgDesc.RequestConverters : msgDesc.ResponseConverters;
         }
 
@@ -543,12 +546,12 @@ namespace SharedControls.MessageEditor
         {
             if (supressEditorChangedEvents == 0)
             {
-                // The byte box is rewritten before the header is normalised, so the bytes reflect
-                // the header as it stood before this fix-up.
+                // The header is normalised before packing, so the byte box reflects the corrected
+                // header.
                 MessageDisplayToData();
+                FixHeaderUsingMessageData();
                 MessageDataToBytesData();
                 BytesDataToDisplay();
-                FixHeaderUsingMessageData();
                 FixHeaderUsingBytesData();
                 UpdateEditorHeaderFieldsFromData();
             }
