@@ -1335,17 +1335,17 @@ namespace SharedControls.MessageMutator
             ComboBox enums = new ComboBox();
             enums.IsEnabled = part.Field.CanSetValue;
             enums.Tag = part;
-            // SelectedItem is set before Items are filled and before the handler is hooked up, so
-            // filling the items raises no change into the message.
+            foreach (Object o in Enum.GetValues(part.Type))
+            {
+                enums.Items.Add(o);
+            }
+
+            // SelectedItem is set after Items are filled and before the handler is hooked up, so
+            // showing the current value raises no change into the message.
             enums.SelectedItem = part.Value;
             if (enums.IsEnabled)
             {
                 enums.SelectionChanged += new SelectionChangedEventHandler(Enum_SelectionChanged);
-            }
-
-            foreach (Object o in Enum.GetValues(part.Type))
-            {
-                enums.Items.Add(o);
             }
 
             return enums;
@@ -1496,6 +1496,8 @@ namespace SharedControls.MessageMutator
                     to[i] = hb.Value[i];
                 }
             }
+
+            OnMessageChanged();
         }
         #endregion Control construction
 
