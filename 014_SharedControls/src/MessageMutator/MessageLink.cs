@@ -29,5 +29,16 @@ namespace SharedControls.MessageMutator
 		{
 			return IsResponse == other.IsResponse && MessageId == other.MessageId;
 		}
+
+		public override bool Equals(object obj)
+		{
+			MessageLink other = obj as MessageLink;
+			return other != null && Equals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			return (MessageId << 1) | (IsResponse ? 1 : 0);
+		}
 	}
 }
