@@ -257,7 +257,7 @@ namespace SharedControls
                 // The filter matches against the plain decimal ID and long name, not the displayed
                 // title. Typing "007" does not find message 7, and typing "0x8000" does not find
                 // message 32768.
-                string name = String.Format("{0} {1}", desc.MessageID, desc.LongName);
+                string name = desc != null ? String.Format("{0} {1}", desc.MessageID, desc.LongName) : id.ToString();
 
                 bool containsAll = true;
 
