@@ -118,6 +118,7 @@ namespace SharedControls.OamDebug
                 filterSaver.SetSetting(node.GetFullPathID(), "disabled");
                 return;
             }
+            filterSaver.SetSetting(node.GetFullPathID(), string.Empty);
             node.Children.ForEach(SaveFilters);
         }
 
@@ -183,14 +184,17 @@ namespace SharedControls.OamDebug
         private void AddEntry(TimeSpan timeSpan, byte[] bytes)
         {
             var entry = new MessageEntry(timeSpan, bytes, Olt);
-            lock (entryLock)
+            Dispatcher.Invoke(new Action(() =>
             {
-                allEntries.Add(entry);
-                // Frames that failed to parse are always shown so they cannot be hidden by a
-                // filter.
-                if (entry.Packet == null || OamDebugFilterNode.ShouldBeShown(GlobalMessageManagement.Oam, filterTree.GetFilterNodes(), entry.Packet))
-                    Dispatcher.Invoke(new Action(() => filteredEntries.Add(entry)));
-            }
+                lock (entryLock)
+                {
+                    allEntries.Add(entry);
+                    // Frames that failed to parse are always shown so they cannot be hidden by a
+                    // filter.
+                    if (entry.Packet == null || OamDebugFilterNode.ShouldBeShown(GlobalMessageManagement.Oam, filterTree.GetFilterNodes(), entry.Packet))
+                        filteredEntries.Add(entry);
+                }
+            }));
         }
 
         /// <summary>
