@@ -175,10 +175,12 @@ namespace SharedControls.Panels.Graphical.Glyph
 				}
 				queueSets.Add(qset);
 
-				Children.Add(port);
+				if (GetUserPortVisible(i)) {
+					Children.Add(port);
+				}
 				// Ports without queues still get a port glyph, but no pointer or queue set is
 				// drawn for them.
-				if (onuQueueInfo.Ports[i].Sizes.Count > 0) {
+				if (GetUserPortVisible(i) && (onuQueueInfo.Ports[i].Sizes.Count > 0)) {
 					Children.Add(pointer);
 					Children.Add(qset);
 				}
@@ -340,7 +342,7 @@ namespace SharedControls.Panels.Graphical.Glyph
 			else if ((selectedPort.Key != pPort.PortType) || (selectedPort.Value != pPort.PortNumber)) {
 				selectedPort = new KeyValuePair<PortType, int>(pPort.PortType, pPort.PortNumber);
 				// Selecting a port with queues defaults to its first queue.
-				selectedQueueSet = (onuQueueInfo.Ports[selectedPort.Value].Sizes.Count > 0) ? 0 : -1;
+				selectedQueueSet = (onuQueueInfo.Ports[selectedPort.Value].Sizes.Count > 0) ? selectedPort.Value : -1;
 				selectedQueue = (onuQueueInfo.Ports[selectedPort.Value].Sizes.Count > 0) ? 0 : -1;
 				RefreshSelectedness();
 			}
@@ -398,7 +400,7 @@ namespace SharedControls.Panels.Graphical.Glyph
 				selectedQueue = (onuQueueInfo.Ports.Count > 0) ? 0 : -1;
 			}
 			else if (!QueueSelectionValid(selectedQueue)) {
-				selectedQueue = (onuQueueInfo.Ports[selectedPort.Value].Sizes.Count > 0) ? 0 : -1;
+				selectedQueue = (onuQueueInfo.Ports[selectedQueueSet].Sizes.Count > 0) ? 0 : -1;
 			}
 			// Only PortType and PortNumber decide which port is highlighted, and at most one queue
 			// is highlighted.
