@@ -159,8 +159,8 @@ namespace SharedControls.Panels.Graphical.Glyph
 
         public override void Layout()
         {
-            // Clearing and re-adding drops any glyphs hidden through SetPortVisible, and the loop
-            // below re-adds every user port; the hidden list is not applied here.
+            // Clearing and re-adding rebuilds the children, and the loop below re-adds only the
+            // user ports that are not in the hidden list.
             Children.Clear();
 
             Children.Add(eponPortGlyph);
@@ -192,8 +192,11 @@ namespace SharedControls.Panels.Graphical.Glyph
 
                 userPointers.Add(portPointer);
 
-                Children.Add(portGlyph);
-                Children.Add(portPointer);
+                if (!invisiblePorts.Contains(i))
+                {
+                    Children.Add(portGlyph);
+                    Children.Add(portPointer);
+                }
             }
 
             linkSet.NumQueueSets = onuQueueInfo.Links.Count;
@@ -260,9 +263,9 @@ namespace SharedControls.Panels.Graphical.Glyph
             if (userPortGlyphs.Count > 1)
             {
                 // Spreads the user ports over the height. With height 100, a 20 pixel port and 3
-                // ports: (100 - 6 - 40) / 2 = 27 pixels per step. A tall port list can make this
-                // negative.
-                int userPortTotalHeight = minHeight - 3 - 3 - ((userPortGlyphs.Count - 1) * PortGlyph.DefaultSize.Height);
+                // ports: (100 - 6 - 20) / 2 = 37 pixels per step. A tall port list can make the
+                // ports overlap.
+                int userPortTotalHeight = minHeight - 3 - 3 - PortGlyph.DefaultSize.Height;
                 userPortGap = userPortTotalHeight / (userPortGlyphs.Count - 1);
             }
 
