@@ -52,7 +52,7 @@ namespace SharedControls.Panels.Graphical
                 this.rules = value;
                 
                 // The glyphs hold their own copy of the rules reference, so it has to be passed on
-                // here; glyphs created later by OnuQueueInfo do not get it.
+                // here; glyphs created later by OnuQueueInfo get it when they are created.
                 if (this.upGlyph != null)
                     this.upGlyph.Rules = value;
 
@@ -82,6 +82,7 @@ namespace SharedControls.Panels.Graphical
                 else
                 {
                     upGlyph = new UpstreamClassificationGlyph(this.onuQueueInfo);
+                    this.upGlyph.Rules = this.rules;
                     this.upGlyph.PortSelected += new EventHandler(UpGlyph_PortSelected);
                     this.upGlyph.QueueSelected += new EventHandler(UpGlyph_QueueSelected);
                     // New glyphs start on network node interface 0 upstream and UNI 0 downstream,
@@ -91,13 +92,14 @@ namespace SharedControls.Panels.Graphical
                     this.upGlyph.SelectedQueue = (this.onuQueueInfo.Links.Count > 0 ? 0 : -1);
 
                     dnGlyph = new DownstreamClassificationGlyph(this.onuQueueInfo);
+                    this.dnGlyph.Rules = this.rules;
                     this.dnGlyph.PortSelected += new EventHandler(DnGlyph_PortSelected);
                     this.dnGlyph.QueueSelected += new EventHandler(DnGlyph_QueueSelected);
                     this.dnGlyph.SelectedPort = new KeyValuePair<PortType, int>(PortType.Uni, 0);
                     this.dnGlyph.SelectedQueueSet = (this.onuQueueInfo.Ports.Count > 0 ? 0 : -1);
-                    // This picks queue 0 only when the chosen queue set is above zero, so a
-                    // freshly chosen set 0 leaves the queue at -1.
-                    this.dnGlyph.SelectedQueue = (this.dnGlyph.SelectedQueueSet > 0 ? 0 : -1);        
+                    // This picks queue 0 whenever a queue set is chosen, so a freshly chosen
+                    // set 0 selects queue 0.
+                    this.dnGlyph.SelectedQueue = (this.dnGlyph.SelectedQueueSet >= 0 ? 0 : -1);        
                 }
                 
                 LayoutAndResize();
