@@ -59,12 +59,18 @@ namespace SharedControls {
 		}
 		
 		void TimerInterval(object ignored) {
+			if (IsDisposed || Disposing) return;
 			if (InvokeRequired) {
 				// The grid may only be touched on the UI thread, so the tick is sent there before
 				// draining the buffer.
-				Invoke((MethodInvoker)(() => TimerInterval(null)));
+				try {
+					Invoke((MethodInvoker)(() => TimerInterval(null)));
+				} catch (System.ObjectDisposedException) {
+				} catch (System.InvalidOperationException) {
+				}
 				return;
 			}
+			if (!IsHandleCreated) return;
 			string thisBuf;
 			lock (sync) {
 				// Swapping in a fresh buffer under the lock means bytes that arrive during drawing
