@@ -27,14 +27,16 @@ namespace SharedControls
         /// </summary>
         public static void SuperClear (Control ctrl)
         {
-            foreach (Control childCtrl in ctrl.Controls)
+            Control[] children = new Control[ctrl.Controls.Count];
+            ctrl.Controls.CopyTo(children, 0);
+            foreach (Control childCtrl in children)
             {
                 SuperClear(childCtrl);
 
                 childCtrl.Dispose();
             }
-            // Clear runs after the loop because disposing a child removes it from Controls while
-            // it is being enumerated.
+            // The loop walks a copy because disposing a child removes it from Controls; Clear then
+            // empties whatever remains.
             ctrl.Controls.Clear();
         }
     }
