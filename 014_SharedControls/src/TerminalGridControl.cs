@@ -96,9 +96,9 @@ namespace SharedControls {
 					CharacterGrid.CursorLocation = new System.Drawing.Point(p0 - 1, topLeft.Y);
 					break;
 				case TerminalOutputStream.EscapeSeqType.MoveCursorToRowAndColumn:
-					// Both parameters are 1-based; the first sets the point's X, the second its Y,
-					// so 3 and 7 give the point (2, 6).
-					CharacterGrid.CursorLocation = new System.Drawing.Point(p0 - 1, p1 - 1);
+					// Both parameters are 1-based; the first (row) sets the point's Y, the second
+					// (column) its X, so 3 and 7 give the point (6, 2).
+					CharacterGrid.CursorLocation = new System.Drawing.Point(p1 - 1, p0 - 1);
 					break;
 				case TerminalOutputStream.EscapeSeqType.ClearPartOfScreen:
 					// Parameter 0 or none clears from the cursor onward, 1 clears up to the
