@@ -69,7 +69,12 @@ namespace SharedControls
                     base.OnTextChanged(EventArgs.Empty);
                 }
                 else
-                    this.Text = lastKnownGoodValue;
+                {
+                    Interlocked.Increment(ref textSettingCount);
+                    base.Text = lastKnownGoodValue;
+                    base.OnTextChanged(EventArgs.Empty);
+                    Interlocked.Decrement(ref textSettingCount);
+                }
             }
         }
 
