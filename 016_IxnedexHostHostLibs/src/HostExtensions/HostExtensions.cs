@@ -339,9 +339,9 @@ namespace Ixnedex.Host.HostLibs.HostExtensions
 
             mw.Walk(delegate(MessageElement elem)
             {
-                // The first scalar field in walk order is taken as the operator, the same way
-                // GetWidth finds the width.
-                if (!found && elem.Field != null && !elem.IsList && elem.Type != typeof(TelbezoOnuClassifOperator))
+                // The first scalar field of the operator type in walk order is taken as the
+                // operator.
+                if (!found && elem.Field != null && !elem.IsList && elem.Type == typeof(TelbezoOnuClassifOperator))
                 {
                     retVal = (TelbezoOnuClassifOperator)elem.Value;
                     found = true;
