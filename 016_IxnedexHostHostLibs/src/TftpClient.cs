@@ -355,10 +355,10 @@ namespace Ixnedex.Host.HostLibs
 
         private int GetNumBlocksToSend()
         {
-            // This is the ceiling of the length over BlockSize, plus one. With 1300 bytes and
-            // blocks of 512 it gives 3 + 1 = 4, and block 3 is the last one sent. An empty file
-            // gives 1, which leaves no ACK that can match numBlocks - 1.
-            return ((this.bytesToSend.Length + (this.BlockSize - 1)) / this.BlockSize) + 1;
+            // This is the number of data blocks, counting the short or empty last one, plus one.
+            // With 1300 bytes and blocks of 512 it gives 3 + 1 = 4, and block 3 is the last one
+            // sent. An empty file gives 1 + 1 = 2, so its single empty block 1 is the last one.
+            return (this.bytesToSend.Length / this.BlockSize) + 2;
         }
 
         private void SetChunkReceived(ushort blockNum, byte[] chunk)
