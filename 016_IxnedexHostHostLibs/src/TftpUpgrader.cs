@@ -467,6 +467,7 @@ namespace Ixnedex.Host.HostLibs
                 
                 // Add the device to the session
                 session.Devices.Add(device);
+                session.DeviceStatus[device] = DeviceStatus.Allocated;
             }
 
             var sessions = this.GetAllSessions();
