@@ -384,7 +384,7 @@ namespace Ixnedex.Host.HostLibs
                 }
             }
             // The type is a custom type for a structure that has a classifier.
-            else if (typeDesc is IClassifiedStructureDescriptor)
+            else if (typeDesc is IClassifiedStructureDescriptor && obj != null)
             {
                 var classDesc = typeDesc as IClassifiedStructureDescriptor;
 
