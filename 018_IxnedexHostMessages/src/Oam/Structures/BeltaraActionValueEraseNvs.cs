@@ -46,6 +46,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from EraseNvs");
                 }
+
+                base.Leaf = value;
             }
         }
 
