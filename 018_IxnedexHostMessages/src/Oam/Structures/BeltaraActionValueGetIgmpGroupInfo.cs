@@ -136,6 +136,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from GetIgmpGroupInfo");
                 }
+                base.Leaf = value;
             }
         }
 
