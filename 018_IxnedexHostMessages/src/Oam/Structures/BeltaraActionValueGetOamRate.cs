@@ -31,7 +31,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             maxOamRate = (byte)0;
             minOamRate = (byte)0;
-            // The Leaf setter only checks for GetOamRate; the stored classifier lives in the base.
+            // The Leaf setter checks for GetOamRate and stores the classifier in the base.
             Leaf = BeltaraLeafAction.GetOamRate;
         }
 
@@ -128,6 +128,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from GetOamRate");
                 }
+                base.Leaf = value;
             }
         }
 
