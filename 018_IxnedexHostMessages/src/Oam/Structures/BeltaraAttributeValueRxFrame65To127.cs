@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraAttributeValueRxFrame65To127() {
             this.value = 0;
-            // The Leaf setter only validates. This confirms the classifier, and any other leaf
+            // The Leaf setter validates and stores. This sets the classifier, and any other leaf
             // would throw.
             this.Leaf = BeltaraLeafAttribute.RxFrame65To127;
         }
@@ -65,11 +65,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public override BeltaraLeafAttribute Leaf {
             get { return base.Leaf; }
             set {
-                // Any other classifier throws. The matching one is accepted but not stored,
-                // because the getter reads base.Leaf.
+                // Any other classifier throws. The matching one is stored in base.Leaf,
+                // which the getter reads.
                 if (value != BeltaraLeafAttribute.RxFrame65To127) {
                     throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from RxFrame65To127");
                 }
+                base.Leaf = value;
             }
         }
         /// <summary>
