@@ -110,9 +110,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         public BeltaraAttributeValueStdMacFramesRxOk CloneSpecific()
         {
-            // The clone does not copy the width cache, so it always reports a value present.
+            // The clone copies the width cache and unparsed bytes, so it reports the same value presence.
             BeltaraAttributeValueStdMacFramesRxOk clone = new BeltaraAttributeValueStdMacFramesRxOk();
 
+            clone.widthCache = this.widthCache;
+            clone.unparsedBytes = this.unparsedBytes;
             clone.Value = this.Value;
             return clone;
         }
