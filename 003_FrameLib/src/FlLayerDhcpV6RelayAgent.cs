@@ -105,7 +105,7 @@ namespace FrameLib
 
             // The loop only stops at the end of the underlying stream, so any bytes after this
             // layer in the same stream are parsed as further options.
-            while (b.BaseStream.Position + 4 < b.BaseStream.Length)        // Need at least 4 bytes to read out the next option's code and length
+            while (b.BaseStream.Position + 4 <= b.BaseStream.Length)        // Need at least 4 bytes to read out the next option's code and length
             {
                 ushort optionCode = b.ReadUInt16();
                 if (FlDhcpV6OptionBase.IsSupportedOption(optionCode))
