@@ -152,5 +152,14 @@ namespace AutoPacker.Tests
             Assert.Equal(42, Assert.IsType<Circle>(circle).radius);
             Assert.Equal(new byte[] { 0x33 }, Assert.IsType<OtherShape>(other).rest);
         }
+
+        [Fact]
+        public void EqualsComparesEveryPackedByteAndIsFalseForOtherObjects()
+        {
+            Assert.True(new Reading { level = 3 }.Equals(new Reading { level = 3 }));
+            Assert.False(new Reading { kind = 7 } == new Reading { kind = 8 });
+            Assert.False(new Reading().Equals(null));
+            Assert.False(new Reading().Equals("text"));
+        }
     }
 }
