@@ -148,5 +148,21 @@ namespace ComtrolControl.Tests
                 Assert.False(stream.Connected);
             }
         }
+
+        [Fact]
+        public void LowLevelPortStopsWithoutEmptyDataWhenTheDeviceCloses()
+        {
+            LowLevelComtrolPort port;
+            int empty = 0;
+            using (LoopbackBox box = new LoopbackBox())
+            {
+                port = LowLevelComtrolPort.GetPort(new IpAddress("127.0.0.1"), (ushort)box.EndPoint.Port);
+                port.RxBytes += b => { if (b.Length == 0) Interlocked.Increment(ref empty); };
+                port.Connect();
+                box.Accept();
+            }
+            WaitFor(() => !port.Connected);
+            Assert.Equal(0, empty);
+        }
     }
 }
