@@ -194,5 +194,54 @@ namespace FrameLib.Tests
             Assert.True(parse.Wait(5000), "unpacking did not finish");
             Assert.Equal(2, parse.Result.Ipv6.Udp.DhcpV6.DhcpV6.Options.Count);
         }
+
+        // A DHCPv6 message and a relay message whose last option carries no data keep that option.
+        [Fact]
+        public void DhcpV6TrailingOptionWithoutDataIsParsed()
+        {
+            FlFactoryDhcpV6 factory = new FlFactoryDhcpV6();
+            Ipv6Address client = new Ipv6Address("fe80::211:22ff:fe33:4455");
+            FlFrame reply = factory.BasicReply(HostMac, ServerMac, client, new Ipv6Address("fe80::2aa:bbff:fecc:ddee"), 0x123456, 1, 2);
+            reply.Ipv6.Udp.DhcpV6.DhcpV6.AddOption(new FlDhcpV6RapidCommitOption());
+            FlFrame relay = factory.RelayForwardSolicitFromRelay(HostMac, client, ServerMac, new Ipv6Address("2001:db8::1"), 1, 2, 3, null);
+            relay.Ipv6.Udp.DhcpV6RelayAgent.DhcpV6RelayAgent.AddOption(new FlDhcpV6RapidCommitOption());
+            reply.Ipv6.FillDynamicFields();
+            relay.Ipv6.FillDynamicFields();
+
+            FlLayerDhcpV6 parsed = new FlFrame(reply.ToBytes()).Ipv6.Udp.DhcpV6.DhcpV6;
+            FlLayerDhcpV6RelayAgent parsedRelay = new FlFrame(relay.ToBytes()).Ipv6.Udp.DhcpV6RelayAgent.DhcpV6RelayAgent;
+
+            Assert.Equal(0x123456u, parsed.TransactionId);
+            Assert.IsType<FlDhcpV6RapidCommitOption>(parsed.Options.Last());
+            Assert.IsType<FlDhcpV6RapidCommitOption>(parsedRelay.Options.Last());
+        }
+
+        // Multicast frames go to the Ethernet address of their IPv6 group.
+        [Fact]
+        public void MulticastFramesUseTheMacOfTheirIpv6Group()
+        {
+            Ipv6Address group = new Ipv6Address("FF0E::1:2");
+            FlFrame join = new FlFactoryMldV1().Join(new FlUtilSourceIpv6(HostMac, new Ipv6Address("FE80::1")), group);
+            FlFrame relay = new FlFactoryDhcpV6().RelayForwardSolicitFromRelay(HostMac, new Ipv6Address("fe80::1"), ServerMac, new Ipv6Address("2001:db8::1"), 1, 2, 3, null);
+            FlFrame dad = new FlFactoryIcmpV6().NeighborSolicitationDaD(HostMac, new Ipv6Address("FF02::1:FF00:2"), new Ipv6Address("FE80::2"));
+
+            Assert.Equal(group, join.Ipv6.Ipv6.Header.Destination);
+            Assert.Equal(new MacAddress("3333-0001-0002"), join.Eth.Dest);
+            Assert.Equal(new MacAddress("3333-0001-0003"), relay.Eth.Dest);
+            Assert.Equal(new MacAddress("3333-FF00-0002"), dad.Eth.Dest);
+        }
+
+        // Padding counts a trailer the frame already holds once, so the frame reaches 60 bytes.
+        [Fact]
+        public void PaddingOfAFrameWithATrailerReachesTheMinimum()
+        {
+            FlFrame frame = new FlFactoryArp().ArpRequest(HostMac, new IpAddress("10.0.0.1"), new IpAddress("10.0.0.2"));
+            frame.Trailer = new ByteString();
+            frame.Trailer.AddRange(new byte[] { 1, 2 });
+
+            frame.FixPadding();
+
+            Assert.Equal(60, frame.ToBytes().Length);
+        }
     }
 }
