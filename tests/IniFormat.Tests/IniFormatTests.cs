@@ -48,6 +48,21 @@ namespace IniFormat.Tests
         }
 
         [Fact]
+        public void NonAsciiTextAndNullValuesSurviveLoadDumpAndSave()
+        {
+            IniFile ini = new IniFile();
+            Assert.True(ini.Load("[Main]\r\nname=Caf\u00e9\r\n"));
+            Assert.Equal("Caf\u00e9", ini["Main", "name"]);
+            Assert.Equal("[Main]" + System.Environment.NewLine + "name=Caf\u00e9" + System.Environment.NewLine, ini.Dump());
+
+            ini["Main", "gone"] = null;
+            ini["Other", "kept"] = "1";
+            StringWriter text = new StringWriter();
+            Assert.True(ini.Save(text));
+            Assert.Contains("kept=1", text.ToString());
+        }
+
+        [Fact]
         public void EditorWritesAnEditedFieldBackToTheIni()
         {
             IniFile ini = new IniFile();
