@@ -8,11 +8,11 @@ using MeldeRo;
 namespace VelvaLin.Pppoe
 {
     /// <summary>
-    /// The same layout serves both write (0xFE) and read (0xFF), so field order must stay the same
+    /// The same layout serves both read (0xFE) and write (0xFF), so field order must stay the same
     /// for both.
     /// </summary>
-    [TkMessageClassifier(0xFE, MessageTypes.WriteRequest)]
-    [TkMessageClassifier(0xFF, MessageTypes.ReadRequest)]
+    [TkMessageClassifier(0xFE, MessageTypes.ReadRequest)]
+    [TkMessageClassifier(0xFF, MessageTypes.WriteRequest)]
     [Comment("OLT PPPoE Parameters")]
     public class TkOltLegacyPppoeParams : TkMessage
     {
@@ -119,10 +119,10 @@ namespace VelvaLin.Pppoe
     }
 
     /// <summary>
-    /// Write (0x102) and read (0x103) share this layout of link plus tag value.
+    /// Read (0x102) and write (0x103) share this layout of link plus tag value.
     /// </summary>
-    [TkMessageClassifier(0x102, MessageTypes.WriteRequest)]
-    [TkMessageClassifier(0x103, MessageTypes.ReadRequest)]
+    [TkMessageClassifier(0x102, MessageTypes.ReadRequest)]
+    [TkMessageClassifier(0x103, MessageTypes.WriteRequest)]
     [Comment("Manage OLT PPPoE+ entries")]
     public class TkOltLegacyPppoePlusEntry : TkMessage
     {
