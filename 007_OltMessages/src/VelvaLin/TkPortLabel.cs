@@ -62,6 +62,10 @@ namespace VelvaLin
 
         public bool Equals(TkPortLabel b)
         {
+            if ((object) b == null)
+            {
+                return false;
+            }
             return ObjectFieldsEqual(this, b);
         }
 
