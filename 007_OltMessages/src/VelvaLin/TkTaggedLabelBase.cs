@@ -42,6 +42,10 @@ namespace VelvaLin
 
         public bool Equals(TkTaggedLabelBase b)
         {
+            if ((object) b == null)
+            {
+                return false;
+            }
             return ObjectFieldsEqual(this, b);
         }
 
