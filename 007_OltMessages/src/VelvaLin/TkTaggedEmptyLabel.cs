@@ -36,6 +36,10 @@ namespace VelvaLin
 
         public bool Equals(TkTaggedEmptyLabel b)
         {
+            if ((object) b == null)
+            {
+                return false;
+            }
             return ObjectFieldsEqual(this, b);
         }
 
