@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using AutoPacker;
 using MeldeRo;
 using OltCommunicationLib;
@@ -61,6 +62,64 @@ namespace OltMessagesTests
             Assert.Equal(typeof(TkOltFieldSelectors), TkMessageClassifierAttribute.GetMessageType(0x01CC));
             Assert.Equal(MessageTypes.Acknowledgement, TkMessageClassifierAttribute.GetAssocType(0x01CC));
             Assert.Null(TkMessageClassifierAttribute.GetMessageType(0x7FFF));
+        }
+    }
+
+    /// <summary>
+    /// Messages read from the OLT, a record file and statistics (issue 36 mends).
+    /// </summary>
+    public class MendedReadingTests
+    {
+        [Fact]
+        public void Tk3721Ready_UnpacksTheFieldsAfterTheThreeByteOui()
+        {
+            var body = new MemoryStream();
+            var w = new BigEndianBinaryWriter(body);
+            w.Write(new byte[] { 0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03 });
+            w.Write((ushort)0);
+            w.Write((ushort)0x1111);
+            w.Write((ushort)0x2222);
+            w.Write(new byte[] { 0x00, 0x0D, 0xB6 });
+            w.Write(new byte[64]);
+            w.Write((ushort)0x0300);
+            w.Write((ushort)0x0400);
+            w.Write((ushort)0x3721);
+            w.Write((uint)0x00A0);
+            w.Write((byte)1);
+            w.Write((byte)2);
+            w.Flush();
+            byte[] b = body.ToArray();
+            byte[] data = new byte[6 + b.Length];
+            data[0] = 0x80;
+            data[5] = (byte)b.Length;
+            Array.Copy(b, 0, data, 6, b.Length);
+
+            var msg = new Tk3721ReadyMessage();
+            msg.Unpack(data);
+
+            Assert.Equal(new byte[] { 0x00, 0x0D, 0xB6 }, msg.IEEEOui);
+            Assert.Equal(0x3721, msg.chipType);
+            Assert.Equal(2, msg.numEpon);
+        }
+
+        [Fact]
+        public void MessageRecordCollection_LoadSkipsIndentedCommentAndBlankLines()
+        {
+            var records = new MessageRecordCollection();
+            byte[] text = System.Text.Encoding.ASCII.GetBytes("  # indented comment\n   \n1.5 R 0102\n");
+
+            records.Load(new MemoryStream(text));
+
+            Assert.Single(records);
+            Assert.Equal(1.5m, records[0].Time);
+        }
+
+        [Fact]
+        public void TkStatElemUnknown_GetElementReturnsItsByte()
+        {
+            var elem = new VelvaLin.Statistics.TkStatElemUnknown { element = 7 };
+
+            Assert.Equal(7, elem.GetElement());
         }
     }
 }
