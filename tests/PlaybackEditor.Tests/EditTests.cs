@@ -41,5 +41,14 @@ namespace PlaybackEditor.Tests
             list.AdjustCorrTags(50, 5);
             Assert.Equal(new byte[] { 50, 55, 60, 50 }, list.Select(m => m.Bytes[3]));
         }
+
+        // Tools › Merge of an empty playback file in front of the list, start time 20.
+        [Fact]
+        public void PrependingAnEmptyListShiftsOnlyByTheOffset()
+        {
+            var list = new MessageRecordList(new[] { new MessageRecord(10m, new byte[] { 1, 2, 0, 7, 0, 0 }, true) });
+            list.Merge(new MessageRecordList(), MergeMode.Prepend, 20m);
+            Assert.Equal(new[] { 30m }, list.Select(m => m.Time));
+        }
     }
 }
