@@ -130,6 +130,34 @@ namespace PcHostGui.Tests
             }
         }
 
+        #region Issue 36: OLT panels
+
+        [Fact]
+        public void ADropDownWeightsPanelShowsTheOltsWeightsWhenOpenedAndReopened()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                OltPortTemplate port = form.Sessions[0].Olt.Ports[0];
+                // Stored on the OLT through a copy, so the port's own setting is still unread.
+                var onOlt = (OltDropDownWeightsTemplate)port.DropDownEgress.Clone();
+                onOlt.Weights = new List<ushort> { 7, 7, 7, 7, 7, 7, 7 };
+                Assert.True(onOlt.Apply());
+
+                for (int open = 0; open < 2; open++)
+                {
+                    DeviceForm device = form.OpenDevice(form.Sessions[0], port);
+                    device.SelectSetting(port.DropDownEgress);
+                    var spinner = (SharedControls.SpinnerWithUnits)device.ActivePanel.Controls.Find("spinDd1", true).Single();
+
+                    Assert.True(StandInOlt.PumpUntil(() => spinner.Value == 7, 5), "open " + open);
+                    device.Close();
+                }
+            }
+        }
+
+        #endregion
+
         [Fact]
         public void ProtectionSwitchingGroupsAreLoadedOnceTheOltIsDiscovered()
         {
