@@ -156,6 +156,19 @@ namespace PcHostGui.Tests
             }
         }
 
+        [Fact]
+        public void AFieldSetIntoAnEmptyFieldEditorKeepsItsWordOffsetAndWidth()
+        {
+            using (var editor = new PcHostGui.Panels.OLT_Panels.OltFieldsControl())
+            {
+                editor.DWord = 1;
+                editor.BitOffset = 16;
+                editor.BitWidth = 8;
+
+                Assert.Equal(new[] { 1, 16, 8 }, new[] { editor.DWord, editor.BitOffset, editor.BitWidth });
+            }
+        }
+
         #endregion
 
         [Fact]
