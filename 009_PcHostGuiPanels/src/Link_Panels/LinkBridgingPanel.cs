@@ -490,9 +490,9 @@ namespace PcHostGui.Panels.Link_Panels
 			base.UserViewStarted();
 
 			// Update the GUI to reflect the most current status
-			if (_t != null && _t.Dirty)
+			if (_t != null)
 			{
-				this.DoRevert();
+				this.RevertIfDirty();
 			}
 		}
 
