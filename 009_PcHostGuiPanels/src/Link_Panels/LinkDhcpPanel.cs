@@ -165,8 +165,8 @@ namespace PcHostGui.Panels.Link_Panels
             base.UserViewStarted();
 
             // With no template, showing the panel does nothing.
-            if (_t != null && _t.Dirty)
-                DoRevert();
+            if (_t != null)
+                RevertIfDirty();
         }
 
         public override void DoApply()
