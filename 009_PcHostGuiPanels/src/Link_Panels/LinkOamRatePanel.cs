@@ -95,11 +95,11 @@ namespace PcHostGui.Panels.Link_Panels
 
             //The template has been changed. 
             //Show the updated values. 
-            if (this.template != null && this.template.Dirty)
+            if (this.template != null)
             {
                 //Ask the Panel class to do most of the work.
                 //It will update the status and call our RevertWidgets override.
-                DoRevert();  
+                RevertIfDirty();  
             }
         }
 
