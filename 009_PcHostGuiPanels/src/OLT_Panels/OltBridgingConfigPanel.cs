@@ -232,11 +232,10 @@ namespace PcHostGui.Panels.OLT_Panels
         public override void UserViewStarted()
         {
             base.UserViewStarted();
-            // Reverts only when the template is dirty, so unchanged widgets are not reloaded on
-            // every view.
-            if(_t != null && _t.Dirty)
+            // Reverts only when the template is dirty; a clean template is shown as it is.
+            if(_t != null)
             {
-                DoRevert();
+                RevertIfDirty();
             }
         }
 
