@@ -117,11 +117,11 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             base.UserViewStarted();
 
-            // Rebuild on show only when the template has changed since the widgets were last
-            // filled.
-            if (this.template != null && this.template.Dirty)
+            // Reread on show only when the template has changed since it was last read; a clean
+            // template is shown as it is.
+            if (this.template != null)
             {
-                this.DoRevert();
+                this.RevertIfDirty();
             }
         }
 
