@@ -66,11 +66,11 @@ namespace PcHostGui.Panels.OLT_Panels
 		{
 			base.UserViewStarted();
 
-			// Reload only when the data changed since the last view, so opening the panel again
-			// does not repopulate both lists every time.
-			if(this.template != null && ((DeviceTemplate)this.template).Dirty)
+			// Reread only when the data changed since it was last read; a clean template is
+			// shown as it is.
+			if(this.template != null)
 			{
-				this.DoRevert();
+				this.RevertIfDirty();
 			}
 		}
 	}
