@@ -93,8 +93,8 @@ namespace PcHostGui.Panels.OLT_Panels
 		{
 			base.UserViewStarted();
 			// A template changed while the panel was hidden is reloaded so the widgets match it.
-			if (template != null && template.Dirty)
-				DoRevert();
+			if (template != null)
+				RevertIfDirty();
 		}
 
 		public override void DoApply()
