@@ -177,11 +177,11 @@ namespace PcHostGui.Panels.OLT_Panels
 		{
 			base.UserViewStarted();
 
-			// Repopulates on view start only when the template is marked dirty; otherwise the
-			// previous contents stay.
-			if (template != null && template.Dirty)
+			// Rereads on view start only when the template is marked dirty; otherwise the
+			// template is shown as it is.
+			if (template != null)
 			{
-				DoRevert();
+				RevertIfDirty();
 			}
 		}
 		#endregion
