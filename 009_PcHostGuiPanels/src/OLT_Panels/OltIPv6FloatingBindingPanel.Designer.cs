@@ -51,8 +51,8 @@ namespace PcHostGui.Panels.OLT_Panels {
         {
             base.UserViewStarted();
 
-            if ((template != null) && (template.Dirty))
-                DoRevert();
+            if (template != null)
+                RevertIfDirty();
         }
 
         public override void DoApply()
