@@ -105,7 +105,7 @@ namespace PcHostGui.Panels.OLT_Panels
 
             // Reloads the widgets when the template changed while the panel was hidden, so stale
             // values are not shown.
-            if (template != null && template.Dirty) DoRevert();
+            if (template != null) RevertIfDirty();
         }
 
         public override void DoApply()
