@@ -513,9 +513,9 @@ namespace PcHostGui.Panels.OLT_Panels
       {
          base.UserViewStarted();
 
-         if( _t != null && _t.Dirty )
+         if( _t != null )
          {
-            DoRevert();
+            RevertIfDirty();
          }
       }
 
