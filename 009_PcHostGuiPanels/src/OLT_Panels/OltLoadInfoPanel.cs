@@ -163,9 +163,9 @@ namespace PcHostGui.Panels.OLT_Panels
             base.UserViewStarted();
 
             //If this panel is dirty, then revert it!
-            if (_t != null && _t.Dirty)
+            if (_t != null)
             {
-                DoRevert();
+                RevertIfDirty();
             }
         }
 
