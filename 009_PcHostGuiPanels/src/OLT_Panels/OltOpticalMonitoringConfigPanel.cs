@@ -107,9 +107,9 @@ namespace PcHostGui.Panels.OLT_Panels
 
             // If we come back to this view after navigating to a different device,
             // revert back to the server's current values.
-            if (template != null && template.Dirty)
+            if (template != null)
             {
-                template.Revert();
+                RevertIfDirty();
             }
         }
 
