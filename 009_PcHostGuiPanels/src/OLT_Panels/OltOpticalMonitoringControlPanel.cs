@@ -95,8 +95,8 @@ namespace PcHostGui.Panels.OLT_Panels
         {
             base.UserViewStarted();
             // Unapplied edits from an earlier view are discarded when the panel is shown again.
-            if (template != null && template.Dirty)
-                template.Revert();
+            if (template != null)
+                RevertIfDirty();
         }
 
         public override void DoApply()
