@@ -128,9 +128,9 @@ namespace PcHostGui.Panels.OLT_Panels
 			base.UserViewStarted();
 			// Revert is called only when the template is marked dirty, so reopening the view does
 			// not refetch unchanged data.
-			if(this.template != null && this.template.Dirty == true)
+			if(this.template != null)
 			{
-				this.template.Revert();
+				this.RevertIfDirty();
 			}
 		}
 
