@@ -543,8 +543,8 @@ namespace PcHostGui.Panels.OLT_Panels
             base.UserViewStarted();
 
             //Revert our data
-            if ((null != _t) && (_t.Dirty))
-                DoRevert();
+            if (null != _t)
+                RevertIfDirty();
         }
 
         /// <summary>
