@@ -294,7 +294,7 @@ namespace PcHostGui.Panels.OLT_Panels
         public override void UserViewStarted()
         {
             base.UserViewStarted();
-            if (_t != null && _t.Dirty) DoRevert();
+            if (_t != null) RevertIfDirty();
         }
 
         public override void DoApply()
