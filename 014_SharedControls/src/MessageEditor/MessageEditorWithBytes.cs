@@ -275,6 +275,10 @@ namespace SharedControls.MessageEditor
             }
 
             IMessageDescriptor msgDesc = MessageManagement.GetMessageDescriptor(msgStructure.MessageID);
+            if (msgDesc == null)
+            {
+                return new IMessageConverter[0];
+            }
 
             if (!msgIsRequest)
             {
@@ -746,16 +750,16 @@ namespace SharedControls.MessageEditor
 
         private void messageEditor_ItemValueChanged(object sender, EventArgs e)
         {
-            // The message is packed to bytes and shown before the header is fixed. This lets the
-            // length field be taken from the freshly packed bytes. BytesDataToDisplay holds back
+            // The header is fixed before the message is packed to bytes and shown, and the length
+            // field is then taken from the freshly packed bytes. BytesDataToDisplay holds back
             // the byte event, so this does not loop back into ByteProviderChanged.
             if (supressEditorChangedEvents == 0)
             {
                 MessageDisplayPreProcess();
                 MessageDisplayToData();
+                FixHeaderUsingMessageData();
                 MessageDataToBytesData();
                 BytesDataToDisplay();
-                FixHeaderUsingMessageData();
                 FixHeaderUsingBytesData();
 
                 UpdateEditorHeaderFieldsFromData();
