@@ -245,8 +245,8 @@ namespace SharedControls.Panels.Graphical.Glyph
 			int userPortDist = 0; // offset between each user port, to divide the remaining range GapOnEdge..(endRequired - GapOnEdge) by the number of gaps between user ports, which is list.count - 1
 			if (userPortGlyphs.Count > 1) {
 				// The free vertical space is shared between the gaps, for example height 200, 3
-				// ports 20 high: 200 - 6 - 40 = 154, giving 77 per gap.
-				int totalDist = endRequired - 2 * GapOnEdge - (userPortGlyphs.Count - 1) * PortGlyph.DefaultSize.Height;
+				// ports 20 high: 200 - 6 - 20 = 174, giving 87 per step.
+				int totalDist = endRequired - 2 * GapOnEdge - PortGlyph.DefaultSize.Height;
 				userPortDist = totalDist / (userPortGlyphs.Count - 1);
 			}
 			int pointerHeight = 32;
