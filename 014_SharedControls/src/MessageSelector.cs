@@ -151,7 +151,7 @@ namespace SharedControls
                 // library must be of that type.
                 MessageDescriptor check = (MessageDescriptor)(item.Tag);
 
-                if (check.MessageID == msgID)
+                if (check != null && check.MessageID == msgID)
                 {
                     treeBoxMain.SelectedItem = item;
                     return true;
