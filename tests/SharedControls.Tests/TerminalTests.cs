@@ -79,5 +79,18 @@ namespace SharedControls.Tests
                 Assert.Equal(new System.Drawing.Point(1, 0), term.CharacterGrid.CursorLocation);
             }
         }
+
+        [Fact]
+        public void TerminalErasesAClearedScreenAndMovesByRowThenColumn()
+        {
+            using (var term = new TerminalGridControl())
+            {
+                // ESC[2J empties the grid; erasing then finds the cursor on the row past the last line.
+                term.ProcessMultiCharacterInput("ab\x1b[2J\x1b[J\x1b[1Kabcdef\r\nxy");
+                // ESC[1;5H is row 1, column 5.
+                term.ProcessMultiCharacterInput("\x1b[1;5HZ");
+                Assert.Equal(new[] { "abcdZef", "xy" }, term.CharacterGrid.Lines);
+            }
+        }
     }
 }
