@@ -99,6 +99,23 @@ namespace SharedControls.Tests
         }
 
         [Fact]
+        public void MultiPartReturnCodeTypedInIsPackedWithItsSequenceNumber()
+        {
+            using (var form = new Form())
+            {
+                var editor = new MessageEditorWithBytes { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.MessageManagement = Management;
+                editor.SetMessageBytes(MessagePacker.PackResponse(new GetPortResponse(), 6, ReturnCodes.Ok, null), false);
+                editor.Repopulate();
+
+                TypeIntoGrid(ControlsTests.AllControls(editor).OfType<PropertyGrid>().First(), "Return Code", "MultiPart");
+                Assert.Equal(MessagePacker.PackResponse(new GetPortResponse(), 6, ReturnCodes.MultiPart, 0), editor.MessageBytes);
+            }
+        }
+
+        [Fact]
         public void ParseMenuListsTheHeaderAndFieldsOfPackedBytes()
         {
             byte[] bytes = MessagePacker.PackRequest(new SetOltRegisterRequest(0x10, 0x20), 9);
