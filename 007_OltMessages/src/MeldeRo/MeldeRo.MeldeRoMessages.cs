@@ -172,6 +172,7 @@ namespace MeldeRo
                 // load metadata if needed
                 if (metaDataDirty)
                 {
+                    metaDataDirty = false;
                     // Cleared first, so the cache is rebuilt completely rather than merged.
                     msgTypes.Clear();
                     Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
@@ -179,7 +180,6 @@ namespace MeldeRo
                     {
                         ProcessAssembly(a);
                     }
-                    metaDataDirty = false;
                 }
             } // lock
         }
@@ -198,8 +198,12 @@ namespace MeldeRo
         /// <returns></returns>
         public static List<ushort> GetAllClassifiedMessageIDs()
         {
-            LoadMetaData();
-            List<ushort> ret = new List<ushort>(TkMessageClassifierAttribute.msgTypes.Keys);
+            List<ushort> ret;
+            lock (TkMessageClassifierAttribute.assemblyLock)
+            {
+                LoadMetaData();
+                ret = new List<ushort>(TkMessageClassifierAttribute.msgTypes.Keys);
+            }
             ret.Sort();
             return ret;
         }
