@@ -176,8 +176,12 @@ namespace MeldeRo
         /// <returns></returns>
         public static List<ushort> GetAllClassifiedMessageIDs()
         {
-            LoadMetaData();
-            List<ushort> ret = new List<ushort>(TkMessageClassifierAttribute.msgTypes.Keys);
+            List<ushort> ret;
+            lock (TkMessageClassifierAttribute.assemblyLock)
+            {
+                LoadMetaData();
+                ret = new List<ushort>(TkMessageClassifierAttribute.msgTypes.Keys);
+            }
             ret.Sort();
             return ret;
         }
