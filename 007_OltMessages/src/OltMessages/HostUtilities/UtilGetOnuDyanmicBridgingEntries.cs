@@ -121,7 +121,8 @@ namespace OltMessages.HostUtilities
       UtilGetOltDyanmicBridgingEntries update = ProvOlt.GetOltDynamicBridgingEntries(link);
       link = update.link;
 
-      // Appends rather than replaces, so entries accumulate over repeated calls.
+      // Replaces the existing entries with the ones in the reply.
+      entries.Clear();
       entries.AddRange(update.entries);
     }
 
@@ -198,7 +199,8 @@ namespace OltMessages.HostUtilities
       UtilGetOltStaticBridgingEntries update = ProvOlt.GetOltStaticBridgingEntries(link);
       link = update.link;
 
-      // Appends rather than replaces, so entries accumulate over repeated calls.
+      // Replaces the existing entries with the ones in the reply.
+      entries.Clear();
       entries.AddRange(update.entries);
     }
 
