@@ -207,7 +207,7 @@ namespace OltMessages.HostUtilities
         }
         
         public void AddSizes(params ushort[] sizes) {
-        	foreach (ushort u in sizes) queues.Add(u);
+        	if (sizes != null) foreach (ushort u in sizes) queues.Add(u);
         }
         
         public void Clear() {
