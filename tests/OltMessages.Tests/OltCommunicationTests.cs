@@ -129,5 +129,52 @@ namespace OltMessagesTests
             Assert.IsType<AlertResponse>(received.Message);
             Assert.Equal(0x1234, ((AlertResponse)received.Message).Value);
         }
+
+        // Issue 36 (mends of 007's communication library).
+
+        public class BulkAlertResponse : EchoResponse
+        {
+            public const ushort ID = 0x8010;
+            public override ushort MessageID { get { return ID; } }
+        }
+
+        private class BulkAlertSet : TestMessageSet, Ixnedex.Host.MessageFramework.IMessageSet
+        {
+            private class BulkAlertDescriptor : Ixnedex.Host.MessageFramework.MessageDescriptor
+            {
+                public BulkAlertDescriptor() : base(typeof(EchoRequest), typeof(BulkAlertResponse), BulkAlertResponse.ID, "Bulk", "Bulk", "", null) { }
+            }
+
+            public new System.Collections.Generic.IEnumerable<Ixnedex.Host.MessageFramework.IMessageDescriptor> GetMessages()
+            {
+                return new Ixnedex.Host.MessageFramework.IMessageDescriptor[] { new BulkAlertDescriptor() };
+            }
+        }
+
+        private static byte[] BulkPart(ushort seq, ReturnCodes rc, byte body)
+        {
+            var header = new MessageHeader { MessageID = BulkAlertResponse.ID, CorrelationTag = 4, MessageLength = 5, ReturnCode = rc, SequenceNumber = seq };
+            var ms = new MemoryStream();
+            header.Pack(ms);
+            ms.WriteByte(body);
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void MultiPartAutonomousMessages_WithTheSameTag_AreEachJoinedFromTheirOwnParts()
+        {
+            comm.RegisterMessageSet(new BulkAlertSet());
+            var values = new System.Collections.Generic.List<ushort>();
+            var twoSeen = new ManualResetEvent(false);
+            comm.AutonomousMessageReceived += (s, e) => { lock (values) { values.Add(((BulkAlertResponse)e.Message).Value); if (values.Count == 2) twoSeen.Set(); } };
+
+            comm.SpoofMessageReceive(BulkPart(0, ReturnCodes.MultiPart, 0x11));
+            comm.SpoofMessageReceive(BulkPart(1, ReturnCodes.MultiPartLast, 0x22));
+            comm.SpoofMessageReceive(BulkPart(0, ReturnCodes.MultiPart, 0x33));
+            comm.SpoofMessageReceive(BulkPart(1, ReturnCodes.MultiPartLast, 0x44));
+
+            Assert.True(twoSeen.WaitOne(3000));
+            lock (values) Assert.Equal(new ushort[] { 0x1122, 0x3344 }, values.GetRange(0, 2));
+        }
     }
 }
