@@ -103,5 +103,40 @@ namespace OltMessagesTests
                 messaging.Disconnect();
             }
         }
+
+        // Issue 36 (mends of 007's communication library).
+
+        [Fact]
+        public void OltMessaging_Disconnect_EndsTheWaitOfASenderWithNoReply()
+        {
+            using (var olt = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                Task.Run(() =>
+                {
+                    IPEndPoint from = null;
+                    byte[] request = olt.Receive(ref from);
+                    MessageHeader h = MessageHeader.UnpackTx(request);
+                    var reply = new MemoryStream();
+                    new MessageHeader { MessageID = h.MessageID, CorrelationTag = h.CorrelationTag, MessageLength = 83 }.Pack(reply);
+                    reply.Write(new byte[83], 0, 83);
+                    olt.Send(reply.ToArray(), (int)reply.Length, from);
+                });
+                var messaging = new OltMessaging("127.0.0.1", ((IPEndPoint)olt.Client.LocalEndPoint).Port, "127.0.0.1", 0);
+                messaging.Connect();
+                var done = new ManualResetEvent(false);
+                var sender = new Thread(() =>
+                {
+                    try { messaging.SendMessage(new ResetOnuDefaults(new MacAddress("00:0D:B6:01:02:03")), 60000000, 0, -1); }
+                    catch (Exception) { }
+                    done.Set();
+                }) { IsBackground = true };
+                sender.Start();
+                Thread.Sleep(500);
+
+                messaging.Disconnect();
+
+                Assert.True(done.WaitOne(5000));
+            }
+        }
     }
 }
