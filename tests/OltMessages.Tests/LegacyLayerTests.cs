@@ -138,5 +138,27 @@ namespace OltMessagesTests
                 Assert.True(done.WaitOne(5000));
             }
         }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(512)]
+        public void TftpClientAdvanced_SendFile_EndsWithAShortDataBlock(int length)
+        {
+            var blocks = new List<int>();
+            var client = new TftpClientAdvanced(frame =>
+            {
+                ushort block = (ushort)((frame[2] << 8) | frame[3]);
+                if (frame[1] == 3)
+                    blocks.Add(frame.Length - 4);
+                else
+                    block = 0;
+                return new byte[] { 0, 4, (byte)(block >> 8), (byte)block };
+            });
+
+            client.SendFile(new byte[length], "image.tkf");
+
+            Assert.Equal(length / 512 + 1, blocks.Count);
+            Assert.Equal(0, blocks[blocks.Count - 1]);
+        }
     }
 }
