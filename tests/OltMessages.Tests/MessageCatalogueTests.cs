@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using AutoPacker;
 using MeldeRo;
@@ -13,6 +14,30 @@ namespace OltMessagesTests
 {
     public class MessageCatalogueTests
     {
+        // Issue 36 (mends of 007's OltMessages, Amendment_02 .. HostUtilities).
+
+        [Fact]
+        public void StrobeParameters_ReadThreeUnassignedGrantOffsetBytesWhateverThePolarity()
+        {
+            var msg = new HostIfOltEponStrobeParameters();
+            msg.SetToGetMessage();
+            msg.unassignedGrantStrobePolarity = 1;
+            msg.unassignedGrantStrobeOffset = new byte[] { 0x0A, 0x0B, 0x0C };
+            msg.agc.strobeLength = 3;
+            msg.agc.strobeMode = 0x55;
+            byte[] packed = msg.Pack(1);
+            var reply = new List<byte>(packed);
+            reply.InsertRange(6, new byte[] { 0, 0 });
+            reply[5] += 2;
+            var read = new HostIfOltEponStrobeParameters();
+            read.SetToGetMessage();
+
+            read.Unpack(reply.ToArray());
+
+            Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, read.unassignedGrantStrobeOffset);
+            Assert.Equal(0x55, read.agc.strobeMode);
+        }
+
         [Fact]
         public void AutoPackMessage_PacksHeaderAndFieldsAndUnpacksTheReply()
         {
