@@ -39,6 +39,20 @@ namespace OltMessagesTests
         }
 
         [Fact]
+        public void Clone_KeepsAPlainAlarmPayloadAndTheDisableMode()
+        {
+            var alarm = new AutonomousAlarmMessage();
+            alarm.info = new Alarm { alarmCode = OltCommunicationLib.AlarmCodes.LossofSignalLOS, alarmState = 1, dataLength = 2, data = new byte[] { 7, 8 } };
+
+            var alarmClone = (AutonomousAlarmMessage)alarm.Clone();
+
+            Assert.True(alarm.Equals(alarmClone));
+            var disable = new EnableDisableOltMessage();
+            disable.SetToDisableMessage();
+            Assert.Equal(disable.Pack(3), ((EnableDisableOltMessage)disable.Clone()).Pack(3));
+        }
+
+        [Fact]
         public void AutoPackMessage_PacksHeaderAndFieldsAndUnpacksTheReply()
         {
             var msg = new HostIfVlanStuffing();
