@@ -526,6 +526,7 @@ namespace AutoPacker
 				}
 				if (metaDataDirty)	// cause we add a new assembly
 				{
+					metaDataDirty = false;
 					// Rebuild runs only when the flag is set: at first use and after any assembly
 					// load. Both tables are cleared first, so a type whose attribute went away
 					// leaves no stale entry behind.
@@ -535,7 +536,6 @@ namespace AutoPacker
 					{
 						ProcessAssembly(a);
 					}
-					metaDataDirty = false;
 				}
 			}
 		}
