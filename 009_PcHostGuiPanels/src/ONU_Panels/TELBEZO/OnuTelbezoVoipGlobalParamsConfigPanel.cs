@@ -262,7 +262,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             0});
             this.spinVoiceSVlan.Location = new System.Drawing.Point(109, 75);
             this.spinVoiceSVlan.Maximum = new decimal(new int[] {
-            100,
+            4095,
             0,
             0,
             0});
@@ -641,7 +641,7 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 
         private void spinVoicePri_ValueChanged( object sender, EventArgs e )
         {
-            // With the same 0 to 100 bounds, the value fits in a byte.
+            // With its 0 to 100 bounds, the value fits in a byte.
             this._t.VoicePri = ( byte )this.spinVoicePri.Value;
         }
 
