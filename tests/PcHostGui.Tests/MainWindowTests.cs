@@ -5,10 +5,12 @@ using System.Windows.Forms;
 using Ixnedex.Host.Messages.Tip;
 using OltCommunicationLib;
 using PcHostGui.Panels.ONU_Panels;
+using PcHostGui.Panels.ONU_Panels.TELBEZO;
 using PcHostGui.Templates;
 using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
+using PcHostGui.Templates.ONU_Templates.TELBEZO;
 using Utilities;
 using Xunit;
 
@@ -67,6 +69,107 @@ namespace PcHostGui.Tests
                 Assert.Same(form.Sessions[0].StateManager, device.ActivePanel.StateManager);
             }
         }
+
+        #region ONU panels: what they show and what is entered in them
+
+        /// <summary>Builds the panel as a device window does and puts it on the shown host.</summary>
+        private static T AddPanel<T>(Form host, T panel) where T : PcHostGui.Panels.TemplatedControl
+        {
+            panel.FinishConstruction();
+            host.Controls.Add(panel);
+            return panel;
+        }
+
+        private static Control Find(Control panel, string name)
+        {
+            return panel.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void OnuPanelsKeepTheStoredValuesTheyShow()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            using (var host = new Form())
+            {
+                host.Show();
+                OnuTemplate onu = AllNodes(form.DeviceTree.Nodes).Select(n => n.Tag).OfType<OnuTemplate>().First();
+
+                var group = new TelbezoOnuPortMulticastGroup { Type = TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa };
+                onu.TelbezoMulticastGroups.Groups.Add(group);
+                AddPanel(host, new OnuTelbezoMulticastGroupsPanel(onu.TelbezoMulticastGroups));
+                Assert.Equal(TelbezoOnuPortMulticastGroupTypes.UserIdAndDaAndSa, group.Type);
+
+                var manage = AddPanel(host, new OnuTelbezoMxUManageGlobalParamPanel(onu.TelbezoMxUGlbParm));
+                onu.TelbezoMxUGlbParm.DataCVlan = 2000;
+                onu.TelbezoMxUGlbParm.DataSVlan = 3000;
+                manage.RevertWidgets();
+                Assert.Equal(2000, onu.TelbezoMxUGlbParm.DataCVlan);
+                Assert.Equal(3000, onu.TelbezoMxUGlbParm.DataSVlan);
+
+                var voip = AddPanel(host, new OnuTelbezoVoipGlobalParamsConfigPanel(onu.TelbezoIadGblParam));
+                onu.TelbezoIadGblParam.VoiceCVlan = 2000;
+                onu.TelbezoIadGblParam.VoiceSVlan = 3000;
+                voip.RevertWidgets();
+                Assert.Equal(2000, onu.TelbezoIadGblParam.VoiceCVlan);
+                Assert.Equal(3000, onu.TelbezoIadGblParam.VoiceSVlan);
+            }
+        }
+
+        [Fact]
+        public void WhatIsEnteredInOnuPanelsReachesTheTemplate()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            using (var host = new Form())
+            {
+                host.Show();
+                OnuTemplate onu = AllNodes(form.DeviceTree.Nodes).Select(n => n.Tag).OfType<OnuTemplate>().First();
+
+                var h248 = AddPanel(host, new OnuTelbezoVoipH248ParamConfigPanel(onu.TelbezoH248Param));
+                var count = (SharedControls.SpinnerWithUnits)Find(h248, "spinHeartbeatCount");
+                count.Value = count.Maximum;
+                Assert.Equal(count.Maximum, onu.TelbezoH248Param.HeartbeatCount);
+
+                var rtp = AddPanel(host, new OnuTelbezoVoipH248RtpTidConfigPanel(onu.TelbezoH248RtpTidParam));
+                var tids = (SharedControls.SpinnerWithUnits)Find(rtp, "spinRtpTidNum");
+                var digits = (SharedControls.SpinnerWithUnits)Find(rtp, "spinRtpTidDigitLen");
+                tids.Value = tids.Maximum;
+                digits.Value = digits.Maximum;
+                Assert.Equal(tids.Maximum, onu.TelbezoH248RtpTidParam.NumRtpTids);
+                Assert.Equal(digits.Maximum, onu.TelbezoH248RtpTidParam.RtpTidDigitLen);
+
+                var sip = AddPanel(host, new OnuTelbezoVoipSipParamConfigPanel(onu.OnuTelbezoVoipSip));
+                var interval = (SharedControls.SpinnerWithUnits)Find(sip, "spinSipRegIntervalSIP");
+                interval.Value = interval.Maximum;
+                ((SharedControls.SpinnerWithUnits)Find(sip, "spinHeartbeatCycle")).Value = 30;
+                Assert.Equal(uint.MaxValue, onu.OnuTelbezoVoipSip.SipRegInterval);
+                Assert.Equal(30, onu.OnuTelbezoVoipSip.HeartbeatCycle);
+
+                var voip = AddPanel(host, new OnuTelbezoVoipGlobalParamsConfigPanel(onu.TelbezoIadGblParam));
+                Find(voip, "textPppoeUserName").Text = "alice";
+                Find(voip, "textPppoePassword").Text = "secret";
+                ((ComboBox)Find(voip, "comboPppoeMode")).SelectedIndex = 2;
+                Assert.Equal("alice", onu.TelbezoIadGblParam.PppoeUserName);
+                Assert.Equal("secret", onu.TelbezoIadGblParam.PppoePassword);
+                Assert.Equal("Pap", onu.TelbezoIadGblParam.PppoeMode.ToString());
+
+                var snooping = AddPanel(host, new OnuMulticastSnoopingParamsPanel(onu.MulticastSnoopingParams));
+                onu.MulticastSnoopingParams.RobustnessCount = 13;
+                Assert.ThrowsAny<Exception>(() => snooping.RevertWidgets());
+                var fastLeave = (CheckBox)Find(snooping, "chkFastLeave");
+                fastLeave.Checked = !fastLeave.Checked;
+                Assert.Equal(fastLeave.Checked, onu.MulticastSnoopingParams.FastLeaveEnabled);
+
+                var i2c = AddPanel(host, new OnuI2CPanel(onu.I2C));
+                Find(i2c, "ValidatedTextBoxIntAddr").Text = "ABC";
+                object address = typeof(OnuI2CPanel).GetMethod("GetInternalAddress",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(i2c, null);
+                Assert.Equal(new byte[] { 0x0A, 0xBC }, (List<byte>)address);
+            }
+        }
+
+        #endregion
 
         [Fact]
         public void AChangeInAPanelReachesTheOlt()
