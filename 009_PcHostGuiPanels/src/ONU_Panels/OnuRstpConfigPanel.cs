@@ -629,6 +629,10 @@ namespace PcHostGui.Panels.ONU_Panels
 			{
 				_t.Revert();
 			}
+			else
+			{
+				RevertWidgets();
+			}
 		}
 
 		/// <summary>
