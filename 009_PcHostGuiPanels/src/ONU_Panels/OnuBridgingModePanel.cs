@@ -325,6 +325,10 @@ namespace PcHostGui.Panels.ONU_Panels
             {
                 template.Revert();
             }
+            else
+            {
+                RevertWidgets();
+            }
         }
 
         public override void DoApply()
