@@ -427,6 +427,10 @@ namespace PcHostGui.Panels.ONU_Panels
 			{
 				DoRevert();
 			}
+			else
+			{
+				RevertWidgets();
+			}
 		}
 
 		public override void DoApply()
