@@ -250,6 +250,10 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 				{
 					DoRevert();
 				}
+				else
+				{
+					RevertWidgets();
+				}
 			}
 		}
 
