@@ -446,6 +446,8 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             // A dirty template is reloaded into the widgets when polling resumes.
             if (_t != null && _t.Dirty)
                 DoRevert();
+            else
+                RevertWidgets();
         }
 
         #endregion //Polling
