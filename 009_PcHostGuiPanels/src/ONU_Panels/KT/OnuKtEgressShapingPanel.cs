@@ -119,6 +119,10 @@ namespace PcHostGui.Panels.ONU_Panels.KT
             {
                 template.Revert();
             }
+            else
+            {
+                RevertWidgets();
+            }
         }
 
         /// <summary>
