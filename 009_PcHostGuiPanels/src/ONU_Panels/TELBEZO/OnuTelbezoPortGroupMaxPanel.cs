@@ -185,6 +185,10 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
 				{
 					DoRevert();
 				}
+				else
+				{
+					RevertWidgets();
+				}
 			}
 		}
 
