@@ -238,6 +238,10 @@ namespace PcHostGui.Panels.ONU_Panels.TELBEZO
             {
                 DoRevert();
             }
+            else
+            {
+                RevertWidgets();
+            }
         }
     }
 }
