@@ -114,6 +114,10 @@ namespace PcHostGui.Panels.ONU_Panels.Velbenex
                 {
                     template.Revert();
                 }
+                else
+                {
+                    RevertWidgets();
+                }
             }
         }
 
