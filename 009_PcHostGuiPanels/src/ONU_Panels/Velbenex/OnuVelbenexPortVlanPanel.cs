@@ -181,6 +181,10 @@ namespace PcHostGui.Panels.ONU_Panels.Velbenex
             {
                 template.Revert();
             }
+            else
+            {
+                RevertWidgets();
+            }
         }
 
         private void numPvid_ValueChanged(object sender, EventArgs e)
