@@ -96,7 +96,7 @@ namespace SharedControls.Panels.Graphical.Glyph
                         path.AddArc(lUpperLeft.X + Start.X + BendPoint, lUpperLeft.Y + End.Y - cornerSize, cornerSize, cornerSize, 180, -90);
                     }
                 }
-                if (BendPoint > 0) // Add the end line
+                if (BendPoint < width) // Add the end line
                 {
                     // The final run starts one radius right of the bend, e.g. Start.X 10,
                     // BendPoint 40, radius 5 starts at x 55.
