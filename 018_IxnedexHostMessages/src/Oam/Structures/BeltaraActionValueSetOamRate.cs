@@ -31,7 +31,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             maxOamRate = (byte)0;
             minOamRate = (byte)0;
-            // The Leaf setter only validates and never stores, so the base keeps the classifier.
+            // The Leaf setter checks for SetOamRate and stores the classifier in the base.
             Leaf = BeltaraLeafAction.SetOamRate;
         }
 
@@ -131,6 +131,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from SetOamRate");
                 }
+                base.Leaf = value;
             }
         }
 
