@@ -29,8 +29,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public BeltaraAttributeValuePowerMonTemperature()
         {
             temperature = (ulong)0;
-            // The Leaf setter only accepts PowerMonTemperature and never stores it, so this
-            // assignment validates and the base keeps its own value.
+            // The Leaf setter only accepts PowerMonTemperature and stores it in the base.
             Leaf = BeltaraLeafAttribute.PowerMonTemperature;
         }
 
@@ -101,6 +100,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from PowerMonTemperature");
                 }
+                base.Leaf = value;
             }
         }
 
