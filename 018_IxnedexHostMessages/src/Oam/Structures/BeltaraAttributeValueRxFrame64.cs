@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraAttributeValueRxFrame64() {
             this.value = 0;
-            // The Leaf setter only validates, so this confirms the classifier. A different leaf
+            // The Leaf setter validates and stores. This sets the classifier. A different leaf
             // would throw.
             this.Leaf = BeltaraLeafAttribute.RxFrame64;
         }
@@ -65,11 +65,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public override BeltaraLeafAttribute Leaf {
             get { return base.Leaf; }
             set {
-                // Any other classifier throws. The matching one is accepted but not stored,
-                // because the getter reads base.Leaf.
+                // Any other classifier throws. The matching one is stored in base.Leaf,
+                // which the getter reads.
                 if (value != BeltaraLeafAttribute.RxFrame64) {
                     throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from RxFrame64");
                 }
+                base.Leaf = value;
             }
         }
         /// <summary>
