@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraAttributeValueStdMacCtrlPauseTx() {
             this.value = 0;
-            // The Leaf setter checks but never stores. This confirms the classifier, and any other
+            // The Leaf setter validates and stores. This sets the classifier, and any other
             // leaf would throw.
             this.Leaf = BeltaraLeafAttribute.StdMacCtrlPauseTx;
         }
@@ -65,11 +65,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public override BeltaraLeafAttribute Leaf {
             get { return base.Leaf; }
             set {
-                // Any other classifier throws. The matching one is accepted but not stored,
-                // because the getter reads base.Leaf.
+                // Any other classifier throws. The matching one is stored in base.Leaf,
+                // which the getter reads.
                 if (value != BeltaraLeafAttribute.StdMacCtrlPauseTx) {
                     throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from StdMacCtrlPauseTx");
                 }
+                base.Leaf = value;
             }
         }
         /// <summary>
