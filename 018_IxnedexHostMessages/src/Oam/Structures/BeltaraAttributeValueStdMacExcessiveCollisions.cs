@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraAttributeValueStdMacExcessiveCollisions() {
             this.value = 0;
-            // The Leaf setter validates but never stores. This confirms the classifier, and a
+            // The Leaf setter validates and stores. This sets the classifier, and a
             // different leaf would throw.
             this.Leaf = BeltaraLeafAttribute.StdMacExcessiveCollisions;
         }
@@ -65,11 +65,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public override BeltaraLeafAttribute Leaf {
             get { return base.Leaf; }
             set {
-                // Any other classifier throws. The matching one is accepted without being stored,
-                // because the getter reads base.Leaf.
+                // Any other classifier throws. The matching one is stored in base.Leaf,
+                // which the getter reads.
                 if (value != BeltaraLeafAttribute.StdMacExcessiveCollisions) {
                     throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from StdMacExcessiveCollisions");
                 }
+                base.Leaf = value;
             }
         }
         /// <summary>
