@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraAttributeValueStdMacOctetsTxOk() {
             this.value = 0;
-            // The Leaf setter only checks and never stores. This confirms the classifier, and any
+            // The Leaf setter validates and stores. This sets the classifier, and any
             // other leaf would throw.
             this.Leaf = BeltaraLeafAttribute.StdMacOctetsTxOk;
         }
@@ -65,11 +65,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public override BeltaraLeafAttribute Leaf {
             get { return base.Leaf; }
             set {
-                // Any other classifier throws. The matching one is accepted but not stored,
-                // because the getter reads base.Leaf.
+                // Any other classifier throws. The matching one is stored in base.Leaf,
+                // which the getter reads.
                 if (value != BeltaraLeafAttribute.StdMacOctetsTxOk) {
                     throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from StdMacOctetsTxOk");
                 }
+                base.Leaf = value;
             }
         }
         /// <summary>
