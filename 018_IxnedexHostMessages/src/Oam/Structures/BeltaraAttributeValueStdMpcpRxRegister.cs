@@ -21,8 +21,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         /// </summary>
         public BeltaraAttributeValueStdMpcpRxRegister() {
             this.value = 0;
-            // The Leaf setter only checks the value and never stores it. This line therefore just
-            // confirms the classifier, and any other leaf would throw.
+            // The Leaf setter validates and stores. This sets the classifier, and any other leaf
+            // would throw.
             this.Leaf = BeltaraLeafAttribute.StdMpcpRxRegister;
         }
         /// <summary>
@@ -65,11 +65,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
         public override BeltaraLeafAttribute Leaf {
             get { return base.Leaf; }
             set {
-                // Any other classifier throws. The matching one is accepted but not stored,
-                // because the getter reads base.Leaf.
+                // Any other classifier throws. The matching one is stored in base.Leaf,
+                // which the getter reads.
                 if (value != BeltaraLeafAttribute.StdMpcpRxRegister) {
                     throw new Ixnedex.Host.MessageFramework.MessageFrameworkOperationException("Classifier value cannot be changed from StdMpcpRxRegister");
                 }
+                base.Leaf = value;
             }
         }
         /// <summary>
