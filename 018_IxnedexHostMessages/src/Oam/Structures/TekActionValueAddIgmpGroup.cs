@@ -73,8 +73,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public override TekLeafAction Leaf
         {
             get { return base.Leaf; }
-            // The setter never stores anything. It only rejects values other than AddIgmpGroup.
-            set { if (value != TekLeafAction.AddIgmpGroup) throw new MessageFrameworkOperationException("Classifier value cannot be changed from AddIgmpGroup"); }
+            // The setter rejects values other than AddIgmpGroup and stores the classifier in the
+            // base.
+            set { if (value != TekLeafAction.AddIgmpGroup) throw new MessageFrameworkOperationException("Classifier value cannot be changed from AddIgmpGroup"); base.Leaf = value; }
         }
 
         public bool Equals(TekActionValueAddIgmpGroup other)
