@@ -99,9 +99,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public override TekLeafAttribute Leaf
         {
             get { return base.Leaf; }
-            // The setter never stores anything. It only rejects values other than OnuIgmpVlan, so
-            // the classifier cannot change after construction.
-            set { if (value != TekLeafAttribute.OnuIgmpVlan) throw new MessageFrameworkOperationException("Classifier value cannot be changed from OnuIgmpVlan"); }
+            // The setter rejects values other than OnuIgmpVlan, so the classifier cannot change
+            // after construction, and stores the classifier in the base.
+            set { if (value != TekLeafAttribute.OnuIgmpVlan) throw new MessageFrameworkOperationException("Classifier value cannot be changed from OnuIgmpVlan"); base.Leaf = value; }
         }
 
         public bool Equals(TekAttributeValueOnuIgmpVlan other)
