@@ -50,8 +50,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public override TekLeafAttribute Leaf
         {
             get { return base.Leaf; }
-            // The setter never stores anything. It only rejects values other than LenErrorDiscard.
-            set { if (value != TekLeafAttribute.LenErrorDiscard) throw new MessageFrameworkOperationException("Classifier value cannot be changed from LenErrorDiscard"); }
+            // The setter rejects values other than LenErrorDiscard and stores the classifier in the
+            // base.
+            set { if (value != TekLeafAttribute.LenErrorDiscard) throw new MessageFrameworkOperationException("Classifier value cannot be changed from LenErrorDiscard"); base.Leaf = value; }
         }
 
         public bool Equals(TekAttributeValueLenErrorDiscard other)
