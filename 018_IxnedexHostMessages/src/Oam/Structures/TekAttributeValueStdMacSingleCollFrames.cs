@@ -90,6 +90,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from StdMacSingleCollFrames");
                 }
+                base.Leaf = value;
             }
         }
 
