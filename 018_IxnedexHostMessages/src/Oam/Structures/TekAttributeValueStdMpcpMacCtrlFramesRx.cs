@@ -91,6 +91,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from StdMpcpMacCtrlFramesRx");
                 }
+                base.Leaf = value;
             }
         }
 
