@@ -92,6 +92,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from TxDelay");
                 }
+                base.Leaf = value;
             }
         }
 
