@@ -77,9 +77,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             get { return base.Leaf; }
             set
             {
-                // Any other attribute throws. Assigning TxFrame65To127 again stores nothing.
+                // Any other attribute throws. TxFrame65To127 is stored in the base.
                 if (value != TekLeafAttribute.TxFrame65To127)
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from TxFrame65To127");
+                base.Leaf = value;
             }
         }
 
