@@ -269,9 +269,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             get { return base.Leaf; }
             set
             {
-                // Any other attribute throws. Assigning VlanDestinations again stores nothing.
+                // Any other attribute throws. VlanDestinations is stored in the base.
                 if (value != TekLeafAttribute.VlanDestinations)
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from VlanDestinations");
+                base.Leaf = value;
             }
         }
 
