@@ -94,14 +94,14 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 return base.Leaf;
             }
-            // The setter stores nothing. Assigning FecAbility is accepted silently, and any other
-            // leaf throws, so the base leaf keeps whatever the constructor gave it.
+            // Assigning FecAbility stores it in the base, and any other leaf throws.
             set
             {
                 if (value != VarLeafAttribute.FecAbility)
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from FecAbility");
                 }
+                base.Leaf = value;
             }
         }
 
