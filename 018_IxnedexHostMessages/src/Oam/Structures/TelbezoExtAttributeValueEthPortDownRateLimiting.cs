@@ -183,6 +183,7 @@ private UInt24 pir;
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from EthPortDownRateLimiting");
                 }
+                base.Leaf = value;
             }
         }
 
