@@ -152,12 +152,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             set
             {
-                // Any other leaf throws, and setting the same leaf stores nothing here, so the
-                // leaf stays whatever the base type holds.
+                // Any other leaf throws; the matching one is stored in the base.
                 if (value != TelbezoLeafExtAttribute.FastLeaveAbility)
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from FastLeaveAbility");
                 }
+                base.Leaf = value;
             }
         }
 
