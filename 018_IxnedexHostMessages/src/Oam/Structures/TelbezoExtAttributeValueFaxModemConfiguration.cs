@@ -166,9 +166,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             get { return base.Leaf; }
             set 
 			{
-				// Only the fixed classifier value is accepted, and it is not passed to the base.
+				// Only the fixed classifier value is accepted, and it is passed to the base.
 				if(value != TelbezoLeafExtAttribute.FaxModemConfiguration)
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from FaxModemConfiguration");
+				base.Leaf = value;
 			}
         }
         #endregion
