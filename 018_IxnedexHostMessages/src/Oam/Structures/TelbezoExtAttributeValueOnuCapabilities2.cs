@@ -379,10 +379,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             get { return base.Leaf; }
             set 
 			{
-				// Only the fixed classifier value is accepted, and it is not passed on to the
-				// base, so base.Leaf keeps whatever the base class holds.
+				// Only the fixed classifier value is accepted, and it is stored in base.Leaf.
 				if(value != TelbezoLeafExtAttribute.OnuCapabilities2)
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from OnuCapabilities2");
+				base.Leaf = value;
 			}
         }
         #endregion
