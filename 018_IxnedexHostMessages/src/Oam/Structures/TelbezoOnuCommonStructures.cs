@@ -119,6 +119,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from PortLoopDetect");
                 }
+                base.Leaf = value;
             }
         }
         public bool Equals(TelbezoExtAttributeValuePortLoopDetect other)
