@@ -61,6 +61,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from MxuManageGlobalParameter");
                 }
+                base.Leaf = value;
             }
         }
         public bool Equals(TelbezoExtAttributeValueMxuManageGlobalParameter other)
