@@ -121,6 +121,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
       {
         if (value != TelbezoLeafExtAttribute.FastLeaveAdminState)
           throw new MessageFrameworkOperationException("Classifier value cannot be changed from FastLeaveAdminState");
+        base.Leaf = value;
       }
     }
     #endregion
