@@ -124,6 +124,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
       {
         if (value != TelbezoLeafExtAttribute.MulticastVlan)
           throw new MessageFrameworkOperationException("Classifier value cannot be changed from MulticastVlan");
+        base.Leaf = value;
       }
     }
     #endregion
