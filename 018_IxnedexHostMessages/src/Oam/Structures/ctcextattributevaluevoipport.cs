@@ -130,6 +130,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
       {
         if (value != TelbezoLeafExtAttribute.VoipPort)
           throw new MessageFrameworkOperationException("Classifier value cannot be changed from VoipPort");
+        base.Leaf = value;
       }
     }
     #endregion
