@@ -18,16 +18,22 @@ namespace PcHostGui
             var saved = new List<DeviceTemplate>();
 
             // The save hooks are global statics, so the lock keeps two exports or imports from
-            // setting them at once. If ToXml throws, the hooks stay set.
+            // setting them at once. They are reset even if ToXml throws.
             lock (Template.GlobalFunctionLock)
             {
                 // Only templates the profile includes are written, and each written one is
                 // recorded in the returned list.
                 Template.GlobalBeforeXmlSave = t => profile.IsIncluded(t);
                 Template.GlobalAfterXmlSave = t => saved.Add((DeviceTemplate)t);
-                target.ToXml(element);
-                Template.GlobalBeforeXmlSave = null;
-                Template.GlobalAfterXmlSave = null;
+                try
+                {
+                    target.ToXml(element);
+                }
+                finally
+                {
+                    Template.GlobalBeforeXmlSave = null;
+                    Template.GlobalAfterXmlSave = null;
+                }
             }
 
             return saved;
