@@ -181,6 +181,7 @@ namespace Ixnedex.Host.HostLibs
                     }
                 }
                 session.Devices.Add(device);
+                session.DeviceStatus[device] = TftpDeviceStatus.Allocated;
             }
             var sessions = GetAllSessions();
             // With no eligible devices Completed is raised at once, since no session would ever
