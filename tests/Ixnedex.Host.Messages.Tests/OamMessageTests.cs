@@ -32,5 +32,29 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.Equal(0x010203UL, attribute.Value);
             Assert.Equal(bytes, pdu.Pack());
         }
+
+        [Fact]
+        public void BeltaraValues_PackTheLeafTheyAreBuiltFor()
+        {
+            Assert.Equal(new byte[] { 0x00, 0x95, 0x00 }, new BeltaraActionValueEraseNvs().Pack());
+            Assert.Equal(new byte[] { 0x00, 0x98 }, new BeltaraActionValueGetIgmpGroupInfo().Pack().Take(2));
+            Assert.Equal(new byte[] { 0x00, 0xA7 }, new BeltaraActionValueGetOamRate(4, 1).Pack().Take(2));
+            Assert.Equal(new byte[] { 0x00, 0xA6 }, new BeltaraActionValueSetOamRate(4, 1).Pack().Take(2));
+            Assert.Equal(new byte[] { 0x00, 0x88, 0x08, 0, 0, 0, 0, 0, 0, 0, 0x05 }, new BeltaraAttributeValueRxFrame65To127(5).Pack());
+        }
+
+        [Fact]
+        public void StdMacFramesRxOk_UnpackedWithoutAValue_ClonesToTheSameBytes()
+        {
+            byte[] bytes = { 0x00, 0x05, 0x80 };   // leaf StdMacFramesRxOk, width 128: no value
+            var value = new BeltaraAttributeValueStdMacFramesRxOk();
+            value.Unpack(bytes);
+
+            var clone = value.CloneSpecific();
+
+            Assert.Equal(bytes, value.Pack());
+            Assert.Equal(bytes, clone.Pack());
+            Assert.True(clone.Equals(value));
+        }
     }
 }
