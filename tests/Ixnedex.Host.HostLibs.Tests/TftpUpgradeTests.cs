@@ -121,6 +121,36 @@ namespace Ixnedex.Host.HostLibs.Tests
             File.Delete(path);
         }
 
+        [Theory]
+        [InlineData(1024, new ushort[] { 1, 2, 3 })]
+        [InlineData(0, new ushort[] { 1 })]
+        public void MultiTftpUpgrader_FileEndingOnABlockBoundary_EndsWithAnEmptyBlock(int length, ushort[] blocks)
+        {
+            string path = Path.GetTempFileName();
+            byte[] file = MakeFile(path, length);
+            var dataBlocks = new List<byte[]>();
+            using (var olt = new FakeOlt(ParallelOlt(dataBlocks, new ManualResetEvent(false))))
+            {
+                OltCommunication comm = olt.Connect();
+                var device = new TftpDevice(TftpDeviceType.Olt, OltMac, ProductID);
+                var multi = new MultiTftpUpgrader(512);
+                var done = new ManualResetEvent(false);
+                multi.AllCompleted += (s, e) => done.Set();
+                multi.AddNetwork(comm, new[] { device });
+                multi.SetFirmwareFile(ProductID, new FileInfo(path));
+
+                multi.Upgrade();
+
+                Assert.True(done.WaitOne(20000));
+                Assert.Equal(TftpSessionStatus.Successful, multi[comm].GetSessionStatus(0));
+                Assert.Equal(blocks, dataBlocks.Select(FakeOlt.Block).ToArray());
+                Assert.Equal(4, dataBlocks.Last().Length);
+                Assert.Equal(file, dataBlocks.SelectMany(d => d.Skip(4)).ToArray());
+                comm.Disconnect();
+            }
+            File.Delete(path);
+        }
+
         [Fact]
         public void MultiTftpUpgrader_Abort_StopsTransferAndMarksDeviceAborted()
         {
