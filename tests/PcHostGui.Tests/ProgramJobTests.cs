@@ -245,5 +245,30 @@ namespace PcHostGui.Tests
                 File.Delete(copy);
             }
         }
+
+        // Issue 36, mends of 010 (helper D): cases of their own.
+
+        [Fact]
+        public void AGroupWithoutAStandbyOltIsPreProvisionedWhileLinksAreEnabledOnDiscovery()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                Session session = Connect(standIn);
+                bool enableLinks = Settings.Current.EnableLinkOnDiscovery;
+                Settings.Current.EnableLinkOnDiscovery = true;
+                try
+                {
+                    var group = new ProtectionSwitchingGroup(ProtectionSwitchingType.TypeA, session, null);
+                    group.PerformLinkPreProvisioning();
+                    Assert.True(group.IsSessionAStaticLinkRegistrationSet);
+                    group.Dispose();
+                }
+                finally
+                {
+                    Settings.Current.EnableLinkOnDiscovery = enableLinks;
+                    session.Disconnect();
+                }
+            }
+        }
     }
 }
