@@ -148,10 +148,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             get { return base.ObjectType; }
             set
             {
-                // Any other classifier throws. Assigning AllQueues again is accepted but stores
-                // nothing, because base.ObjectType is never written here.
+                // Any other classifier throws. AllQueues is stored in base.ObjectType.
                 if (value != TekObjectType.AllQueues)
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from AllQueues");
+                base.ObjectType = value;
             }
         }
 
