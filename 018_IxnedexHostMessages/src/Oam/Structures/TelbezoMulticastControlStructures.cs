@@ -94,6 +94,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from GdaIPv6PlusMcastVlanID");
                 }
+                base.Type = value;
             }
         }
         public bool Equals(TelbezoMulticastControlGdaIPv6PlusMcastVlanID other)
