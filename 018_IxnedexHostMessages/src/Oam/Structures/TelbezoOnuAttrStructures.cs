@@ -112,12 +112,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             set
             {
-                // Setting SourceIp again is accepted silently and stores nothing; any other field
-                // throws.
+                // SourceIp is stored in the base; any other field throws.
                 if (value != TelbezoOnuClassifField.SourceIp)
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from SourceIp");
                 }
+                base.Field = value;
             }
         }
         public bool Equals(TelbezoOnuClassifClauseSourceIp other)
