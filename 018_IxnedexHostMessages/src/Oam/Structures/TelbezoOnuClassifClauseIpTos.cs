@@ -86,6 +86,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from IpTos");
                 }
+                base.Field = value;
             }
         }
 
