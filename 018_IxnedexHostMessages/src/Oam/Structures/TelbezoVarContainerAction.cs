@@ -45,7 +45,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
         }
         /// <summary>
-        /// The setter only validates and never stores. The base keeps the Branch value.
+        /// The setter validates and stores the Branch value in the base.
         /// </summary>
         public override TelbezoBranch Branch {
             get { return base.Branch; }
@@ -54,6 +54,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from Action");
                 }
+                base.Branch = value;
             }
         }
 
