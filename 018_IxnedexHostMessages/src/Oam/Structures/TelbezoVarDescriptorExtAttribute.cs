@@ -65,7 +65,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		#endregion
 		
 		/// <summary>
-		/// The classifier is fixed for this type. Setting ExtAttribute does nothing, and any other
+		/// The classifier is fixed for this type. ExtAttribute is stored in the base, and any other
 		/// value throws.
 		/// </summary>
 		public override TelbezoBranch Branch
@@ -80,6 +80,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 				{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from ExtAttribute");
 				}
+				base.Branch = value;
 			}
 		}
 
