@@ -45,7 +45,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
         }
         /// <summary>
-        /// The setter only checks the value and never stores it. Any value other than
+        /// The setter checks the value and stores it in the base. Any value other than
         /// ManagementObject throws.
         /// </summary>
         public override TelbezoBranch Branch {
@@ -55,6 +55,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from ManagementObject");
                 }
+                base.Branch = value;
             }
         }
 
