@@ -71,7 +71,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		#endregion
 		
 		/// <summary>
-		/// The classifier is fixed for this type. Setting OldManagementObject does nothing, and any
+		/// The classifier is fixed for this type. OldManagementObject is stored in the base, and any
 		/// other value throws.
 		/// </summary>
 		public override TelbezoBranch Branch
@@ -86,6 +86,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 				{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from OldManagementObject");
 				}
+				base.Branch = value;
 			}
 		}
 
