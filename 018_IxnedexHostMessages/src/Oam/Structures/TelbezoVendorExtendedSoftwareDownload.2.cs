@@ -104,6 +104,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 				{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from SoftwareDownload");
 				}
+				base.Op = value;
 			}
 		}
 
