@@ -185,10 +185,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
 				return base.Op;
 			}
 			set {
-				// Fixed to SetRequest; setting the same value is accepted and does nothing, any
+				// Fixed to SetRequest; the same value is accepted and stored in the base, any
 				// other value throws. This lets the base constructor and StaticUnpack assign it
 				// without error.
 				if(value != TelbezoOpCode.SetRequest) { throw new MessageFrameworkOperationException("Classifier value cannot be changed from SetRequest"); }
+				base.Op = value;
 			}
 		}
 		
@@ -299,8 +300,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
 				return base.Op;
 			}
 			set {
-				// Fixed to GetRequest; the same value is accepted, any other value throws.
+				// Fixed to GetRequest; the same value is accepted and stored, any other value throws.
 				if(value != TelbezoOpCode.GetRequest) { throw new MessageFrameworkOperationException("Classifier value cannot be changed from GetRequest"); }
+				base.Op = value;
 			}
 		}
 		
@@ -573,8 +575,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
 				return base.DataType;
 			}
 			set {
-				// Fixed to Tftp; the same value is accepted, any other value throws.
+				// Fixed to Tftp; the same value is accepted and stored, any other value throws.
 				if(value != TelbezoSoftwareDownloadDataType.Tftp) { throw new MessageFrameworkOperationException("Classifier value cannot be changed from Tftp"); }
+				base.DataType = value;
 			}
 		}
 		
