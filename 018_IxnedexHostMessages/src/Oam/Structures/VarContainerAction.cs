@@ -199,6 +199,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from Action");
                 }
+                base.Branch = value;
             }
         }
 
