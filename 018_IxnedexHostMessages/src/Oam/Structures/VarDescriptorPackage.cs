@@ -77,13 +77,14 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 return base.Branch;
             }
 
-            // Setting Package again is accepted and does nothing; any other value throws, so the
+            // Package is stored in the base; any other value throws, so the
             // branch always stays Package.
             set
             {
                 if (value != VarBranch.Package)
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from Package");
+                base.Branch = value;
             }
         }
 
