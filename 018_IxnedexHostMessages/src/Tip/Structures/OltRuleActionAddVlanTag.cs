@@ -114,6 +114,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			{
 				if (value != OltRuleCmd.AddVlanTag)
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from AddVlanTag");
+				base.Action = value;
 			}
 		}
 		#endregion Properties
