@@ -57,6 +57,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			{
 				if (value != OltRuleCmd.AndOutputField)
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from AndOutputField");
+				base.Action = value;
 			}
 		}
 		#endregion Properties
