@@ -22,10 +22,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			get { return base.Action; }
 			set
 			{
-				// The setter only rejects other commands and stores nothing, so the action stays
-				// CaptureToHostPostMod.
+				// The setter rejects other commands and stores CaptureToHostPostMod in the base.
 				if (value != OltRuleCmd.CaptureToHostPostMod)
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from CaptureToHostPostMod");
+				base.Action = value;
 			}
 		}
 		#endregion Properties
