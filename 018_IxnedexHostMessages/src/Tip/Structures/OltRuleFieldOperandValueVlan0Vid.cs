@@ -49,7 +49,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		}
 
 		/// <summary>
-		/// The setter only rejects other operand types and never stores anything, so the operand
+		/// The setter rejects other operand types and stores Vlan0Vid in the base, so the operand
 		/// stays Vlan0Vid for the life of the object.
 		/// </summary>
 		public override OltRuleFieldOperand Operand
@@ -59,6 +59,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			{
 				if (value != OltRuleFieldOperand.Vlan0Vid)
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from Vlan0Vid");
+				base.Operand = value;
 			}
 		}
 		#endregion Properties
