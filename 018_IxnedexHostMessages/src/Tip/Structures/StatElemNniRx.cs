@@ -18,8 +18,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public StatElemNniRx()
 		{
 			element = StatNniRx.None;
-			// The Group setter accepts only NniRx. It checks here but stores nothing, so the
-			// stored group comes from the base.
+			// The Group setter accepts only NniRx and stores it in the base.
 			Group = StatGroup.NniRx;
 		}
 
@@ -52,6 +51,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 				// Any group other than NniRx throws, so this class always describes the NniRx
 				// group.
 				if (value != StatGroup.NniRx) throw new MessageFrameworkOperationException("Classifier value cannot be changed from NniRx");
+				base.Group = value;
 			}
 		}
 
