@@ -18,8 +18,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public TaggedOltPathLabel()
 		{
 			pathID = 0;
-			// The Tag setter accepts only OltPath. Setting it here checks the value but stores
-			// nothing, so the stored value comes from the base.
+			// The Tag setter accepts only OltPath and stores it in the base.
 			Tag = TaggedLabel.OltPath;
 		}
 
@@ -51,6 +50,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			{
 				// Any value other than OltPath throws, so the subclass and its tag always agree.
 				if (value != TaggedLabel.OltPath) throw new MessageFrameworkOperationException("Classifier value cannot be changed from OltPath");
+				base.Tag = value;
 			}
 		}
 
