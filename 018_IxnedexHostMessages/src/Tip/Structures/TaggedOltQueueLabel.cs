@@ -18,8 +18,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public TaggedOltQueueLabel()
 		{
 			label = new OltQueueLabel();
-			// The Tag setter accepts only OltQueue. Setting it here checks that value but stores
-			// nothing, so the stored value comes from the base.
+			// The Tag setter accepts only OltQueue and stores it in the base.
 			Tag = TaggedLabel.OltQueue;
 		}
 
@@ -52,9 +51,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			get { return base.Tag; }
 			set
 			{
-				// The classifier is fixed per subclass. Any other value throws, and assigning
-				// OltQueue again has no effect.
+				// The classifier is fixed per subclass. Any other value throws; OltQueue is stored
+				// in the base.
 				if (value != TaggedLabel.OltQueue) throw new MessageFrameworkOperationException("Classifier value cannot be changed from OltQueue");
+				base.Tag = value;
 			}
 		}
 
