@@ -98,11 +98,12 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			get { return base.Field; }
 			set
 			{
-				// Only DstIpv6 is accepted; assigning it again does nothing.
+				// Only DstIpv6 is accepted, and it is stored in the base.
 				if (value != TelbezoOnuClassifField.DstIpv6)
 				{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from DstIpv6");
 				}
+				base.Field = value;
 			}
 		}
 
