@@ -125,6 +125,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 				{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from IpPrec");
 				}
+				base.Field = value;
 			}
 		}
 
