@@ -105,6 +105,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 				{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from Sa");
 				}
+				base.Field = value;
 			}
 		}
 
