@@ -310,5 +310,13 @@ namespace Ixnedex.Host.HostLibs.Tests
             sel.SetStackedVid(DomainSelectorVidType.Svid0, 5);
             Assert.Equal("5-0-101-XXX", sel.GetAbbreviatedName());
         }
+
+        [Fact]
+        public void ClassifClause_GetOperator_ReadsTheClauseOperator()
+        {
+            var clause = new TelbezoOnuClassifClauseSourcePort(8080, TelbezoOnuClassifOperator.Gteq);
+
+            Assert.Equal(TelbezoOnuClassifOperator.Gteq, clause.GetOperator());
+        }
     }
 }
