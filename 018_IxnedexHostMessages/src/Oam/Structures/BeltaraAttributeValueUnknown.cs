@@ -162,6 +162,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     {
       BeltaraAttributeValueUnknown rValue = new BeltaraAttributeValueUnknown();
       rValue.Unknown = Unknown.Clone();
+      rValue.Leaf = Leaf;
       return rValue;
     }
     #endregion // public methods
