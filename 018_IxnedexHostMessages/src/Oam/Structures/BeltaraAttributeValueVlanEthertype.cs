@@ -245,12 +245,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     }
 
     /// <summary>
-    /// Only the values are copied. widthCache is not copied here, so presence on the clone depends
-    /// on the base defaults.
+    /// The values and widthCache are copied, so presence on the clone matches the original.
     /// </summary>
     public BeltaraAttributeValueVlanEthertype CloneSpecific()
     {
       BeltaraAttributeValueVlanEthertype rValue = new BeltaraAttributeValueVlanEthertype();
+      rValue.widthCache = widthCache;
       rValue.VlanEtherType = VlanEtherType;
       rValue.UseForUpstream = UseForUpstream;
       rValue.UseForDownstream = UseForDownstream;
