@@ -220,9 +220,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		public BeltaraObjectContextLogicalLink CloneSpecific()
 		{
 			BeltaraObjectContextLogicalLink ret = new BeltaraObjectContextLogicalLink();
-			// Only LinkNumber is copied; lengthCache and unparsedBytes keep the defaults of the
-			// new instance, so HasLinkNumber may differ from the source.
+			// LinkNumber, lengthCache and unparsedBytes are copied, so HasLinkNumber matches the source.
 			ret.LinkNumber = LinkNumber;
+			ret.lengthCache = lengthCache;
+			ret.unparsedBytes = unparsedBytes;
 			
 			return ret;
 		}
