@@ -56,6 +56,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures {
 		
 		public LinkEventTlvUnknown CloneSpecific() {
 			LinkEventTlvUnknown clone = new LinkEventTlvUnknown();
+			clone.Type = Type;
 			// The byte list is cloned so edits to the copy never reach this instance.
 			clone.Unknown = Unknown.Clone();
 			
