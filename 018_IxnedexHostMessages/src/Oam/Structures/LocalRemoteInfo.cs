@@ -246,6 +246,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write(VendorSpecific[i]);
             }
+            for(int i = 0; i < unparsedBytes.Count; i++)
+            {
+                writer.Write(unparsedBytes[i]);
+            }
 
         }
         #region Overrides of ICloneable
