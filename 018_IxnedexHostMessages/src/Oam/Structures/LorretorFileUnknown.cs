@@ -95,6 +95,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     {
       LorretorFileUnknown result = new LorretorFileUnknown();
       result.Unknown = Unknown.Clone();
+      result.FileOp = FileOp;
 
       return result;
 
