@@ -146,6 +146,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public LorretorVendorExtendedUnknown CloneSpecific()
         {
             var pmcvendorextendedunknown = new LorretorVendorExtendedUnknown();
+            pmcvendorextendedunknown.Op = this.Op;
             
             // The list is cloned so the copy and the original never share entries.
             pmcvendorextendedunknown.Unknown = this.Unknown.Clone();
