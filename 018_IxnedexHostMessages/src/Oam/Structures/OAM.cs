@@ -387,6 +387,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             VarContainerPackage clone = new VarContainerPackage();
             clone.Leaf = this.Leaf;
             clone.Value = this.Value.Clone();
+            clone.widthCache = this.widthCache;
             return clone;
         }
 
