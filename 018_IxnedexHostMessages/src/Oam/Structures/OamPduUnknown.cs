@@ -153,6 +153,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             ret.ProtocolType = ProtocolType;
             ret.Subtype = Subtype;
             ret.Flags = Flags;
+            ret.Code = Code;
             // The payload list is cloned so the copy and the original do not share it.
             ret.Unknown = Unknown.Clone();
 
