@@ -90,6 +90,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public OrganizationSpecificInfoUnknown CloneSpecific()
         {
             OrganizationSpecificInfoUnknown result = new OrganizationSpecificInfoUnknown();
+            result.Oui = this.Oui;
             // The byte list is cloned so edits to the copy do not show up in the original.
             result.Unknown = this.Unknown.Clone();
             
