@@ -218,6 +218,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			writer.Write(Link);
 			writer.Write(Queue);
 			writer.Write((byte)AlarmContext);
+			foreach (byte unparsedByte in unparsedBytes)
+			{
+				writer.Write(unparsedByte);
+			}
 		}
 
 		/// <summary>
