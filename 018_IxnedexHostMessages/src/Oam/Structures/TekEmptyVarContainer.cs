@@ -124,13 +124,13 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         }
 
         /// <summary>
-        /// Copies only Leaf and Error; the branch comes from the constructor, not from this
-        /// instance.
+        /// Copies the branch, Leaf and Error from this instance.
         /// </summary>
         public TekEmptyVarContainerUnknown CloneSpecific()
         {
             TekEmptyVarContainerUnknown cloned = new TekEmptyVarContainerUnknown();
 
+            cloned.Branch = this.Branch;
             cloned.Leaf = this.Leaf;
             cloned.Error = this.Error;
 
