@@ -139,6 +139,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TekVarContainerUnknown CloneSpecific()
         {
             TekVarContainerUnknown copy = new TekVarContainerUnknown();
+            copy.Branch = this.Branch;
             copy.Leaf = this.Leaf;
             copy.Value = this.Value.Clone();
             return copy;
