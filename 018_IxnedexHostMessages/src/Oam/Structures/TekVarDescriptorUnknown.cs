@@ -72,9 +72,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 		public TekVarDescriptorUnknown CloneSpecific()
 		{
-			// Only the leaf is copied; the clone gets its branch and any other header state from
+			// The branch and leaf are copied; the clone gets any other header state from
 			// the default constructor.
 			TekVarDescriptorUnknown retVal = new TekVarDescriptorUnknown();
+			retVal.Branch = Branch;
 			retVal.Leaf = Leaf;
 			return retVal;
 		}
