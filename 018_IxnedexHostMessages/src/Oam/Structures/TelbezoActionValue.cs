@@ -384,6 +384,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoActionValueUnknown CloneSpecific()
         {
             var ret = new TelbezoActionValueUnknown();
+            ret.Leaf = this.Leaf;
+            ret.widthCache = this.widthCache;
 
             // The list is cloned, not shared, so editing the clone leaves the source unchanged.
             ret.Unknown = this.Unknown.Clone();
