@@ -501,6 +501,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 writer.Write(TxPowerIn);
             if (HasTxPowerOut)
                 writer.Write(TxPowerOut);
+            foreach (byte unparsedByte in unparsedBytes)
+                writer.Write(unparsedByte);
         }
 
         /// <summary>
