@@ -114,6 +114,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoAttributeValueUnknown CloneSpecific()
         {
             TelbezoAttributeValueUnknown result = new TelbezoAttributeValueUnknown();
+            result.Leaf = Leaf;
+            result.widthCache = widthCache;
             // The list is cloned so the copy shares no entries with the source.
             result.Unknown = Unknown.Clone();
             return result;
