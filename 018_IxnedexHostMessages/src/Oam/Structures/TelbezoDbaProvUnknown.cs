@@ -121,9 +121,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public TelbezoDbaProvUnknown CloneSpecific()
         {
-            // Only the bytes are copied; the opcode stays at the GetRequest default of a new
-            // instance.
+            // The bytes and the opcode are both copied from this instance.
             TelbezoDbaProvUnknown clone = new TelbezoDbaProvUnknown();
+            clone.DbaCode = this.DbaCode;
             clone.Unknown = this.Unknown.Clone();
             return clone;
         }
