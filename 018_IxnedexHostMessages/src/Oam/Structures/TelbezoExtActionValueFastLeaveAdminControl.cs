@@ -125,8 +125,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		public TelbezoExtActionValueFastLeaveAdminControl CloneSpecific()
 		{
 			TelbezoExtActionValueFastLeaveAdminControl clone = new TelbezoExtActionValueFastLeaveAdminControl();
-			// Only the activation is copied.
+			// The activation, the width cache and the unparsed bytes are copied.
 			clone.ActivateFastLeave = ActivateFastLeave;
+			clone.widthCache = widthCache;
+			clone.unparsedBytes = unparsedBytes;
 			return clone;
 		}
 		
