@@ -140,6 +140,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             writer.Write(Width);
             if (HasPonNumber)
                 writer.Write(PonNumber);
+            writer.Write(unparsedBytes.ToArray());
         }
 
         public TelbezoExtAttributeValueActivePonIFAdmin CloneSpecific()
