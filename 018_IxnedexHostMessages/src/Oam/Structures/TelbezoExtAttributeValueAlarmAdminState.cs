@@ -216,6 +216,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write( ( UInt32 )Config );
             }
+            foreach( byte unparsedByte in unparsedBytes )
+            {
+                writer.Write( unparsedByte );
+            }
         }
 
         /// <summary>
