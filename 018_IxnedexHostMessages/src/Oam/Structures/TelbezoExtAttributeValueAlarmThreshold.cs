@@ -216,6 +216,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 writer.Write(Threshold);
             if (HasClearingThreshold)
                 writer.Write(ClearingThreshold);
+            writer.Write(unparsedBytes.ToArray());
         }
 
         public TelbezoExtAttributeValueAlarmThreshold CloneSpecific()
