@@ -342,6 +342,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     writer.Write( this.DesignDate[i] );
                 }
             }
+            foreach( byte unparsedByte in unparsedBytes )
+            {
+                writer.Write( unparsedByte );
+            }
         }
 
         /// <summary>
