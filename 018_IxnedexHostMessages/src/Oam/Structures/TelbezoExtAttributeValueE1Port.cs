@@ -152,6 +152,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			{
 				writer.Write(PortState);
 			}
+			foreach (byte unparsedByte in unparsedBytes)
+			{
+				writer.Write(unparsedByte);
+			}
 		}
 
 		/// <summary>
