@@ -123,6 +123,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from End");
                 }
+                base.Leaf = value;
             }
         }
 
