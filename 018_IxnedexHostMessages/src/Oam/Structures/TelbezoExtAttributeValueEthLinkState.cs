@@ -170,6 +170,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			// The width byte goes first, in the same order UnpackClassifiedFields reads it.
 			writer.Write(Width);
 			if (HasLinkState) writer.Write(LinkState);
+			foreach (var b in unparsedBytes) writer.Write(b);
 		}
 
 		/// <summary>
