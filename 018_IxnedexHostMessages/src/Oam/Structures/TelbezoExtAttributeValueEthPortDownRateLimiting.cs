@@ -232,13 +232,18 @@ private UInt24 pir;
             {
                 Pir.Pack(writer);
             }
+            foreach (byte b in unparsedBytes)
+            {
+                writer.Write(b);
+            }
         }
 
         public TelbezoExtAttributeValueEthPortDownRateLimiting CloneSpecific()
         {
-            // The width cache and unparsed bytes are not copied, so the clone's Width is computed
-            // afresh.
+            // The unparsed bytes are not copied, so the clone's Width is computed afresh unless it
+            // is the no-fields marker.
             TelbezoExtAttributeValueEthPortDownRateLimiting retVal = new TelbezoExtAttributeValueEthPortDownRateLimiting();
+            retVal.Width = this.widthCache;
             retVal.RateLimitingEnabled = this.RateLimitingEnabled;
             retVal.Cir = this.Cir.Clone();
             retVal.HasCir = this.HasCir;
