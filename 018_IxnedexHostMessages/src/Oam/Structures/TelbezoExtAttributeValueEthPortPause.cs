@@ -213,6 +213,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 // which matches the one byte counted in Width.
                 writer.Write(Enabled);
             }
+            foreach (Byte unparsed in unparsedBytes)
+            {
+                writer.Write(unparsed);
+            }
         }
 
         /// <summary>
