@@ -144,6 +144,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 									
 			if(HasConfig) Config.Pack(writer);
+			writer.Write(unparsedBytes.ToArray());
 		}
 		
 		public TelbezoExtAttributeValueEthPortPolicing CloneSpecific()
