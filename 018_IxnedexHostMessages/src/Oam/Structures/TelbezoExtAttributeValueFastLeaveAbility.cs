@@ -203,6 +203,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     writer.Write(FastLeaveModes[i]);
                 }
             }
+            foreach (byte unparsedByte in unparsedBytes)
+            {
+                writer.Write(unparsedByte);
+            }
         }
 
         public TelbezoExtAttributeValueFastLeaveAbility CloneSpecific()
