@@ -232,6 +232,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			if(HasVoiceFaxModemControl)
 				writer.Write((byte)VoiceFaxModemControl);
 
+			// Any bytes kept from the last unpack follow the known fields.
+			if(unparsedBytes != null)
+				foreach(byte b in unparsedBytes)
+					writer.Write(b);
+
         }
 
         /// <summary>
