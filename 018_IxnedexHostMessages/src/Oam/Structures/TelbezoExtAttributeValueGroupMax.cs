@@ -186,6 +186,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write(this.MaxGroups);
             }
+            foreach (byte b in this.unparsedBytes)
+            {
+                writer.Write(b);
+            }
         }
         #endregion
         #region ICloneable Members
