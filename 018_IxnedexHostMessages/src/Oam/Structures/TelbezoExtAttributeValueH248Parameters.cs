@@ -734,6 +734,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write(this.HeartbeatCount);
             }
+            for (int i = 0; i < this.unparsedBytes.Count; i++)
+                writer.Write(this.unparsedBytes[i]);
         }
 
         /// <summary>
