@@ -361,6 +361,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			{
 				writer.Write(RtpTidLength);
 			}
+			for (int index = 0; index < unparsedBytes.Count; index += 1)
+			{
+				writer.Write(unparsedBytes[index]);
+			}
 		}
 
 		/// <summary>
