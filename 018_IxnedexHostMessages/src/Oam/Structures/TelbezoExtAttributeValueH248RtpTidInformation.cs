@@ -206,6 +206,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			if (HasFirstRtpTidName)
 				for (int i = 0; i < FirstRtpTidName.Count; ++i)
 					writer.Write( (System.Byte) FirstRtpTidName[i] ); 
+
+			for (int i = 0; i < unparsedBytes.Count; ++i)
+				writer.Write( (System.Byte) unparsedBytes[i] ); 
 		}
 
 		public TelbezoExtAttributeValueH248RtpTidInformation CloneSpecific()
