@@ -82,6 +82,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
 				}
 			}
+
+			for(int i = 0; i < unparsedBytes.Count; ++i)
+			{
+				writer.Write(unparsedBytes[i]);
+			}
 		}
 
 		/// <summary>
@@ -92,9 +97,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			TelbezoExtAttributeValueH248UserTidInformation clone = new TelbezoExtAttributeValueH248UserTidInformation();
 
-			// Only the name is copied, so the clone starts with no unparsed bytes and a zero width
-			// cache.
+			// The name, unparsed bytes and width cache are copied, so the clone matches the original.
 			clone.Name = Name.Clone();
+			clone.unparsedBytes = unparsedBytes;
+			clone.widthCache = widthCache;
 
 			return clone;
 		}
