@@ -273,6 +273,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     writer.Write(IadSoftwareTime[i]);
             if (HasVoipUserCount)
                 writer.Write(VoipUserCount);
+            for (var i = 0; i < unparsedBytes.Count; i++)
+                writer.Write(unparsedBytes[i]);
         }
 
         /// <summary>
