@@ -271,6 +271,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
             else {}
             #endregion
+            foreach (byte unparsedByte in unparsedBytes)
+            {
+                writer.Write(unparsedByte);
+            }
             #endregion
         }
         
@@ -288,13 +292,14 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoExtAttributeValueIadOperation CloneSpecific()
         {
             #region Out of order synthesis
-            // Only the operation is copied. The width cache and unparsed bytes are left at their
-            // defaults, so a clone of an absent or oversized value packs differently from the
-            // source.
+            // The operation, the width cache and the unparsed bytes are copied, so the clone packs
+            // the same as the source.
             TelbezoExtAttributeValueIadOperation clone =
                 new TelbezoExtAttributeValueIadOperation(){
 
-                    IadOperation = IadOperation
+                    IadOperation = IadOperation,
+                    widthCache = widthCache,
+                    unparsedBytes = unparsedBytes
                 };
             #endregion
             
