@@ -216,6 +216,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     LlidQueueTable[i].Pack(writer);
                 }
             }
+
+            writer.Write(unparsedBytes.ToArray());
         }
 
         public TelbezoExtAttributeValueLlidQueueConfig CloneSpecific()
