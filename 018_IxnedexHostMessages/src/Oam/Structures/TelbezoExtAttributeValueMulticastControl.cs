@@ -182,6 +182,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			writer.Write(Width);
 			if (HasValue)
 				Value.Pack(writer);
+			foreach (byte b in GetUnparsedBytes())
+				writer.Write(b);
 		}
 		
 		// Create a compile-time safe clone
@@ -189,16 +191,17 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		public TelbezoExtAttributeValueMulticastControl CloneSpecific()
 		{
 			TelbezoExtAttributeValueMulticastControl clone = new TelbezoExtAttributeValueMulticastControl();
-			// Deep copy of Value. The stored width and unparsed bytes are not copied, so a clone
-			// always has a value.
+			// Deep copy of Value, along with the stored width and the unparsed bytes.
 			clone.Value = (TelbezoMulticastControlBase)(Value.Clone());
+			clone.widthCache = widthCache;
+			clone.unparsedBytes = unparsedBytes;
 			return clone;
 		}
 		
 		protected override int GetSpecificByteLength()
 		{
 			int retVal = 0;
-			// Adds the leftover bytes, although Pack does not write them.
+			// Adds the leftover bytes, which Pack writes after the content.
 			retVal += GetUnparsedBytes().Count; // unparsedBytes
 			retVal += 1; // Width
 			if(HasValue)
