@@ -75,6 +75,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 				// unpack.
 				writer.Write((byte)Mode);
 			}
+
+			foreach (byte unparsedByte in unparsedBytes)
+			{
+				writer.Write(unparsedByte);
+			}
 		}
 
 		/// <summary>
