@@ -80,6 +80,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			{
 				TagOperation.Pack(writer);
 			}
+
+			foreach (byte unparsedByte in unparsedBytes)
+			{
+				writer.Write(unparsedByte);
+			}
 		}
 
 		/// <summary>
@@ -90,9 +95,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			TelbezoExtAttributeValueMulticastTagOperation clone = new TelbezoExtAttributeValueMulticastTagOperation();
 
-			// Only the tag operation is copied, so the clone starts with no unparsed bytes and a
-			// zero width cache.
+			// The tag operation is copied along with the unparsed bytes and the width cache.
 			clone.TagOperation = (TelbezoMulticastTagOperationBase)TagOperation.Clone();
+			clone.unparsedBytes = unparsedBytes;
+			clone.widthCache = widthCache;
 
 			return clone;
 		}
