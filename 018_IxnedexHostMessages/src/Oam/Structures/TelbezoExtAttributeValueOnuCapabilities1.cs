@@ -472,7 +472,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// <summary>
         /// Field order and sizes must match UnpackClassifiedFields. The bitmaps are written as
         /// 8-byte values in BinaryWriter's little-endian order. Unparsed bytes are counted in Width
-        /// but are not written here.
+        /// and are written last, after the known fields.
         /// </summary>
         public override void Pack(System.IO.BinaryWriter writer)
         {
@@ -490,6 +490,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			if (this.HasNumDownstreamQueues) writer.Write(this.NumDownstreamQueues);
 			if (this.HasMaxQueuesPerPortDown) writer.Write(this.MaxQueuesPerPortDown);
 			if (this.HasBatteryBackup) writer.Write(this.BatteryBackup);
+			writer.Write(this.unparsedBytes.ToArray());
 		}
 
         /// <summary>
