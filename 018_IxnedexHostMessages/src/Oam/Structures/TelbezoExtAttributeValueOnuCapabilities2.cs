@@ -497,6 +497,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			if(HasBatteryBackup)
 				writer.Write(BatteryBackup);
 
+			if(unparsedBytes != null)
+				foreach(byte b in unparsedBytes)
+					writer.Write(b);
+
         }
 
         /// <summary>
@@ -515,6 +519,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // The list is cloned, so changes to the copy's list do not reach this instance's list.
             copy.Interfaces = (BoundedList<TelbezoOnuInterface>)Interfaces.Clone();
             copy.BatteryBackup = BatteryBackup;
+            copy.widthCache = widthCache;
+            copy.unparsedBytes = unparsedBytes;
 			return copy;
         }
         
