@@ -223,10 +223,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoExtAttributeValueOnuCapabilities3 CloneSpecific()
         {
             TelbezoExtAttributeValueOnuCapabilities3 result = new TelbezoExtAttributeValueOnuCapabilities3();
-            // Only the two fields are copied; the width cache and unparsed bytes keep their
-            // defaults in the clone.
+            // The two fields, the width cache and the unparsed bytes are all copied to the clone.
             result.IsIPv6Aware = this.IsIPv6Aware;
             result.PowerControlType = this.PowerControlType;
+            result.widthCache = this.widthCache;
+            result.unparsedBytes = new ReadOnlyCollection<byte>(this.unparsedBytes.ToArray());
             return result;
         }
 
