@@ -362,6 +362,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             if (HasSWVersion)
                 for (int i = 0; i < SWVersion.Count; i++)
                     writer.Write(this.SWVersion[i]);
+            for (int i = 0; i < unparsedBytes.Count; i++)
+                writer.Write(this.unparsedBytes[i]);
         }
 
         /// <summary>
