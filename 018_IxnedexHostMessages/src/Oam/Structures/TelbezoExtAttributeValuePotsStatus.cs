@@ -311,6 +311,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write((uint)IadPortCodecMode);
             }
+
+            writer.Write(unparsedBytes.ToArray());
         }        
         
         /// <summary>
@@ -321,8 +323,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             TelbezoExtAttributeValuePotsStatus mine = new TelbezoExtAttributeValuePotsStatus();
             
-            // Only the three port values are copied, so the clone does not keep the width override
-            // or the unparsed bytes.
+            // The width and the unparsed bytes are copied along with the three port values.
+            mine.widthCache = widthCache;
+            mine.unparsedBytes = unparsedBytes;
             mine.IadPortStatus = IadPortStatus;
             mine.IadPortServiceState = IadPortServiceState;
             mine.IadPortCodecMode = IadPortCodecMode;            
