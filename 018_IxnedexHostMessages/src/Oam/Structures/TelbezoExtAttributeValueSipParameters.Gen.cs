@@ -1243,6 +1243,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write(HeartbeatCount);
             }
+
+            foreach (byte unparsedByte in this.unparsedBytes)
+            {
+                writer.Write(unparsedByte);
+            }
 		
 			#endregion
 
