@@ -314,6 +314,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     writer.Write(Password[index]);
                 }
             }
+
+            for (int index = 0; index < unparsedBytes.Count; index++)
+            {
+                writer.Write(unparsedBytes[index]);
+            }
         }
 
         /// <summary>
