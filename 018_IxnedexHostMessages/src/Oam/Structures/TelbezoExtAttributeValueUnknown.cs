@@ -282,8 +282,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             TelbezoExtAttributeValueUnknown clone = new TelbezoExtAttributeValueUnknown();
             // The byte list is cloned, so edits to the copy do not reach this object. The width
-            // cache and unparsed bytes are not copied.
+            // cache is copied; the unparsed bytes are not.
             clone.Unknown = this.Unknown.Clone();
+            clone.widthCache = this.widthCache;
             return clone;
         }
 
