@@ -215,6 +215,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 ((PackableBase)VlanInfo).Pack(writer);
             }
+            foreach (Byte unparsedByte in unparsedBytes)
+            {
+                writer.Write(unparsedByte);
+            }
         }
 
         /// <summary>
