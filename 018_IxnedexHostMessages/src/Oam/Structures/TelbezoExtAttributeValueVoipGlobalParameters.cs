@@ -515,6 +515,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             writer.Write(this.VoiceSvlan);
             if (this.HasVoicePri)
             writer.Write(this.VoicePri);
+            writer.Write(this.unparsedBytes.ToArray());
             }
 
         #endregion
