@@ -144,6 +144,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // The list is cloned so edits to the copy never reach the source; the clone's bounds
             // match, which the setter requires.
             copy.Unknown = Unknown.Clone();
+            copy.Operation = Operation;
 
             return copy;
         }
