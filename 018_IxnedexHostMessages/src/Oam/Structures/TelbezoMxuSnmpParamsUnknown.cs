@@ -150,8 +150,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			var c = new TelbezoMxuSnmpParamsUnknown();
 
-			// Only the bytes are copied; Width falls back to 0 in the copy.
+			// The bytes and Width are copied.
 			c.Unknown = this.Unknown.Clone();
+			c.Width = this.Width;
 
 			return c;
 		}
