@@ -172,9 +172,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			var c = new TelbezoOldManagementObjectUnknown();
 
-			// Only the bytes are copied; Leaf and the length cache fall back to their defaults in
-			// the copy.
+			// The bytes, Leaf and the length cache are copied.
 			c.Unknown = this.Unknown.Clone();
+			c.Leaf = this.Leaf;
+			c.lengthCache = this.lengthCache;
 
 			return c;
 		}
