@@ -148,6 +148,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             {
                 writer.Write((UInt32)State);
             }
+            foreach (byte b in this.unparsedBytes)
+            {
+                writer.Write(b);
+            }
         }
         /// <summary>
         /// Only State is copied; the clone starts with no trailing bytes and a zero width cache, so
