@@ -209,8 +209,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public override void Pack(BinaryWriter writer)
         {
-            // The leftover bytes count toward Length but are not written here, so a record with
-            // leftovers packs shorter than its length byte says.
+            // The leftover bytes count toward Length and are written after the clauses, so the
+            // record packs to the size its length byte says.
             writer.Write(Precedence);
             writer.Write(Length);
             writer.Write(Queue);
@@ -219,6 +219,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             for (int i = 0; i < Clauses.Count; i++)
             {
                 Clauses[i].Pack(writer);
+            }
+            for (int i = 0; i < unparsedBytes.Count; i++)
+            {
+                writer.Write(unparsedBytes[i]);
             }
         }
 
