@@ -150,8 +150,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoVarContainerUnknown CloneSpecific()
         {
             TelbezoVarContainerUnknown result = new TelbezoVarContainerUnknown();
-            // The copy does not carry over lengthCache or unparsedBytes, so it always reports
-            // HasValue and computes its own length.
+            // The copy carries over lengthCache so a no-value state is kept, but not
+            // unparsedBytes, so it otherwise computes its own length.
+            result.lengthCache = lengthCache;
             result.Leaf = Leaf;
             result.Value = Value.Clone();
             
