@@ -117,8 +117,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             TelbezoVarDescriptorUnknown copy = new TelbezoVarDescriptorUnknown();
 
-            // Only the leaf is copied; the branch comes from the constructor's default of End
-            // rather than from the source.
+            // The branch and the leaf are both copied from the source.
+            copy.Branch = Branch;
             copy.Leaf = Leaf;
 
             return copy;
