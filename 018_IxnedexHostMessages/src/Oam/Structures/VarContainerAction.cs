@@ -288,8 +288,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             VarContainerAction rtn = new VarContainerAction();
             rtn.Leaf = Leaf;
-            // The clone does not get widthCache or the unparsed bytes, so HasValue is true on the
-            // clone.
+            // The clone gets widthCache but not the unparsed bytes, so HasValue matches the
+            // original.
+            rtn.widthCache = widthCache;
             rtn.Value = Value.Clone();
             return rtn;
         }
