@@ -191,9 +191,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
        {
            VarContainerAttribute dupe = new VarContainerAttribute();
             dupe.Leaf = this.Leaf;
-            // CloneSpecific and Clone copy leaf and value only; width code and unparsed bytes
-            // reset to defaults.
+            // CloneSpecific and Clone copy leaf, value and width code; unparsed bytes reset to
+            // defaults.
             dupe.Value = this.Value.Clone();
+            dupe.widthCache = this.widthCache;
             return dupe;
        }
 
@@ -261,10 +262,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// <summary>Clone this object.</summary>
        public override object Clone()
         {
-            // Leaf and value only; a width code and unparsed bytes are not carried into the copy.
+            // Leaf, value and width code; unparsed bytes are not carried into the copy.
             VarContainerAttribute dupe = new VarContainerAttribute();
             dupe.Leaf = this.Leaf;
             dupe.Value = this.Value.Clone();
+            dupe.widthCache = this.widthCache;
             return dupe;
         }
 
