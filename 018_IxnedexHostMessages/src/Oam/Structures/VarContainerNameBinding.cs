@@ -212,9 +212,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         public VarContainerNameBinding CloneSpecific()
         {
-            // The clone does not copy the width cache or unparsed bytes, so it always reports
-            // HasValue as true.
+            // The clone copies the width cache but not the unparsed bytes, so it keeps any
+            // no-value marker.
             VarContainerNameBinding clone = new VarContainerNameBinding();
+            clone.widthCache = this.widthCache;
 
             clone.Leaf = this.Leaf;
             clone.Value = this.Value.Clone();
