@@ -202,7 +202,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             m.Leaf = Leaf;
             // Since unparsedBytes is read-only and there is no way to set it other than unpacking, we don't need/want to clone it.
             m.Value = Value.Clone();
-            // Width is a consequence of other data.
+            // Width is a consequence of other data, except a code width, which is copied here.
+            m.widthCache = widthCache;
             // HasValue is a consequence of Width.
             return m;
         }
