@@ -165,9 +165,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             var clone = new VarContainerUnknown();
             clone.Leaf                     = this.Leaf;
-            // The list is cloned so the copies don't share entries; widthCache is not copied, so
-            // the clone starts with a value present.
+            // The list is cloned so the copies don't share entries; widthCache and the leftover
+            // bytes are copied as well.
             clone.Value                    = this.Value.Clone();
+            clone.widthCache               = this.widthCache;
+            clone.unparsedBytes            = this.unparsedBytes;
 
            return clone;
         }
