@@ -76,13 +76,13 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		}
 
 		/// <summary>
-		/// The clone copies only Leaf, so Branch goes back to End rather than keeping the source's
-		/// value.
+		/// The clone copies both Leaf and Branch from the source.
 		/// </summary>
 		public VarDescriptorUnknown CloneSpecific()
 		{
 			VarDescriptorUnknown clone = new VarDescriptorUnknown();
 			clone.Leaf = this.Leaf;
+			clone.Branch = this.Branch;
 			return clone;
 		}
 
