@@ -124,8 +124,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public new BeltaraAttributeValueStdMacMcastFramesTxOk CloneSpecific()
         {
             var clone = new BeltaraAttributeValueStdMacMcastFramesTxOk();
-            // Only Value is copied, so the clone's HasValue comes from its own widthCache.
+            // Value, widthCache and the unparsed bytes are copied, so the clone's HasValue matches this instance.
             clone.Value = Value;
+            clone.widthCache = widthCache;
+            clone.unparsedBytes = unparsedBytes;
             return clone;
         }
 
