@@ -174,6 +174,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
       writer.Write(Width);
       if (HasPortState)
         writer.Write(PortState);
+      writer.Write(unparsedBytes.ToArray());
     }
 
     ///<summary>Creates a deep copy</summary>
