@@ -248,8 +248,8 @@ namespace Ixnedex.Host.Messages.Tip
         }
 
         /// <summary>
-        /// Unlike Clone, this copies FwdMode and SnoopMode but not their Has flags, so the response
-        /// keeps whatever flags its constructor sets.
+        /// Like Clone, this copies FwdMode and SnoopMode together with their Has flags, so the
+        /// response keeps the same present or absent state for both fields.
         /// </summary>
         public GetOnuIgmpSnoopingParametersResponse ToGetResponse()
         {
@@ -260,7 +260,9 @@ namespace Ixnedex.Host.Messages.Tip
             res.LastMemberQueryCount = this.LastMemberQueryCount;
             res.PortCfg = this.PortCfg.Clone();
             res.FwdMode = this.FwdMode;
+            res.HasFwdMode = this.HasFwdMode;
             res.SnoopMode = this.SnoopMode;
+            res.HasSnoopMode = this.HasSnoopMode;
 
             return res;
         }
