@@ -53,7 +53,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		}
 		
 		/// <summary>
-		/// Truncating cast: 256 alarms would report 0 and be packed with a count of 0.
+		/// Truncating cast: 256 alarms would report 0 and cannot be packed.
 		/// </summary>
 		public Byte AlarmsCount
 		{
@@ -98,6 +98,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			((PackableBase)this.Entity).Pack(writer);
 			// The count byte comes before the alarms; Unpack depends on this order to know how
 			// many items to read.
+			if (this.Alarms.Count > Byte.MaxValue)
+				throw new InvalidOperationException(
+					"Alarms count exceeds the capacity of the one-byte count field");
 			writer.Write((Byte)this.AlarmsCount);
 			for (int i = 0; i < this.Alarms.Count; i++)
 				((PackableBase)this.Alarms[i]).Pack(writer);
