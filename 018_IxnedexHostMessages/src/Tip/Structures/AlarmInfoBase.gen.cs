@@ -280,14 +280,17 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public override void Pack(System.IO.BinaryWriter writer)
 		{
 		  base.Pack(writer);
+		  foreach (byte b in unparsedBytes) writer.Write(b);
 		}
 
 		/// <summary>
-		/// The copy leaves out AlarmId and the unparsed bytes, so AlarmId goes back to 0.
+		/// The copy carries AlarmId and the unparsed bytes along with the other fields.
 		/// </summary>
 		public AlarmInfoNonStat CloneSpecific()
 		{
 			AlarmInfoNonStat newObj = new AlarmInfoNonStat();
+            newObj.AlarmId = AlarmId;
+            newObj.unparsedBytes = unparsedBytes;
             newObj.AlarmState = AlarmState;
             newObj.AlarmCount = AlarmCount;
 			return newObj;
