@@ -79,6 +79,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // unpacked.
             base.Pack(writer);
             this.StatId.Pack(writer);
+            if (this.unparsedBytes != null)
+                foreach (Byte b in this.unparsedBytes) writer.Write(b);
         }
 
         public AlarmInfoStat CloneSpecific()
