@@ -154,6 +154,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // -- start auto generated code ----
             this.telbezoTlvData.Pack(writer);                 // Exclusive field.
             // -- end auto generated code ----
+
+            if (unparsedBytes != null)
+            {
+                writer.Write(unparsedBytes.ToArray());
+            }
         }
 
         #endregion Packable Members
