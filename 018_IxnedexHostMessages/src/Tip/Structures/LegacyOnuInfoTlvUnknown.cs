@@ -48,11 +48,13 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         }
 
         /// <summary>
-        /// Copies neither the OUI nor the unparsed bytes, so the clone starts from the defaults.
+        /// Copies the OUI and the unparsed bytes.
         /// </summary>
         public LegacyOnuInfoTlvUnknown CloneSpecific()
         {
             var clone = new LegacyOnuInfoTlvUnknown();
+            clone.VendorOui = VendorOui;
+            clone.unparsedBytes = unparsedBytes;
 
             return clone;
         }
