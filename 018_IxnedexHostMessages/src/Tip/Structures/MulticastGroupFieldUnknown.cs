@@ -57,6 +57,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         public MulticastGroupFieldUnknown CloneSpecific()
         {
             var result = new MulticastGroupFieldUnknown();
+            result.Mask = Mask;
 
             return result;
         } // CloneSpecific()
