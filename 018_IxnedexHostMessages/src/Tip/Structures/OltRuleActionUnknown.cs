@@ -47,7 +47,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         {
             OltRuleActionUnknown result = new OltRuleActionUnknown();
 
-			// The clone is a fresh instance and does not copy unparsedBytes or Action.
+			// The clone copies Action and shares the read-only unparsedBytes collection.
+			result.Action = Action;
+			result.unparsedBytes = unparsedBytes;
 			return result;
         }
 
