@@ -38,11 +38,16 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public override void Pack(System.IO.BinaryWriter writer)
 		{
 			base.Pack(writer);
+			if (unparsedBytes != null)
+			{
+				foreach (byte b in unparsedBytes) writer.Write(b);
+			}
 		}
 
 		public OnuInfoTlvLorretor CloneSpecific()
 		{
 			OnuInfoTlvLorretor target = new OnuInfoTlvLorretor();
+			target.unparsedBytes = unparsedBytes;
 
 			return target;
 		}
