@@ -47,7 +47,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         {
             OnuInfoTlvUnknown result = new OnuInfoTlvUnknown();
 
-			// The clone is a fresh instance and does not copy unparsedBytes or other base state.
+			// The clone copies the vendor OUI and the raw body bytes.
+			result.VendorOui = VendorOui;
+			result.unparsedBytes = unparsedBytes;
 			return result;
         }
 
