@@ -102,9 +102,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// </summary>
         public OnuInfoTlvVelbenex CloneSpecific()
         {
-            // The copy carries only the Velbenex classifier, which the constructor sets; this type
-            // defines no other fields to copy.
+            // The copy carries the unparsed bytes and the Velbenex classifier, which the constructor
+            // sets; this type defines no other fields to copy.
             var clone = new OnuInfoTlvVelbenex();
+            clone.unparsedBytes = unparsedBytes;
             
             return clone;
         }
