@@ -72,12 +72,12 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         }
 
         /// <summary>
-        /// The clone gets only Element. Group comes back as 0 from the constructor, so any other
-        /// group value is not copied.
+        /// The clone gets Element and Group from this instance.
         /// </summary>
         public StatElemUnknown CloneSpecific()
         {
             var clone = new StatElemUnknown();
+            clone.Group = Group;
             clone.Element = Element;
             return clone;
         }
