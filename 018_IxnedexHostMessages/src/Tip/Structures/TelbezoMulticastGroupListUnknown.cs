@@ -70,8 +70,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// <returns>A copy of this object.</returns>
         public TelbezoMulticastGroupListUnknown CloneSpecific()
         {
-            // The label type is not copied, so a clone always has IdDa whatever the original held.
+            // The label type is copied, so a clone keeps whatever the original held.
             TelbezoMulticastGroupListUnknown ret = new TelbezoMulticastGroupListUnknown();
+            ret.LblType = this.LblType;
             return ret;
         }
         #endregion
