@@ -162,6 +162,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // Clones the list so the copy does not share a byte buffer with the original.
             ret.Val = Val.Clone();
             ret.Op = Op;
+            ret.Field = Field;
             return ret;
         }
         #endregion
