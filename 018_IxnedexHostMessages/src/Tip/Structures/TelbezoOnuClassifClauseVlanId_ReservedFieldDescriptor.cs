@@ -15,8 +15,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
         public override FieldOptions Options
         {
-            // TrackChildLength is set for this field.
-            get { return FieldOptions.TrackChildLength; }
+            // HasFieldRange is set for this field.
+            get { return FieldOptions.HasFieldRange; }
         }
         public override IListFieldInfo GetListInfo() { return new ListFieldInfo<byte>(4, 4); }
         public override BoundedList<byte> GetValue(TelbezoOnuClassifClauseVlanId parent)
