@@ -45,6 +45,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         public TelbezoOnuPortVlanUnknown CloneSpecific()
         {
             TelbezoOnuPortVlanUnknown that = new TelbezoOnuPortVlanUnknown();
+            that.Mode = this.Mode;
             return that;
 
         }
