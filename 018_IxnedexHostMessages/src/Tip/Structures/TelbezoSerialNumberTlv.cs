@@ -1105,14 +1105,15 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		}
 
 		/// <summary>
-		/// LblType is not copied, so a clone carries IdDa even when the source was unpacked with
-		/// some other label.
+		/// LblType is copied, so a clone carries the same label as the source, even when the source
+		/// was unpacked with some other label.
 		/// </summary>
 		public TelbezoMulticastGroupUnknown CloneSpecific()
 		{
 			TelbezoMulticastGroupUnknown clone = new TelbezoMulticastGroupUnknown();
 
 			clone.Length = this.Length;
+			clone.LblType = this.LblType;
 			clone.UserVlan = this.UserVlan;
 
 			return clone;
@@ -1247,6 +1248,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		{
 			writer.Write((Byte) this.Length);
 			this.Groups.Pack(writer);
+			foreach (byte unparsedByte in this.unparsedBytes)
+			{
+				writer.Write(unparsedByte);
+			}
 		}
 
 		public TelbezoMulticastGroupListAndLength Clone()
