@@ -179,8 +179,11 @@ namespace Ixnedex.Host.Messages.Version1
 			{
 				// Two bytes for the group count.
 				ret += 2;
-				// This adds one per group, not each group's packed size.
-				ret += Groups.Count;
+				// Each group's packed size.
+				for (int i = 0; i < Groups.Count; ++i)
+				{
+					ret += (Groups[i]).GetByteLength();
+				}
 			}
 
 
