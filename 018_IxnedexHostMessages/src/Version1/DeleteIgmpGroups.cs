@@ -136,7 +136,9 @@ namespace Ixnedex.Host.Messages.Version1 {
 			
 			// The two bytes of the count prefix.
 			ret += 2;
-			ret += Groups.Count;
+			for (int i = 0; i < Groups.Count; i++) {
+				ret += Groups[i].GetByteLength();
+			}
 			return ret;
 		}
 		
