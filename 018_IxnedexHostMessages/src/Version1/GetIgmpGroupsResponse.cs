@@ -161,7 +161,10 @@ namespace Ixnedex.Host.Messages.Version1
             int returnValue = base.GetByteLength();
 
             returnValue += sizeof(ushort);
-            returnValue += Groups.Count;
+            for (int i = 0; i < Groups.Count; i++)
+            {
+                returnValue += Groups[i].GetByteLength();
+            }
             return returnValue;
         }
 
