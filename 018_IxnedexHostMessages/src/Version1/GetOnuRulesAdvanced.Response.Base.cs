@@ -36,7 +36,7 @@ namespace Ixnedex.Host.Messages.Version1
     public GetOnuRulesAdvancedResponseBase() {
       this.onuPort = new PortLabel();
       this.flags = OnuGlobalRulesFlags.None;
-      this.rules = new BoundedList<OnuRuleEntry>();
+      this.rules = new BoundedList<OnuRuleEntry>(0, 255);
     }
     /// <summary>
     /// Initialize an instance with the specified values
