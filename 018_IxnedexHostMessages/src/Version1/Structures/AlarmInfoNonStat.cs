@@ -113,12 +113,12 @@ namespace Ixnedex.Host.Messages.Version1.Structures
         }
 
         /// <summary>
-        /// The clone copies the state and the count only. The alarm ID goes back to the constructor
-        /// default and is not copied from this instance.
+        /// The clone copies the alarm ID, the state and the count from this instance.
         /// </summary>
         public new AlarmInfoNonStat CloneSpecific()
         {
             AlarmInfoNonStat clone = new AlarmInfoNonStat();
+            clone.AlarmId = AlarmId;
             clone.AlarmState = AlarmState;
             clone.AlarmCount = AlarmCount;
             return clone;
