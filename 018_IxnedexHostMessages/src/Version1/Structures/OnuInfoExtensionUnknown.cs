@@ -47,11 +47,11 @@ namespace Ixnedex.Host.Messages.Version1.Structures
         }
 
         /// <summary>
-        /// The clone is a new default instance; base fields are not copied here.
+        /// The clone is a member-wise copy, so base fields are carried over.
         /// </summary>
         public OnuInfoExtensionUnknown CloneSpecific()
         {
-            var clone = new OnuInfoExtensionUnknown();
+            var clone = (OnuInfoExtensionUnknown)MemberwiseClone();
             return clone;
         }
 
