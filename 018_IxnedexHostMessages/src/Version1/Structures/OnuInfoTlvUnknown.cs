@@ -80,8 +80,8 @@ namespace Ixnedex.Host.Messages.Version1.Structures
 		/// <returns>A copy of the object.</returns>
 		public OnuInfoTlvUnknown CloneSpecific()
 		{
-			// The clone is a fresh instance, so it holds no copy of the bytes captured at unpack.
-			OnuInfoTlvUnknown clone = new OnuInfoTlvUnknown();
+			// The clone is a field-by-field copy, so it keeps the base fields and the bytes captured at unpack.
+			OnuInfoTlvUnknown clone = (OnuInfoTlvUnknown)this.MemberwiseClone();
 
 			return clone;
 		}
