@@ -233,7 +233,7 @@ namespace Ixnedex.Host.Messages.Version1.Structures
 
     /// <summary>
     /// Maps each GPIO purpose code to a readable name. The codes have gaps, for example 34, 52 to
-    /// 95, 111 to 159 and 164 have no entry, so those values show with no name.
+    /// 95 and 111 to 159 have no entry, so those values show with no name.
     /// </summary>
     internal class OltGpioPurposeDescriptor : EnumDescriptor<OltGpioPurpose, byte>
     {
@@ -317,7 +317,8 @@ namespace Ixnedex.Host.Messages.Version1.Structures
                     new EnumEntryDescriptor<byte>("UserOutput0", "User Output0", "User Output 0", 160),
                     new EnumEntryDescriptor<byte>("UserOutput1", "User Output1", "User Output 1", 161),
                     new EnumEntryDescriptor<byte>("UserOutput2", "User Output2", "User Output 2", 162),
-                    new EnumEntryDescriptor<byte>("UserOutput4", "User Output4", "User Output 4", 163),
+                    new EnumEntryDescriptor<byte>("UserOutput3", "User Output3", "User Output 3", 163),
+                    new EnumEntryDescriptor<byte>("UserOutput4", "User Output4", "User Output 4", 164),
                     new EnumEntryDescriptor<byte>("UserOutput5", "User Output5", "User Output 5", 165),
                     new EnumEntryDescriptor<byte>("UserOutput6", "User Output6", "User Output 6", 166),
                     new EnumEntryDescriptor<byte>("UserOutput7", "User Output7", "User Output 7", 167),
