@@ -62,9 +62,9 @@ namespace Ixnedex.Host.Messages.Version1.Structures
         /// <returns>A deep copy of this TaggedLabelUnknown</returns>
         public TaggedLabelUnknown CloneSpecific()
         {
-            // Nothing beyond the base state is copied, so a clone holds only what the constructor
-            // sets.
+            // Nothing beyond the base state is copied; the clone keeps the original tag.
             TaggedLabelUnknown clone = new TaggedLabelUnknown();
+            clone.Tag = this.Tag;
             return clone;
         }
 
