@@ -30,8 +30,7 @@ namespace Ixnedex.Host.Messages.Version1.Structures
             // Start with an empty label so Label is never null and packing always writes the 8
             // label bytes.
             this.label = new PortLabel();
-            // The tag is fixed to OnuPort; the overriding setter rejects any other value and
-            // stores nothing.
+            // The tag is fixed to OnuPort; the overriding setter rejects any other value.
             this.Tag = TaggedLabel.OnuPort;
         }
 
@@ -94,12 +93,13 @@ namespace Ixnedex.Host.Messages.Version1.Structures
 
             set
             {
-                // Only OnuPort is accepted, and the setter stores nothing, so the base tag keeps
-                // its default value.
+                // Only OnuPort is accepted, and it is stored in the base tag.
                 if (value != TaggedLabel.OnuPort)
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from OnuPort");
                 }
+
+                base.Tag = value;
             }
         }
 
