@@ -227,10 +227,11 @@ namespace Ixnedex.Host.Messages.Version1.Structures {
         #endregion Pack Method
 
         /// <summary>
-        /// The copy gets no LblType from the original, so it always has IdDa as its label.
+        /// The copy takes its LblType from the original, so it keeps the same label.
         /// </summary>
         public TelbezoMulticastGroupListUnknown CloneSpecific() {
             TelbezoMulticastGroupListUnknown newObj = new TelbezoMulticastGroupListUnknown();
+            newObj.LblType = LblType;
 
             return newObj;
         }
