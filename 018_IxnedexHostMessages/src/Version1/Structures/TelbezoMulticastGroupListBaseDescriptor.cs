@@ -76,9 +76,9 @@ namespace Ixnedex.Host.Messages.Version1.Structures
             // mapped below.
             return new SubStructureDescriptor<TelbezoMulticastLabelType>[] {
                     new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListUnknown)),
-                    new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListDa), TelbezoMulticastLabelType.Da),
-                    new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListDaVid), TelbezoMulticastLabelType.DaVid),
-                    new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListDaSa), TelbezoMulticastLabelType.DaSa)};
+                    new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListDa), TelbezoMulticastLabelType.IdDa),
+                    new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListDaVid), TelbezoMulticastLabelType.IdDaVid),
+                    new SubStructureDescriptor<TelbezoMulticastLabelType>(typeof(TelbezoMulticastGroupListDaSa), TelbezoMulticastLabelType.IdDaSa)};
         }
     }
 }
