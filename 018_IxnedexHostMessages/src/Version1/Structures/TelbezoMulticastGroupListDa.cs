@@ -54,7 +54,6 @@ namespace Ixnedex.Host.Messages.Version1.Structures
         /// </summary>
         [ReadOnly(false)]
         [Browsable(true)]
-        [ReadOnly(false)]
         [DisplayName("Labels")]
         [Description("TELBEZO multicast labels")]
         [Category("TelbezoMulticastGroupListDa")]
