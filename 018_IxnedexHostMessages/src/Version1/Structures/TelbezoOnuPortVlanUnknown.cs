@@ -53,6 +53,7 @@ namespace Ixnedex.Host.Messages.Version1.Structures
         public TelbezoOnuPortVlanUnknown CloneSpecific()
         {
             TelbezoOnuPortVlanUnknown clone = new TelbezoOnuPortVlanUnknown();
+            clone.Mode = this.Mode;
             return clone;
         }
 
