@@ -554,7 +554,7 @@ namespace Ixnedex.Host.Messages.Tip
 			/// <inheritdoc/>
 			public override IListFieldInfo GetListInfo()
 			{
-				return new ListFieldInfo<OnuPortCosTable>(null, null, new TablesResponseFieldDescriptor(), null);
+				return new ListFieldInfo<OnuPortCosTable>(null, null, new TablesCountResponseFieldDescriptor(), null);
 			}
 			/// <inheritdoc/>
 			public override BoundedList<OnuPortCosTable> GetValue(object parent)
