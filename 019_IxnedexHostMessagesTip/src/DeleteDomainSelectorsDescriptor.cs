@@ -307,12 +307,12 @@ namespace Ixnedex.Host.Messages.Tip
 			}
 
 			/// <summary>
-			/// The list info reuses this descriptor for its elements, and the other arguments are
+			/// The list info links the count field for its element count, and the other arguments are
 			/// left null.
 			/// </summary>
 			public override IListFieldInfo GetListInfo()
 			{
-				return new ListFieldInfo<DomainSelectorValue>(null, null, new SelectorValuesResponseFieldDescriptor(), null);
+				return new ListFieldInfo<DomainSelectorValue>(null, null, new SelectorValuesCountResponseFieldDescriptor(), null);
 			}
 
 			/// <summary>
