@@ -107,9 +107,9 @@ namespace Ixnedex.Host.Messages.Tip
 
 			public override IListFieldInfo GetListInfo()
 			{
-				// Each list element is described by a new descriptor of the same kind; the null
+				// The BindingsCount field gives the element count; the null
 				// arguments leave the other list settings at their framework defaults.
-				return new ListFieldInfo<IPv4DhcpDynamicDestBinding>( null, null, new BindingsResponseFieldDescriptor(), null );
+				return new ListFieldInfo<IPv4DhcpDynamicDestBinding>( null, null, new BindingsCountResponseFieldDescriptor(), null );
 			}
 
 			public override BoundedList<IPv4DhcpDynamicDestBinding> GetValue( object parent )
