@@ -336,7 +336,7 @@ namespace Ixnedex.Host.Messages.Tip
 			{
 				// The list info gives the same maximum of 8 as the message constructors. If one
 				// limit changes, the other must change with it.
-				return new Ixnedex.Host.MessageFramework.ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.DestinationLink>(null, 8, new GetDestinationDescriptor.LinksRequestFieldDescriptor(), null);
+				return new Ixnedex.Host.MessageFramework.ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.DestinationLink>(null, 8, new GetDestinationDescriptor.LinksCountRequestFieldDescriptor(), null);
 			}
 			
 			public override Ixnedex.Host.MessageFramework.BoundedList<Ixnedex.Host.Messages.Tip.Structures.DestinationLink> GetValue(object parent)
