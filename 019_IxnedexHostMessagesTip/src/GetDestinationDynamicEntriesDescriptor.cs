@@ -137,9 +137,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // Passes this descriptor's own type as the element descriptor, and null for the
+                // Passes the MacsCount field as the count field, and null for the
                 // other list arguments.
-                return new ListFieldInfo<MacAddress>(null, null, new MacsResponseFieldDescriptor(), null);
+                return new ListFieldInfo<MacAddress>(null, null, new MacsCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<MacAddress> GetValue(Object parent)
