@@ -129,6 +129,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             var copy = new BeltaraObjectContextBridge();
 
             copy.BridgeNumber = (byte)this.BridgeNumber;
+            copy.lengthCache = this.lengthCache;
+            copy.unparsedBytes = this.unparsedBytes;
             return copy;
         }
 
