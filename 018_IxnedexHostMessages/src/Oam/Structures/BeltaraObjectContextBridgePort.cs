@@ -146,6 +146,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             BeltaraObjectContextBridgePort newInstance = new BeltaraObjectContextBridgePort();
             newInstance.PortNumber = PortNumber;
+            newInstance.lengthCache = lengthCache;
+            newInstance.unparsedBytes = unparsedBytes;
             return newInstance;
         }
 
