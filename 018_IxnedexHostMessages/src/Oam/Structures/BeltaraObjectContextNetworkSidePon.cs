@@ -96,11 +96,12 @@ BeltaraObjectContextNetworkSidePon  : BeltaraObjectContextBase, IEquatable<Belta
 		/// <returns>Shallow copy of this instance</returns>
 		public BeltaraObjectContextNetworkSidePon CloneSpecific()
 		{
-			// The copy drops lengthCache and unparsed bytes, so a clone always reports a PON
-			// number present.
+			// lengthCache and the unparsed bytes are copied, so HasPonNumber matches the source.
 			var ret = new BeltaraObjectContextNetworkSidePon();
 
 			ret.PonNumber = this.PonNumber;
+			ret.lengthCache = this.lengthCache;
+			ret.unparsedBytes = this.unparsedBytes;
 
 			return ret;
 		}
