@@ -97,8 +97,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public  BeltaraObjectContextUserSidePon CloneSpecific()
         {
             var clone = new BeltaraObjectContextUserSidePon();
-            // Only the number is copied; the length that decides presence is not.
+            // The number, the length that decides presence and the unparsed bytes are copied.
             clone.PonNumber                = this.PonNumber;
+            clone.lengthCache = this.lengthCache;
+            clone.unparsedBytes = this.unparsedBytes;
 
            return clone;
         }
