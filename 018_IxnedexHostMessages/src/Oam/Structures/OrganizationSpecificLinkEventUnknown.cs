@@ -126,6 +126,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		public OrganizationSpecificLinkEventUnknown CloneSpecific()
 		{
 			OrganizationSpecificLinkEventUnknown clone = new OrganizationSpecificLinkEventUnknown();
+			clone.Oui = Oui;
 
 
 			clone.Unknown = Unknown.Clone();
