@@ -56,5 +56,97 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.Equal(bytes, clone.Pack());
             Assert.True(clone.Equals(value));
         }
+
+        [Fact]
+        public void UnknownRecords_CloneTheirClassifier()
+        {
+            var attribute = new BeltaraAttributeValueUnknown(1, 2) { Leaf = TekLeafAttribute.VlanEthertype };
+            var linkEvent = new LinkEventTlvUnknown(1, 2) { Type = LinkEventType.ErroredFrame };
+            var pdu = new OamPduUnknown { Code = OamOpcode.VarRequest };
+            var info = new OrganizationSpecificInfoUnknown { Oui = WellKnownOui.Kt };
+            var orgEvent = new OrganizationSpecificLinkEventUnknown(1, 2) { Oui = WellKnownOui.Kt };
+            var file = new LorretorFileUnknown { FileOp = LorretorFileOp.Data };
+            var vendor = new LorretorVendorExtendedUnknown { Op = LorretorOpCode.ReRegister };
+            var dba = new TelbezoDbaProvUnknown { DbaCode = TelbezoDbaOpCode.SetRequest };
+            var descriptor = new TekVarDescriptorUnknown { Branch = TekBranch.Attribute };
+            var container = new TekVarContainerUnknown { Branch = TekBranch.Attribute };
+            var empty = new TekEmptyVarContainerUnknown { Branch = TekBranch.Attribute };
+            var action = new TelbezoActionValueUnknown { Leaf = VarLeafAction.MacInit };
+            var telbezoAttribute = new TelbezoAttributeValueUnknown { Leaf = VarLeafAttribute.MacId };
+
+            Assert.Equal(attribute.Pack(), attribute.CloneSpecific().Pack());
+            Assert.Equal(linkEvent.Pack(), linkEvent.CloneSpecific().Pack());
+            Assert.Equal(pdu.Pack(), pdu.CloneSpecific().Pack());
+            Assert.Equal(info.Pack(), info.CloneSpecific().Pack());
+            Assert.Equal(orgEvent.Pack(), orgEvent.CloneSpecific().Pack());
+            Assert.Equal(file.Pack(), file.CloneSpecific().Pack());
+            Assert.Equal(vendor.Pack(), vendor.CloneSpecific().Pack());
+            Assert.Equal(dba.Pack(), dba.CloneSpecific().Pack());
+            Assert.Equal(descriptor.Pack(), descriptor.CloneSpecific().Pack());
+            Assert.Equal(container.Pack(), container.CloneSpecific().Pack());
+            Assert.Equal(empty.Pack(), empty.CloneSpecific().Pack());
+            Assert.Equal(action.Pack(), action.CloneSpecific().Pack());
+            Assert.Equal(telbezoAttribute.Pack(), telbezoAttribute.CloneSpecific().Pack());
+        }
+
+        [Fact]
+        public void ContextsAndValues_UnpackedWithoutAValue_CloneToTheSameBytes()
+        {
+            byte[] vlanEthertype = { 0x00, 0xAC, 0x80 };   // leaf VlanEthertype, width 128: no value
+            byte[] package = { 0x04, 0x00, 0x01, 0x80 };   // branch Package, leaf 1, width 128
+            byte[] logicalLink = { 0x00, 0x01, 0x80 };     // object LogicalLink, length 128: no number
+            byte[] bridge = { 0x00, 0x82, 0x80 };
+            byte[] bridgePort = { 0x00, 0x83, 0x80 };
+            byte[] networkPon = { 0x00, 0x05, 0x80 };
+            byte[] userPon = { 0x00, 0x06, 0x80 };
+            var value = new BeltaraAttributeValueVlanEthertype();
+            var container = new VarContainerPackage();
+            var link = new BeltaraObjectContextLogicalLink();
+            var bridgeContext = new BeltaraObjectContextBridge();
+            var portContext = new BeltaraObjectContextBridgePort();
+            var networkContext = new BeltaraObjectContextNetworkSidePon();
+            var userContext = new BeltaraObjectContextUserSidePon();
+            value.Unpack(vlanEthertype);
+            container.Unpack(package);
+            link.Unpack(logicalLink);
+            bridgeContext.Unpack(bridge);
+            portContext.Unpack(bridgePort);
+            networkContext.Unpack(networkPon);
+            userContext.Unpack(userPon);
+
+            Assert.Equal(vlanEthertype, value.CloneSpecific().Pack());
+            Assert.Equal(package, container.CloneSpecific().Pack());
+            Assert.Equal(logicalLink, link.CloneSpecific().Pack());
+            Assert.Equal(bridge, bridgeContext.CloneSpecific().Pack());
+            Assert.Equal(bridgePort, portContext.CloneSpecific().Pack());
+            Assert.Equal(networkPon, networkContext.CloneSpecific().Pack());
+            Assert.Equal(userPon, userContext.CloneSpecific().Pack());
+        }
+
+        [Fact]
+        public void RecordsWithTrailingBytes_PackBackTheBytesTheyWereReadFrom()
+        {
+            byte[] localInfo =
+            {
+                17,                                             // length: 16 plus one trailing byte
+                0x01, 0x00, 0x01, 0x00, 0x00, 0x05, 0xEE,       // version, revision, state, config, max PDU size
+                0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x04,       // OUI, vendor specific
+                0x99,                                           // trailing byte
+            };
+            byte[] linkEvent =
+            {
+                15,                                             // length: 14 plus one trailing byte
+                0x00, 0x0D, 0xB6,                               // OUI (Tek)
+                0x01, 0x01, 0x00, 0x02, 0x00, 0x03, 0x00, 0x04, 0x01,
+                0x99,                                           // trailing byte
+            };
+            var info = new LocalRemoteInfo();
+            var orgEvent = new OrganizationSpecificLinkEventBeltara();
+            info.Unpack(localInfo);
+            orgEvent.Unpack(linkEvent);
+
+            Assert.Equal(localInfo, info.Pack());
+            Assert.Equal(linkEvent, orgEvent.Pack());
+        }
     }
 }
