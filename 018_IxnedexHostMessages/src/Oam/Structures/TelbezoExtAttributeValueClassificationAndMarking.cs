@@ -242,6 +242,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			// RulesCount is the list count cast to a byte, so only its low 8 bits are written.
 			if (HasRulesCount) writer.Write(RulesCount);
 			if (HasRules) for (var i = 0; i < Rules.Count; ++i) Rules[i].Pack(writer);
+			foreach (var b in unparsedBytes) writer.Write(b);
 		}
 
 		/// <summary>
@@ -255,6 +256,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			newer.Op = Op;
 			 // Rules are cloned so the copy does not share its list with the source.
 			 newer.Rules = Rules.Clone();
+			newer.widthCache = widthCache;
+			newer.unparsedBytes = unparsedBytes;
 			return newer;
 		}
 
