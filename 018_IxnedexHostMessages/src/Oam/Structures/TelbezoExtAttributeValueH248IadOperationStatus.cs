@@ -160,16 +160,20 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			{
 				writer.Write((uint) IadOperationStatus);		
 			}
+			foreach(byte b in unparsedBytes)
+				writer.Write(b);
 		}
 		
 		/// <summary>
-		/// Only the status is copied; unparsed bytes and the cached width stay at their defaults,
-		/// so the clone recomputes its width.
+		/// The status, the unparsed bytes and the cached width are copied, so the clone packs the
+		/// same as the source.
 		/// </summary>
 		public TelbezoExtAttributeValueH248IadOperationStatus CloneSpecific()
 		{
 			TelbezoExtAttributeValueH248IadOperationStatus clone = new TelbezoExtAttributeValueH248IadOperationStatus();
 			clone.IadOperationStatus = this.IadOperationStatus;
+			clone.widthCache = widthCache;
+			clone.unparsedBytes = unparsedBytes;
 			return clone;
 		}
 
