@@ -224,6 +224,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             writer.Write(Width);
             if (HasHoldoverState) { writer.Write((uint)HoldoverState); }
             if (HasHoldoverTime) { writer.Write(HoldoverTime); }
+            foreach (var b in this.unparsedBytes) { writer.Write(b); }
         }
 
         /// <summary>
@@ -232,11 +233,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// <returns>TelbezoExtAttributeValueHoldoverConfig</returns>
         public TelbezoExtAttributeValueHoldoverConfig CloneSpecific()
         {
-            // Only the state and time are copied; the cached width and unparsed bytes start empty
-            // in the clone.
+            // The state and time are copied along with the cached width and unparsed bytes.
             var result = new TelbezoExtAttributeValueHoldoverConfig();
             result.HoldoverState = this.HoldoverState;
             result.HoldoverTime = this.HoldoverTime;
+            result._widthCache = this._widthCache;
+            result.unparsedBytes = this.unparsedBytes;
             return result;
         }
 
