@@ -388,6 +388,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             if(HasServicesCount) writer.Write(ServicesCount);
             // Each service packs itself, and the Width calculation assumes ten bytes per service.
             if(HasServices) for(int i=0;i<Services.Count;i++) Services[i].Pack(writer);
+            foreach(Byte b in unparsedBytes) writer.Write(b);
         }
 
         #endregion
@@ -399,8 +400,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public TelbezoExtAttributeValueServiceSla CloneSpecific()
         {
-            // A fresh instance starts with a cached width of zero, so the clone reports every
-            // field as present. Unparsed bytes are not carried over.
+            // The cached width and the unparsed bytes are carried over, so the clone reports the
+            // same fields as present.
             var newObj = new TelbezoExtAttributeValueServiceSla();
             newObj.OperServiceDba = OperServiceDba;
             newObj.Scheme = Scheme;
@@ -409,6 +410,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // The services list is cloned so that edits to the copy's list do not reach the
             // original list instance.
             newObj.Services = (BoundedList<TelbezoOnuServiceSlaTable>)Services.Clone();
+            newObj.widthCache = widthCache;
+            newObj.unparsedBytes = unparsedBytes;
             return newObj;
         }
 
