@@ -235,6 +235,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                     writer.Write(this.SipDigitalMap[i]);
                 }
             }
+            for (int i = 0; i < this.unparsedBytes.Count; i++)
+            {
+                writer.Write(this.unparsedBytes[i]);
+            }
         }
 
         /// <summary>
@@ -244,10 +248,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoExtAttributeValueSipDigitMap CloneSpecific()
         {
             TelbezoExtAttributeValueSipDigitMap result = new TelbezoExtAttributeValueSipDigitMap();
-            // Only the map is copied; the width cache and unparsed bytes keep their defaults in
-            // the clone, so a clone of a no-field instance packs both fields and drops any
-            // trailing bytes.
+            // The map, the width cache and the unparsed bytes are copied, so the clone packs the
+            // same as the source.
             result.SipDigitalMap = this.SipDigitalMap.Clone();
+            result.widthCache = this.widthCache;
+            result.unparsedBytes = this.unparsedBytes;
             return result;
         }
 
