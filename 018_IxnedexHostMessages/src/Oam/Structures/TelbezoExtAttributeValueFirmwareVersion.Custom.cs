@@ -105,9 +105,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			TelbezoExtAttributeValueFirmwareVersion clone = new TelbezoExtAttributeValueFirmwareVersion();
 
-			// Only the version is copied, so the clone starts with no unparsed bytes and a zero
-			// width cache.
+			// The version, the unparsed bytes and the width cache are copied.
 			clone.FirmwareVersion = FirmwareVersion.Clone();
+			clone.unparsedBytes = unparsedBytes;
+			clone.widthCache = widthCache;
 
 			return clone;
 		}
