@@ -162,14 +162,18 @@ namespace Ixnedex.Host.Messages.Oam.Structures
       writer.Write(Width);
       if (HasState)
         writer.Write((uint)State);
+      foreach (byte b in unparsedBytes)
+        writer.Write(b);
     }
 
     ///<summary>Creates a deep copy</summary>
     public TelbezoExtAttributeValueFastLeaveAdminState CloneSpecific()
     {
-      // Only State is copied; the width cache and unparsed bytes reset in the clone.
+      // State, the width cache and the unparsed bytes are copied.
       TelbezoExtAttributeValueFastLeaveAdminState clone = new TelbezoExtAttributeValueFastLeaveAdminState();
       clone.State = this.State;
+      clone.widthCache = this.widthCache;
+      clone.unparsedBytes = this.unparsedBytes;
       return clone;
     }
 
