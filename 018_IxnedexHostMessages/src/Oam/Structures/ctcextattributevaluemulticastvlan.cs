@@ -165,6 +165,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
       writer.Write(Width);
       if (HasVlanInfo)
         VlanInfo.Pack(writer);
+      foreach (byte b in unparsedBytes)
+        writer.Write(b);
     }
 
     ///<summary>Creates a deep copy</summary>
@@ -172,8 +174,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     {
       TelbezoExtAttributeValueMulticastVlan clone = new TelbezoExtAttributeValueMulticastVlan();
       // A deep copy of VlanInfo keeps the clone independent; the width cache and unparsed bytes
-      // are not carried over.
+      // are carried over.
       clone.VlanInfo = (TelbezoMulticastVlanProv) this.VlanInfo.Clone();
+      clone.widthCache = this.widthCache;
+      clone.unparsedBytes = this.unparsedBytes;
       return clone;
     }
 
