@@ -130,12 +130,16 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			// the same flag.
 			if (HasNumLlids)
 				writer.Write( (System.UInt32) NumLlids ); 
+			foreach (byte b in unparsedBytes)
+				writer.Write( b ); 
 		}
 
 		public TelbezoExtActionValueMultiLlidAdminControl CloneSpecific()
 		{
 			TelbezoExtActionValueMultiLlidAdminControl ret = new TelbezoExtActionValueMultiLlidAdminControl();
 			ret.NumLlids = this.NumLlids;
+			ret.widthCache = this.widthCache;
+			ret.unparsedBytes = this.unparsedBytes;
 
 
 			return ret;
