@@ -81,8 +81,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		/// <param name="writer"> The writer. </param>
 		public override void Pack(BinaryWriter writer)
 		{
-			// Nothing follows the base fields.
+			// Only the bytes kept from the last unpack follow the base fields.
 			base.Pack(writer);
+			foreach (var b in unparsedBytes) writer.Write(b);
 		}
 
 		/// <summary>
@@ -91,8 +92,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		/// <returns> </returns>
 		public TelbezoExtActionValueResetCard CloneSpecific()
 		{
-			// With no fields to copy, a fresh instance is the whole clone.
+			// With no fields to copy, only the width cache and the unparsed bytes are copied.
 			var newer = new TelbezoExtActionValueResetCard();
+			newer.widthCache = widthCache;
+			newer.unparsedBytes = unparsedBytes;
 			//we know in here this class is really a 'TelbezoExtActionValueResetCard' hence we can convert to it
 			return newer;
 		}
