@@ -95,9 +95,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		/// <param name="writer">The writer to use for packing.</param>
 		public override void Pack(BinaryWriter writer)
 		{
-			// Only the base header is written. This action has no body bytes, which matches a
-			// specific length of zero.
+			// The base header is written, then only the bytes kept from the last unpack. This
+			// action has no body fields, which matches a specific length of zero.
 			base.Pack(writer);
+			foreach (byte b in unparsedBytes)
+				writer.Write(b);
 		}
 
 		/// <summary>
@@ -108,9 +110,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		/// </returns>
 		public TelbezoExtActionValueResetOnu CloneSpecific()
 		{
-			// There are no fields to copy. The constructor already sets the leaf, so a new
-			// instance is a full copy.
+			// There are no fields to copy. The constructor already sets the leaf, so only the
+			// width cache and the unparsed bytes are copied.
 			TelbezoExtActionValueResetOnu clone = new TelbezoExtActionValueResetOnu();
+			clone.widthCache = widthCache;
+			clone.unparsedBytes = unparsedBytes;
 
 			return clone;
 		}
