@@ -118,6 +118,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			// absent.
 			if (HasActivateFastLeave)
 				writer.Write((UInt32)ActivateFastLeave);
+			foreach (byte b in unparsedBytes)
+				writer.Write(b);
 		}
 		
 		// Create a compile-time safe clone
