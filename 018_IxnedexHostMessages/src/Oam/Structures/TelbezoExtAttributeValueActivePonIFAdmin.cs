@@ -147,6 +147,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             TelbezoExtAttributeValueActivePonIFAdmin newObject = new TelbezoExtAttributeValueActivePonIFAdmin();
             newObject.PonNumber = PonNumber;
+            newObject.widthCache = widthCache;
+            newObject.unparsedBytes = unparsedBytes;
             return newObject;
         }
 
