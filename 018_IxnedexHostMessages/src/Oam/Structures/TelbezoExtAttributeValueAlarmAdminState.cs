@@ -223,13 +223,15 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         }
 
         /// <summary>
-        /// The cached width and unparsed bytes are not copied, so the clone's width is recomputed.
+        /// The cached width and unparsed bytes are copied, so the clone packs the same width.
         /// </summary>
         public TelbezoExtAttributeValueAlarmAdminState CloneSpecific()
         {
             TelbezoExtAttributeValueAlarmAdminState theClone = new TelbezoExtAttributeValueAlarmAdminState();
             theClone.ID = ID;
             theClone.Config = Config;
+            theClone.widthCache = widthCache;
+            theClone.unparsedBytes = unparsedBytes;
             return theClone;
         }
 
