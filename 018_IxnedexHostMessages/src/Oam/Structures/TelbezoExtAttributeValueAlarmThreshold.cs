@@ -225,6 +225,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             newObject.ID = ID;
             newObject.Threshold = Threshold;
             newObject.ClearingThreshold = ClearingThreshold;
+            newObject.widthCache = widthCache;
+            newObject.unparsedBytes = unparsedBytes;
             return newObject;
         }
 
