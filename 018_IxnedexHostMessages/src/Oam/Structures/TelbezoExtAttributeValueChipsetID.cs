@@ -349,8 +349,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         }
 
         /// <summary>
-        /// Copies the fields but not the cached width or the unparsed bytes, so a clone packs with
-        /// a recomputed width and without the trailing bytes.
+        /// Copies the fields, the cached width and the unparsed bytes, so a clone packs the same
+        /// as the source.
         /// </summary>
         public TelbezoExtAttributeValueChipsetID CloneSpecific()
         {
@@ -359,6 +359,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             theClone.ChipModel = ChipModel;
             theClone.Revision = Revision;
             theClone.DesignDate = DesignDate.Clone();
+            theClone.widthCache = widthCache;
+            theClone.unparsedBytes = unparsedBytes;
             return theClone;
         }
 
