@@ -159,13 +159,15 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		}
 
 		/// <summary>
-		/// Only the port state is copied. A decoded width and any unparsed bytes are dropped, so
-		/// repacking a clone computes a fresh width.
+		/// The port state, a decoded width and any unparsed bytes are copied, so repacking a clone
+		/// gives the same bytes.
 		/// </summary>
 		public TelbezoExtAttributeValueE1Port CloneSpecific()
 		{
 			TelbezoExtAttributeValueE1Port clone = new TelbezoExtAttributeValueE1Port();
 			clone.PortState = PortState;
+			clone.widthCache = widthCache;
+			clone.unparsedBytes = unparsedBytes;
 			return clone;
 		}
 
