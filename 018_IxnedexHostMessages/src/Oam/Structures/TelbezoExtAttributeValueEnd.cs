@@ -165,10 +165,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         public TelbezoExtAttributeValueEnd CloneSpecific()
         {
-            // Only the bytes are copied. The width cache is reset, so a no-fields marker is not
-            // carried over.
+            // The bytes and the width cache are copied, so a no-fields marker is carried over.
             TelbezoExtAttributeValueEnd retVal = new TelbezoExtAttributeValueEnd();
             retVal.Unknown = this.Unknown.Clone();
+            retVal.widthCache = this.widthCache;
+            retVal.unparsedBytes = this.unparsedBytes;
             return retVal;
         }
 
