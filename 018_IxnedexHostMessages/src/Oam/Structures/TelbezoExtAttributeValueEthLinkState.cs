@@ -179,11 +179,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		/// <returns> </returns>
 		public TelbezoExtAttributeValueEthLinkState CloneSpecific()
 		{
-			// A new instance has widthCache 0 and no unparsed bytes, so the clone's width is
-			// recomputed from its fields.
+			// The width cache and unparsed bytes are copied, so the clone packs the same width.
 			var newer = new TelbezoExtAttributeValueEthLinkState();
 			//we know in here this class is really a 'TelbezoExtAttributeValueEthLinkState' hence we can convert to it
 			newer.LinkState = LinkState;
+			newer.widthCache = widthCache;
+			newer.unparsedBytes = unparsedBytes;
 			return newer;
 		}
 
