@@ -276,10 +276,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// <returns>A deep copy of this object.</returns>
         public TelbezoExtAttributeValueEthPortPause CloneSpecific()
         {
-            // Only Enabled is copied. The clone has a fresh width cache, so it always reports
-            // Enabled present and holds no unparsed bytes.
+            // Enabled, the width cache and the unparsed bytes are copied, so the clone reports
+            // Enabled present only when the source does.
             TelbezoExtAttributeValueEthPortPause clone = new TelbezoExtAttributeValueEthPortPause();
             clone.Enabled = this.Enabled;
+            clone.widthCache = this.widthCache;
+            clone.unparsedBytes = this.unparsedBytes;
             return clone;
         }
 
