@@ -151,9 +151,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			TelbezoExtAttributeValueEthPortPolicing ret = new TelbezoExtAttributeValueEthPortPolicing();
 			
-            // Only Config is copied; the width cache and unparsed bytes stay at defaults, so a
-            // clone of an absent-flagged value reports HasConfig true.
+            // Config, the width cache and the unparsed bytes are copied, so a clone of an
+            // absent-flagged value reports HasConfig false.
             ret.Config = (TelbezoEthPortPolicingConfigBase)Config.Clone();
+            ret.widthCache = widthCache;
+            ret.unparsedBytes = unparsedBytes;
 			return (ret);
 		}
 		
