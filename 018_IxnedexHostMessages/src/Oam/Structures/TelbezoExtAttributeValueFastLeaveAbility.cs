@@ -211,10 +211,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         public TelbezoExtAttributeValueFastLeaveAbility CloneSpecific()
         {
-            // Only the modes are copied. The clone gets a fresh width cache and no unparsed bytes,
-            // so a no-fields marker is not carried over.
+            // The modes, the width cache and the unparsed bytes are copied, so a no-fields marker
+            // is carried over.
             TelbezoExtAttributeValueFastLeaveAbility retVal = new TelbezoExtAttributeValueFastLeaveAbility();
             retVal.FastLeaveModes = this.FastLeaveModes.Clone();
+            retVal.widthCache = this.widthCache;
+            retVal.unparsedBytes = this.unparsedBytes;
             return retVal;
         }
 
