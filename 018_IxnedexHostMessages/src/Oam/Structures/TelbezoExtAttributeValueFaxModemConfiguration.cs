@@ -248,6 +248,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			TelbezoExtAttributeValueFaxModemConfiguration copy = new TelbezoExtAttributeValueFaxModemConfiguration();
             copy.VoiceT38Enable = VoiceT38Enable;
             copy.VoiceFaxModemControl = VoiceFaxModemControl;
+            copy.widthCache = widthCache;
+            copy.unparsedBytes = unparsedBytes;
 			return copy;
         }
         
