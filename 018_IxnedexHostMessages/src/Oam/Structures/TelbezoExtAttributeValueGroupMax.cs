@@ -198,10 +198,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public TelbezoExtAttributeValueGroupMax CloneSpecific()
         {
-            // Only MaxGroups is copied. The width cache and the unparsed bytes start empty on the
-            // clone, so the clone always reports MaxGroups as present.
+            // MaxGroups, the width cache and the unparsed bytes are copied, so the clone reports
+            // MaxGroups as present only when the source does.
             TelbezoExtAttributeValueGroupMax newObj = new TelbezoExtAttributeValueGroupMax();
             newObj.MaxGroups = this.MaxGroups;
+            newObj.widthCache = this.widthCache;
+            newObj.unparsedBytes = this.unparsedBytes;
             return newObj;
         }
         #endregion
