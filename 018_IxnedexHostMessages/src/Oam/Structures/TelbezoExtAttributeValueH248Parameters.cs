@@ -743,8 +743,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public TelbezoExtAttributeValueH248Parameters CloneSpecific()
         {
-            // Starts from a fresh instance, so the width cache and unparsed bytes are not copied;
-            // the clone always reports every field as present.
+            // The width cache and unparsed bytes are copied as well, so the clone reports the same
+            // fields as present.
             TelbezoExtAttributeValueH248Parameters retValue = new TelbezoExtAttributeValueH248Parameters();
             retValue.MGPortNumber = this.MGPortNumber;
             // Addresses and Mid are cloned rather than shared, so editing the copy leaves this
@@ -759,6 +759,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             retValue.HeartbeatMode = this.HeartbeatMode;
             retValue.HeartbeatCycle = this.HeartbeatCycle;
             retValue.HeartbeatCount = this.HeartbeatCount;
+            retValue.widthCache = this.widthCache;
+            retValue.unparsedBytes = this.unparsedBytes;
             return retValue;
         }
 
@@ -968,8 +970,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         public override object Clone()
         {
-            // Returns the typed copy, with the same limits as CloneSpecific: no width cache and no
-            // unparsed bytes are carried over.
+            // Returns the typed copy, width cache and unparsed bytes included, as CloneSpecific
+            // makes it.
             return this.CloneSpecific();
         }
 
