@@ -368,8 +368,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		}
 
 		/// <summary>
-		/// The clone leaves widthCache and the unparsed bytes at their defaults. A clone of a
-		/// decoded instance with width 128 or more therefore reports its fields as present.
+		/// The clone copies widthCache and the unparsed bytes. A clone of a decoded instance with
+		/// width 128 or more therefore reports its fields as absent, as the source does.
 		/// </summary>
 		public TelbezoExtAttributeValueH248RtpTidConfiguration CloneSpecific()
 		{
@@ -380,6 +380,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			clone.DigitBegin = DigitBegin;
 			clone.RtpTidMode = RtpTidMode;
 			clone.RtpTidLength = RtpTidLength;
+			clone.widthCache = widthCache;
+			clone.unparsedBytes = unparsedBytes;
 			return clone;
 		}
 
