@@ -217,6 +217,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 			ret.NumRtpTids = this.NumRtpTids;
 
 			ret.FirstRtpTidName = (BoundedList<System.Byte>) this.FirstRtpTidName.Clone(); 
+			ret.widthCache = this.widthCache;
+			ret.unparsedBytes = this.unparsedBytes;
 
 			return ret;
 		}
