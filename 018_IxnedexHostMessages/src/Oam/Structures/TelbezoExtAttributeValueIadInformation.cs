@@ -279,7 +279,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         /// <summary>
         /// The lists and MAC are cloned, so the copy shares no mutable state. The width cache and
-        /// unparsed bytes are not carried over.
+        /// unparsed bytes are carried over.
         /// </summary>
         public TelbezoExtAttributeValueIadInformation CloneSpecific()
         {
@@ -289,6 +289,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             ret.IadSoftwareVer = IadSoftwareVer.Clone();
             ret.IadSoftwareTime = IadSoftwareTime.Clone();
             ret.VoipUserCount = VoipUserCount;
+            ret.widthCache = widthCache;
+            ret.unparsedBytes = unparsedBytes;
             return ret;
         }
 
