@@ -223,9 +223,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoExtAttributeValueLlidQueueConfig CloneSpecific()
         {
             var retVal = new TelbezoExtAttributeValueLlidQueueConfig();
-            // Only the table is copied; unparsed bytes and the cached width start fresh in the
-            // clone.
+            // The table, the unparsed bytes and the cached width are copied.
             retVal.LlidQueueTable = LlidQueueTable.Clone();
+            retVal.unparsedBytes = unparsedBytes;
+            retVal.widthCache = widthCache;
 
             return retVal;
         }
