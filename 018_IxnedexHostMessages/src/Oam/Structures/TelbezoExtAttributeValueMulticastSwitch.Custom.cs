@@ -90,9 +90,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		{
 			TelbezoExtAttributeValueMulticastSwitch clone = new TelbezoExtAttributeValueMulticastSwitch();
 
-			// Only the mode is copied, so the clone starts with no unparsed bytes and a zero width
-			// cache.
+			// The mode, the unparsed bytes and the width cache are copied.
 			clone.Mode = Mode;
+			clone.unparsedBytes = unparsedBytes;
+			clone.widthCache = widthCache;
 
 			return clone;
 		}
