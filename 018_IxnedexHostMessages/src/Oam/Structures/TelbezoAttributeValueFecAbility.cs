@@ -24,7 +24,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // value is set.
             this.support = (TelbezoFecSupport)0;
             // The leaf is fixed to FecAbility here; the overriding setter rejects any other value,
-            // so this line only confirms the classifier.
+            // so this line stores the classifier.
             this.Leaf = VarLeafAttribute.FecAbility;
         }
 
