@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Oam;
 using Ixnedex.Host.Messages.Oam.Structures;
 using Utilities;
@@ -147,6 +149,60 @@ namespace Ixnedex.Host.Messages.Tests
 
             Assert.Equal(localInfo, info.Pack());
             Assert.Equal(linkEvent, orgEvent.Pack());
+        }
+
+        [Fact]
+        public void TelbezoExtValues_UnpackedWithATrailingByte_PackItBack()
+        {
+            var cases = new[]
+            {
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueActivePonIFAdmin(), new byte[] { 0x00, 0x0B, 0x05, 0, 0, 0, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueAlarmAdminState(), new byte[] { 0x00, 0x81, 0x07, 0x00, 0x01, 0, 0, 0, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueAlarmThreshold(), new byte[] { 0x00, 0x82, 0x0B, 0x00, 0x01, 0, 0, 0, 0x05, 0, 0, 0, 0x03, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueChipsetID(), new byte[] { 0x00, 0x03, 0x09, 0x00, 0x01, 0x00, 0x02, 0x03, 0x10, 0x01, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueE1Port(), new byte[] { 0x00, 0x15, 0x02, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueEthLinkState(), new byte[] { 0x00, 0x11, 0x02, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueEthPortPause(), new byte[] { 0x00, 0x12, 0x02, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueEthPortDownRateLimiting(), new byte[] { 0x00, 0x16, 0x08, 0x01, 0, 0, 0x01, 0, 0, 0x02, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueGroupMax(), new byte[] { 0x00, 0x45, 0x02, 0x08, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueMulticastSwitch(), new byte[] { 0x00, 0x43, 0x02, 0x00, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueIadOperation(), new byte[] { 0x00, 0x6C, 0x05, 0, 0, 0, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtActionValueFastLeaveAdminControl(), new byte[] { 0x00, 0x48, 0x05, 0, 0, 0, 0x01, 0xAA }),
+            };
+
+            foreach (var c in cases)
+            {
+                c.Item1.Unpack(c.Item2);
+                Assert.Equal(c.Item2, c.Item1.Pack());
+            }
+        }
+
+        [Fact]
+        public void TelbezoExtValues_UnpackedWithoutFields_CloneToTheSameBytes()
+        {
+            var cases = new[]
+            {
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueEthPortDownRateLimiting(), new byte[] { 0x00, 0x16, 0x80 }),
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueH248UserTidInformation(), new byte[] { 0x00, 0x64, 0x80 }),
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueIadOperation(), new byte[] { 0x00, 0x6C, 0x80 }),
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueMulticastControl(), new byte[] { 0x00, 0x44, 0x80 }),
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueMulticastTagOperation(), new byte[] { 0x00, 0x42, 0x80 }),
+            };
+
+            foreach (var c in cases)
+            {
+                c.Item1.Unpack(c.Item2);
+                var clone = (TelbezoExtAttributeValueBase)c.Item1.Clone();
+                Assert.Equal(c.Item2, clone.Pack());
+                Assert.True(clone.Equals(c.Item1));
+            }
+
+            byte[] action = { 0x00, 0x48, 0x80 };   // leaf FastLeaveAdminControl, width 128: no activation
+            var value = new TelbezoExtActionValueFastLeaveAdminControl();
+            value.Unpack(action);
+            var actionClone = value.CloneSpecific();
+            Assert.Equal(action, actionClone.Pack());
+            Assert.True(actionClone.Equals(value));
         }
     }
 }
