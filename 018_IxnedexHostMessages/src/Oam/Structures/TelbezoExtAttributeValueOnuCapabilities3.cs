@@ -214,6 +214,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
                 // round-trip.
                 writer.Write((byte)this.PowerControlType);
             }
+            writer.Write(this.unparsedBytes.ToArray());
         }
 
         /// <summary>
