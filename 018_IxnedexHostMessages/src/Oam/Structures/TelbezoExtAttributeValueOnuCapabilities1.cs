@@ -494,8 +494,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		}
 
         /// <summary>
-        /// The clone copies only field values. The width cache and unparsed bytes are not copied,
-        /// so the clone reports every field present and may compare unequal to its source.
+        /// The clone copies the field values, the width cache and the unparsed bytes, so it reports
+        /// the same fields present as its source.
         /// </summary>
         public TelbezoExtAttributeValueOnuCapabilities1 CloneSpecific()
         {
@@ -512,6 +512,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             cloned.NumDownstreamQueues = this.NumDownstreamQueues;
             cloned.MaxQueuesPerPortDown = this.MaxQueuesPerPortDown;
             cloned.BatteryBackup = this.BatteryBackup;
+            cloned.widthCache = this.widthCache;
+            cloned.unparsedBytes = this.unparsedBytes;
             return cloned;
         }
         
