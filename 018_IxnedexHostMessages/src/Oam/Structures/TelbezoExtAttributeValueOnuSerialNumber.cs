@@ -371,14 +371,16 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         /// </summary>
         public TelbezoExtAttributeValueOnuSerialNumber CloneSpecific()
         {
-            // Only data fields are copied; the width cache and unparsed bytes stay at their
-            // defaults, so the copy always computes its width from its fields.
+            // Data fields, the width cache and the unparsed bytes are copied, so the copy keeps
+            // the source's width and presence.
             TelbezoExtAttributeValueOnuSerialNumber clone = new TelbezoExtAttributeValueOnuSerialNumber();
             clone.VendorID = this.VendorID.Clone();
             clone.OnuModel = this.OnuModel;
             clone.OnuMac = this.OnuMac.Clone();
             clone.HWVersion = this.HWVersion.Clone();
             clone.SWVersion = this.SWVersion.Clone();
+            clone.widthCache = this.widthCache;
+            clone.unparsedBytes = this.unparsedBytes;
             return clone;
         }
 
