@@ -330,10 +330,12 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             var clone = new TelbezoExtAttributeValueSipUserParameters();
 
             // Clones keep the bounds, so the setters accept them; widthCache and unparsed bytes
-            // are not copied.
+            // are copied too.
             clone.Account = Account.Clone();
             clone.Name = Name.Clone();
             clone.Password = Password.Clone();
+            clone.widthCache = widthCache;
+            clone.unparsedBytes = unparsedBytes;
 
             return clone;
         }
