@@ -1277,6 +1277,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             other.DisableHeartbeatSwitch =  this.DisableHeartbeatSwitch;
             other.HeartbeatCycle =  this.HeartbeatCycle;
             other.HeartbeatCount =  this.HeartbeatCount;
+            other.widthCache = this.widthCache;
+            other.unparsedBytes = this.unparsedBytes;
 			return other;
             
         }
