@@ -285,8 +285,10 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             TelbezoExtAttributeValueVlan clone = new TelbezoExtAttributeValueVlan();
             // The VLAN object is cloned, so the copy shares no mutable state. The width cache and
-            // unparsed bytes are not copied, so the clone always reports VlanInfo present.
+            // unparsed bytes are copied, so the clone reports VlanInfo present as the source does.
             clone.VlanInfo = ((TelbezoVlanProvBase)this.VlanInfo.Clone());
+            clone.widthCache = this.widthCache;
+            clone.unparsedBytes = this.unparsedBytes;
             return clone;
         }
 
