@@ -524,8 +524,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 
         /// <summary>
         /// Address and list fields are cloned so the copy shares no mutable state; the cached width
-        /// and unparsed bytes are not copied, so the clone reports a freshly calculated width and
-        /// all fields present.
+        /// and unparsed bytes are copied, so the clone reports the same width and fields present.
         /// </summary>
         public TelbezoExtAttributeValueVoipGlobalParameters CloneSpecific()
         {
@@ -541,6 +540,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             clone.VoiceCvlan = this.VoiceCvlan;
             clone.VoiceSvlan = this.VoiceSvlan;
             clone.VoicePri = this.VoicePri;
+            clone.widthCache = this.widthCache;
+            clone.unparsedBytes = this.unparsedBytes;
             return clone;
         }
 
