@@ -154,13 +154,15 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             }
         }
         /// <summary>
-        /// Only State is copied; the clone starts with no trailing bytes and a zero width cache, so
-        /// it always has a state.
+        /// State, the trailing bytes and the width cache are copied, so the clone has a state only
+        /// when the source has one.
         /// </summary>
         public TelbezoExtAttributeValuePortLoopDetect CloneSpecific()
         {
             TelbezoExtAttributeValuePortLoopDetect ret = new TelbezoExtAttributeValuePortLoopDetect();
             ret.State = this.State;
+            ret.widthCache = this.widthCache;
+            ret.unparsedBytes = this.unparsedBytes;
             return ret;
         }
         /// <summary>
