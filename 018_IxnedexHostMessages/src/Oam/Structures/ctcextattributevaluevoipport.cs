@@ -180,9 +180,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
     ///<summary>Creates a deep copy</summary>
     public TelbezoExtAttributeValueVoipPort CloneSpecific()
     {
-      // Only PortState is copied; the width cache and unparsed bytes start empty in the clone.
+      // PortState, the width cache and the unparsed bytes are copied to the clone.
       TelbezoExtAttributeValueVoipPort clone = new TelbezoExtAttributeValueVoipPort();
       clone.PortState = this.PortState;
+      clone.widthCache = this.widthCache;
+      clone.unparsedBytes = this.unparsedBytes;
       return clone;
     }
 
