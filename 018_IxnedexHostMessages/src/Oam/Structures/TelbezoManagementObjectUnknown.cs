@@ -142,9 +142,11 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TelbezoManagementObjectUnknown CloneSpecific()
         {
             TelbezoManagementObjectUnknown result = new TelbezoManagementObjectUnknown();
-            // Only Unknown is copied, so the clone keeps its own default lengthCache and
+            // Unknown, Leaf and lengthCache are copied; the clone keeps its own default
             // unparsedBytes.
             result.Unknown = this.Unknown.Clone();
+            result.Leaf = this.Leaf;
+            result.lengthCache = this.lengthCache;
             return result;
         }
 
