@@ -85,12 +85,14 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         }
 
         /// <summary>
-        /// Only the byte list is copied into the clone.
+        /// The byte list, Leaf and the width cache are copied into the clone.
         /// </summary>
         public TelbezoExtActionValueUnknown CloneSpecific()
         {
             var ret = new TelbezoExtActionValueUnknown();
             ret.Unknown = Unknown.Clone();
+            ret.Leaf = Leaf;
+            ret.widthCache = widthCache;
             return ret;
         }
 
