@@ -114,12 +114,13 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         }
 
         /// <summary>
-        /// Only Unknown is copied; the copy keeps the default Mode from the constructor.
+        /// Unknown and Mode are both copied from the source.
         /// </summary>
         public TelbezoVlanProvUnknown CloneSpecific()
         {
             TelbezoVlanProvUnknown ret = new TelbezoVlanProvUnknown();
             ret.Unknown = Unknown.Clone();
+            ret.Mode = Mode;
             return ret;
         }
 
