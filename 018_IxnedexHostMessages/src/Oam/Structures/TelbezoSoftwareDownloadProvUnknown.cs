@@ -96,6 +96,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             
             ret.Tid = Tid;
             ret.Unknown = Unknown.Clone();
+            ret.DataType = DataType;
 
             return ret;
         }
