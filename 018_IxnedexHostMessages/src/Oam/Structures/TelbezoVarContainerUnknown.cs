@@ -153,6 +153,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // The copy carries over lengthCache so a no-value state is kept, but not
             // unparsedBytes, so it otherwise computes its own length.
             result.lengthCache = lengthCache;
+            result.Branch = Branch;
             result.Leaf = Leaf;
             result.Value = Value.Clone();
             
