@@ -164,6 +164,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public  VarContainerUnknown CloneSpecific()
         {
             var clone = new VarContainerUnknown();
+            clone.Branch                   = this.Branch;
             clone.Leaf                     = this.Leaf;
             // The list is cloned so the copies don't share entries; widthCache and the leftover
             // bytes are copied as well.
