@@ -168,6 +168,10 @@ namespace Ixnedex.Host.Messages.Tests
                 Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueMulticastSwitch(), new byte[] { 0x00, 0x43, 0x02, 0x00, 0xAA }),
                 Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueIadOperation(), new byte[] { 0x00, 0x6C, 0x05, 0, 0, 0, 0x01, 0xAA }),
                 Tuple.Create<PackableBase, byte[]>(new TelbezoExtActionValueFastLeaveAdminControl(), new byte[] { 0x00, 0x48, 0x05, 0, 0, 0, 0x01, 0xAA }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueOnuCapabilities3(), new byte[] { 0x00, 0x0C, 0x04, 0x01, 0x02, 0xAA, 0xBB }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValuePotsStatus(), new byte[] { 0x00, 0x6B, 0x0E, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0xAA, 0xBB }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValuePortLoopDetect(), new byte[] { 0x00, 0x17, 0x06, 0, 0, 0, 1, 0xAA, 0xBB }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueVoipPort(), new byte[] { 0x00, 0x14, 0x03, 0x01, 0xAA, 0xBB }),
             };
 
             foreach (var c in cases)
@@ -187,6 +191,8 @@ namespace Ixnedex.Host.Messages.Tests
                 Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueIadOperation(), new byte[] { 0x00, 0x6C, 0x80 }),
                 Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueMulticastControl(), new byte[] { 0x00, 0x44, 0x80 }),
                 Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueMulticastTagOperation(), new byte[] { 0x00, 0x42, 0x80 }),
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueOnuCapabilities3(), new byte[] { 0x00, 0x0C, 0x80 }),
+                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValuePotsStatus(), new byte[] { 0x00, 0x6B, 0x80 }),
             };
 
             foreach (var c in cases)
@@ -203,6 +209,30 @@ namespace Ixnedex.Host.Messages.Tests
             var actionClone = value.CloneSpecific();
             Assert.Equal(action, actionClone.Pack());
             Assert.True(actionClone.Equals(value));
+        }
+
+        [Fact]
+        public void UnknownStructures_UnpackedWithTheirOwnClassifier_CloneToTheSameBytes()
+        {
+            var values = new PackableBase[]
+            {
+                new TelbezoVarDescriptorUnknown(), new VarDescriptorUnknown(), new TelbezoMulticastVlanProvUnknown(),
+                new TelbezoOldManagementObjectUnknown(), new TelbezoMxuSnmpParamsUnknown(),
+            };
+            var bytes = new[]
+            {
+                new byte[] { 0x63, 0x00, 0x05 },                // branch 0x63, leaf 5
+                new byte[] { 0x63, 0x00, 0x05 },
+                new byte[] { 0x01, 0xAA, 0xBB },                // operation Add
+                new byte[] { 0x00, 0x05, 0x02, 0xAA, 0xBB },    // leaf 5, length 2
+                new byte[] { 0x09, 0xAA, 0xBB },                // width 9
+            };
+
+            for (int i = 0; i < values.Length; i++)
+            {
+                values[i].Unpack(bytes[i]);
+                Assert.Equal(bytes[i], ((PackableBase)((ICloneable)values[i]).Clone()).Pack());
+            }
         }
     }
 }
