@@ -81,7 +81,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public override TelbezoOnuClassifField Field {
             get { return base.Field; }
             set {
-                // Only IpTos passes. The base keeps the value set in the constructor.
+                // Only IpTos passes, and it is stored in the base.
                 if (value != TelbezoOnuClassifField.IpTos) {
                     throw new MessageFrameworkOperationException(
                         "Classifier value cannot be changed from IpTos");
