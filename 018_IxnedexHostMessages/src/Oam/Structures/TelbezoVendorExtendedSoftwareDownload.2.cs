@@ -89,8 +89,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 		#endregion
 		
 		/// <summary>
-		/// The classifier is fixed for this type. Setting SoftwareDownload is accepted and does
-		/// nothing, and any other value throws.
+		/// The classifier is fixed for this type. Setting SoftwareDownload is accepted and
+		/// stored, and any other value throws.
 		/// </summary>
 		public override TelbezoOpCode Op
 		{
