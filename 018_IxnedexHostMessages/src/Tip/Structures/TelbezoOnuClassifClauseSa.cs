@@ -99,7 +99,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			get { return base.Field; }
 			set
 			{
-				// Only the fixed Sa value is accepted; assigning Sa is silently ignored and
+				// Only the fixed Sa value is accepted; assigning Sa stores it and
 				// anything else throws.
 				if (value != TelbezoOnuClassifField.Sa)
 				{
