@@ -46,6 +46,21 @@ namespace Ixnedex.Host.Messages.Tests
         }
 
         [Fact]
+        public void TelbezoStructures_PackTheClassifierTheyAreBuiltFor()
+        {
+            Assert.Equal(new byte[] { 0x03 }, new TelbezoVendorExtendedSetRequest().Pack().Take(1));             // opcode
+            Assert.Equal(new byte[] { 0x01 }, new TelbezoVendorExtendedGetRequest().Pack().Take(1));
+            Assert.Equal(new byte[] { 0x06 }, new TelbezoVendorExtendedSoftwareDownload().Pack().Take(1));
+            Assert.Equal(new byte[] { 0x01 }, new TelbezoSoftwareDownloadProvTftp().Pack().Take(1));             // data type
+            Assert.Equal(new byte[] { 0x09 }, new TelbezoVarContainerAction().Pack().Take(1));                   // branch
+            Assert.Equal(new byte[] { 0xC7 }, new TelbezoVarDescriptorExtAttribute().Pack().Take(1));
+            Assert.Equal(new byte[] { 0x04 }, new VarDescriptorPackage().Pack().Take(1));
+            Assert.Equal(new byte[] { 0x00, 0x09 }, new TelbezoExtAttributeValueMxuManageGlobalParameter().Pack().Take(2)); // leaf
+            Assert.Equal(new byte[] { 0x06 }, new TelbezoOnuClassifClauseSourceIp().Pack().Take(1));             // field
+            Assert.Equal(new byte[] { 0x08 }, new TelbezoOnuClassifClauseIpTos().Pack().Take(1));
+        }
+
+        [Fact]
         public void StdMacFramesRxOk_UnpackedWithoutAValue_ClonesToTheSameBytes()
         {
             byte[] bytes = { 0x00, 0x05, 0x80 };   // leaf StdMacFramesRxOk, width 128: no value
