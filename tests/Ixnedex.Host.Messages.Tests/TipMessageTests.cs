@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
 using Utilities;
 using Xunit;
@@ -86,6 +87,19 @@ namespace Ixnedex.Host.Messages.Tests
                 0x0A, 0x0B, 0x0C, 0x0D, 0x0E, 0x0F,
             }, bytes);
             Assert.Equal(request.GetByteLength(), bytes.Length);
+        }
+
+        [Fact]
+        public void FixedClassifierStructures_PackTheClassifierTheyAreBuiltFor()
+        {
+            Assert.Equal(new byte[] { 0x0A, 0x01, 0x02 }, new TaggedOltPathLabel(0x0102).Pack());       // tag, path ID
+            Assert.Equal(new byte[] { 0x06 }, new TaggedOltQueueLabel().Pack().Take(1));
+            Assert.Equal(new byte[] { 0x00, 0x0E }, new StatElemNniRx().Pack().Take(2));                // group
+            Assert.Equal(new byte[] { 0x18 }, new OltRuleActionCaptureToHostPostMod().Pack().Take(1));  // command
+            Assert.Equal(new byte[] { 0x02, 0x00, 0x05 }, new OltRuleFieldOperandValueVlan0Vid(5).Pack()); // operand, VID
+            Assert.Equal(new byte[] { 0x01 }, new TelbezoOnuClassifClauseSa().Pack().Take(1));          // field
+            Assert.Equal(new byte[] { 0x09 }, new TelbezoOnuClassifClauseIpPrec().Pack().Take(1));
+            Assert.Equal(new byte[] { 0x0E }, new TelbezoOnuClassifClauseDstIpv6().Pack().Take(1));
         }
 
         [Fact]
