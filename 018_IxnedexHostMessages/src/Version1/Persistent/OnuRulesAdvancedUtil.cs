@@ -37,7 +37,7 @@ namespace Ixnedex.Host.Messages.Version1.Persistent
             ReInitializeOltConnection(olt);
             onuPort = new PortLabel();
             flags = OnuGlobalRulesFlags.None;
-            rules = new BoundedList<OnuRuleEntry>();
+            rules = new BoundedList<OnuRuleEntry>(0, 255);
         }
 
         public OnuRulesAdvancedUtil()
@@ -262,8 +262,7 @@ namespace Ixnedex.Host.Messages.Version1.Persistent
             OnuPort.Pack(writer);
             writer.Write((byte)Flags);
 
-            // The count is written as one byte, so more than 255 rules would wrap, for example 256
-            // becomes 0.
+            // The count is written as one byte; the list holds at most 255 rules.
             writer.Write((byte)(Rules.Count));
 
             // Entries follow the count in list order; Unpack reads them back in that same order.
