@@ -31,10 +31,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures {
       }
 
       /// <summary>
-      /// Copies only state and count; AlarmId comes from the constructor.
+      /// Copies AlarmId, state and count.
       /// </summary>
       public AlarmInfoNonStat CloneSpecific() {
          var clone = new AlarmInfoNonStat(); 
+         clone.AlarmId = AlarmId;
          clone.AlarmState = AlarmState;
          clone.AlarmCount = AlarmCount;
 
