@@ -60,8 +60,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// </summary>
         public OnuInfoExtensionUnknown CloneSpecific()
         {
-            // A fresh instance is a full copy, as there is no extra state to copy.
+            // The only state is the base's Extensions value, which is copied.
             OnuInfoExtensionUnknown newObject = new OnuInfoExtensionUnknown();
+            newObject.Extensions = Extensions;
             return newObject;
         }
         
