@@ -50,6 +50,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public TaggedLabelUnknown CloneSpecific()
 		{
 			TaggedLabelUnknown retVal = new TaggedLabelUnknown();
+			retVal.Tag = Tag;
 			return retVal;
 		}
 
