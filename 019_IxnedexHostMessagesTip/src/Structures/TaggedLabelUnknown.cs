@@ -58,11 +58,12 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         }
 
         /// <summary>
-        /// The clone gets a fresh Empty tag, not this instance's tag, because no fields are copied.
+        /// The clone keeps this instance's tag.
         /// </summary>
         public TaggedLabelUnknown CloneSpecific()
         {
             TaggedLabelUnknown newMessage = new TaggedLabelUnknown();
+            newMessage.Tag = Tag;
             return newMessage;
         }
         protected override int GetSpecificByteLength()
