@@ -64,9 +64,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// <inheritdoc />
         public OnuInfoExtensionUnknown CloneSpecific()
         {
-            // A new instance suffices as a copy, because this type has no fields of its own and
-            // the constructor sets the kind to Unknown.
+            // This type has no fields of its own; the base kind is copied, as unpacking may set it.
             var clone = new OnuInfoExtensionUnknown();
+            clone.Extensions = Extensions;
 
             return clone;
         }
