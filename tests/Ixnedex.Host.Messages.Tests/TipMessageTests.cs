@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -127,6 +128,24 @@ namespace Ixnedex.Host.Messages.Tests
             Answer(293, new byte[] { 0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x00, 0x02 });
 
             Assert.Throws<IDFieldMismatchException>(() => new GetAllowedLinksRequest(Port).TrySend(comm, 3000));
+        }
+
+        [Fact]
+        public void UnknownLabelAndExtension_UnpackedThenCloned_KeepTheirClassifier_AndPackAlike()
+        {
+            // A tag byte and an extension value that no branch knows both unpack into the Unknown type.
+            TaggedLabelBase label = TaggedLabelBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x20 })));
+            LegacyOnuInfoExtension extension = LegacyOnuInfoExtension.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x00, 0x05 })));
+
+            var labelCopy = (TaggedLabelBase)label.Clone();
+            var extensionCopy = (LegacyOnuInfoExtension)extension.Clone();
+
+            Assert.IsType<TaggedLabelUnknown>(label);
+            Assert.True(label.Equals(labelCopy));
+            Assert.Equal(new byte[] { 0x20 }, labelCopy.Pack());
+            Assert.IsType<OnuInfoExtensionUnknown>(extension);
+            Assert.True(extension.Equals(extensionCopy));
+            Assert.Equal(new byte[] { 0x00, 0x05 }, extensionCopy.Pack());
         }
     }
 }
