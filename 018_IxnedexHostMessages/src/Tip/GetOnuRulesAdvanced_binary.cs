@@ -269,7 +269,7 @@ namespace Ixnedex.Host.Messages.Tip
 		{
 			onuPort = new PortLabel();
 			flags = OnuGlobalRulesFlags.None;
-			rules = new BoundedList<OnuRuleEntry>();
+			rules = new BoundedList<OnuRuleEntry>(0, 255);
 		}
 		
 		public GetOnuRulesAdvancedResponseBase(
@@ -322,8 +322,8 @@ namespace Ixnedex.Host.Messages.Tip
 			}
 		}
 		/// <summary>
-		/// The count is cast to byte to fit its one-byte wire field; a list of more than 255
-		/// entries would wrap.
+		/// The count is cast to byte to fit its one-byte wire field; the list holds at most 255
+		/// entries.
 		/// </summary>
 		public byte RulesCount { get { return (byte)Rules.Count; } }
 		public BoundedList<OnuRuleEntry> Rules
