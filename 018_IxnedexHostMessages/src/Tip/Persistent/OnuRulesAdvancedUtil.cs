@@ -30,7 +30,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 			
 			onuPort = new PortLabel();
 			flags = OnuGlobalRulesFlags.None;
-			rules = new BoundedList<OnuRuleEntry>();
+			rules = new BoundedList<OnuRuleEntry>(0, 255);
         }
         /// <summary>
         /// General OnuRulesAdvancedUtil constructor, assumes that
