@@ -169,6 +169,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public InfoTlvUnknown CloneSpecific()
         {
             var infotlvunknown = new InfoTlvUnknown();
+            infotlvunknown.Type = Type;
             
             // The list is cloned so the copy and the original never share entries.
             infotlvunknown.Value = this.Value.Clone();
