@@ -78,6 +78,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         public TekInfoTlvUnknown CloneSpecific()
         {
             TekInfoTlvUnknown copy = new TekInfoTlvUnknown();
+            copy.Type = Type;
             copy.Unknown = this.Unknown.Clone();
             return copy;
 
