@@ -79,6 +79,8 @@ namespace Ixnedex.Host.Messages.Tests
         {
             var attribute = new BeltaraAttributeValueUnknown(1, 2) { Leaf = TekLeafAttribute.VlanEthertype };
             var linkEvent = new LinkEventTlvUnknown(1, 2) { Type = LinkEventType.ErroredFrame };
+            var infoTlv = new InfoTlvUnknown(1, 2) { Type = InfoTlvType.Local };
+            var tekInfoTlv = new TekInfoTlvUnknown { Type = (TekInfoTlvType)0x05 };
             var pdu = new OamPduUnknown { Code = OamOpcode.VarRequest };
             var info = new OrganizationSpecificInfoUnknown { Oui = WellKnownOui.Kt };
             var orgEvent = new OrganizationSpecificLinkEventUnknown(1, 2) { Oui = WellKnownOui.Kt };
@@ -93,6 +95,8 @@ namespace Ixnedex.Host.Messages.Tests
 
             Assert.Equal(attribute.Pack(), attribute.CloneSpecific().Pack());
             Assert.Equal(linkEvent.Pack(), linkEvent.CloneSpecific().Pack());
+            Assert.Equal(infoTlv.Pack(), infoTlv.CloneSpecific().Pack());
+            Assert.Equal(tekInfoTlv.Pack(), tekInfoTlv.CloneSpecific().Pack());
             Assert.Equal(pdu.Pack(), pdu.CloneSpecific().Pack());
             Assert.Equal(info.Pack(), info.CloneSpecific().Pack());
             Assert.Equal(orgEvent.Pack(), orgEvent.CloneSpecific().Pack());
