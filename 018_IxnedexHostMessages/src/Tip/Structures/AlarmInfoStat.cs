@@ -91,6 +91,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             clone.AlarmCount = this.AlarmCount;
 
             clone.StatId = this.StatId.Clone();
+            clone.unparsedBytes = this.unparsedBytes;
 
             return clone;
         }
