@@ -176,10 +176,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // The cast is needed because Clone returns object. The payload is copied in depth, so
             // the clone has its own copy.
             clone.TelbezoTlvData = (TelbezoTlvDataBase)this.TelbezoTlvData.Clone();
+            clone.unparsedBytes = this.unparsedBytes;
 
 
-            // Only TelbezoTlvData is copied here. The base-class fields keep the values the
-            // constructor gives them.
+            // The OUI is fixed by the constructor, so it needs no copy.
             return clone;
         }
         #endregion >> ICloneable<LegacyOnuInfoTlvTelbezo> <<
