@@ -45,6 +45,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         public override void Pack(BinaryWriter writer)
         {
             base.Pack(writer);
+            foreach (byte b in unparsedBytes) writer.Write(b);
         }
 
         /// <summary>
