@@ -41,6 +41,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         public override void Pack(System.IO.BinaryWriter writer)
         {
             base.Pack(writer);
+            foreach (byte b in unparsedBytes) writer.Write(b);
         }
 
         public OnuInfoTlvUnknown CloneSpecific()
