@@ -91,8 +91,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// <param name="writer">The BinaryWriter that defines the stream where the message is to be placed</param>
         public override void Pack(BinaryWriter writer)
         {
-            // No vendor-specific fields exist, so only the common OnuInfoTlv fields are written.
+            // No vendor-specific fields exist, so the common OnuInfoTlv fields are followed only by
+            // the unparsed bytes.
             base.Pack(writer);
+            foreach (byte b in unparsedBytes) writer.Write(b);
         }
         
         // CloneSpecific
