@@ -1258,9 +1258,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		{
 			TelbezoMulticastGroupListAndLength clone = new TelbezoMulticastGroupListAndLength();
 
-			// The unparsed bytes are not copied, so a clone of an unpacked instance can report a
-			// smaller Length than its source.
+			// The unparsed bytes are shared; the collection is read-only.
 			clone.Groups = (TelbezoMulticastGroupListBase) this.Groups.Clone();
+			clone.unparsedBytes = this.unparsedBytes;
 
 			return clone;
 		}
