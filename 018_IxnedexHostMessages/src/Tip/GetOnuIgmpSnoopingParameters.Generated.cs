@@ -472,16 +472,17 @@ namespace Ixnedex.Host.Messages.Tip
         /// <returns>Set request</returns>
         public SetOnuIgmpSnoopingParametersRequest ToSetRequest()
         {
-            // The Set request gets both optional values but not the HasFwdMode or HasSnoopMode
-            // flags, so presence in the request follows the request's own defaults rather than
-            // this reply.
+            // The Set request gets both optional values with their HasFwdMode and HasSnoopMode
+            // flags, so presence in the request follows this reply.
             SetOnuIgmpSnoopingParametersRequest request = new SetOnuIgmpSnoopingParametersRequest();
             request.Onu = Onu.Clone();
             request.RobustnessCount = RobustnessCount;
             request.LastMemberQueryCount = LastMemberQueryCount;
             request.PortCfg = PortCfg.Clone();
             request.FwdMode = FwdMode;
+            request.HasFwdMode = HasFwdMode;
             request.SnoopMode = SnoopMode;
+            request.HasSnoopMode = HasSnoopMode;
             return request;
         }
 
