@@ -147,5 +147,47 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.True(extension.Equals(extensionCopy));
             Assert.Equal(new byte[] { 0x00, 0x05 }, extensionCopy.Pack());
         }
+
+        [Fact]
+        public void RecordsWithUnparsedBodies_PackAndCloneToTheBytesTheyWereUnpackedFrom()
+        {
+            Func<byte[], BinaryReader> read = b => new BigEndianBinaryReader(new MemoryStream(b));
+            byte[] unknownTlv = { 0x12, 0x34, 0x56, 0x00, 0x03, 0xAA, 0xBB, 0xCC };   // OUI, length 3, body
+            byte[] velbenexTlv = { 0x00, 0xD0, 0xCB, 0x00, 0x02, 0x01, 0x02 };
+            byte[] unknownAction = { 0xF0, 0x02, 0x11, 0x22 };                      // command, length 2, body
+            byte[] nonStatAlarm = { 0x11, 0x01, 0x05, 0x02, 0x33, 0x44 };           // LossOfSignal, on, count 5, length 2, body
+
+            OnuInfoTlv tlv = OnuInfoTlv.StaticUnpack(read(unknownTlv));
+            OnuInfoTlv velbenex = OnuInfoTlv.StaticUnpack(read(velbenexTlv));
+            LegacyOnuInfoTlv legacy = LegacyOnuInfoTlv.StaticUnpack(read(unknownTlv));
+            OltRuleAction action = OltRuleAction.StaticUnpack(read(unknownAction));
+            AlarmInfoBase alarm = AlarmInfoBase.StaticUnpack(read(nonStatAlarm));
+
+            Assert.IsType<OnuInfoTlvUnknown>(tlv);
+            Assert.IsType<OnuInfoTlvVelbenex>(velbenex);
+            Assert.IsType<LegacyOnuInfoTlvUnknown>(legacy);
+            Assert.IsType<OltRuleActionUnknown>(action);
+            Assert.IsType<AlarmInfoNonStat>(alarm);
+            Assert.Equal(unknownTlv, tlv.Pack());
+            Assert.Equal(unknownTlv, ((OnuInfoTlv)tlv.Clone()).Pack());
+            Assert.Equal(velbenexTlv, velbenex.Pack());
+            Assert.Equal(velbenexTlv, ((OnuInfoTlv)velbenex.Clone()).Pack());
+            Assert.Equal(unknownTlv, legacy.Pack());
+            Assert.Equal(unknownTlv, ((LegacyOnuInfoTlv)legacy.Clone()).Pack());
+            Assert.Equal(unknownAction, action.Pack());
+            Assert.Equal(unknownAction, ((OltRuleAction)action.Clone()).Pack());
+            Assert.Equal(nonStatAlarm, alarm.Pack());
+            Assert.Equal(nonStatAlarm, ((AlarmInfoBase)alarm.Clone()).Pack());
+        }
+
+        [Fact]
+        public void IgmpSnoopingSetAndGet_ConvertWithTheSameOptionalFieldsPresent()
+        {
+            var set = new SetOnuIgmpSnoopingParametersRequest { FwdMode = (OnuIgmpFwdWays)1, HasSnoopMode = false };
+            var get = new GetOnuIgmpSnoopingParametersResponse { HasFwdMode = false, HasSnoopMode = false };
+
+            Assert.Equal(set.Pack(), set.ToGetResponse().Pack());
+            Assert.Equal(get.Pack(), get.ToSetRequest().Pack());
+        }
     }
 }
