@@ -644,6 +644,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
                 // truncated here.
                 writer.Write((byte)this.pSCaps);
             }
+            foreach (byte b in unparsedBytes) writer.Write(b);
         }
 
         /// <summary>
@@ -652,8 +653,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// <returns>The copy</returns>
         public OnuInfoTlvTek CloneSpecific()
         {
-            // Only the fields declared in this class are copied onto a new instance. Base fields
-            // and unparsed bytes keep the defaults set by the parameterless constructor.
+            // The fields declared in this class and the unparsed bytes are copied onto a new
+            // instance; the OUI comes from the parameterless constructor.
             OnuInfoTlvTek copy;
 
             copy = new OnuInfoTlvTek();
@@ -683,6 +684,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             copy.HasLaserCaps = this.HasLaserCaps;
             copy.PSCaps = this.PSCaps;
             copy.HasPSCaps = this.HasPSCaps;
+            copy.unparsedBytes = this.unparsedBytes;
 
             return copy;
         }
