@@ -115,6 +115,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures {
             // base reads and then calls UnpackClassifiedFields.
             base.Pack(writer);
             telbezoTlvData.Pack(writer);
+            foreach (byte b in unparsedBytes) writer.Write(b);
         }
         #endregion Pack Related
         #region Clone Related
@@ -122,9 +123,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures {
         /// Strongly-typed clone.
         /// </summary>
         public OnuInfoTlvTelbezo CloneSpecific() {
-            // The new instance gets its OUI from the constructor; only the TELBEZO data is copied.
+            // The new instance gets its OUI from the constructor; the TELBEZO data and the unparsed
+            // bytes are copied.
             OnuInfoTlvTelbezo result = new OnuInfoTlvTelbezo();
             result.TelbezoTlvData = (TelbezoTlvDataBase)TelbezoTlvData.Clone();
+            result.unparsedBytes = unparsedBytes;
             return result;
         }
         #endregion Clone Related
