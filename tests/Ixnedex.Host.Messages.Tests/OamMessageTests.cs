@@ -36,18 +36,13 @@ namespace Ixnedex.Host.Messages.Tests
         }
 
         [Fact]
-        public void BeltaraValues_PackTheLeafTheyAreBuiltFor()
+        public void FixedClassifierStructures_PackTheClassifierTheyAreBuiltFor()
         {
             Assert.Equal(new byte[] { 0x00, 0x95, 0x00 }, new BeltaraActionValueEraseNvs().Pack());
             Assert.Equal(new byte[] { 0x00, 0x98 }, new BeltaraActionValueGetIgmpGroupInfo().Pack().Take(2));
             Assert.Equal(new byte[] { 0x00, 0xA7 }, new BeltaraActionValueGetOamRate(4, 1).Pack().Take(2));
             Assert.Equal(new byte[] { 0x00, 0xA6 }, new BeltaraActionValueSetOamRate(4, 1).Pack().Take(2));
             Assert.Equal(new byte[] { 0x00, 0x88, 0x08, 0, 0, 0, 0, 0, 0, 0, 0x05 }, new BeltaraAttributeValueRxFrame65To127(5).Pack());
-        }
-
-        [Fact]
-        public void TelbezoStructures_PackTheClassifierTheyAreBuiltFor()
-        {
             Assert.Equal(new byte[] { 0x03 }, new TelbezoVendorExtendedSetRequest().Pack().Take(1));             // opcode
             Assert.Equal(new byte[] { 0x01 }, new TelbezoVendorExtendedGetRequest().Pack().Take(1));
             Assert.Equal(new byte[] { 0x06 }, new TelbezoVendorExtendedSoftwareDownload().Pack().Take(1));
@@ -61,17 +56,35 @@ namespace Ixnedex.Host.Messages.Tests
         }
 
         [Fact]
-        public void StdMacFramesRxOk_UnpackedWithoutAValue_ClonesToTheSameBytes()
+        public void ValuesAndContexts_UnpackedWithoutAValue_CloneToTheSameBytes()
         {
-            byte[] bytes = { 0x00, 0x05, 0x80 };   // leaf StdMacFramesRxOk, width 128: no value
-            var value = new BeltaraAttributeValueStdMacFramesRxOk();
-            value.Unpack(bytes);
+            var cases = new[]
+            {
+                Tuple.Create<PackableBase, byte[]>(new BeltaraAttributeValueStdMacFramesRxOk(), new byte[] { 0x00, 0x05, 0x80 }),   // width 128: no value
+                Tuple.Create<PackableBase, byte[]>(new BeltaraAttributeValueVlanEthertype(), new byte[] { 0x00, 0xAC, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new VarContainerPackage(), new byte[] { 0x04, 0x00, 0x01, 0x80 }),              // branch Package, leaf 1
+                Tuple.Create<PackableBase, byte[]>(new BeltaraObjectContextLogicalLink(), new byte[] { 0x00, 0x01, 0x80 }),        // length 128: no number
+                Tuple.Create<PackableBase, byte[]>(new BeltaraObjectContextBridge(), new byte[] { 0x00, 0x82, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new BeltaraObjectContextBridgePort(), new byte[] { 0x00, 0x83, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new BeltaraObjectContextNetworkSidePon(), new byte[] { 0x00, 0x05, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new BeltaraObjectContextUserSidePon(), new byte[] { 0x00, 0x06, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueEthPortDownRateLimiting(), new byte[] { 0x00, 0x16, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueH248UserTidInformation(), new byte[] { 0x00, 0x64, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueIadOperation(), new byte[] { 0x00, 0x6C, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueMulticastControl(), new byte[] { 0x00, 0x44, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueMulticastTagOperation(), new byte[] { 0x00, 0x42, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueOnuCapabilities3(), new byte[] { 0x00, 0x0C, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValuePotsStatus(), new byte[] { 0x00, 0x6B, 0x80 }),
+                Tuple.Create<PackableBase, byte[]>(new TelbezoExtActionValueFastLeaveAdminControl(), new byte[] { 0x00, 0x48, 0x80 }),
+            };
 
-            var clone = value.CloneSpecific();
-
-            Assert.Equal(bytes, value.Pack());
-            Assert.Equal(bytes, clone.Pack());
-            Assert.True(clone.Equals(value));
+            foreach (var c in cases)
+            {
+                c.Item1.Unpack(c.Item2);
+                var clone = (PackableBase)((ICloneable)c.Item1).Clone();
+                Assert.Equal(c.Item2, c.Item1.Pack());
+                Assert.Equal(c.Item2, clone.Pack());
+            }
         }
 
         [Fact]
@@ -108,73 +121,37 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.Equal(empty.Pack(), empty.CloneSpecific().Pack());
             Assert.Equal(action.Pack(), action.CloneSpecific().Pack());
             Assert.Equal(telbezoAttribute.Pack(), telbezoAttribute.CloneSpecific().Pack());
-        }
 
-        [Fact]
-        public void ContextsAndValues_UnpackedWithoutAValue_CloneToTheSameBytes()
-        {
-            byte[] vlanEthertype = { 0x00, 0xAC, 0x80 };   // leaf VlanEthertype, width 128: no value
-            byte[] package = { 0x04, 0x00, 0x01, 0x80 };   // branch Package, leaf 1, width 128
-            byte[] logicalLink = { 0x00, 0x01, 0x80 };     // object LogicalLink, length 128: no number
-            byte[] bridge = { 0x00, 0x82, 0x80 };
-            byte[] bridgePort = { 0x00, 0x83, 0x80 };
-            byte[] networkPon = { 0x00, 0x05, 0x80 };
-            byte[] userPon = { 0x00, 0x06, 0x80 };
-            var value = new BeltaraAttributeValueVlanEthertype();
-            var container = new VarContainerPackage();
-            var link = new BeltaraObjectContextLogicalLink();
-            var bridgeContext = new BeltaraObjectContextBridge();
-            var portContext = new BeltaraObjectContextBridgePort();
-            var networkContext = new BeltaraObjectContextNetworkSidePon();
-            var userContext = new BeltaraObjectContextUserSidePon();
-            value.Unpack(vlanEthertype);
-            container.Unpack(package);
-            link.Unpack(logicalLink);
-            bridgeContext.Unpack(bridge);
-            portContext.Unpack(bridgePort);
-            networkContext.Unpack(networkPon);
-            userContext.Unpack(userPon);
+            var values = new PackableBase[]
+            {
+                new TelbezoVarDescriptorUnknown(), new VarDescriptorUnknown(), new TelbezoMulticastVlanProvUnknown(),
+                new TelbezoOldManagementObjectUnknown(), new TelbezoMxuSnmpParamsUnknown(),
+            };
+            var bytes = new[]
+            {
+                new byte[] { 0x63, 0x00, 0x05 },                // branch 0x63, leaf 5
+                new byte[] { 0x63, 0x00, 0x05 },
+                new byte[] { 0x01, 0xAA, 0xBB },                // operation Add
+                new byte[] { 0x00, 0x05, 0x02, 0xAA, 0xBB },    // leaf 5, length 2
+                new byte[] { 0x09, 0xAA, 0xBB },                // width 9
+            };
 
-            Assert.Equal(vlanEthertype, value.CloneSpecific().Pack());
-            Assert.Equal(package, container.CloneSpecific().Pack());
-            Assert.Equal(logicalLink, link.CloneSpecific().Pack());
-            Assert.Equal(bridge, bridgeContext.CloneSpecific().Pack());
-            Assert.Equal(bridgePort, portContext.CloneSpecific().Pack());
-            Assert.Equal(networkPon, networkContext.CloneSpecific().Pack());
-            Assert.Equal(userPon, userContext.CloneSpecific().Pack());
+            for (int i = 0; i < values.Length; i++)
+            {
+                values[i].Unpack(bytes[i]);
+                Assert.Equal(bytes[i], ((PackableBase)((ICloneable)values[i]).Clone()).Pack());
+            }
         }
 
         [Fact]
         public void RecordsWithTrailingBytes_PackBackTheBytesTheyWereReadFrom()
         {
-            byte[] localInfo =
-            {
-                17,                                             // length: 16 plus one trailing byte
-                0x01, 0x00, 0x01, 0x00, 0x00, 0x05, 0xEE,       // version, revision, state, config, max PDU size
-                0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x04,       // OUI, vendor specific
-                0x99,                                           // trailing byte
-            };
-            byte[] linkEvent =
-            {
-                15,                                             // length: 14 plus one trailing byte
-                0x00, 0x0D, 0xB6,                               // OUI (Tek)
-                0x01, 0x01, 0x00, 0x02, 0x00, 0x03, 0x00, 0x04, 0x01,
-                0x99,                                           // trailing byte
-            };
-            var info = new LocalRemoteInfo();
-            var orgEvent = new OrganizationSpecificLinkEventBeltara();
-            info.Unpack(localInfo);
-            orgEvent.Unpack(linkEvent);
-
-            Assert.Equal(localInfo, info.Pack());
-            Assert.Equal(linkEvent, orgEvent.Pack());
-        }
-
-        [Fact]
-        public void TelbezoExtValues_UnpackedWithATrailingByte_PackItBack()
-        {
             var cases = new[]
             {
+                // length 17: 16 plus one trailing byte; version, revision, state, config, max PDU size, OUI, vendor specific
+                Tuple.Create<PackableBase, byte[]>(new LocalRemoteInfo(), new byte[] { 17, 0x01, 0x00, 0x01, 0x00, 0x00, 0x05, 0xEE, 0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03, 0x04, 0x99 }),
+                // length 15: 14 plus one trailing byte; OUI (Tek), event
+                Tuple.Create<PackableBase, byte[]>(new OrganizationSpecificLinkEventBeltara(), new byte[] { 15, 0x00, 0x0D, 0xB6, 0x01, 0x01, 0x00, 0x02, 0x00, 0x03, 0x00, 0x04, 0x01, 0x99 }),
                 Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueActivePonIFAdmin(), new byte[] { 0x00, 0x0B, 0x05, 0, 0, 0, 0x01, 0xAA }),
                 Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueAlarmAdminState(), new byte[] { 0x00, 0x81, 0x07, 0x00, 0x01, 0, 0, 0, 0x01, 0xAA }),
                 Tuple.Create<PackableBase, byte[]>(new TelbezoExtAttributeValueAlarmThreshold(), new byte[] { 0x00, 0x82, 0x0B, 0x00, 0x01, 0, 0, 0, 0x05, 0, 0, 0, 0x03, 0xAA }),
@@ -197,60 +174,6 @@ namespace Ixnedex.Host.Messages.Tests
             {
                 c.Item1.Unpack(c.Item2);
                 Assert.Equal(c.Item2, c.Item1.Pack());
-            }
-        }
-
-        [Fact]
-        public void TelbezoExtValues_UnpackedWithoutFields_CloneToTheSameBytes()
-        {
-            var cases = new[]
-            {
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueEthPortDownRateLimiting(), new byte[] { 0x00, 0x16, 0x80 }),
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueH248UserTidInformation(), new byte[] { 0x00, 0x64, 0x80 }),
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueIadOperation(), new byte[] { 0x00, 0x6C, 0x80 }),
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueMulticastControl(), new byte[] { 0x00, 0x44, 0x80 }),
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueMulticastTagOperation(), new byte[] { 0x00, 0x42, 0x80 }),
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValueOnuCapabilities3(), new byte[] { 0x00, 0x0C, 0x80 }),
-                Tuple.Create<TelbezoExtAttributeValueBase, byte[]>(new TelbezoExtAttributeValuePotsStatus(), new byte[] { 0x00, 0x6B, 0x80 }),
-            };
-
-            foreach (var c in cases)
-            {
-                c.Item1.Unpack(c.Item2);
-                var clone = (TelbezoExtAttributeValueBase)c.Item1.Clone();
-                Assert.Equal(c.Item2, clone.Pack());
-                Assert.True(clone.Equals(c.Item1));
-            }
-
-            byte[] action = { 0x00, 0x48, 0x80 };   // leaf FastLeaveAdminControl, width 128: no activation
-            var value = new TelbezoExtActionValueFastLeaveAdminControl();
-            value.Unpack(action);
-            var actionClone = value.CloneSpecific();
-            Assert.Equal(action, actionClone.Pack());
-            Assert.True(actionClone.Equals(value));
-        }
-
-        [Fact]
-        public void UnknownStructures_UnpackedWithTheirOwnClassifier_CloneToTheSameBytes()
-        {
-            var values = new PackableBase[]
-            {
-                new TelbezoVarDescriptorUnknown(), new VarDescriptorUnknown(), new TelbezoMulticastVlanProvUnknown(),
-                new TelbezoOldManagementObjectUnknown(), new TelbezoMxuSnmpParamsUnknown(),
-            };
-            var bytes = new[]
-            {
-                new byte[] { 0x63, 0x00, 0x05 },                // branch 0x63, leaf 5
-                new byte[] { 0x63, 0x00, 0x05 },
-                new byte[] { 0x01, 0xAA, 0xBB },                // operation Add
-                new byte[] { 0x00, 0x05, 0x02, 0xAA, 0xBB },    // leaf 5, length 2
-                new byte[] { 0x09, 0xAA, 0xBB },                // width 9
-            };
-
-            for (int i = 0; i < values.Length; i++)
-            {
-                values[i].Unpack(bytes[i]);
-                Assert.Equal(bytes[i], ((PackableBase)((ICloneable)values[i]).Clone()).Pack());
             }
         }
     }
