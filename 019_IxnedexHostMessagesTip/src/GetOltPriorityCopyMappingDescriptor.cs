@@ -650,7 +650,7 @@ namespace Ixnedex.Host.Messages.Tip
                 return new ListFieldInfo<byte>( 
                     null, 
                     8, 
-                    new MapAResponseFieldDescriptor(),
+                    new MapACountResponseFieldDescriptor(),
                     null); 
             } 
         
@@ -770,7 +770,7 @@ namespace Ixnedex.Host.Messages.Tip
                 return new ListFieldInfo<byte>( 
                     null, 
                     8, 
-                    new MapBResponseFieldDescriptor(),
+                    new MapBCountResponseFieldDescriptor(),
                     null); 
             } 
         
