@@ -33,9 +33,9 @@ namespace Ixnedex.Host.Messages.Tip
         public GetOltPriorityCopyMappingRequest( IEnumerable< byte > setToZero)
              : this()
         {
-            // Appends to the 10 entries the constructor already made. Whether the list grows past
-            // its maximum or rejects the extra entries depends on BoundedList.
-            this.SetToZero.AddRange(setToZero);
+            // Overwrites, in order, the 10 entries the constructor already made.
+            Int32 i = 0;
+            foreach (byte value in setToZero) { this.SetToZero[i++] = value; }
         }
 
         #region IMessageRequest Members
