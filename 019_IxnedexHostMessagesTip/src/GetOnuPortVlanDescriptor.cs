@@ -487,7 +487,7 @@ namespace Ixnedex.Host.Messages.Tip
             {
                 // The two nulls leave the list info without its first two values. A new descriptor
                 // instance is passed in, so each call gets its own.
-                return new ListFieldInfo<OnuPortVlanSingle>(null, null, new VlansResponseFieldDescriptor());
+                return new ListFieldInfo<OnuPortVlanSingle>(null, null, new VlansCountResponseFieldDescriptor());
             }
 
             public override BoundedList<OnuPortVlanSingle> GetValue(object parent)
