@@ -77,8 +77,10 @@ namespace Ixnedex.Host.Messages.Tip {
         public override void Unpack(BinaryReader reader) {
 			TargetPort.Unpack(reader);
 			Enabled = reader.ReadBoolean();
-			Cir.Unpack(reader);
-			Pir.Unpack(reader);
+			cir = new UInt24();
+			cir.Unpack(reader);
+			pir = new UInt24();
+			pir.Unpack(reader);
         }
 
         /// <summary>
