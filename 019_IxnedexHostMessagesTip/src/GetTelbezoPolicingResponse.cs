@@ -118,9 +118,9 @@ namespace Ixnedex.Host.Messages.Tip
         {
             TargetPort.Unpack(reader);
             PolicingEnabled = reader.ReadBoolean();
-            Cir.Unpack(reader);
-            PoliceBucket.Unpack(reader);
-            ExtraBucket.Unpack(reader);
+            cir.Unpack(reader);
+            policeBucket.Unpack(reader);
+            extraBucket.Unpack(reader);
         }
 
         public int GetByteLength()
