@@ -177,7 +177,7 @@ namespace Structures {
       }
       public override IListFieldInfo GetListInfo() {
         // The list is limited to a maximum of 8 clauses with no minimum.
-        return new ListFieldInfo<OnuRuleClause>(null, 8, new ClausesFieldDescriptor(), null);
+        return new ListFieldInfo<OnuRuleClause>(null, 8, new ClausesCountFieldDescriptor(), null);
       }
       public override BoundedList<OnuRuleClause> GetValue(object parent) {
         if (parent == null) {
