@@ -160,9 +160,9 @@ namespace Ixnedex.Host.Messages.Tip
 			public override string Description { get { return "Dynamic entries"; } }
 
 			/// <summary>
-			/// The list info describes each element with this same descriptor and passes no limits.
+			/// The list info ties the list to the EntriesCount field and passes no limits.
 			/// </summary>
-			public override IListFieldInfo GetListInfo() { return new ListFieldInfo<OltL3EntryData>(null, null, new EntriesResponseFieldDescriptor(), null); } 
+			public override IListFieldInfo GetListInfo() { return new ListFieldInfo<OltL3EntryData>(null, null, new EntriesCountResponseFieldDescriptor(), null); } 
 			/// <summary>Get value of field</summary>
 			public override BoundedList<OltL3EntryData> GetValue(object parent)
 			{
