@@ -59,9 +59,9 @@ namespace Ixnedex.Host.Messages.Tip
         /// </summary>
         public Byte DataCount
         {
-            // The count is cut to a byte: 300 entries would read 44 (300 - 256), yet Pack would
-            // still write all 300 bytes after it.
-            get { return ((Byte)(this.Data.Count)); }
+            // The count must fit in a byte: more than 255 entries throws OverflowException
+            // rather than wrapping.
+            get { return checked((Byte)(this.Data.Count)); }
         }
 
         /// <summary>
