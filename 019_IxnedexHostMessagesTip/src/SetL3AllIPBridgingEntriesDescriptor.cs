@@ -90,9 +90,8 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // The element descriptor given here is this same list descriptor, as the framework
-                // is handed it for the list elements.
-                return new ListFieldInfo<OltL3LinkEntries>(null, null, new LinkEntriesResponseFieldDescriptor(), null);
+                // The count descriptor given here ties the list length to LinkEntriesCount.
+                return new ListFieldInfo<OltL3LinkEntries>(null, null, new LinkEntriesCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<OltL3LinkEntries> GetValue(object parent)
