@@ -314,10 +314,10 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // Reuses this descriptor for the list's element info; the nulls leave the other
+                // Points the list at its VlansCount companion; the nulls leave the other
                 // list settings to the framework.
                 return new ListFieldInfo<Ixnedex.Host.Messages.Tip.Structures.OnuOneIgmpVlan>(null, null
-                  , new VlansResponseFieldDescriptor(), null);
+                  , new VlansCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<Ixnedex.Host.Messages.Tip.Structures.OnuOneIgmpVlan> GetValue(object parent)
