@@ -212,9 +212,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // No bounds or extra list details are given here; each element is described by a
-                // fresh descriptor of this same type.
-                return new ListFieldInfo<byte>(null, null, new TagValueResponseFieldDescriptor(), null);
+                // No bounds or extra list details are given here; the list's length comes from its
+                // TagValueCount companion.
+                return new ListFieldInfo<byte>(null, null, new TagValueCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<byte> GetValue(object parent)
