@@ -34,8 +34,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
         public LegacyOnuInfoTlvUnknown CloneSpecific()
         {
-            // Only a fresh instance is returned; no fields are copied.
-            var clone = new LegacyOnuInfoTlvUnknown();
+            // A shallow copy carries the common fields and the unparsed bytes.
+            var clone = (LegacyOnuInfoTlvUnknown)MemberwiseClone();
             return clone;
         }
 
