@@ -31,8 +31,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			// Created before Mask is set so the field is complete even if the Mask setter throws.
 			da = new Ipv6Address();
 			
-			// Goes through the overridden setter, which accepts only IPv6DA and stores nothing
-			// itself, so the base keeps whatever type it set.
+			// Goes through the overridden setter, which accepts only IPv6DA and stores it
+			// in the base.
 			Mask = MulticastGroupType.IPv6DA;
 			}
 			
@@ -94,11 +94,12 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			// from the payload that follows it.
 			set
 				{
-				//We cannot set the MulticastGroupType here.
+				//We cannot set any other MulticastGroupType here.
 				if (value != MulticastGroupType.IPv6DA)
 					{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from IPv6DA");
 					}
+				base.Mask = value;
 				}
 			}
 		#endregion ********************************************* Public Properties
