@@ -31,8 +31,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			// A new field carries VLAN ID 0 until one is set.
 			vid = 0;
 			
-			// Goes through the overridden setter, which accepts only Vid and stores nothing
-			// itself.
+			// Goes through the overridden setter, which accepts only Vid and hands it to the
+			// base.
 			Mask = MulticastGroupType.Vid;
 			}
 			
@@ -85,11 +85,12 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			// from the payload that follows it.
 			set
 				{
-				//We cannot set the MulticastGroupType here.
+				//We cannot set any other MulticastGroupType here.
 				if (value != MulticastGroupType.Vid)
 					{
 					throw new MessageFrameworkOperationException("Classifier value cannot be changed from Vid");
 					}
+				base.Mask = value;
 				}
 			}
 		#endregion ********************************************* Public Properties
