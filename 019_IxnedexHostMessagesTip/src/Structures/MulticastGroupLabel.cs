@@ -148,9 +148,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		/// An int indicating current byte length</returns>
 		public int GetByteLength()
 			{
-			// Only the fields are summed; the 1-byte terminator from Pack is not counted, so two
-			// IPv4SA fields give their own lengths only.
-			int ret = 0;
+			// The fields are summed plus the 1-byte terminator from Pack, so an empty label
+			// gives 1.
+			int ret = 1;
 			for (int i = 0; i < Fields.Count; i++)
 				{
 				ret += Fields[i].GetByteLength();
