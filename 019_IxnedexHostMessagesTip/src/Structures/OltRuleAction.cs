@@ -21,7 +21,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // overwrites it through base.Action with its own command.
             action = (OltRuleCmd)0;
             // The info length stays zero until an unpack stores the value read from the wire. Pack
-            // writes whatever this field holds at that moment.
+            // writes the length computed from the subclass fields.
             actionInfoLen = 0;
         }
 #endregion //Constructors
@@ -128,8 +128,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // The order on the wire is the classifier byte, then the length byte, then the
             // subclass fields. The subclass Pack methods call this first to keep that order.
             writer.Write((Byte)Action);
-            // The length byte is written as stored. It is not recomputed from GetByteLength here.
-            writer.Write((Byte)ActionInfoLen);
+            // The length byte is computed from the subclass field bytes that Pack writes.
+            writer.Write((Byte)GetSpecificByteLength());
         }
 
         /// <summary>
@@ -140,6 +140,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // The common header must be consumed before the classified fields, because the
             // subclass reads start right after the two header bytes.
             UnpackCommonFields(reader);
+            reader = (BinaryReader)Activator.CreateInstance(reader.GetType(), new ConstrainedStream(reader.BaseStream, (long) (actionInfoLen==0? 0 : (actionInfoLen))));
             UnpackClassifiedFields(reader);
         }
 
