@@ -62,7 +62,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
         public OnuInfoTlvUnknown CloneSpecific()
         {
-            OnuInfoTlvUnknown temp = new OnuInfoTlvUnknown();
+            OnuInfoTlvUnknown temp = (OnuInfoTlvUnknown)MemberwiseClone();
             return (temp);
         }
 
