@@ -680,7 +680,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
       /// </summary>
       public override IListFieldInfo GetListInfo()
       {
-        return new ListFieldInfo<OnuRstpStatusPort>(null, null, new PortsFieldDescriptor(), null);
+        return new ListFieldInfo<OnuRstpStatusPort>(null, null, new PortsCountFieldDescriptor(), null);
       }
 
       public override BoundedList<OnuRstpStatusPort> GetValue(object parent)
