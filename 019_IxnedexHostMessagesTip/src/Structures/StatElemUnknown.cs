@@ -80,10 +80,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
 		public StatElemUnknown CloneSpecific()
 		{
-			// Only Element is copied. The clone's group is the constructor's 0, not this
-			// instance's group.
+			// Element and the group are copied, so the clone has this instance's group.
 			StatElemUnknown temp = new StatElemUnknown();
 			temp.Element = this.Element;
+			temp.Group = this.Group;
 			return temp;
 		}
 
