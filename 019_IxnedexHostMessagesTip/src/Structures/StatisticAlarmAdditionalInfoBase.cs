@@ -106,6 +106,14 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         public override void Unpack(BinaryReader reader)
         {
             UnpackCommonFields(reader);
+
+            // create a substream for the remainder of this structure, then
+            // create a new reader around it
+            reader = (BinaryReader)Activator.CreateInstance(
+                                            reader.GetType(),
+                                            new ConstrainedStream(
+                                                reader.BaseStream,
+                                                length != 0 ? length : 0));
             UnpackClassifiedFields(reader);
         }
 
@@ -115,8 +123,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
         /// <summary>
         /// Reads the type and length header bytes. The wrapped reader is assigned only to the local
-        /// parameter, so the caller's reader stays unconstrained and UnpackClassifiedFields in
-        /// Unpack receives the original reader.
+        /// parameter, so the caller's reader stays unconstrained; Unpack builds its own
+        /// constrained reader for UnpackClassifiedFields.
         /// </summary>
         protected void UnpackCommonFields(BinaryReader reader)
         {
