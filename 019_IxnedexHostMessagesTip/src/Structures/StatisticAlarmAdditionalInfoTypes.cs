@@ -943,6 +943,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         {
             // The copy has no specific fields to carry over.
             StatisticAlarmAdditionalInfoUnknown clonedStructure = new StatisticAlarmAdditionalInfoUnknown();
+            clonedStructure.InfoType = this.InfoType;
 
             return clonedStructure;
         }
