@@ -67,12 +67,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         }
 
         /// <summary>
-        /// The copy starts from defaults, so the raw bytes read into the original are not carried
-        /// over.
+        /// The copy carries over the base values and the raw bytes read into the original.
         /// </summary>
         public StatisticAlarmInfoUnknown CloneSpecific()
         {
-            StatisticAlarmInfoUnknown rtn = new StatisticAlarmInfoUnknown();
+            StatisticAlarmInfoUnknown rtn = (StatisticAlarmInfoUnknown)this.MemberwiseClone();
 
             return rtn;
         }
