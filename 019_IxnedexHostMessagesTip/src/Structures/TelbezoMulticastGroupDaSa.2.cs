@@ -29,8 +29,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // these instances in place instead of replacing them.
             this.da = new MacAddress();
             this.sa = new MacAddress();
-            // The LblType override never stores a value; this call only passes its check, so the
-            // stored label type is whatever the base class sets.
+            // The LblType override checks the value and stores it through the base class.
             this.LblType = TelbezoMulticastLabelType.IdDaSa;
         }
 
@@ -104,11 +103,12 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             set
             {
                 // The classifier is fixed by the concrete type; any value other than IdDaSa
-                // throws, and assigning IdDaSa stores nothing.
+                // throws, and assigning IdDaSa stores it in the base class.
                 if (value != TelbezoMulticastLabelType.IdDaSa)
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from IdDaSa");
                 }
+                base.LblType = value;
             }
         }
 
