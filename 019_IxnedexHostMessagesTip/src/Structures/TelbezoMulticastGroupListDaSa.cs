@@ -79,6 +79,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
                 {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from IdDaSa");
                 }
+                base.LblType = value;
             }
         }
 
