@@ -59,11 +59,13 @@ namespace Ixnedex.Host.Messages.Tip.Structures {
         public override TelbezoMulticastLabelType LblType {
             get { return base.LblType; }
             set {
-                // This setter only checks the value and never stores it, so the value read back
-                // comes from the base class.
+                // This setter checks the value and then stores it in the base class, which is
+                // where the value read back comes from.
                 if(value != TelbezoMulticastLabelType.IdDaVid) {
                     throw new MessageFrameworkOperationException("Classifier value cannot be changed from IdDaVid");
                 }
+
+                base.LblType = value;
             }
         }
 
