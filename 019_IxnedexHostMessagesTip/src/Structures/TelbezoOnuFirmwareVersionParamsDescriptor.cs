@@ -119,7 +119,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 			{
 				// Both bounds are null, so only the one-byte count limits the version length on
 				// the wire.
-				return new ListFieldInfo<byte>(null, null, new VersionFieldDescriptor(), null);
+				return new ListFieldInfo<byte>(null, null, new VersionCountFieldDescriptor(), null);
 			}
 
 			public override BoundedList<byte> GetValue(object parent)
