@@ -79,8 +79,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         /// </returns>
         public TelbezoOnuPortVlanUnknown CloneSpecific() 
         {
-            // A new instance is enough, since the type holds no state of its own.
+            // The type holds no state of its own, so only the mode from the base is carried over.
             TelbezoOnuPortVlanUnknown duplicate = new TelbezoOnuPortVlanUnknown();
+            duplicate.Mode = this.Mode;
 
             return duplicate;
         }
