@@ -55,9 +55,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
         public TftpSessionOptionsUnknown CloneSpecific()
         {
-            // The session type is not copied, so a clone holds None instead of the original's raw
-            // type.
+            // The session type is copied, so a clone holds the original's raw type.
             var result = new TftpSessionOptionsUnknown();
+            result.SessionType = this.SessionType;
 
             return result;
         }
