@@ -29,7 +29,8 @@ namespace Ixnedex.Resources.Common {
             var tif = new PngBitmapEncoder();
             tif.Frames.Add(BitmapFrame.Create(image));
             tif.Save(stream);
-            // The stream is still positioned after the PNG data when it is handed to the Bitmap
+            stream.Position = 0;
+            // The stream is rewound to the start of the PNG data before it is handed to the Bitmap
             // constructor.
             return new System.Drawing.Bitmap(stream);
         }       
