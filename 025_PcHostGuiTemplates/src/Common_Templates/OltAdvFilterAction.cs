@@ -91,6 +91,14 @@ namespace PcHostGui.Templates.Common_Templates
             {
                 ret.Param.Queue = OltQueueLabel.FromMsgLabel(((OltRuleActionSetQueue)action).Queue);
             }
+            else if (action is OltRuleActionSetQueuePending)
+            {
+                ret.Param.Queue = OltQueueLabel.FromMsgLabel(((OltRuleActionSetQueuePending)action).Queue);
+            }
+            else if (action is OltRuleActionClearQueuePending)
+            {
+                ret.Param.Queue = OltQueueLabel.FromMsgLabel(((OltRuleActionClearQueuePending)action).Queue);
+            }
             else if (action is OltRuleActionSetUnicastLink)
             {
                 ret.Param.DestinationID = ((OltRuleActionSetUnicastLink)action).DestinationID;
