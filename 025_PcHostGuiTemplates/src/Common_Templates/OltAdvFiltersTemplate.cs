@@ -170,9 +170,8 @@ namespace PcHostGui.Templates.Common_Templates
 		public bool ApplyOnlyFlags()
 		{
 			SetOltPortLinkRulesRequest req = new SetOltPortLinkRulesRequest();
-			// The parent's plain label is used here rather than GetTaggedLabel, so link parents
-			// send their non-OLT-based label.
-			req.Target = ((IHasTaggedLabel)Parent).Label.ToTaggedLabel(FirstClassDevice.Olt.Context);
+			// The target comes from GetTaggedLabel, as for every other rule request.
+			req.Target = GetTaggedLabel().ToTaggedLabel(FirstClassDevice.Olt.Context);
 			req.Param.Flags = (Ixnedex.Host.Messages.Tip.Structures.OltGlobalRulesFlags)Flags;
 
 			// don't touch the rules
