@@ -73,8 +73,8 @@ namespace PcHostGui.Templates
                 if (value == null)
                 {
                     // Setting a field to null also makes every lower field null and zeroes their
-                    // bits; for index 2 the mask becomes 36.
-                    RightMask = (byte)(FieldBits * (index + 1));
+                    // bits; for index 2 the mask becomes at least 36.
+                    RightMask = (byte)Math.Max(RightMask, FieldBits * (index + 1));
                     ulong clearMask = ((ulong)1 << RightMask) - 1;
                     Value &= ~clearMask;
                     return;
