@@ -256,9 +256,9 @@ namespace PcHostGui.Templates.Domain_Templates
             if (numLinks < MulticastLinks.Count)
                 MulticastLinks.RemoveRange(numLinks, MulticastLinks.Count - numLinks);
 
-            // The index follows the Params count, which is safe after the trim above because
-            // MulticastLinks is now no longer than Params. If it is shorter, this indexing throws.
-            for (int i = 0; i < Domain.Params.MulticastLinks.Count; i++)
+            // The index follows the local count, which is safe after the trim above because
+            // MulticastLinks is now no longer than Params, so both lists hold every index used.
+            for (int i = 0; i < MulticastLinks.Count; i++)
             {
                 int numPaths = Domain.Params.MulticastLinks[i].FloodingPaths.Count;
                 if (numPaths < MulticastLinks[i].FloodingPaths.Count)
