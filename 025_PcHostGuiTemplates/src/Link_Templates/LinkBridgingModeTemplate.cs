@@ -14,6 +14,9 @@ namespace PcHostGui.Templates.Link_Templates
     //This is the canonical WDM upstream eponport.
     private const ushort WdmUpstreamEponPort = 0;
 
+    // Set when pushing recreated paths to the device fails during an apply.
+    private bool pathApplyFailed;
+
     /// <summary>
     /// Which multicast queues are needed depends on the bridging mode.  Simple bridge
     /// modes (simple, priority simple, and transparent shared broadcast) need to use
@@ -153,7 +156,12 @@ namespace PcHostGui.Templates.Link_Templates
       }
 
       //Fix up downstream path based on new bridging mode and configuration choices
+      pathApplyFailed = false;
       bool changedUpOrDown = RecreatePaths();
+      if (pathApplyFailed)
+      {
+        return false;
+      }
 
       //Main bridging mode configuration
       SetOltBridgingModeRequest setBridgingMode = new SetOltBridgingModeRequest
@@ -224,9 +232,12 @@ namespace PcHostGui.Templates.Link_Templates
 
             setVlanTag.ToAdd = new OltVlanTagAndTrans();
             setVlanTag.ToAdd.NetworkVlan = new VlanTag(VlanTags[i]);
-            // TranslatedVlanTags is indexed in step with VlanTags and must hold at least as many
-            // entries, or this throws.
-            setVlanTag.ToAdd.TranslatedVlan = new VlanTag(TranslatedVlanTags[i]);
+            // TranslatedVlanTags is indexed in step with VlanTags; tags without a translated
+            // entry keep the default translated VLAN.
+            if (i < TranslatedVlanTags.Count)
+            {
+              setVlanTag.ToAdd.TranslatedVlan = new VlanTag(TranslatedVlanTags[i]);
+            }
             if (!setVlanTag.TrySend(Comm.Comm).IsSuccess)
             {
               return false;
@@ -281,7 +292,8 @@ namespace PcHostGui.Templates.Link_Templates
       UpstreamQueue = new OltQueueLabel(crossConnectPath.PathID, 0);
       DownstreamQueue = new OltQueueLabel((ushort)(crossConnectPath.PathID + 1), 0);
       MulticastQueue = (OltQueueLabel)DownstreamQueue.Clone();
-      return Link.Olt.Paths.Apply();
+      pathApplyFailed = !Link.Olt.Paths.Apply();
+      return true;
     }
 
     private bool ShouldRecreateCrossConnectPaths()
@@ -334,6 +346,7 @@ namespace PcHostGui.Templates.Link_Templates
       {
         if (!Link.Olt.Paths.Apply())
         {
+          pathApplyFailed = true;
           return false;
         }
       }
