@@ -264,7 +264,7 @@ namespace PcHostGui.Templates.Link_Templates {
 		}
 
 	    public override String GetIDString() {
-		    return String.Format("Link_{0}", (Unassociated ? "Unknown" : Mac.ToString()));
+		    return String.Format("Link_{0}", (Mac == null ? "Unknown" : Mac.ToString()));
 	    }
 
 	    public override UInt16	GetProductID() {
