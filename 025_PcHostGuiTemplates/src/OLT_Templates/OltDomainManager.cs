@@ -124,8 +124,8 @@ namespace PcHostGui.Templates.OLT_Templates
                 }
             }
 
-            // Reached after every domain has been added, yet it still returns false.
-            return false;
+            // Reached after every domain has been added.
+            return true;
         }
 
         public bool ApplyNewDomain(DomainTemplate newDomain)
@@ -441,7 +441,7 @@ namespace PcHostGui.Templates.OLT_Templates
             dest.FromXml(originalXml);
 
             // Create all settings and parent-child relationships from xml
-            if (this.ApplyNewDest(dest, parent))
+            if (this.ApplyNewDestNoEvents(dest, parent))
             {
                 return true;
             }
