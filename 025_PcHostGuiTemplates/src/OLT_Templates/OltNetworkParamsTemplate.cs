@@ -37,20 +37,20 @@ namespace PcHostGui.Templates.OLT_Templates
 
         protected override bool ApplySingleInner()
         {
-            // The results are ORed, so this reports success if any one of the three sends works,
+            // The results are ANDed, so this reports success only if all three sends work,
             // and all three are always tried even after a failure.
-            bool result = false;
+            bool result = true;
 
-            result |= ApplyDefaultOamRate();
-            result |= ApplyLoopbackTimeout();
-            result |= ApplyVlanEthType();
+            result &= ApplyDefaultOamRate();
+            result &= ApplyLoopbackTimeout();
+            result &= ApplyVlanEthType();
 
             return result;
         }
 
         protected override bool RevertSingleInner()
         {
-            // Same OR rule as apply: true if any read worked, and fields from failed reads keep
+            // ORed, unlike apply: true if any read worked, and fields from failed reads keep
             // their old values.
             bool result = false;
 
