@@ -56,8 +56,8 @@ namespace PcHostGui.Templates.OLT_Templates
 
         #region Private Methods
         /// <summary>
-        /// All three requests are always attempted. The result is true if any one succeeded, so
-        /// true does not mean every setting was written.
+        /// All three requests are always attempted. The result is true only if all three succeeded,
+        /// so true means every setting was written.
         /// </summary>
         protected override bool ApplySingleInner()
         {
@@ -65,13 +65,12 @@ namespace PcHostGui.Templates.OLT_Templates
             bool anaGood = ApplyLoopTiming();
             bool andNow = ApplyEponSyncTime();
 
-            // With || a partial failure still returns true; using && would report failure unless
-            // all three succeed.
-            return allAreGood || anaGood || andNow;
+            // Using && reports failure unless all three succeed.
+            return allAreGood && anaGood && andNow;
         }
 
         /// <summary>
-        /// Same any-succeeds rule as Apply. A failed part leaves its properties holding their
+        /// Same all-must-succeed rule as Apply. A failed part leaves its properties holding their
         /// earlier values.
         /// </summary>
         protected override bool RevertSingleInner()
@@ -80,7 +79,7 @@ namespace PcHostGui.Templates.OLT_Templates
             bool anaGood = RevertLoopTiming();
             bool andNow = RevertEponSyncTime();
 
-            return allAreGood || anaGood || andNow;
+            return allAreGood && anaGood && andNow;
         }
 
         private bool ApplyNumLinks()
