@@ -521,6 +521,7 @@ namespace PcHostGui.Templates.OLT_Templates
                 {
                     OltPortTemplate port = (OltPortTemplate)t.Clone();
                     port.Parent = this;
+                    Children.Add(port);
                     return port;
                 });
             // A fresh domain manager is built for the copy so it is bound to this instance and not
