@@ -140,6 +140,7 @@ namespace PcHostGui.Templates.ONU_Templates
 			SendRawMessageResponse res = m.TrySend(Comm.Comm);
 			if (res.IsSuccess)
 			{
+				MarkAllTemplatesNotReverted();
 				return true;
 			}
 
