@@ -88,11 +88,11 @@ namespace PcHostGui.Templates.ONU_Templates
                 Forwarding = (Ixnedex.Host.Messages.Tip.Structures.OnuIgmpUnknownLeaveForwarding)LeaveForwarding
             };
 
-            // The result is OR-ed, so this returns true when either request succeeds; a failure of
-            // only one of the two is not reported.
+            // The result is AND-ed, so this returns true only when both requests succeed; a failure
+            // of either one is reported.
             var success = igmp.TrySend(Comm.Comm).IsSuccess;
             // The leave request is still sent even when the first request failed.
-            success |= igmpLeave.TrySend(Comm.Comm).IsSuccess;
+            success &= igmpLeave.TrySend(Comm.Comm).IsSuccess;
 
             return success;
         }
