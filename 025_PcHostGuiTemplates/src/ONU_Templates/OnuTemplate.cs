@@ -295,6 +295,8 @@ namespace PcHostGui.Templates.ONU_Templates
 					}
 				}
 			}
+			foreach (OnuPortTemplate p in ports)
+				Children.Add(p);
 		}
 
 		void Initialize()
