@@ -183,9 +183,9 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
         protected override bool ApplySingleInner()
         {
-            // The non-short-circuit | makes sure the threshold step still runs when the state step
-            // fails. The result is true if at least one of the two steps succeeded.
-            bool res = ApplyState() |
+            // The non-short-circuit & makes sure the threshold step still runs when the state step
+            // fails. The result is true only if both steps succeeded.
+            bool res = ApplyState() &
                        ApplyThreshold();
 
             return res;
@@ -193,7 +193,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
         protected override bool RevertSingleInner()
         {
-            // Again | is used, so both reads are always attempted. The result is true if either of
+            // Here | is used, so both reads are always attempted. The result is true if either of
             // them succeeded.
             bool res = RevertState() |
                        RevertThreshold();
