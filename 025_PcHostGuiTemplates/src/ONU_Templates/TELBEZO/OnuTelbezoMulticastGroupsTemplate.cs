@@ -79,26 +79,38 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             // Remove groups
             if (deleted.Count > 0)
             {
-                DeleteTelbezoMulticastGroupsNIRequest rmreq = new DeleteTelbezoMulticastGroupsNIRequest();
-                rmreq.TargetOnu = Onu.Mac;
-                // ToMsgGroupList builds one message list from the type of the first entry, so
-                // every group in one request is encoded as that type.
-                rmreq.Groups = TelbezoOnuPortMulticastGroup.ToMsgGroupList(deleted);
-                SendRawMessageResponse rmsr = rmreq.TrySend(
-                    Comm.Comm);
-                if (!rmsr.IsSuccess)
-                    return false;
+                foreach (TelbezoOnuPortMulticastGroupTypes t in Enum.GetValues(typeof(TelbezoOnuPortMulticastGroupTypes)))
+                {
+                    List<TelbezoOnuPortMulticastGroup> part = deleted.FindAll(x => x.Type == t);
+                    if (part.Count == 0)
+                        continue;
+                    DeleteTelbezoMulticastGroupsNIRequest rmreq = new DeleteTelbezoMulticastGroupsNIRequest();
+                    rmreq.TargetOnu = Onu.Mac;
+                    // ToMsgGroupList builds one message list from the type of the first entry, so
+                    // one request is sent per group type.
+                    rmreq.Groups = TelbezoOnuPortMulticastGroup.ToMsgGroupList(part);
+                    SendRawMessageResponse rmsr = rmreq.TrySend(
+                        Comm.Comm);
+                    if (!rmsr.IsSuccess)
+                        return false;
+                }
             }
 
             // Add groups
             if (added.Count > 0)
             {
-                AddTelbezoMulticastGroupsNIRequest addreq = new AddTelbezoMulticastGroupsNIRequest();
-                addreq.TargetOnu = Onu.Mac;
-                addreq.Groups = TelbezoOnuPortMulticastGroup.ToMsgGroupList(added);
-                SendRawMessageResponse addsr = addreq.TrySend(Comm.Comm);
-                if (!addsr.IsSuccess)
-                    return false;
+                foreach (TelbezoOnuPortMulticastGroupTypes t in Enum.GetValues(typeof(TelbezoOnuPortMulticastGroupTypes)))
+                {
+                    List<TelbezoOnuPortMulticastGroup> part = added.FindAll(x => x.Type == t);
+                    if (part.Count == 0)
+                        continue;
+                    AddTelbezoMulticastGroupsNIRequest addreq = new AddTelbezoMulticastGroupsNIRequest();
+                    addreq.TargetOnu = Onu.Mac;
+                    addreq.Groups = TelbezoOnuPortMulticastGroup.ToMsgGroupList(part);
+                    SendRawMessageResponse addsr = addreq.TrySend(Comm.Comm);
+                    if (!addsr.IsSuccess)
+                        return false;
+                }
             }
 
             return true;
