@@ -67,9 +67,9 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             request.BackupMgcComPort = BackupMgcComPort;
             request.UseActiveMgc = UseActiveMgc;
             request.RegMode = RegMode;
-            // Mid must not be null here, because GetBytes throws on null. It is encoded with the
+            // A null Mid is sent as an empty value. It is encoded with the
             // machine's default code page, so text outside that code page does not survive.
-            request.Mid.AddRange(Encoding.Default.GetBytes(Mid));
+            request.Mid.AddRange(Encoding.Default.GetBytes(Mid ?? string.Empty));
             request.HeartbeatMode = HeartbeatMode;
             request.HeartbeatCycle = HeartbeatCycle;
             request.HeartbeatCount = HeartbeatCount;
