@@ -98,12 +98,12 @@ namespace PcHostGui.Templates
         }
 
 		/// <summary>
-		/// The hash comes from the base object while Equals compares field values, so equal labels
-		/// can hash differently; hashed collections will not find one by the other.
+		/// The hash comes from Type alone, which Equals always compares, so equal labels hash
+		/// the same; hashed collections find one by the other.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Type.GetHashCode();
 		}
 
         /// <summary>
