@@ -241,7 +241,8 @@ namespace PcHostGui.Templates
             }
         }
         /// <summary>
-        /// Keeps only letters and digits, e.g. "ONU 1-A" becomes "ONU1A".
+        /// Keeps only letters and digits, e.g. "ONU 1-A" becomes "ONU1A", and puts an underscore
+        /// first when the result is empty or does not start with a letter.
         /// </summary>
         private static string GetXmlIdentifier(string orig)
         {
@@ -252,6 +253,10 @@ namespace PcHostGui.Templates
                 {
                     ret.Append(c);
                 }
+            }
+            if (ret.Length == 0 || !char.IsLetter(ret[0]))
+            {
+                ret.Insert(0, '_');
             }
             return ret.ToString();
         }
