@@ -181,10 +181,14 @@ namespace PcHostGui.Templates
 
             if (messageSendThread != null)
             {
-                // Queued requests are dropped without setting Done, so any caller still waiting on
-                // one of them stays blocked.
+                // Queued requests are dropped; each waiting caller is released with an error.
                 lock (transactions)
                 {
+                    foreach (MessageTransaction pending in transactions)
+                    {
+                        pending.Exception = new ApplicationException("Connection closed before the message was sent.");
+                        pending.Done.Set();
+                    }
                     transactions.Clear();
                 }
                 shouldThreadShutDown = true;
