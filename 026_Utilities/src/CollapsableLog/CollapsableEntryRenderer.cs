@@ -66,6 +66,7 @@ namespace Utilities.CollapsableLog
       Pen forePen = new Pen(foreBrush);
       Brush backBrush = (Brush) new SolidBrush(backColor);
       Pen borderPen = new Pen(borderColor);
+      Font italicFont = null;
       graphics.FillRectangle(backBrush, destRect);
       if ((borderLines & BorderLines.Left) != BorderLines.None)
         graphics.DrawLine(borderPen, destRect.X, destRect.Y, destRect.X, destRect.Bottom - 1f);
@@ -81,7 +82,7 @@ namespace Utilities.CollapsableLog
       {
         PlusMinusSymbol.DrawMinus(graphics, forePen, destRect);
         // An expanded header is drawn in italic to mark it as open.
-        hdrFont = new Font(hdrFont, FontStyle.Italic);
+        hdrFont = italicFont = new Font(hdrFont, FontStyle.Italic);
       }
       StringFormat format = new StringFormat()
       {
@@ -100,6 +101,13 @@ namespace Utilities.CollapsableLog
           textY += lineHeight;
         }
       }
+      format.Dispose();
+      if (italicFont != null)
+        italicFont.Dispose();
+      borderPen.Dispose();
+      backBrush.Dispose();
+      forePen.Dispose();
+      foreBrush.Dispose();
       return (int) destRect.Height;
     }
   }
