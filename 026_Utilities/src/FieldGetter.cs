@@ -46,7 +46,7 @@ namespace Utilities
       List<FieldInfo> fields = new List<FieldInfo>();
 
       // DeclaredOnly in the flags stops the walk up to base classes.
-      if ((t.BaseType != typeof(object)) && ((b & BindingFlags.DeclaredOnly) == 0))
+      if ((t.BaseType != null) && (t.BaseType != typeof(object)) && ((b & BindingFlags.DeclaredOnly) == 0))
       { fields.AddRange(GetFieldsAncestorFirst(t.BaseType, b)); }
 
       fields.AddRange(t.GetFields(b | BindingFlags.DeclaredOnly));
