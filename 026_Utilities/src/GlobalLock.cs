@@ -31,7 +31,14 @@ namespace Utilities
       public MutexLocker(Mutex mutex)
       {
         Mutex = mutex;
-        Mutex.WaitOne();
+        try
+        {
+          Mutex.WaitOne();
+        }
+        catch (AbandonedMutexException)
+        {
+          // Ownership is still granted to this thread when the previous owner exited without releasing.
+        }
       }
 
       protected override void DisposeManagedResources()
