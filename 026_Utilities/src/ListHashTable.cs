@@ -177,8 +177,14 @@ namespace Utilities
             if (p1 is IComparable && p2 is IComparable)
             {
                 IComparable comp1 = p1 as IComparable;
-                if (comp1.CompareTo(p2) == 0)
-                    return true;
+                try
+                {
+                    if (comp1.CompareTo(p2) == 0)
+                        return true;
+                }
+                catch (ArgumentException)
+                {
+                }
             }
             if (p1 == p2)
                 return true;
