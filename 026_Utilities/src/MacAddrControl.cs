@@ -160,6 +160,26 @@ namespace Utilities
     }
 
     /// <summary>
+    /// Editing messages from the context menu would bypass the key filter. Paste goes through Text,
+    /// and cut, clear and undo are consumed.
+    /// </summary>
+    protected override void WndProc(ref Message m)
+    {
+      switch (m.Msg)
+      {
+        case 0x0302:
+          Text = Clipboard.GetText();
+          return;
+        case 0x0300:
+        case 0x0303:
+        case 0x0304:
+        case 0x00C7:
+          return;
+      }
+      base.WndProc(ref m);
+    }
+
+    /// <summary>
     /// Overwrites the digit at the caret and advances it. At position 12 (the end) nothing happens.
     /// A selection is collapsed, so only one digit is replaced.
     /// </summary>
