@@ -45,7 +45,8 @@ namespace Utilities
                 }
                 else if (strval.Length > 12)
                 {
-                    // Long input is cut down from the end, keeping only the first 12 characters.
+                    // Separators are dropped first; any remaining long input is cut down from the end, keeping only the first 12 characters.
+                    strval = strval.Replace(":", "").Replace("-", "").Replace(".", "");
                     while (strval.Length > 12)
                     {
                         strval = strval.Remove(strval.Length - 1);
