@@ -514,13 +514,14 @@ namespace Utilities
         //and GetSelectedItem and SetSelectedItem to control the setting of a new value to be displayed.
         protected virtual int PerformAdd()
         {
-            // Adding without a data source does nothing and returns -1. ValueChanged is not raised
-            // here.
+            // Adding without a data source does nothing and returns -1. ValueChanged is raised
+            // after an item is added.
             if (dataSource != null)
             {
                 TObject data = dataSource.CreateDefault();
                 int idx = dataSource.Add(data);
                 RepopulateList(idx);
+                OnValueChanged(EventArgs.Empty);
                 return (idx);
             }
             return (-1);
