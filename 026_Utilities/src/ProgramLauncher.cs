@@ -46,6 +46,7 @@ namespace Utilities
             info.RedirectStandardOutput = true;
             info.UseShellExecute = false;
             Process p = Process.Start(info);
+            System.Threading.Tasks.Task<string> outputTask = p.StandardOutput.ReadToEndAsync();
             int i;
             // Polls once per second, so the wait is rounded up to whole seconds and a quick
             // program still costs up to one second. A zero or negative limit skips the loop
@@ -63,10 +64,9 @@ namespace Utilities
                 throw new Exception(ProgramToRun + " failed to exit in " + maxSecondsToWait + " seconds");
             }
             string s = "";
-            // Output is read only after exit, so a program that writes more than the pipe buffer
-            // holds blocks on the write, never exits and ends in the timeout.
+            // Output is read while the program runs, so a full pipe buffer does not block it.
             System.IO.StreamReader reader = p.StandardOutput;
-            s = reader.ReadToEnd();
+            s = outputTask.Result;
             // Output is invoked without a null check, so passing true with a null delegate throws
             // after the program has finished.
             if (RedirectOutput)
@@ -107,6 +107,7 @@ namespace Utilities
             info.RedirectStandardOutput = true;
             info.UseShellExecute = false;
             Process p = Process.Start(info);
+            System.Threading.Tasks.Task<string> outputTask = p.StandardOutput.ReadToEndAsync();
             int i;
             for (i = 0; i < maxSecondsToWait && !p.HasExited; i++)
             {
@@ -119,7 +120,7 @@ namespace Utilities
             }
             string s = "";
             System.IO.StreamReader reader = p.StandardOutput;
-            s = reader.ReadToEnd();
+            s = outputTask.Result;
             // Here a null delegate is tolerated, unlike the overload without arguments.
             if (RedirectOutput && Output != null)
               Output(s);
