@@ -62,8 +62,8 @@ namespace Utilities
                 listviewY = (System.Windows.Forms.ListViewItem)y;
 
                 if (_sortByTag) {
-                    object xtag = listviewX.SubItems[_columnToSort].Tag;
-                    object ytag = listviewY.SubItems[_columnToSort].Tag;
+                    object xtag = _columnToSort < listviewX.SubItems.Count ? listviewX.SubItems[_columnToSort].Tag : null;
+                    object ytag = _columnToSort < listviewY.SubItems.Count ? listviewY.SubItems[_columnToSort].Tag : null;
                     // Null tags sort before non-null ones, and two nulls are equal.
                     if ((xtag == null) && (ytag == null)) { return 0; }
                     if ((xtag == null) && (ytag != null)) { return -1; }
@@ -78,8 +78,8 @@ namespace Utilities
                 }
 
                 // Get the text value (some subitems may be dates, numbers, or strings - they will come through as strings)
-                string xtext = listviewX.SubItems[_columnToSort].Text;
-                string ytext = listviewY.SubItems[_columnToSort].Text;
+                string xtext = _columnToSort < listviewX.SubItems.Count ? listviewX.SubItems[_columnToSort].Text : string.Empty;
+                string ytext = _columnToSort < listviewY.SubItems.Count ? listviewY.SubItems[_columnToSort].Text : string.Empty;
 
                 // Both values must match the date pattern; DateTime.Parse uses the current
                 // culture, so day/month order follows it. If only one side is a date, both are
@@ -93,8 +93,11 @@ namespace Utilities
                 }
                 else if (IsNumber(xtext) && IsNumber(ytext)) {
                     // if both strings are whole numbers, treat them as numbers
-                    compareResult = System.Int32.Parse(xtext)
-                        .CompareTo(System.Int32.Parse(ytext));
+                    string xnum = xtext.TrimStart('0');
+                    string ynum = ytext.TrimStart('0');
+                    compareResult = (xnum.Length != ynum.Length)
+                        ? xnum.Length.CompareTo(ynum.Length)
+                        : string.CompareOrdinal(xnum, ynum);
                 }
                 else
                 {
