@@ -121,8 +121,7 @@ namespace Utilities.WpfControls {
             /// <summary>ctor</summary>
             /// <param name="type">type to convert values to</param>
             public GenericConverter(Type type) {
-                // This is the element type of the edited list, and both conversion directions
-                // target it.
+                // This is the element type of the edited list, which ConvertBack targets.
                 Type = type;
             }
 
@@ -133,7 +132,7 @@ namespace Utilities.WpfControls {
             /// <param name="culture">culture</param>
             /// <returns>converted value</returns>
             public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
-                return util.ConvertType(value, Type);
+                return util.ConvertType(value, targetType);
             }
 
             /// <summary>IValueConverter.ConvertBack</summary>
