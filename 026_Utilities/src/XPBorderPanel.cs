@@ -52,6 +52,7 @@ namespace Utilities
 			// border to show.
 			TextBoxRenderer.DrawTextBox(e.Graphics, new Rectangle(0, 0, Convert.ToInt32(Width),
 				Convert.ToInt32(Height)), TextBoxState.Normal);
+			base.OnPaint(e);
 		}
 	}
 }
