@@ -49,9 +49,9 @@ namespace Ixnedex.Host.Messages.Tip
 		{
 			get
 			{
-				// Narrowed to a byte, so more than 255 entries would wrap and the count would no
-				// longer match the bytes Pack writes.
-				return (byte)Data.Count;
+				// The count must fit in a byte: more than 255 entries throws OverflowException
+				// rather than wrapping.
+				return checked((byte)Data.Count);
 			}
 		}
 
