@@ -91,6 +91,14 @@ namespace Ixnedex.Host.Messages.Tests
         }
 
         [Fact]
+        public void Option82RequestWithMoreDataThanItsCountByteHolds_IsNotPacked()
+        {
+            var request = new SetIpv4DhcpOption82DataForDestinationRequest(7, new byte[300]);
+
+            Assert.Throws<OverflowException>(() => request.Pack());
+        }
+
+        [Fact]
         public void FixedClassifierStructures_PackTheClassifierTheyAreBuiltFor()
         {
             Assert.Equal(new byte[] { 0x0A, 0x01, 0x02 }, new TaggedOltPathLabel(0x0102).Pack());       // tag, path ID
