@@ -267,7 +267,7 @@ namespace Ixnedex.Host.Messages.Tip
 			public override string Description { get { return "IPv4 DHCP Bindings"; } }
 			public override IListFieldInfo GetListInfo()
 			{
-				return new ListFieldInfo<IPv4DhcpStaticBinding>(null, null, new BindingsResponseFieldDescriptor(), null);
+				return new ListFieldInfo<IPv4DhcpStaticBinding>(null, null, new BindingsCountResponseFieldDescriptor(), null);
 			}
 			public override BoundedList<IPv4DhcpStaticBinding> GetValue(object parent)
 			{
