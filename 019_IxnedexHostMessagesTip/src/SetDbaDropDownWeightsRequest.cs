@@ -30,7 +30,7 @@ namespace Ixnedex.Host.Messages.Tip
             weights = new BoundedList<UInt16>(7, 7);
         }
         /// <summary>
-        /// The given weights are appended to the empty list, so passing seven values gives a
+        /// The given weights replace the seven default entries, so passing seven values gives a
         /// complete request.
         /// </summary>
         public SetDbaDropDownWeightsRequest(
@@ -40,7 +40,7 @@ namespace Ixnedex.Host.Messages.Tip
         {
             Port = port;
             // The list's bounds govern what happens if more or fewer than seven values are passed.
-            Weights.AddRange(weights);
+            Weights.SetEntries(new List<UInt16>(weights));
         }
         #endregion
 
