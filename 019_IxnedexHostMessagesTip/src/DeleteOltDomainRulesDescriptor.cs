@@ -559,15 +559,14 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// Gives the list a maximum length of 16 and links it back to this descriptor so the
-            /// framework can reach the list.
+            /// Gives the list a maximum length of 16 and ties its length to DownstreamRulesCount.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
 		return new ListFieldInfo<OltRuleEntry>(
                     null,
                     16,
-                    new DownstreamRulesResponseFieldDescriptor(),
+                    new DownstreamRulesCountResponseFieldDescriptor(),
                     null);
             }
 
@@ -743,14 +742,14 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// Gives the list a maximum length of 16 and links it back to this descriptor.
+            /// Gives the list a maximum length of 16 and ties its length to UpstreamRulesCount.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
 		return new ListFieldInfo<OltRuleEntry>(
                     null,
                     16,
-                    new UpstreamRulesResponseFieldDescriptor(),
+                    new UpstreamRulesCountResponseFieldDescriptor(),
                     null);
             }
 
@@ -934,7 +933,7 @@ namespace Ixnedex.Host.Messages.Tip
 		return new ListFieldInfo<DomainRulesMulticastLink>(
                     null,
                     4,
-                    new MulticastLinksResponseFieldDescriptor(),
+                    new MulticastLinksCountResponseFieldDescriptor(),
                     null);
             }
 
