@@ -147,10 +147,9 @@ static GetOnuLueFieldSelectorsRequest ToGetRequest(SetOnuLueFieldSelectorsRespon
             public override System.String LongName {get{return "Fields";}}
             public override System.String Description {get{return "LUE Field selectors";}}
             /// <summary>
-            /// The element descriptor passed here is the list descriptor itself, so list editing
-            /// goes through the same get and set paths.
+            /// The count descriptor passed here ties the list length to FieldsCount.
             /// </summary>
-            public override IListFieldInfo GetListInfo(){ return new ListFieldInfo<OnuFieldSelector>(null, null, new FieldsResponseFieldDescriptor(), null); }
+            public override IListFieldInfo GetListInfo(){ return new ListFieldInfo<OnuFieldSelector>(null, null, new FieldsCountResponseFieldDescriptor(), null); }
             public override BoundedList<OnuFieldSelector> GetValue(object parent)
             {
                 if(parent == null) throw new ArgumentNullException("parent");
