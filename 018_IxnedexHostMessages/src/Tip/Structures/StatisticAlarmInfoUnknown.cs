@@ -51,6 +51,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		public StatisticAlarmInfoUnknown CloneSpecific()
 		{
 			StatisticAlarmInfoUnknown retVal = new StatisticAlarmInfoUnknown();
+			retVal.AlarmType = AlarmType;
+			retVal.unparsedBytes = unparsedBytes;
 			return retVal;
 		}
 
