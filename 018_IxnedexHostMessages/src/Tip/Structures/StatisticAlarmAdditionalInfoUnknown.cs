@@ -42,6 +42,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
         public StatisticAlarmAdditionalInfoUnknown CloneSpecific()
         {
             StatisticAlarmAdditionalInfoUnknown clone = new StatisticAlarmAdditionalInfoUnknown();
+            clone.InfoType = InfoType;
 
             return clone;
         }
