@@ -141,12 +141,17 @@ namespace Ixnedex.Host.Messages.Tests
         [Fact]
         public void UnknownLabelAndExtension_UnpackedThenCloned_KeepTheirClassifier_AndPackAlike()
         {
-            // A tag byte and an extension value that no branch knows both unpack into the Unknown type.
+            // A tag byte, an extension value, an alarm type and an info type that no branch knows
+            // all unpack into their Unknown types.
             TaggedLabelBase label = TaggedLabelBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x20 })));
             LegacyOnuInfoExtension extension = LegacyOnuInfoExtension.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x00, 0x05 })));
+            StatisticAlarmInfoBase alarm = StatisticAlarmInfoBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x09, 0x02, 0x33, 0x44 })));
+            StatisticAlarmAdditionalInfoBase info = StatisticAlarmAdditionalInfoBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x07, 0x00 })));
 
             var labelCopy = (TaggedLabelBase)label.Clone();
             var extensionCopy = (LegacyOnuInfoExtension)extension.Clone();
+            var alarmCopy = (StatisticAlarmInfoBase)alarm.Clone();
+            var infoCopy = (StatisticAlarmAdditionalInfoBase)info.Clone();
 
             Assert.IsType<TaggedLabelUnknown>(label);
             Assert.True(label.Equals(labelCopy));
@@ -154,6 +159,12 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.IsType<OnuInfoExtensionUnknown>(extension);
             Assert.True(extension.Equals(extensionCopy));
             Assert.Equal(new byte[] { 0x00, 0x05 }, extensionCopy.Pack());
+            Assert.IsType<StatisticAlarmInfoUnknown>(alarm);
+            Assert.True(alarm.Equals(alarmCopy));
+            Assert.Equal(alarm.Pack(), alarmCopy.Pack());
+            Assert.IsType<StatisticAlarmAdditionalInfoUnknown>(info);
+            Assert.True(info.Equals(infoCopy));
+            Assert.Equal(new byte[] { 0x07, 0x00 }, infoCopy.Pack());
         }
 
         [Fact]
