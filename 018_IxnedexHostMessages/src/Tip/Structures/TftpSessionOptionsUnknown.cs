@@ -51,9 +51,9 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		/// <returns>A clone of this instance with its specific type information.</returns>
 		public TftpSessionOptionsUnknown CloneSpecific()
 		{
-			// A new instance is the full clone, because the constructor already sets the session
-			// type and there is nothing else to copy.
+			// The raw session type is copied; there is nothing else to copy.
 			TftpSessionOptionsUnknown result = new TftpSessionOptionsUnknown();
+			result.SessionType = SessionType;
 			return result;
 		}
 
