@@ -141,17 +141,19 @@ namespace Ixnedex.Host.Messages.Tests
         [Fact]
         public void UnknownLabelAndExtension_UnpackedThenCloned_KeepTheirClassifier_AndPackAlike()
         {
-            // A tag byte, an extension value, an alarm type and an info type that no branch knows
+            // A tag byte, an extension value, an alarm type, an info type and a session type that no branch knows
             // all unpack into their Unknown types.
             TaggedLabelBase label = TaggedLabelBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x20 })));
             LegacyOnuInfoExtension extension = LegacyOnuInfoExtension.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x00, 0x05 })));
             StatisticAlarmInfoBase alarm = StatisticAlarmInfoBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x09, 0x02, 0x33, 0x44 })));
             StatisticAlarmAdditionalInfoBase info = StatisticAlarmAdditionalInfoBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x07, 0x00 })));
+            TftpSessionOptionsBase options = TftpSessionOptionsBase.StaticUnpack(new BigEndianBinaryReader(new MemoryStream(new byte[] { 0x7F })));
 
             var labelCopy = (TaggedLabelBase)label.Clone();
             var extensionCopy = (LegacyOnuInfoExtension)extension.Clone();
             var alarmCopy = (StatisticAlarmInfoBase)alarm.Clone();
             var infoCopy = (StatisticAlarmAdditionalInfoBase)info.Clone();
+            var optionsCopy = (TftpSessionOptionsBase)options.Clone();
 
             Assert.IsType<TaggedLabelUnknown>(label);
             Assert.True(label.Equals(labelCopy));
@@ -165,6 +167,9 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.IsType<StatisticAlarmAdditionalInfoUnknown>(info);
             Assert.True(info.Equals(infoCopy));
             Assert.Equal(new byte[] { 0x07, 0x00 }, infoCopy.Pack());
+            Assert.IsType<TftpSessionOptionsUnknown>(options);
+            Assert.True(options.Equals(optionsCopy));
+            Assert.Equal(new byte[] { 0x7F }, optionsCopy.Pack());
         }
 
         [Fact]
