@@ -50,13 +50,13 @@ namespace PcHostGui.Templates.OLT_Templates
 
         protected override bool RevertSingleInner()
         {
-            // ORed, unlike apply: true if any read worked, and fields from failed reads keep
-            // their old values.
-            bool result = false;
+            // Same AND rule as apply: true only if every read worked, and fields from failed reads
+            // keep their old values.
+            bool result = true;
 
-            result |= RevertDefaultOamRate();
-            result |= RevertLoopbackTimeout();
-            result |= RevertVlanEthType();
+            result &= RevertDefaultOamRate();
+            result &= RevertLoopbackTimeout();
+            result &= RevertVlanEthType();
 
             return result;
         }
