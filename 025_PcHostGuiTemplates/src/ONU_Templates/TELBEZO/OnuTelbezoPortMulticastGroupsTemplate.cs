@@ -65,21 +65,29 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
             // Deletes go first so a group being replaced is removed before new ones are added; a
             // failed delete stops the apply with no adds sent.
-            if (deleteGroups.Count > 0)
+            // ToTtrGroupList encodes a whole list as the type of its first entry, so one message
+            // is sent per group type.
+            foreach (TelbezoOnuPortMulticastGroupTypes type in Enum.GetValues(typeof(TelbezoOnuPortMulticastGroupTypes)))
             {
+                List<TelbezoOnuPortMulticastGroup> part = deleteGroups.FindAll(g => g.Type == type);
+                if (part.Count == 0)
+                    continue;
                 TkTelbezoOnuPortMulticastGroups delMessage = new TkTelbezoOnuPortMulticastGroups();
                 delMessage.targetPort = Port.Label.ToTkTelbezoOnuPortLabel();
-                delMessage.groups = TelbezoOnuPortMulticastGroup.ToTtrGroupList(deleteGroups);
+                delMessage.groups = TelbezoOnuPortMulticastGroup.ToTtrGroupList(part);
 
                 if (Comm.SendDelete(delMessage).IsSuccess == false)
                     return false;
             }
 
-            if (addGroups.Count > 0)
+            foreach (TelbezoOnuPortMulticastGroupTypes type in Enum.GetValues(typeof(TelbezoOnuPortMulticastGroupTypes)))
             {
+                List<TelbezoOnuPortMulticastGroup> part = addGroups.FindAll(g => g.Type == type);
+                if (part.Count == 0)
+                    continue;
                 TkTelbezoOnuPortMulticastGroups addMessage = new TkTelbezoOnuPortMulticastGroups();
                 addMessage.targetPort = Port.Label.ToTkTelbezoOnuPortLabel();
-                addMessage.groups = TelbezoOnuPortMulticastGroup.ToTtrGroupList(addGroups);
+                addMessage.groups = TelbezoOnuPortMulticastGroup.ToTtrGroupList(part);
 
                 if (Comm.SendAdd(addMessage).IsSuccess == false)
                     return false;
