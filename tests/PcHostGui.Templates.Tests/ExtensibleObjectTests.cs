@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using PcHostGui.Templates.Dest_Templates;
 using PcHostGui.Templates.OLT_Templates;
+using PcHostGui.Templates.ONU_Templates;
 using Utilities;
 using Xunit;
 
@@ -42,6 +44,9 @@ namespace PcHostGui.Templates.Tests
 
             var xml = t.GetXml();
             Assert.Null(xml["UsageCount"]);
+            // The element name is the name cut to letters and digits, made a valid XML name.
+            Assert.Equal("_1st", new DestParamsTemplate { Name = "1st" }.GetXml().Name);
+            Assert.Equal("_", new DestParamsTemplate { Name = "--" }.GetXml().Name);
             var fromXml = new DestParamsTemplate();
             fromXml.FromXml(xml);
             Assert.True(fromXml.Equals(t));
@@ -70,6 +75,31 @@ namespace PcHostGui.Templates.Tests
             Assert.Equal(IpAddress.Parse("10.1.2.3"), copy.LegacyL3Config.DhcpRelayAgentSa);
             // Parent is DontSave: the loaded children point back at the copy.
             Assert.Same(copy, copy.Info.Parent);
+        }
+
+        [Fact]
+        public void OnuCloneHasItsClonedPortsAmongItsChildren()
+        {
+            var onu = new OnuTemplate();
+            onu.UpdatePortTemplates(1, 2);
+
+            var clone = (OnuTemplate)onu.Clone();
+
+            Assert.Equal(3, clone.Ports.Count);
+            Assert.Equal(onu.Children.Count, clone.Children.Count);
+            Assert.All(clone.Ports, p => Assert.Contains(clone.Children, c => ReferenceEquals(c, p)));
+        }
+
+        [Fact]
+        public void TaggedLabelsEqualOnTheFieldsOfTheirTypeFindEachOtherInAHashSet()
+        {
+            var mac = MacAddress.Parse("02:00:00:00:20:00");
+            var onu = new TaggedLabel { Type = TaggedLabelType.Onu, Mac = mac };
+            // PortNumber is not a field of an ONU label, so it does not count.
+            var sameOnu = new TaggedLabel { Type = TaggedLabelType.Onu, Mac = mac, PortNumber = 3 };
+
+            Assert.True(onu.Equals(sameOnu));
+            Assert.Contains(sameOnu, new HashSet<TaggedLabel> { onu });
         }
     }
 }
