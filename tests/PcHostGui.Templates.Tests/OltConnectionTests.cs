@@ -7,6 +7,7 @@ using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
 using PcHostGui.Templates.ONU_Templates.IPN;
+using PcHostGui.Templates.ONU_Templates.TELBEZO;
 using Utilities;
 using Xunit;
 
@@ -105,6 +106,27 @@ namespace PcHostGui.Templates.Tests
                 Assert.True(cross.Revert());
                 Assert.Equal((byte?)2, cross.GetSingleUserConnection(1));
                 Assert.Null(cross.GetSingleManagementConnection());
+            }
+        }
+
+        [Fact]
+        public void OnuH248ParamsApplyBeforeMidIsSetAndRestoreDefaultsDropsTheSnapshots()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                OltTemplate olt = Connect(standIn);
+                var onu = new OnuTemplate(olt);
+                onu.SetMac(new MacAddress("020000002000"));
+                OnuTelbezoVoipH248ParamConfigTemplate h248 = onu.TelbezoH248Param;
+
+                // A new template has no Mid yet; it is written as an empty one.
+                Assert.Null(h248.Mid);
+                Assert.True(h248.Apply());
+                Assert.True(h248.HasRevertedAtLeastOnce);
+
+                // The ONU is back at its defaults, so what was read before is no longer trusted.
+                Assert.True(onu.Functions.RestoreDefaults());
+                Assert.False(h248.HasRevertedAtLeastOnce);
             }
         }
 
