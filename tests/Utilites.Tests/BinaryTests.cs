@@ -56,5 +56,12 @@ namespace Utilites.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void LaunchedProgramOutputBeyondPipeBufferIsReturned()
+        {
+            string output = ProgramLauncher.LaunchApplication("/bin/sh", "-c \"yes | head -c 200000\"", false, null, 10);
+            Assert.Equal(200000, output.Length);
+        }
     }
 }
