@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using Utilities;
 using Xunit;
 
@@ -12,6 +13,7 @@ namespace Utilites.Tests
             MacAddress mac = MacAddress.Parse("000D-B601-02FF");
             Assert.Equal("000DB60102FF", mac.ToString());
             Assert.Equal(mac, MacAddress.Parse(mac.ToString()));
+            Assert.Equal(mac, TypeDescriptor.GetConverter(typeof(MacAddress)).ConvertFrom("00:0D:B6:01:02:FF"));
             Assert.ThrowsAny<Exception>(() => MacAddress.Parse("000D-B601-02"));
         }
 
