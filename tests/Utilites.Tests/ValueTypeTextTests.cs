@@ -1,5 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Utilities;
 using Xunit;
 
@@ -46,6 +49,20 @@ namespace Utilites.Tests
             Assert.Equal("5|1|100", tag.ToString());
             Assert.Equal(tag, VlanTag.Parse(tag.ToString()));
             Assert.Throws<FormatException>(() => VlanTag.Parse("0|0|4096"));
+        }
+
+        [Fact]
+        public void ListViewSortsWholeNumbersBeyondInt32Numerically()
+        {
+            using (SortableWinformsListView list = new SortableWinformsListView())
+            {
+                list.Items.Add("3000000000");
+                list.Items.Add("10");
+                list.Items.Add("9");
+                list.CreateControl();
+                typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new ColumnClickEventArgs(0) });
+                Assert.Equal(new[] { "9", "10", "3000000000" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
         }
     }
 }
