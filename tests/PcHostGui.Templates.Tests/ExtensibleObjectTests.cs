@@ -1,9 +1,13 @@
 using System.Collections.Generic;
+using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.Dest_Templates;
+using PcHostGui.Templates.Link_Templates;
 using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
 using Utilities;
 using Xunit;
+using Msg = Ixnedex.Host.Messages.Tip;
+using MsgQueueLabel = Ixnedex.Host.Messages.Tip.Structures.OltQueueLabel;
 
 namespace PcHostGui.Templates.Tests
 {
@@ -100,6 +104,33 @@ namespace PcHostGui.Templates.Tests
 
             Assert.True(onu.Equals(sameOnu));
             Assert.Contains(sameOnu, new HashSet<TaggedLabel> { onu });
+        }
+
+        [Fact]
+        public void IdStringNamesTheLinkMacOrUnknownWithoutOne()
+        {
+            var olt = new OltTemplate();
+            var first = new LinkTemplate(olt);
+            first.SetMac(new MacAddress("020000001001"));
+            var second = new LinkTemplate(olt);
+            second.SetMac(new MacAddress("020000001002"));
+            Assert.Equal("Link_" + new MacAddress("020000001001"), first.GetIDString());
+            Assert.NotEqual(first.GetIDString(), second.GetIDString());
+
+            var onuLinkWithoutMac = new LinkTemplate(new OnuTemplate(olt));
+            Assert.Equal("Link_Unknown", onuLinkWithoutMac.GetIDString());
+        }
+
+        [Fact]
+        public void PendingQueueActionsKeepTheirQueueThroughTheEditorForm()
+        {
+            var setPending = (Msg.Structures.OltRuleActionSetQueuePending)OltAdvFilterAction.FromMsgAction(
+                new Msg.Structures.OltRuleActionSetQueuePending(new MsgQueueLabel(0x2003, 2))).ToMsgAction();
+            Assert.Equal(new MsgQueueLabel(0x2003, 2), setPending.Queue);
+
+            var clearPending = (Msg.Structures.OltRuleActionClearQueuePending)OltAdvFilterAction.FromMsgAction(
+                new Msg.Structures.OltRuleActionClearQueuePending(new MsgQueueLabel(0x2005, 1))).ToMsgAction();
+            Assert.Equal(new MsgQueueLabel(0x2005, 1), clearPending.Queue);
         }
     }
 }
