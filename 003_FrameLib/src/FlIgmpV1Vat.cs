@@ -31,12 +31,12 @@ namespace FrameLib
 
         #region properties
 
-        public IgmpVlVersion Version
+        public IgmpV1Version Version
         {
             get
             {
                 // Version sits in the high nibble; for example 0x11 gives version 1 and type 1.
-                return (IgmpVlVersion)((vat & 0xF0) >> 4);
+                return (IgmpV1Version)((vat & 0xF0) >> 4);
             }
             set
             {

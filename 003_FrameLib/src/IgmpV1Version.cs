@@ -3,7 +3,7 @@ namespace FrameLib
     /// <summary>
     /// Version values for IGMPv1
     /// </summary>
-    public enum IgmpVlVersion : byte
+    public enum IgmpV1Version : byte
     {
         /// <summary>
         /// Only version 1 is named; any other version byte has no member.
