@@ -44,7 +44,7 @@ namespace MiroRa
         Q7  = 0x80
     }
 
-    public enum MilicastControlType : byte
+    public enum MulticastControlType : byte
     {
         GrpDa = 0,
         GrpDaVlan = 1,
