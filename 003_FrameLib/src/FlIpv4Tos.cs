@@ -71,12 +71,12 @@ namespace FrameLib
         public void Pack(System.IO.BinaryWriter b)
         {
             // Exactly one byte is written, matching the single byte read in Unpack.
-            b.Write((byte) this.tos);
+            b.Write(this.tos);
         }
 
         public void Unpack(System.IO.BinaryReader b)
         {
-            this.tos = (byte) b.ReadByte();
+            this.tos = b.ReadByte();
         }
 
         public override string ToString()

@@ -61,10 +61,10 @@ namespace FrameLib
 
         public void Pack(BinaryWriter b)
         {
-            b.Write((uint)this.header);
-            b.Write((UInt16)this.PayloadLength);
+            b.Write(this.header);
+            b.Write(this.PayloadLength);
             b.Write((byte)this.NextType);
-            b.Write((byte)this.HopLimit);
+            b.Write(this.HopLimit);
             this.Source.Pack(b);
             this.Destination.Pack(b);
         }
@@ -76,7 +76,7 @@ namespace FrameLib
             header = b.ReadUInt32();
             PayloadLength = b.ReadUInt16();
             NextType = (IpProtocol)b.ReadByte();
-            HopLimit = (byte)b.ReadByte();
+            HopLimit = b.ReadByte();
             this.Source.Unpack(b);
             this.Destination.Unpack(b);
         }

@@ -46,7 +46,7 @@ namespace FrameLib
         {
             b.Write((byte)Type);
             b.Write(Code);
-            b.Write((UInt16)Checksum);
+            b.Write(Checksum);
         }
 
         public virtual void Unpack(BinaryReader b, FlLayerIpv4 ipv4)
@@ -93,8 +93,8 @@ namespace FrameLib
         public override void Pack(BinaryWriter b)
         {
             base.Pack(b);
-            b.Write((UInt16)Identifier);
-            b.Write((UInt16)SequenceNumber);
+            b.Write(Identifier);
+            b.Write(SequenceNumber);
 
             b.Write(Data.ToArray());
         }

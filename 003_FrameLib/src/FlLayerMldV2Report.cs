@@ -19,7 +19,7 @@ namespace FrameLib
         /// </summary>
         public override UInt16 Checksum
         {
-            get { return (UInt16)checksum; }
+            get { return checksum; }
             set { checksum = value; }
         }
         public UInt16 Reserved1 { get; set; }
@@ -50,7 +50,7 @@ namespace FrameLib
             b.Write(Reserved1);
             // RecordCount is written as stored, not taken from Records.Count. The two can disagree
             // if Records is edited.
-            b.Write((UInt16)RecordCount);
+            b.Write(RecordCount);
             foreach (var rec in Records)
             {
                 rec.Pack(b);
@@ -64,7 +64,7 @@ namespace FrameLib
             Reserved0 = b.ReadByte();
             Checksum = b.ReadUInt16();
             Reserved1 = b.ReadUInt16();
-            RecordCount = (UInt16)b.ReadUInt16();
+            RecordCount = b.ReadUInt16();
             // Parsing trusts RecordCount. A count larger than the data present ends in an
             // end-of-stream read error.
             for (int i = 0; i < RecordCount; i++)
