@@ -117,9 +117,9 @@ namespace Utilities
 		public void Pack(BinaryWriter b)
 		{
 			b.Write((UInt16)id);
-			b.Write((UInt16)version);
-			b.Write((UInt32)crc32);
-			b.Write((UInt32)size);
+			b.Write(version);
+			b.Write(crc32);
+			b.Write(size);
 			b.Write((byte)type);
 			b.Write((byte)flags);
 			b.Write((byte)loadInfo);
