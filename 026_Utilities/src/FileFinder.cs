@@ -10,7 +10,7 @@ namespace Utilities
       get
       {
         // File of the executing assembly, taken from its CodeBase URI. LocalPath keeps the
-        // leading '/' of a Unix path, which removing "file:///" dropped under Mono.
+        // leading '/' of a Unix path.
         return new FileInfo(new System.Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
       }
     }
