@@ -69,8 +69,7 @@ namespace AutoPacker
 			if (cons == null)
 				throw new Exception("There is no default constructor");
 			// construct the object
-			object outObj = (object)cons.Invoke(new object[] { });
-			return outObj;
+			return cons.Invoke(new object[] { });
 		}
 
 		/// <summary>
@@ -672,7 +671,7 @@ namespace AutoPacker
 				ConstructorInfo c = specificType.GetConstructor(new Type[] { });
 				if (c == null)
 					throw new Exception(specificType + " must have a default constructor");
-				ret = (object)c.Invoke(new object[] { });
+				ret = c.Invoke(new object[] { });
 			}
 			WriteLine("Lookup on " + classType + " and " + classifier + " yields " + (ret != null ? ret.GetType().ToString() : "null"));
 			return ret;
