@@ -198,8 +198,7 @@ namespace ComtrolControl {
    }
    var ip = new IpAddress(txt.GetAttribute("ComtrolIp"));
    var port = ushort.Parse(txt.GetAttribute("Port"));
-   var com = ComtrolServer.GetComtrolSerialPort(new IPEndPoint(new IPAddress(ip.ToArray()), port));
-   return com;
+   return ComtrolServer.GetComtrolSerialPort(new IPEndPoint(new IPAddress(ip.ToArray()), port));
   }
 
   public override bool Equals(object obj) {

@@ -269,8 +269,7 @@ namespace FrameLib
                 foreach (TypeConverterAttribute attr in curType.GetCustomAttributes(typeof(TypeConverterAttribute), true))
                 {
                     Type converterType = Type.GetType(attr.ConverterTypeName);
-                    TypeConverter converter = (TypeConverter)Activator.CreateInstance(converterType);
-                    return converter;
+                    return (TypeConverter)Activator.CreateInstance(converterType);
                 }
 
                 return new CustomTypeConverter();

@@ -184,8 +184,7 @@ namespace FrameLib {
             // the sub-reader is not read to the end.
             var ms = new MemoryStream(reader.ReadBytes(length));
             // The sub-reader is always big-endian, whatever kind of reader it was built from.
-            var binaryReader = new BigEndianBinaryReader(ms);
-            return binaryReader;
+            return new BigEndianBinaryReader(ms);
         }
     }
 }

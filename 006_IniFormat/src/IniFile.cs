@@ -306,8 +306,7 @@ namespace IniFormat {
 				lOut.Flush();
 				Byte[] lBytes = ((MemoryStream)lOut.BaseStream).ToArray();
 				lOut.Close();
-				string lDump = Encoding.UTF8.GetString(lBytes);
-				return lDump;
+				return Encoding.UTF8.GetString(lBytes);
 			} catch (Exception) {
 				return null;
 			}

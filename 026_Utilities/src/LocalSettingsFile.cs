@@ -70,8 +70,7 @@ namespace Utilities
             get
             {
                 RegistryKey mainKey = Application.UserAppDataRegistry;
-                RegistryKey settingsFilesKey = mainKey.CreateSubKey("SettingsFiles");
-                return settingsFilesKey;
+                return mainKey.CreateSubKey("SettingsFiles");
             }
         }
 
