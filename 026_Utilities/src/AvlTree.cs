@@ -24,9 +24,9 @@ namespace Utilities
       int rightHeight = this.CheckTreeHeight(node.right);
       int leftHeight = this.CheckTreeHeight(node.left);
       int height = (rightHeight > leftHeight ? rightHeight : leftHeight) + 1;
-      if ((int) node.leftH != leftHeight)
+      if (node.leftH != leftHeight)
         throw new Exception();
-      if ((int) node.rightH != rightHeight)
+      if (node.rightH != rightHeight)
         throw new Exception();
       return height;
     }
@@ -51,7 +51,7 @@ namespace Utilities
         if (root == tree.root)
         {
           tree.root = pivot;
-          tree.root.p = (AvlTree<K, V>.AvlNode) null;
+          tree.root.p = null;
         }
       }
       else if (parent.left == root)
@@ -89,7 +89,7 @@ namespace Utilities
         if (root == tree.root)
         {
           tree.root = pivot;
-          tree.root.p = (AvlTree<K, V>.AvlNode) null;
+          tree.root.p = null;
         }
       }
       else if (parent.left == root)
@@ -115,11 +115,11 @@ namespace Utilities
     private void BalanceNode(AvlTree<K, V>.AvlNode node)
     {
       node.AvlSetBalance();
-      if ((int) node.balance == 2)
+      if (node.balance == 2)
       {
-        if ((int) node.right.balance == 1 || (int) node.right.balance == 0)
+        if (node.right.balance == 1 || node.right.balance == 0)
           this.AvlRotateLeft(node);
-        else if ((int) node.right.balance == -1)
+        else if (node.right.balance == -1)
         {
           // Right-left case: straightening the child first turns it into a single left rotation.
           this.AvlRotateRight(node.right);
@@ -130,11 +130,11 @@ namespace Utilities
       }
       else
       {
-        if ((int) node.balance != -2)
+        if (node.balance != -2)
           return;
-        if ((int) node.left.balance == -1 || (int) node.left.balance == 0)
+        if (node.left.balance == -1 || node.left.balance == 0)
           this.AvlRotateRight(node);
-        else if ((int) node.left.balance == 1)
+        else if (node.left.balance == 1)
         {
           // Left-right case.
           this.AvlRotateLeft(node.left);
@@ -150,7 +150,7 @@ namespace Utilities
     /// </summary>
     private AvlTree<K, V>.AvlNode AddNodeRec(AvlTree<K, V>.AvlNode node, K key)
     {
-      AvlTree<K, V>.AvlNode result = (AvlTree<K, V>.AvlNode) null;
+      AvlTree<K, V>.AvlNode result = null;
       int cmp = key.CompareTo(node.key);
       if (cmp == 0)
         result = node;
@@ -200,7 +200,7 @@ namespace Utilities
           {
             this.root = node.left;
             if (node.left != null)
-              node.left.p = (AvlTree<K, V>.AvlNode) null;
+              node.left.p = null;
           }
           else if (node.p.left == node)
           {
@@ -226,7 +226,7 @@ namespace Utilities
           if (tree.root == node)
           {
             tree.root = node.right;
-            node.right.p = (AvlTree<K, V>.AvlNode) null;
+            node.right.p = null;
           }
           else if (node.p.left == node)
           {
@@ -343,7 +343,7 @@ namespace Utilities
 
     private AvlTree<K, V>.AvlNode FindNodeRec(AvlTree<K, V>.AvlNode node, K key)
     {
-      AvlTree<K, V>.AvlNode result = (AvlTree<K, V>.AvlNode) null;
+      AvlTree<K, V>.AvlNode result = null;
       int cmp = key.CompareTo(node.key);
       if (cmp == 0)
         result = node;
@@ -380,7 +380,7 @@ namespace Utilities
     {
       AvlTree<K, V> tree = this;
       if (tree.root == null)
-        return (AvlTree<K, V>.AvlNode) null;
+        return null;
       AvlTree<K, V>.AvlNode node = this.FindNodeRecNear(tree.root, key);
       // Steps back because the near search may land above the key.
       while (node != null && node.key.CompareTo(key) > 0)
@@ -392,7 +392,7 @@ namespace Utilities
     {
       AvlTree<K, V> tree = this;
       if (tree.root == null)
-        return (AvlTree<K, V>.AvlNode) null;
+        return null;
       return this.FindNodeRec(tree.root, key);
     }
 
@@ -408,7 +408,7 @@ namespace Utilities
         tree.root = new AvlTree<K, V>.AvlNode()
         {
           key = key,
-          p = (AvlTree<K, V>.AvlNode) null
+          p = null
         };
         node = tree.root;
       }
@@ -427,7 +427,7 @@ namespace Utilities
       AvlTree<K, V>.AvlNode node = this.root;
       while (node != null && node.left != null)
         node = node.left;
-      return (IEnumerator<KeyValuePair<K, V>>) new AvlTree<K, V>.TreeEnumerator(node);
+      return new AvlTree<K, V>.TreeEnumerator(node);
     }
 
     IEnumerator IEnumerable.GetEnumerator()
@@ -508,18 +508,18 @@ namespace Utilities
         if (node.left != null)
         {
           node.leftH = node.left.leftH > node.left.rightH ? node.left.leftH : node.left.rightH;
-          node.leftH = (sbyte) ((int) node.leftH + 1);
+          node.leftH = (sbyte) (node.leftH + 1);
         }
         else
-          node.leftH = (sbyte) 0;
+          node.leftH = 0;
         if (node.right != null)
         {
           node.rightH = node.right.leftH > node.right.rightH ? node.right.leftH : node.right.rightH;
-          node.rightH = (sbyte) ((int) node.rightH + 1);
+          node.rightH = (sbyte) (node.rightH + 1);
         }
         else
-          node.rightH = (sbyte) 0;
-        node.balance = (sbyte) ((int) node.rightH - (int) node.leftH);
+          node.rightH = 0;
+        node.balance = (sbyte) (node.rightH - node.leftH);
       }
     }
 
@@ -540,7 +540,7 @@ namespace Utilities
       {
         get
         {
-          return (object) this.Current;
+          return this.Current;
         }
       }
 
@@ -551,7 +551,7 @@ namespace Utilities
 
       public void Dispose()
       {
-        this.node = (AvlTree<K, V>.AvlNode) null;
+        this.node = null;
       }
 
       /// <summary>
