@@ -33,8 +33,8 @@ namespace Utilities
       {
         // A null value shows as the text "null" instead of an empty cell.
         if (value != null)
-          return (object) value.GetType().Name;
-        return (object) "null";
+          return value.GetType().Name;
+        return "null";
       }
       return base.ConvertTo(context, culture, value, destinationType);
     }

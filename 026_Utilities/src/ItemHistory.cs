@@ -33,7 +33,7 @@ namespace Utilities
     /// </summary>
     public ItemHistory()
     {
-      Current = (T)default(T);
+      Current = default(T);
       History = new Stack<T>();
       Future = new Stack<T>();
     }
@@ -69,7 +69,7 @@ namespace Utilities
         // first pass and nothing moves. With 2 history items, Backward(3) returns null and leaves
         // everything unchanged.
         if (History.Count < numItems)
-          return (T)default(T);
+          return default(T);
         Future.Push(Current);
         Current = History.Pop();
         numItems--;
@@ -92,7 +92,7 @@ namespace Utilities
       {
         // Same all-or-nothing rule as Backward.
         if (Future.Count < numItems)
-          return (T)default(T);
+          return default(T);
         History.Push(Current);
         Current = Future.Pop();
         numItems--;
@@ -156,7 +156,7 @@ namespace Utilities
         }
         else
         {
-          Current = (T)default(T);
+          Current = default(T);
         }
       }
     }
@@ -165,7 +165,7 @@ namespace Utilities
     /// </summary>
     public void Clear()
     {
-      Current = (T)default(T);
+      Current = default(T);
       History.Clear();
       Future.Clear();
     }

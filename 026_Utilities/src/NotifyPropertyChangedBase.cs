@@ -21,7 +21,7 @@ namespace Utilities
     /// </summary>
     protected void NotifyAllPropertiesChanged()
     {
-      this.OnPropertyChanged(new PropertyChangedEventArgs((string) null));
+      this.OnPropertyChanged(new PropertyChangedEventArgs(null));
     }
 
     protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
@@ -29,7 +29,7 @@ namespace Utilities
       if (this.PropertyChanged == null)
         return;
       // No handlers attached means the event is simply not raised.
-      this.PropertyChanged((object) this, e);
+      this.PropertyChanged(this, e);
     }
   }
 }

@@ -26,7 +26,7 @@ namespace Utilities
     /// Stopwatch ticks are hardware ticks, not TimeSpan ticks, so the rate comes from
     /// Stopwatch.Frequency.
     /// </summary>
-    private static double ticksPerSec = (double) Stopwatch.Frequency;
+    private static double ticksPerSec = Stopwatch.Frequency;
     private static double ticksPerMs = StopWatch.ticksPerSec / 1000.0;
     private static double ticksPerUs = StopWatch.ticksPerMs / 1000.0;
     private Stopwatch watch;
@@ -35,7 +35,7 @@ namespace Utilities
     {
       get
       {
-        return (double) this.watch.ElapsedTicks / StopWatch.ticksPerUs;
+        return this.watch.ElapsedTicks / StopWatch.ticksPerUs;
       }
     }
 

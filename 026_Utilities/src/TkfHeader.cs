@@ -59,7 +59,7 @@ namespace Utilities
 			CRC32 crcCalculator = new CRC32(CRC32.MagicIxnedexCrcPoly);
 			// After Unpack the stream sits at offset 16, so the CRC covers only the data following
 			// the header.
-			calculatedCrc = (UInt32)crcCalculator.ComputeHashAsInt(ms);
+			calculatedCrc = crcCalculator.ComputeHashAsInt(ms);
 		}
 
 		public bool IgnoreLoadInfo
@@ -142,7 +142,7 @@ namespace Utilities
 			CRC32 sum = new CRC32(CRC32.MagicIxnedexCrcPoly);
 
 			// The header CRC only matters for data
-			crc32 = (UInt32)sum.ComputeHashAsInt(new MemoryStream(inBytes));
+			crc32 = sum.ComputeHashAsInt(new MemoryStream(inBytes));
 
 			size = (UInt32)inBytes.Length;
 

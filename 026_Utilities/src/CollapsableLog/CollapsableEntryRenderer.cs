@@ -57,14 +57,14 @@ namespace Utilities.CollapsableLog
       // edge.
       layoutRectangle.Width = short.MaxValue;
       if (!collapsed)
-        destRect.Height += (float) (lineHeight * body.Count);
+        destRect.Height += lineHeight * body.Count;
       // Entries wholly above the visible clip region skip drawing but still report their height so
       // callers can keep stacking.
       if ((double) destRect.Bottom < (double) graphics.ClipBounds.Y)
         return (int) destRect.Height;
-      Brush foreBrush = (Brush) new SolidBrush(foreColor);
+      Brush foreBrush = new SolidBrush(foreColor);
       Pen forePen = new Pen(foreBrush);
-      Brush backBrush = (Brush) new SolidBrush(backColor);
+      Brush backBrush = new SolidBrush(backColor);
       Pen borderPen = new Pen(borderColor);
       Font italicFont = null;
       graphics.FillRectangle(backBrush, destRect);
@@ -97,7 +97,7 @@ namespace Utilities.CollapsableLog
         int textX = (int) destRect.X + 18;
         foreach (string s in (IEnumerable<string>) body)
         {
-          graphics.DrawString(s, bodyFont, foreBrush, (float) textX, (float) textY);
+          graphics.DrawString(s, bodyFont, foreBrush, textX, textY);
           textY += lineHeight;
         }
       }

@@ -105,7 +105,7 @@ namespace Utilities.Editors
             {
                 decimal max = Math.Max(Math.Abs(maxValue), Math.Abs(minValue));
                 int count = 1;
-                while (count < 8 && max > (decimal)((1UL << (8 * count)) - 1))
+                while (count < 8 && max > (1UL << (8 * count)) - 1)
                     count++;
                 return count;
             }
