@@ -35,7 +35,7 @@ namespace OltCommunicationLib
         /// in time NoOltResponseException.
         /// </summary>
         /// <param name="timeToWait">Microseconds to wait for the reply.</param>
-        public VelvaLinendResult SendTkMessage(MessageTypes msgType, TkMessage msg, int timeToWait)
+        public VelvaLinSendResult SendTkMessage(MessageTypes msgType, TkMessage msg, int timeToWait)
         {
             ushort corrTag = GetNewCorrTag();
             byte[] sent = TkMessagePacker.PackRequest(msg, msgType, corrTag);
@@ -56,13 +56,13 @@ namespace OltCommunicationLib
                 throw;
             }
 
-            return new VelvaLinendResult { BytesSent = sent, BytesReceived = received };
+            return new VelvaLinSendResult { BytesSent = sent, BytesReceived = received };
         }
 
         /// <summary>
         /// Sends the get form of a Tk message (a message with a single form is sent in that form).
         /// </summary>
-        public VelvaLinendResult SendGet(TkMessage msg, int timeToWait)
+        public VelvaLinSendResult SendGet(TkMessage msg, int timeToWait)
         {
             return SendTkMessage(GetRequestType(msg), msg, timeToWait);
         }

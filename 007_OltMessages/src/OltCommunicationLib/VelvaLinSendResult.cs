@@ -4,7 +4,7 @@ namespace OltCommunicationLib
     /// Holds the raw bytes of one exchange: the frame that went out and the reply frame that came
     /// back. Either property may be null, since nothing here sets them.
     /// </summary>
-    public class VelvaLinendResult
+    public class VelvaLinSendResult
     {
         /// <summary>
         /// The bytes that were sent
@@ -17,8 +17,8 @@ namespace OltCommunicationLib
         public byte[] BytesReceived { get; set; }
 
         /// <summary>
-        /// Creates an instance of the VelvaLinendResult class.
+        /// Creates an instance of the VelvaLinSendResult class.
         /// </summary>
-        public VelvaLinendResult() { }
+        public VelvaLinSendResult() { }
     }
 }
