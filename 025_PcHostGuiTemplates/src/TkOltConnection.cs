@@ -69,7 +69,7 @@ namespace PcHostGui.Templates
                 private set;
             }
 
-            public VelvaLinendResult Result
+            public VelvaLinSendResult Result
             {
                 get;
                 set;
