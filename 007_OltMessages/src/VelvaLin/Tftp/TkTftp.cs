@@ -346,7 +346,7 @@ namespace VelvaLin.Tftp
         /// <summary>
         /// Message sender.
         /// </summary>
-        private VelvaLinender messageSender;
+        private VelvaLinSender messageSender;
 
         /// <summary>
         /// Target file name.
@@ -384,7 +384,7 @@ namespace VelvaLin.Tftp
         /// <param name="messageSender">Message sender.</param>
         /// <param name="targetFile">Target file name.</param>
         /// <param name="onuMac">An optional ONU MAC address (if not provided the OLT is used).</param>
-        public TkFirmwareUpgrader(VelvaLinender messageSender, string targetFile, TkMacAddr onuMac)
+        public TkFirmwareUpgrader(VelvaLinSender messageSender, string targetFile, TkMacAddr onuMac)
         {
             // The upgrader keeps these three values for its whole life. Every frame of every
             // transfer goes through the same sender and to the same target.
@@ -400,7 +400,7 @@ namespace VelvaLin.Tftp
         /// </summary>
         /// <param name="messageSender">Message sender.</param>
         /// <param name="targetFile">Target file name.</param>
-        public TkFirmwareUpgrader(VelvaLinender messageSender, string targetFile)
+        public TkFirmwareUpgrader(VelvaLinSender messageSender, string targetFile)
             : this(messageSender, targetFile, null)
         {
         }

@@ -81,7 +81,7 @@ namespace VelvaLin.Tftp
     /// </summary>
     /// <param name="msg"> Msg. </param>
     /// <param name="msgType"> Type of the message. </param>
-    public delegate void VelvaLinender(TkMessage msg, AutoPacker.MessageTypes msgType);
+    public delegate void VelvaLinSender(TkMessage msg, AutoPacker.MessageTypes msgType);
 
     #endregion
 }
