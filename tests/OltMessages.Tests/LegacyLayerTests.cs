@@ -104,8 +104,6 @@ namespace OltMessagesTests
             }
         }
 
-        // Issue 36 (mends of 007's communication library).
-
         [Fact]
         public void OltMessaging_Disconnect_EndsTheWaitOfASenderWithNoReply()
         {

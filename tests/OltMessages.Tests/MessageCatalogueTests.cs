@@ -105,9 +105,9 @@ namespace OltMessagesTests
     }
 
     /// <summary>
-    /// Messages read from the OLT, a record file and statistics (issue 36 mends).
+    /// Messages read from the OLT, a record file and statistics.
     /// </summary>
-    public class MendedReadingTests
+    public class ReadingTests
     {
         [Fact]
         public void Tk3721Ready_UnpacksTheFieldsAfterTheThreeByteOui()

@@ -130,8 +130,6 @@ namespace OltMessagesTests
             Assert.Equal(0x1234, ((AlertResponse)received.Message).Value);
         }
 
-        // Issue 36 (mends of 007's communication library).
-
         public class BulkAlertResponse : EchoResponse
         {
             public const ushort ID = 0x8010;
