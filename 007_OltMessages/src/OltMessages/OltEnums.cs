@@ -822,7 +822,7 @@ namespace OltMessages
         TxFrameToNni = TxEthernetFrame,
 
         //-----------------------------//
-        // Ids the tree did not number. Reserved ones (MessageIdHelper) take the gaps of the
+        // Ids whose numbers are chosen here. Reserved ones (MessageIdHelper) take the gaps of the
         // numbering; the current forms of the IGMP messages whose V0 forms are above follow 636.
         //-----------------------------//
         GetStatisticSnapshot = 326,

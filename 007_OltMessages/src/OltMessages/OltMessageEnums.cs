@@ -2,7 +2,7 @@ using System;
 
 namespace OltMessages
 {
-    // Enums of the host interface messages that the tree did not hold. Each is as wide as the
+    // Enums of the host interface messages. Each is as wide as the
     // message field it types (one byte unless the field says otherwise). Numbers not known from
     // the code are given in declaration order.
 

@@ -1,7 +1,7 @@
 using System;
 using AutoPacker;
 
-// Message identifiers and classifier constants of Tk message classes that the tree did not hold.
+// Message identifiers and classifier constants of Tk message classes.
 // The identifier values are not known from the code; they are chosen so that no two message
 // classes share an identifier (TkMessageClassifierAttribute requires unique identifiers) and
 // autonomous ones lie in the autonomous range (0x8000 and up; 0x8010 and up for multi-part).

@@ -1,6 +1,6 @@
 using System;
 
-// Enums of the Tk messages that the tree did not hold. Their members and values follow the
+// Enums of the Tk messages. Their members and values follow the
 // host interface enums of the same name without "Tk" (Ixnedex.Host.Messages.Tip.Structures),
 // which describe the same wire fields.
 

@@ -1,6 +1,6 @@
 using System;
 
-// Statistic groups and elements of the Tk statistics messages that the tree did not hold. Members
+// Statistic groups and elements of the Tk statistics messages. Members
 // and values follow the host interface enums Ixnedex.Host.Messages.Tip.Structures.Stat*, which
 // describe the same statistic identifiers.
 
