@@ -10,7 +10,7 @@ namespace OltMessages
     {
         public AutonomousAlarmMessage(): base()
         {
-            base.msgId = 32794;
+            base.msgId = MessageIds.AlarmReport;
         }
 
         [MessageField((PackAttributes)24448)]

@@ -21,7 +21,7 @@ namespace OltMessages
 
         public AutonomousAlarmMessageV0()
         {
-            msgId = 0x8001;
+            msgId = MessageIds.AlarmReportV0;
         }
 
         public override byte[] Pack(UInt16 corrTag)

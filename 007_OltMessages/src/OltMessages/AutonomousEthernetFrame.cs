@@ -33,7 +33,7 @@ namespace OltMessages
         public AutonomousEthernetFrame()
         {
             // Pack replaces this id. Until Pack runs, the instance carries the id set here.
-            msgId = 0x8005;
+            msgId = MessageIds.EthernetFrameAuto;
             Timeout = 10000;
         }
 
@@ -46,7 +46,7 @@ namespace OltMessages
             this.corrTag = corrTag;
             // Every packed frame goes out under this id, whatever the constructor or the caller
             // set.
-            msgId = 0x006C;
+            msgId = MessageIds.TransmitEthernetFrame;
 
             MemoryStream ms = new MemoryStream();
             BigEndianBinaryWriter stream = new BigEndianBinaryWriter(ms);

@@ -20,7 +20,7 @@ namespace OltMessages
         public AutonomousGpioChangeAlert()
             : base()
         {
-            msgId = 32772;
+            msgId = MessageIds.OltGPIOChangeAlert;
         }
         #endregion
 

@@ -21,7 +21,7 @@ namespace OltMessages
         public AutonomousHostFrameNotification()
             : base()
         {
-            msgId = 32789;
+            msgId = MessageIds.AutoCapturedFrameForHost;
         }
         #endregion
 

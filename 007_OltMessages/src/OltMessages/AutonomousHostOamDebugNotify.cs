@@ -28,7 +28,7 @@ namespace OltMessages
         public AutonomousHostOamDebugNotify()
             : base()
         {
-            msgId = 32787;
+            msgId = MessageIds.AutoOamDebugFrame;
         }
         #endregion
 

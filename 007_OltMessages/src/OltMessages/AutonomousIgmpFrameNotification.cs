@@ -31,7 +31,7 @@ namespace OltMessages
         public AutonomousIgmpFrameNotification()
             : base()
         {
-            msgId = 32784;
+            msgId = MessageIds.AutonomousIgmpNotify;
         }
         #endregion
 

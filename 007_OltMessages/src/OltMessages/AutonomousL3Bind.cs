@@ -23,7 +23,7 @@ namespace OltMessages
         public AutonomousL3Bind()
             : base()
         {
-            msgId = 32775;
+            msgId = MessageIds.L3DynamicBind;
             Timeout = 10000;
         }
         public override byte[] Pack(UInt16 corrTag)

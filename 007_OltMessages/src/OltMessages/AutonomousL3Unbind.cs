@@ -24,7 +24,7 @@ namespace OltMessages
         public AutonomousL3Unbind()
             : base()
         {
-            msgId = 32776;
+            msgId = MessageIds.L3DynamicUnbind;
             Timeout = 10000;
         }
         public override byte[] Pack(UInt16 corrTag)

@@ -14,7 +14,7 @@ namespace OltMessages
         public AutonomousLinkDiscoveredMessage()
             : base()
         {
-            msgId = 32793;
+            msgId = MessageIds.LinkDiscovery;
             Timeout = 10000;
         }
         public int Timeout

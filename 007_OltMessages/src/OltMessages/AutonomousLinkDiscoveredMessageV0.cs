@@ -15,7 +15,7 @@ namespace OltMessages
         public AutonomousLinkDiscoveredMessageV0()
             : base()
         {
-            msgId = 32770;
+            msgId = MessageIds.LinkDiscoveryV0;
             Timeout = 10000;
         }
         public int Timeout

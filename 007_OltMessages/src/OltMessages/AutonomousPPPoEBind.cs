@@ -30,7 +30,7 @@ namespace OltMessages
             : base()
         {
             Timeout = 10000; // ten seconds
-            msgId = 32785;
+            msgId = MessageIds.AutoPppoeBind;
         }
 
         public int Timeout { get { return 0;} set { } }

@@ -30,7 +30,7 @@ namespace OltMessages
             : base()
         {
             Timeout = 10000; // ten seconds
-            msgId = 32786;
+            msgId = MessageIds.AutoPppoeUnbind;
         }
 
         public int Timeout { get { return 0; } set { } }

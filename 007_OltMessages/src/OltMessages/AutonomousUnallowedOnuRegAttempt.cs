@@ -22,7 +22,7 @@ namespace OltMessages
         public AutonomousUnallowedOnuRegAttempt()
             : base()
         {
-            msgId = 32788;
+            msgId = MessageIds.AutoUnallowedLinkRegisterAttempt;
         }
         #endregion
         #region IAutonomousMessage Members

@@ -9,7 +9,7 @@ namespace OltMessages
     {
         public ClearOltDynamicEntiresMessage()
         {
-            this.msgId = 41;
+            this.msgId = MessageIds.ClearOltMACTable;
 
         }
 

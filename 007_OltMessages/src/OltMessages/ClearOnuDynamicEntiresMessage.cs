@@ -13,14 +13,14 @@ namespace OltMessages
         public ClearOnuDynamicEntiresMessage(PortLabel portToClear)
         {
             this.portToClear = portToClear;
-            this.msgId = 54;
+            this.msgId = MessageIds.ClearOnuMACTable;
 
         }
 
         public ClearOnuDynamicEntiresMessage()
         {
             portToClear = PortLabel.Default;
-            msgId = 54;
+            msgId = MessageIds.ClearOnuMACTable;
         }
 
         /// <summary>

@@ -14,14 +14,14 @@ namespace OltMessages
         public GetOnuDynamicEntriesMessage(PortLabel portToGet)
         {
             this.portToGet = portToGet;
-            this.msgId = 53;
+            this.msgId = MessageIds.GetOnuDynamicEntries;
 
         }
 
         public GetOnuDynamicEntriesMessage()
         {
             portToGet = PortLabel.Default;
-            msgId = 53;
+            msgId = MessageIds.GetOnuDynamicEntries;
         }
 
         public override byte[] Pack(ushort corrTag)
@@ -65,7 +65,7 @@ namespace OltMessages
         /// </summary>
         public void SetToGetMessage()
         {
-            msgId = 53;
+            msgId = MessageIds.GetOnuDynamicEntries;
         }
         #region IPortLabel Members
 

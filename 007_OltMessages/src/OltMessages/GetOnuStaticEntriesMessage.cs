@@ -15,14 +15,14 @@ namespace OltMessages
         public GetOnuStaticEntriesMessage(PortLabel portToGet)
         {
             this.portToGet = portToGet;
-            this.msgId = 52;
+            this.msgId = MessageIds.GetOnuStaticEntries;
 
         }
 
         public GetOnuStaticEntriesMessage()
         {
             portToGet = PortLabel.Default;
-            msgId = 52;
+            msgId = MessageIds.GetOnuStaticEntries;
         }
 
         public override byte[] Pack(ushort corrTag)
@@ -63,7 +63,7 @@ namespace OltMessages
         /// </summary>
         public void SetToGetMessage()
         {
-            msgId = 52;
+            msgId = MessageIds.GetOnuStaticEntries;
         }
 
 

@@ -760,7 +760,7 @@ namespace OltMessages
         {
             // The message id is fixed at construction rather than through SetType, since this
             // message only ever arrives unsolicited.
-            msgId = 32792;
+            msgId = MessageIds.IpmcMonitorEventNotification;
         }
 
         #region IAutonomousMessage Members

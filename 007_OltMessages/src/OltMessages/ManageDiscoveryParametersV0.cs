@@ -70,13 +70,13 @@ namespace OltMessages
         public void SetToGetMessage()
         {
             setMsg = false;
-            msgId = 4;
+            msgId = MessageIds.GetDiscoveryParametersV0;
         }
 
         public void SetToSetMessage()
         {
             setMsg = true;
-            msgId = 5;
+            msgId = MessageIds.SetDiscoveryParametersV0;
         }
 
         public override bool Equals(object obj)

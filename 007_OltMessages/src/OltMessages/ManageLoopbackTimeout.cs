@@ -62,13 +62,13 @@ namespace OltMessages
         public void SetToGetMessage()
         {
             setMsg = false;
-            msgId = 2;
+            msgId = MessageIds.GetLoopbackTimeout;
         }
 
         public void SetToSetMessage()
         {
             setMsg = true;
-            msgId = 3;
+            msgId = MessageIds.SetLoopbackTimeout;
         }
 
         public override bool Equals(object obj)

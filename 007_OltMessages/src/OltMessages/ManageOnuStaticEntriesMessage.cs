@@ -32,12 +32,12 @@ namespace OltMessages
 
         public void SetToAddMessage()
         {
-            this.msgId = 50;
+            this.msgId = MessageIds.AddOnuStaticEntry;
         }
 
         public void SetToDeleteMessage()
         {
-            this.msgId = 51;
+            this.msgId = MessageIds.DeleteOnuStaticEntry;
         }
 
         #endregion

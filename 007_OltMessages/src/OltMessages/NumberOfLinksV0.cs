@@ -9,12 +9,12 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            msgId = 0xe4;
+            msgId = MessageIds.GetNumLinksV0;
         }
 
         public void SetToSetMessage()
         {
-            msgId = 0xe5;
+            msgId = MessageIds.SetNumLinksV0;
         }
 
 

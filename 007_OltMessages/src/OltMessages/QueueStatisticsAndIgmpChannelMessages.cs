@@ -86,7 +86,7 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            msgId = 145;
+            msgId = MessageIds.GetQueueStatistics;
         }
     }
 
@@ -201,13 +201,13 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            this.msgId = 187;
+            this.msgId = MessageIds.GetIgmpVlanChannelBandwidthV0;
             this.isSetMsg = false;
         }
 
         public void SetToSetMessage()
         {
-            this.msgId = 188;
+            this.msgId = MessageIds.SetIgmpVlanChannelBandwidthV0;
             this.isSetMsg = true;
         }
 

@@ -21,7 +21,7 @@ namespace OltMessages
         private int timeout;
         public AutonomousEapFrame()
         {
-            msgId = 0x8003;
+            msgId = MessageIds.EAPFrame;
             Timeout = 10000;
         }
 

@@ -61,7 +61,7 @@ namespace OltMessages
         public Tk3721ReadyMessage()
             : base()
         {
-            this.msgId = 32768;
+            this.msgId = MessageIds.TK3721Ready;
             Timeout = DefaultTimeout;
         }
 
