@@ -21,7 +21,7 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            this.SetType((MessageTypes)130, MessageIds.AlarmReport);
+            this.SetType(MessageTypes.GetMessage, MessageIds.AlarmReport);
         }
 
         public OltCommunicationLib.AlarmCodes alarmCode { get { return info.alarmCode; } }

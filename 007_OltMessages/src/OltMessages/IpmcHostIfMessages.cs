@@ -21,12 +21,12 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetFlowControlParameters);
+            SetType(MessageTypes.GetMessage, MessageIds.GetFlowControlParameters);
         }
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetFlowControlParameters);
+            SetType(MessageTypes.SetMessage, MessageIds.SetFlowControlParameters);
         }
     }
 
@@ -71,17 +71,17 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetOltIpmcPerGroupRangeInfo);
+            SetType(MessageTypes.GetMessage, MessageIds.GetOltIpmcPerGroupRangeInfo);
         }
 
         public void SetToAddMessage()
         {
-            SetType((MessageTypes)0x208, MessageIds.AddOltIpmcPerGroupRangeInfo);
+            SetType(MessageTypes.AddMessage, MessageIds.AddOltIpmcPerGroupRangeInfo);
         }
 
         public void SetToDeleteMessage()
         {
-            SetType((MessageTypes)0x410, MessageIds.DeleteOltIpmcPerGroupRangeInfo);
+            SetType(MessageTypes.DeleteMessage, MessageIds.DeleteOltIpmcPerGroupRangeInfo);
         }
 
 
@@ -100,12 +100,12 @@ namespace OltMessages
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetOnuIgmpLeaveForwarding);
+            SetType(MessageTypes.SetMessage, MessageIds.SetOnuIgmpLeaveForwarding);
         }
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetOnuIgmpLeaveForwarding);
+            SetType(MessageTypes.GetMessage, MessageIds.GetOnuIgmpLeaveForwarding);
         }
     }
 
@@ -121,12 +121,12 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetOnuIpmcRateLimit);
+            SetType(MessageTypes.GetMessage, MessageIds.GetOnuIpmcRateLimit);
         }
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetOnuIpmcRateLimit);
+            SetType(MessageTypes.SetMessage, MessageIds.SetOnuIpmcRateLimit);
         }
     }
 
@@ -168,12 +168,12 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetOnuIgmpProvisioning);
+            SetType(MessageTypes.GetMessage, MessageIds.GetOnuIgmpProvisioning);
         }
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetOnuIgmpProvisioning);
+            SetType(MessageTypes.SetMessage, MessageIds.SetOnuIgmpProvisioning);
         }
     }
 
@@ -238,17 +238,17 @@ namespace OltMessages
 
         public void SetToAddMessage()
         {
-            SetType((MessageTypes)0x208, MessageIds.ObsoleteAddOnuIgmpGroups);
+            SetType(MessageTypes.AddMessage, MessageIds.ObsoleteAddOnuIgmpGroups);
         }
 
         public void SetToDeleteMessage()
         {
-            SetType((MessageTypes)0x410, MessageIds.ObsoleteDeleteOnuIgmpGroups);
+            SetType(MessageTypes.DeleteMessage, MessageIds.ObsoleteDeleteOnuIgmpGroups);
         }
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.ObsoleteGetOnuIgmpGroups);
+            SetType(MessageTypes.GetMessage, MessageIds.ObsoleteGetOnuIgmpGroups);
         }
     }
 
@@ -268,17 +268,17 @@ namespace OltMessages
 
         public void SetToAddMessage()
         {
-            SetType((MessageTypes)0x208, MessageIds.AddOnuIgmpGroups);
+            SetType(MessageTypes.AddMessage, MessageIds.AddOnuIgmpGroups);
         }
 
         public void SetToDeleteMessage()
         {
-            SetType((MessageTypes)0x410, MessageIds.DeleteOnuIgmpGroups);
+            SetType(MessageTypes.DeleteMessage, MessageIds.DeleteOnuIgmpGroups);
         }
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetOnuIgmpGroups);
+            SetType(MessageTypes.GetMessage, MessageIds.GetOnuIgmpGroups);
         }
     }
 
@@ -344,12 +344,12 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIGMPSnoopingParameters);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIGMPSnoopingParameters);
         }
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetIGMPSnoopingParameters);
+            SetType(MessageTypes.SetMessage, MessageIds.SetIGMPSnoopingParameters);
         }
     }
 
@@ -378,12 +378,12 @@ namespace OltMessages
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetIpmcGlobalProvisioning);
+            SetType(MessageTypes.SetMessage, MessageIds.SetIpmcGlobalProvisioning);
         }
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIpmcGlobalProvisioning);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIpmcGlobalProvisioning);
         }
     }
     /// <summary>
@@ -491,17 +491,17 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIpmcDomainProxyProvisioning);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIpmcDomainProxyProvisioning);
         }
 
         public void SetToDeleteMessage()
         {
-            SetType((MessageTypes)0x410, MessageIds.DeleteIpmcDomainProxyProvisioning);
+            SetType(MessageTypes.DeleteMessage, MessageIds.DeleteIpmcDomainProxyProvisioning);
         }
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetIpmcDomainProxyProvisioning);
+            SetType(MessageTypes.SetMessage, MessageIds.SetIpmcDomainProxyProvisioning);
         }
     }
 
@@ -544,17 +544,17 @@ namespace OltMessages
 
        public void SetToGetMessage()
        {
-           SetType((MessageTypes)0x82, MessageIds.GetIpmcPerGroupInfo);
+           SetType(MessageTypes.GetMessage, MessageIds.GetIpmcPerGroupInfo);
        }
 
        public void SetToSetMessage()
        {
-           SetType((MessageTypes)0x104, MessageIds.SetIpmcPerGroupInfo);
+           SetType(MessageTypes.SetMessage, MessageIds.SetIpmcPerGroupInfo);
        }
 
        public void SetToDeleteMessage()
        {
-           SetType((MessageTypes)0x410, MessageIds.DeleteIpmcPerGroupInfo);
+           SetType(MessageTypes.DeleteMessage, MessageIds.DeleteIpmcPerGroupInfo);
        }
     }
 
@@ -598,17 +598,17 @@ namespace OltMessages
 
         public void SetToAddMessage()
         {
-            SetType((MessageTypes)0x208, MessageIds.AddIgmpGroups);
+            SetType(MessageTypes.AddMessage, MessageIds.AddIgmpGroups);
         }
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIgmpGroups);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIgmpGroups);
         }
 
         public void SetToDeleteMessage()
         {
-            SetType((MessageTypes)0x410, MessageIds.DeleteIgmpGroups);
+            SetType(MessageTypes.DeleteMessage, MessageIds.DeleteIgmpGroups);
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ namespace OltMessages
         /// </summary>
         public HostIfGetIpmcDomainAllGroups()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIpmcDomainAllGroups);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIpmcDomainAllGroups);
         }
 
         [MessageField((PackAttributes)0x82)]
@@ -667,7 +667,7 @@ namespace OltMessages
     {
         public HostIfGetIpmcDomainBandwidthInUse()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIpmcDomainBandwidthInUse);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIpmcDomainBandwidthInUse);
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace OltMessages
     {
         public HostIfGetIpmcBandwidthInUse()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIpmcBandwidthInUse);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIpmcBandwidthInUse);
         }
 
         /// <summary>
@@ -744,12 +744,12 @@ namespace OltMessages
 
         public void SetToGetMessage()
         {
-            SetType((MessageTypes)0x82, MessageIds.GetIpmcHostCopy);
+            SetType(MessageTypes.GetMessage, MessageIds.GetIpmcHostCopy);
         }
 
         public void SetToSetMessage()
         {
-            SetType((MessageTypes)0x104, MessageIds.SetIpmcHostCopy);
+            SetType(MessageTypes.SetMessage, MessageIds.SetIpmcHostCopy);
         }
     }
 

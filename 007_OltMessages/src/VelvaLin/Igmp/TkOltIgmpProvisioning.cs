@@ -38,7 +38,7 @@ namespace VelvaLin.Igmp
     [Comment("Manage OLT IGMP proxy provisioning per-domain")]
     [TkMessageClassifier((ushort)336, MessageTypes.GetRequest | MessageTypes.SetRequest)]
     [TkMessageClassifier((ushort)337, MessageTypes.GetResponse | MessageTypes.SetResponse)]
-    [TkMessageClassifier((ushort)338, (MessageTypes)1040)]
+    [TkMessageClassifier((ushort)338, MessageTypes.DeleteMessage)]
     public class TkOltIgmpProvisioning : TkMessage
     {
         /// <summary>

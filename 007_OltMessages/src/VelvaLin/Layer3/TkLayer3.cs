@@ -7,7 +7,7 @@ namespace VelvaLin.Layer3
     /// Sent by the OLT when a dynamic IP/MAC binding has completed.
     /// </summary>
     [Comment("Sent by the OLT when a dynamic IP/MAC binding has completed")]
-    [TkMessageClassifier(32775, (MessageTypes)268435584)]
+    [TkMessageClassifier(32775, MessageTypes.AutoMessage)]
     public class TkAutoL3DynIpBind : TkAutonomousMessage
     {
         /// <summary>
@@ -50,7 +50,7 @@ namespace VelvaLin.Layer3
     /// Sent by the OLT when a dynamic IP/MAC binding has been removed.
     /// </summary>
     [Comment("Sent by the OLT when a dynamic IP/MAC binding has been removed")]
-    [TkMessageClassifier(32776, (MessageTypes)268435584)]
+    [TkMessageClassifier(32776, MessageTypes.AutoMessage)]
     public class TkAutoL3DynIpUnbind : TkAutonomousMessage
     {
         /// <summary>
@@ -93,8 +93,8 @@ namespace VelvaLin.Layer3
     /// OLT L3/DHCP parameters.
     /// </summary>
     [Comment("OLT L3/DHCP parameters")]
-    [TkMessageClassifier(167, (MessageTypes)260)]
-    [TkMessageClassifier(166, (MessageTypes)130)]
+    [TkMessageClassifier(167, MessageTypes.SetMessage)]
+    [TkMessageClassifier(166, MessageTypes.GetMessage)]
     public class TkOltL3Params : TkMessage
     {
         /// <summary>

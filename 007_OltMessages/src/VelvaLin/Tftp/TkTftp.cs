@@ -40,7 +40,7 @@ namespace VelvaLin.Tftp
     /// Inquire about the status of a particular TFTP upgrade session.
     /// </summary>
     [Comment("Inquire about the status of a particular TFTP upgrade session")]
-    [TkMessageClassifier(556, (MessageTypes)130)]
+    [TkMessageClassifier(556, MessageTypes.GetMessage)]
     public class TkTftpSessionStatus : TkMessage
     {
         /// <summary>
@@ -68,7 +68,7 @@ namespace VelvaLin.Tftp
     /// Aborts a TFTP upgrade session.
     /// </summary>
     [Comment("Aborts a TFTP upgrade session")]
-    [TkMessageClassifier(557, (MessageTypes)24576)]
+    [TkMessageClassifier(557, MessageTypes.ActMessage)]
     public class TkTftpSessionAbort : TkMessage
     {
         /// <summary>
@@ -90,7 +90,7 @@ namespace VelvaLin.Tftp
     /// Starts/continues a firmware upgrade sequence.
     /// </summary>
     [Comment("Starts/continues a firmware upgrade sequence")]
-    [TkMessageClassifier(553, (MessageTypes)24576)]
+    [TkMessageClassifier(553, MessageTypes.ActMessage)]
     public class TkTftpUpgradePacket : TkMessage
     {
         /// <summary>
@@ -247,8 +247,8 @@ namespace VelvaLin.Tftp
     /// Manage the parameters of a TFTP upgrade session.
     /// </summary>
     [Comment("Manage the parameters of a TFTP upgrade session")]
-    [TkMessageClassifier(555, (MessageTypes)260)]
-    [TkMessageClassifier(554, (MessageTypes)130)]
+    [TkMessageClassifier(555, MessageTypes.SetMessage)]
+    [TkMessageClassifier(554, MessageTypes.GetMessage)]
     public class TkTftpSessionParams : TkMessage
     {
         /// <summary>
@@ -284,7 +284,7 @@ namespace VelvaLin.Tftp
     /// Starts/continues an OLT firmware upgrade sequence.
     /// </summary>
     [Comment("Starts/continues an OLT firmware upgrade sequence")]
-    [TkMessageClassifier(11, (MessageTypes)24576)]
+    [TkMessageClassifier(11, MessageTypes.ActMessage)]
     public class TkOltUpgradePacket : TkMessage
     {
         /// <summary>
@@ -307,7 +307,7 @@ namespace VelvaLin.Tftp
     /// Starts/continues an ONU firmware upgrade sequence.
     /// </summary>
     [Comment("Starts/continues an ONU firmware upgrade sequence")]
-    [TkMessageClassifier(20, (MessageTypes)24576)]
+    [TkMessageClassifier(20, MessageTypes.ActMessage)]
     public class TkOnuUpgradePacket : TkMessage
     {
         /// <summary>
@@ -472,7 +472,7 @@ namespace VelvaLin.Tftp
                 {
                     // Invoke sends the message and fills it in place with the response. That is
                     // why the reply is read back from this same object afterwards.
-                    messageSender.Invoke(message, (MessageTypes)24576);
+                    messageSender.Invoke(message, MessageTypes.ActMessage);
                 }
                 catch (OltCommunicationLib.NoOltResponseException)
                 {
@@ -498,7 +498,7 @@ namespace VelvaLin.Tftp
 
                 try
                 {
-                    messageSender.Invoke(message, (MessageTypes)24576);
+                    messageSender.Invoke(message, MessageTypes.ActMessage);
                 }
                 catch (OltCommunicationLib.NoOltResponseException)
                 {
