@@ -14,8 +14,6 @@ namespace OltMessagesTests
 {
     public class MessageCatalogueTests
     {
-        // Issue 36 (mends of 007's OltMessages, Amendment_02 .. HostUtilities).
-
         [Fact]
         public void StrobeParameters_ReadThreeUnassignedGrantOffsetBytesWhateverThePolarity()
         {
