@@ -24,8 +24,7 @@ namespace OltMessages
         }
         public override String ToString()
         {
-            String toprint = "ID: 0x" + id.ToString("X") +  " Offset: " + offset.ToString("X"); 
-            return toprint;
+            return "ID: 0x" + id.ToString("X") +  " Offset: " + offset.ToString("X");
         }
         public static bool operator ==(LabelOltQueue a, LabelOltQueue b)
         {

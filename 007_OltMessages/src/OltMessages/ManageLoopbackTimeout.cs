@@ -55,8 +55,7 @@ namespace OltMessages
 
         public override string MessageData()
         {
-            string returnString = string.Format("Timeout {0}", timeout);
-            return returnString;
+            return string.Format("Timeout {0}", timeout);
         }
 
         public void SetToGetMessage()

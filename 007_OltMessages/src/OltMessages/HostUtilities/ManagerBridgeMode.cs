@@ -520,8 +520,7 @@ namespace OltMessages.HostUtilities
             // reaches zero.
             idToVid[path] = vid;
 
-            LabelOltQueue floodingPath = new LabelOltQueue(path, 0);
-            return floodingPath;
+            return new LabelOltQueue(path, 0);
         }
         #region De/Provisioning
         /// <summary>

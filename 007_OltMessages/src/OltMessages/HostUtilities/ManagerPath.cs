@@ -363,8 +363,7 @@ namespace OltMessages.HostUtilities
             else
             {
                 // Return what we have on record
-                UtilityPath path = (UtilityPath)idToUtility[id];
-                return path;
+                return (UtilityPath)idToUtility[id];
             }
         }
 

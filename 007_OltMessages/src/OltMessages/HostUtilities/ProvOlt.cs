@@ -278,8 +278,7 @@ namespace OltMessages.HostUtilities
             getMsg.link = link;
             SendMsg(getMsg);
 
-            UtilGetOltDyanmicBridgingEntries uGet = new UtilGetOltDyanmicBridgingEntries(getMsg.link, getMsg.entries);
-            return uGet;
+            return new UtilGetOltDyanmicBridgingEntries(getMsg.link, getMsg.entries);
         }
 
         public static UtilGetOltStaticBridgingEntries GetOltStaticBridgingEntries(MacAddress link)
@@ -288,8 +287,7 @@ namespace OltMessages.HostUtilities
             getMsg.link = link;
             SendMsg(getMsg);
 
-            UtilGetOltStaticBridgingEntries uGet = new UtilGetOltStaticBridgingEntries(getMsg.link, getMsg.entries);
-            return uGet;
+            return new UtilGetOltStaticBridgingEntries(getMsg.link, getMsg.entries);
         }
 
         /// <summary>

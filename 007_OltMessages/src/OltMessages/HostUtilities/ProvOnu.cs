@@ -43,8 +43,7 @@ namespace OltMessages.HostUtilities
 
       // Takes the port echoed in the reply rather than the argument, together with the entries the
       // reply returned.
-      UtilGetOnuDyanmicBridgingEntries result = new UtilGetOnuDyanmicBridgingEntries(msg.onuPort, msg.entries);
-      return result;
+      return new UtilGetOnuDyanmicBridgingEntries(msg.onuPort, msg.entries);
     }
 
     /// <summary>
