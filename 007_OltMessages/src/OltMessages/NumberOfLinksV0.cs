@@ -32,7 +32,7 @@ namespace OltMessages
             System.IO.BinaryReader dataReader;
             base.Unpack(data, out dataReader);
             // Only a Get reply carries the count, so a Set reply leaves NumLinks unchanged.
-            if (msgId == 0xE4)
+            if (msgId == MessageIds.GetNumLinksV0)
             {
                 NumLinks = dataReader.ReadUInt16();
             }
