@@ -1,55 +1,30 @@
-using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
+using System.Collections.Generic;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
     /// <summary>
-    /// No length field info is passed, because the payload length comes from the enclosing stream.
+    /// Exposes the single raw byte list for display and editing.
     /// </summary>
-    internal class TelbezoExtActionValueUnknownDescriptor : StructureDescriptor<TelbezoExtActionValueUnknown>
+    internal class TelbezoAttributeValueUnknownDescriptor : StructureDescriptor<TelbezoAttributeValueUnknown>
     {
-        public TelbezoExtActionValueUnknownDescriptor()
-            : base("TelbezoExtActionValueUnknown", "TELBEZO Ext Action Value Unknown", "", Categories.Misc, null)
-        {
-        }
+        public TelbezoAttributeValueUnknownDescriptor() : base("TelbezoAttributeValueUnknown", "TELBEZO Attribute Value Unknown", "", Categories.Misc, null) { }
 
         public override IEnumerable<IFieldDescriptor> GetFields()
         {
-            var ret = new IFieldDescriptor[1];
-
-            ret[0] = new TelbezoExtActionValueUnknown_UnknownFieldDescriptor();
-
-            return ret;
+			yield return new TelbezoAttributeValueUnknown_UnknownFieldDescriptor();
         }
+
     }
-
-    internal class TelbezoExtActionValueUnknown_UnknownFieldDescriptor :
-        FieldDescriptor<BoundedList<byte>, TelbezoExtActionValueUnknown>
-    {
-        public TelbezoExtActionValueUnknown_UnknownFieldDescriptor()
-            : base("Unknown", "Unknown", "")
-        {
-        }
-
-        public override IListFieldInfo GetListInfo()
-        {
-            // Unbounded, to match the list created in the constructor.
-            return new ListFieldInfo<byte>();
-        }
-
-        public override BoundedList<byte> GetValue(TelbezoExtActionValueUnknown parent)
-        {
-            return parent.Unknown;
-        }
-
-        public override void SetValue(TelbezoExtActionValueUnknown parent, BoundedList<byte> value)
-        {
-            parent.Unknown = value;
-        }
-
-        public override bool GetHasValue(TelbezoExtActionValueUnknown parent)
-        {
-            return parent.HasUnknown;
-        }
-    }
+	internal class TelbezoAttributeValueUnknown_UnknownFieldDescriptor : FieldDescriptor<BoundedList<byte>, TelbezoAttributeValueUnknown>
+	{
+		public TelbezoAttributeValueUnknown_UnknownFieldDescriptor() : base("Unknown","Unknown","") { }
+		public override IListFieldInfo GetListInfo() { return new ListFieldInfo<byte>(); }
+		public override BoundedList<byte> GetValue(TelbezoAttributeValueUnknown parent) { return parent.Unknown; }
+		public override void SetValue(TelbezoAttributeValueUnknown parent, BoundedList<byte> value) { parent.Unknown = value; }
+		/// <summary>
+		/// Shows the list as absent when the width marks it absent.
+		/// </summary>
+		public override bool GetHasValue(TelbezoAttributeValueUnknown parent) { return parent.HasUnknown; }
+	}
 }

@@ -1,179 +1,255 @@
-#region File Name Header
-//
-// TelbezoSoftwareDownloadProvBase.cs
-//
-#endregion
-
-#region Using Directives
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
+using System.ComponentModel;
 using System.IO;
-using Ixnedex.Host.MessageFramework;
 using Utilities;
-#endregion
-                                   
+using Ixnedex.Host.MessageFramework;
+
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
-    #region Message Structure: "TelbezoSoftwareDownloadProvBase"
-    #region Class
-
-    #endregion
-
-    #region Descriptor
-    /// <summary>
-    /// Descriptor for the TELBEZO Software Download Prov Base class/message
+	/// <summary>
+    /// The Software Download
     /// </summary>
-    internal class TelbezoSoftwareDownloadProvBaseDescriptor : ClassifiedStructureDescriptor<TelbezoSoftwareDownloadProvBase, TelbezoSoftwareDownloadDataType>
+    public class TelbezoVendorExtendedSoftwareDownload :
+        TelbezoVendorExtendedBase,
+        IEquatable<TelbezoVendorExtendedSoftwareDownload>
     {
-        #region Fields
-        /// <summary>
-        /// Describes the Length field for the framework. The value 3 is added to Length, and
-        /// unparsed bytes are taken from the instance.
+		#region Private Members
+		
+		/// <summary>
+		/// Software download sub-messages carried in a single vendor extended message, packed back
+		/// to back.
+		/// </summary>
+		private BoundedList<TelbezoSoftwareDownloadProvBase> messages;
+		
+		#endregion
+		
+		#region Constructor
+		
+		/// <summary>
+        /// Default constructor.
         /// </summary>
-        private class TelbezoSoftwareDownloadProvBaseLengthFieldInfo : ILengthFieldInfo
+        public TelbezoVendorExtendedSoftwareDownload()
         {
-            /// <inheritdoc/>
-            public IFieldDescriptor Field { get { return new TelbezoSoftwareDownloadProvBase_LengthFieldDescriptor(); } }
-
-            /// <inheritdoc/>
-            public int Add { get { return 3; } }
-
-            /// <inheritdoc/>
-            public LengthFieldOptions Options { get { return default(LengthFieldOptions); } }
-
-            /// <inheritdoc/>
-            public IList<byte> GetUnparsedBytes(object parent)
+			messages = new BoundedList<TelbezoSoftwareDownloadProvBase>();
+			
+			// The opcode is fixed to SoftwareDownload; the override below rejects any other value.
+			Op = TelbezoOpCode.SoftwareDownload;
+        }
+		
+		/// <summary>
+        /// Initializes a new instance of the <see cref="TelbezoVendorExtendedSoftwareDownload"/> class as a copy of the specified <see cref="IEnumerable{TelbezoSoftwareDownloadProvBase}"/>.
+        /// </summary>
+        /// <param name="messages">The object to copy.</param>
+        public TelbezoVendorExtendedSoftwareDownload(IEnumerable<TelbezoSoftwareDownloadProvBase> messages) : this()
+        {
+            this.Messages.AddRange(messages);
+        }
+		
+		/// <summary>
+        /// Initializes a new instance of the <see cref="TelbezoVendorExtendedSoftwareDownload"/> class as a copy of the specified <see cref="IEnumerable{TelbezoSoftwareDownloadProvBase}"/>.
+        /// </summary>
+        /// <param name="messages">The object to copy.</param>
+        public TelbezoVendorExtendedSoftwareDownload(params TelbezoSoftwareDownloadProvBase[] messages) : this()
+        {
+            this.Messages.AddRange(messages);
+        }
+        #endregion
+		
+		#region Properties
+		
+        public BoundedList<TelbezoSoftwareDownloadProvBase> Messages
+        {
+            get
             {
-                // Assumes the parent is always a TelbezoSoftwareDownloadProvBase; any other type makes
-                // the cast throw.
-                return ((TelbezoSoftwareDownloadProvBase)parent).GetUnparsedBytes();
+                return this.messages;
+            }
+            set
+            {
+                // Assigning the same list instance is a no-op and raises no change notification.
+                if (value == this.Messages)
+                {
+                    return;
+                }
+                if (value == null)
+                {
+                    throw new ArgumentNullException();
+                }
+                
+                // A replacement list must carry the same entry bounds as the current one.
+                if (value.MinimumEntries != this.messages.MinimumEntries ||
+                    value.MaximumEntries != this.messages.MaximumEntries)
+                {
+                    throw new ArgumentException("MinimumEntries and MaximumEntries must match current value");
+                }
+                this.messages = value;
+                this.OnPropertyChanged(new PropertyChangedEventArgs("Messages"));
             }
         }
+		#endregion
+		
+		/// <summary>
+		/// The classifier is fixed for this type. Setting SoftwareDownload is accepted and
+		/// stored, and any other value throws.
+		/// </summary>
+		public override TelbezoOpCode Op
+		{
+			get
+			{
+				return base.Op;
+			}
+			set
+			{
+				if (value != TelbezoOpCode.SoftwareDownload)
+				{
+					throw new MessageFrameworkOperationException("Classifier value cannot be changed from SoftwareDownload");
+				}
+				base.Op = value;
+			}
+		}
 
-        #endregion
-
-        #region Construction
-        /// <summary>
-        /// Default constructor
+		/// <summary>
+        /// Compares if two TelbezoVendorExtendedSoftwareDownload objects are equal.
         /// </summary>
-        public TelbezoSoftwareDownloadProvBaseDescriptor() : base("TelbezoSoftwareDownloadProvBase", "TELBEZO Software Download Prov Base", "", Categories.Misc, new TelbezoSoftwareDownloadProvBaseLengthFieldInfo(), new TelbezoSoftwareDownloadProvBase_DataTypeFieldDescriptor()) { }
-        #endregion
-
-        /// <inheritdoc/>
-        public override IEnumerable<IFieldDescriptor> GetCommonFields()
+        /// <param name="other">The other object to check equalness with.</param>
+        /// <returns>True if the objects are equal, false otherwise.</returns>
+        public bool Equals(TelbezoVendorExtendedSoftwareDownload other)
         {
-            // On the wire: data type, then length, then TID. Length is listed but has no setter,
-            // so tools cannot edit it.
-            return new IFieldDescriptor[]
-            {
-                new TelbezoSoftwareDownloadProvBase_DataTypeFieldDescriptor(),
-                new TelbezoSoftwareDownloadProvBase_LengthFieldDescriptor(),
-                new TelbezoSoftwareDownloadProvBase_TidFieldDescriptor()
-            };
+			//Make sure we actually recieved a valid object to compare to.
+			if (other == null)
+			{
+				return false;
+			}
+			
+			//Compare all fields.
+			return base.Equals(other) &&
+                   this.Messages.EntriesEqual(other.Messages);
         }
-
-        /// <inheritdoc/>
-        public override IEnumerable<SubStructureDescriptor<TelbezoSoftwareDownloadDataType>> GetSubStructures()
+		
+		/// <summary>
+        /// Compares if the specified TelbezoVendorExtendedBase is equal to the current TelbezoVendorExtendedBase.
+        /// </summary>
+        /// <param name="other">The other TelbezoVendorExtendedBase to compare with.</param>
+        /// <returns>True if the objects are equal, false otherwise.</returns>
+        public override bool Equals(TelbezoVendorExtendedBase other)
         {
-            // Only data type 0x01 has a specific layout; every other code goes to the Unknown
-            // type.
-            return new SubStructureDescriptor<TelbezoSoftwareDownloadDataType>[]
-            {
-                new SubStructureDescriptor<TelbezoSoftwareDownloadDataType>(typeof(TelbezoSoftwareDownloadProvUnknown)),
-                
-                new SubStructureDescriptor<TelbezoSoftwareDownloadDataType>(typeof(TelbezoSoftwareDownloadProvTftp), (TelbezoSoftwareDownloadDataType)0x01)
-            };
+            return (other != null && 
+                    typeof(TelbezoVendorExtendedSoftwareDownload).IsAssignableFrom(other.GetType()) &&
+                    this.Equals((TelbezoVendorExtendedSoftwareDownload)other));
         }
-    }
-    #endregion
-
-    #region DATA_TYPE
-    /// <summary>
-    /// Field Descriptor for DataType field of TelbezoSoftwareDownloadProvBase class.
-    /// </summary>
-    internal class TelbezoSoftwareDownloadProvBase_DataTypeFieldDescriptor : FieldDescriptor<TelbezoSoftwareDownloadDataType, TelbezoSoftwareDownloadProvBase>
-    {
-        #region Construction
+		
         /// <summary>
-        /// Default constructor.
+        /// Writes out the TelbezoVendorExtendedSoftwareDownload to the passed in stream using network byte ordering.
         /// </summary>
-        public TelbezoSoftwareDownloadProvBase_DataTypeFieldDescriptor() : base("DataType", "Data Type", "") { }
+        /// <param name="writer">The BinaryWriter stream to write the data to.</param>
+        public override void Pack(BinaryWriter writer)
+        {
+            // Write base members to stream
+            base.Pack(writer);
+            
+			#region Pack the Messages
+			
+			// Each message packs itself in list order, with nothing written between messages.
+			for (int i = 0; i < this.Messages.Count; ++i)
+			{
+				this.Messages[i].Pack(writer);
+			}
+			
+			#endregion
+			
+        }
+		
+		#region Copying
+		
+		/// <summary>
+        /// Creates an independent copy of the current value.
+        /// </summary>
+        /// <returns>TelbezoVendorExtendedSoftwareDownload.</returns>
+        public TelbezoVendorExtendedSoftwareDownload CloneSpecific()
+        {
+            var ctcvendorextendedsoftwaredownload = new TelbezoVendorExtendedSoftwareDownload();
+            
+            // Messages.Clone is used for the copy; whether the entries themselves are copied
+            // depends on BoundedList.
+            ctcvendorextendedsoftwaredownload.Messages = this.Messages.Clone();
+            
+            return ctcvendorextendedsoftwaredownload;
+        }
+		
+		/// <summary>
+        /// Creates an independent copy of the current value.
+        /// </summary>
+        /// <returns>The copy.</returns>
+        public override object Clone()
+        {
+            return this.CloneSpecific();
+        }
+		
+		#endregion
+		
+		#region Determining Length
+ 
+        /// <summary>
+        /// Function that can calculate the length of this object in bytes.
+        /// </summary>
+        /// <returns>Returns the length of the current TelbezoVendorExtendedSoftwareDownload in bytes.</returns>
+        protected override int GetSpecificByteLength()
+        {
+            int length = 0;
+            
+			#region Add length of Messages
+			
+			for (int i = 0; i < this.Messages.Count; ++i)
+			{
+				// The length is the sum of the packed sub-message lengths, for example messages of
+				// 6 and 10 bytes give 16.
+				length += this.Messages[i].GetByteLength();
+			}
+			
+			#endregion
+
+            return length;
+        }
+		
+		#endregion
+		
+        #region Unpacking Fields
+
+        /// <summary>
+        /// Fills in the fields that depend on the classifier fields. Occurs after base fields are unpacked.
+        /// </summary>
+        /// <param name="reader">The reader to use.</param>
+        protected override void UnpackClassifiedFields(BinaryReader reader)
+        {
+            try
+            {
+			
+				#region Unpack Messages
+				
+				// Old messages are cleared so that a reused object does not keep stale entries.
+				this.Messages.Clear();
+				// Sub-messages are read until the stream ends, so this must be the last field
+				// read.
+				while (reader.BaseStream.Position < reader.BaseStream.Length)
+				{
+					TelbezoSoftwareDownloadProvBase newValue;
+					// StaticUnpack chooses the concrete sub-message type from the stream.
+					newValue = TelbezoSoftwareDownloadProvBase.StaticUnpack(reader);
+					this.Messages.Add(newValue);
+				}
+				
+				#endregion
+				
+            }
+            catch (MessageUnpackException ex)
+            {
+                // The inner failure path is kept and prefixed with Messages so the error points to
+                // the failing part.
+                throw new MessageUnpackException("Messages", ex.FailurePath);
+            }
+			
+        }
+		
         #endregion
-
-        #region Methods
-        /// <summary>
-        /// Returns the DataType field from the TelbezoSoftwareDownloadProvBase class.
-        /// </summary>
-        /// <param name="parent">The class being extracted from.</param>
-        /// <returns>The property value.</returns>
-        public override TelbezoSoftwareDownloadDataType GetValue(TelbezoSoftwareDownloadProvBase parent) { return parent.DataType; }
-
-        /// <summary>
-        /// Sets the DataType field in the TelbezoSoftwareDownloadProvBase class.
-        /// </summary>
-        /// <param name="parent">The class being set.</param>
-        /// <param name="value">The property value to apply.</param>
-        public override void SetValue(TelbezoSoftwareDownloadProvBase parent, TelbezoSoftwareDownloadDataType value) { parent.DataType = value; }
-        #endregion operators
     }
-    #endregion
-    #region LENGTH
-    /// <summary>
-    /// Field Descriptor for Length field of TelbezoSoftwareDownloadProvBase class.
-    /// </summary>
-    internal class TelbezoSoftwareDownloadProvBase_LengthFieldDescriptor : FieldDescriptor<UInt16, TelbezoSoftwareDownloadProvBase>
-    {
-        #region Construction
-        /// <summary>
-        /// Default constructor.
-        /// </summary>
-        public TelbezoSoftwareDownloadProvBase_LengthFieldDescriptor() : base("Length", "Length", "") { }
-        #endregion
-
-        #region Methods
-        /// <summary>
-        /// Returns the Length field from the TelbezoSoftwareDownloadProvBase class.
-        /// </summary>
-        /// <param name="parent">The class being extracted from.</param>
-        /// <returns>The property value.</returns>
-        public override UInt16 GetValue(TelbezoSoftwareDownloadProvBase parent) { return parent.Length; }
-        #endregion operators
-
-        /// <inheritdoc/>
-        public override bool CanSetValue { get { return false; } }
-    }
-    #endregion
-    #region TID
-    /// <summary>
-    /// Field Descriptor for Tid field of TelbezoSoftwareDownloadProvBase class.
-    /// </summary>
-    internal class TelbezoSoftwareDownloadProvBase_TidFieldDescriptor : FieldDescriptor<UInt16, TelbezoSoftwareDownloadProvBase>
-    {
-        #region Construction
-        /// <summary>
-        /// Default constructor.
-        /// </summary>
-        public TelbezoSoftwareDownloadProvBase_TidFieldDescriptor() : base("Tid", "TID", "") { }
-        #endregion
-
-        #region Methods
-        /// <summary>
-        /// Returns the Tid field from the TelbezoSoftwareDownloadProvBase class.
-        /// </summary>
-        /// <param name="parent">The class being extracted from.</param>
-        /// <returns>The property value.</returns>
-        public override UInt16 GetValue(TelbezoSoftwareDownloadProvBase parent) { return parent.Tid; }
-
-        /// <summary>
-        /// Sets the Tid field in the TelbezoSoftwareDownloadProvBase class.
-        /// </summary>
-        /// <param name="parent">The class being set.</param>
-        /// <param name="value">The property value to apply.</param>
-        public override void SetValue(TelbezoSoftwareDownloadProvBase parent, UInt16 value) { parent.Tid = value; }
-        #endregion operators
-    }
-    #endregion
-    #endregion
 }
