@@ -66,7 +66,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 	/// </summary>
 	public class OltRuleActionClearAddVlan : OltRuleAction, IEquatable<OltRuleActionClearAddVlan>
 	{
-		private byte vlanLayerBitmap = (byte)(0);
+		private byte vlanLayerBitmap = 0;
 
 
 

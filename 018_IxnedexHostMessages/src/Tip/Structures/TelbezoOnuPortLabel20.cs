@@ -109,7 +109,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 		{
 			int totalSize = 0;
 			// Port.Count
-			totalSize += (int)(1);
+			totalSize += 1;
 			return totalSize;
 		}
 
