@@ -522,12 +522,11 @@ namespace PersonalityEditor
 
                 var serialBytes = tree.GetBytes();
 
-                // Despite its name, true here means a mismatch was found: either the lengths
-                // differ or some byte differs.
-                bool isValid = false;
+                // True when a mismatch was found: either the lengths differ or some byte differs.
+                bool mismatch = false;
                 if (serialBytes.Length != bytes.Length)
                 {
-                    isValid = true;
+                    mismatch = true;
                 }
                 else
                 {
@@ -535,13 +534,13 @@ namespace PersonalityEditor
                     {
                         if (bytes[i] != serialBytes[i])
                         {
-                            isValid = true;
+                            mismatch = true;
                             break;
                         }
                     }
                 }
 
-                if (isValid)
+                if (mismatch)
                 {
                     throw new CmdException(CmdError.SerialVerification, "Verify Failed! Personality on the device did not match the TKF file!");
                 }
