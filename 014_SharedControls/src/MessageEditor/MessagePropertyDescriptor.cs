@@ -185,13 +185,13 @@ namespace SharedControls.MessageEditor
                 bool isID = (Flags & MessageFieldFlags.IDField) != 0;
                 // Optional is labelled "Optional Field"; ID takes precedence, then Optional, then
                 // Reserved, and only one label is shown.
-                bool isDefault = (Field.Options & FieldOptions.Optional) != 0;
+                bool isOptional = (Field.Options & FieldOptions.Optional) != 0;
                 bool isReserved = (Field.Options & FieldOptions.Reserved) != 0;
 
                 string idString;
                 if (isID)
                     idString = " <ID Field>";
-                else if (isDefault)
+                else if (isOptional)
                     idString = " <Optional Field>";
                 else if (isReserved)
                     idString = " <Reserved>";
