@@ -345,7 +345,7 @@ namespace SourceGrid
 			get
 			{
 				var real = cell as Cells.ICell;
-				if (real != null && real.Grid != null && (object)real.Grid == grid)
+				if (real != null && real.Grid != null && real.Grid == grid)
 					return real.Range;
 				return new Range(position, position);
 			}

@@ -269,7 +269,7 @@ namespace SourceGrid
 		{
 			ICellVirtual cell = GetCell(position);
 			var placed = cell as ICell;
-			if (placed != null && (object)placed.Grid == this)
+			if (placed != null && placed.Grid == this)
 				position = placed.Range.Start;
 			return new CellContext(this, position, cell);
 		}
