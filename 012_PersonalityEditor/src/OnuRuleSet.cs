@@ -114,7 +114,7 @@ namespace PersonalityEditor {
         }
 
         public void Add(ushort key, IOnuRuleList value) {
-            base.Add(key, new OnuRuleList(((IList<IOnuRule>)value).TryConvert<IOnuRule, OnuRule>()));
+            base.Add(key, new OnuRuleList(value.TryConvert<IOnuRule, OnuRule>()));
         }
 
         public new ICollection<ushort> Keys {
@@ -135,11 +135,11 @@ namespace PersonalityEditor {
         /// </summary>
         public new IOnuRuleList this[ushort key] {
             get { return base[key]; }
-            set { base[key] = new OnuRuleList(((IList<IOnuRule>)value).TryConvert<IOnuRule, OnuRule>()); }
+            set { base[key] = new OnuRuleList(value.TryConvert<IOnuRule, OnuRule>()); }
         }
 
         public void Add(KeyValuePair<ushort, IOnuRuleList> item) {
-            base.Add(item.Key, new OnuRuleList(((IList<IOnuRule>)item.Value).TryConvert<IOnuRule, OnuRule>()));
+            base.Add(item.Key, new OnuRuleList(item.Value.TryConvert<IOnuRule, OnuRule>()));
         }
 
         public bool Contains(KeyValuePair<ushort, IOnuRuleList> item) {

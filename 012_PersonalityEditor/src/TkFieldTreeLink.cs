@@ -90,7 +90,7 @@ namespace PersonalityEditor
         {
             if (ValueChanged != null)
             {
-                ValueChanged((Control)this);
+                ValueChanged(this);
             }
         }
 
