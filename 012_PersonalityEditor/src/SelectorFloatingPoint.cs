@@ -24,8 +24,7 @@ namespace PersonalityEditor
 
 		public override Selector Clone()
 		{
-			SelectorFloatingPoint sn = new SelectorFloatingPoint();
-			return sn;
+			return new SelectorFloatingPoint();
 		}
 		public override bool Equals(Selector pOther)
 		{

@@ -16,8 +16,7 @@ namespace PersonalityEditor
 
         public override Selector Clone()
         {
-            SelectorRawExtended result = new SelectorRawExtended();
-            return result;
+            return new SelectorRawExtended();
         }
 
         /// <summary>
