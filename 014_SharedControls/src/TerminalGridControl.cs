@@ -66,8 +66,8 @@ namespace SharedControls {
 			var topLeft = CharacterGrid.CursorLocation;
 			// Parameters left out by the sender default to 1, so a bare cursor-move sequence moves
 			// by one cell; a parameter sent as 0 stays 0 and then moves nothing.
-			int p0 = seq.Parameters.Count >= 1 ? (int)seq.Parameters[0] : 1;
-			int p1 = seq.Parameters.Count >= 2 ? (int)seq.Parameters[1] : 1;
+			int p0 = seq.Parameters.Count >= 1 ? seq.Parameters[0] : 1;
+			int p1 = seq.Parameters.Count >= 2 ? seq.Parameters[1] : 1;
 			switch (seq.EscapeCode) {
 				case TerminalOutputStream.EscapeSeqType.Backspace:
 					CharacterGrid.DoBackspace();

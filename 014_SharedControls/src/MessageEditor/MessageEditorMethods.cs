@@ -43,7 +43,7 @@ namespace SharedControls.MessageEditor
         {
             // Overflow or bad text throws from Parse or ConvertType, and callers catch it.
             if (IsSignedNumber(type))
-                return util.ConvertType((object)long.Parse(str), type);
+                return util.ConvertType(long.Parse(str), type);
 
             bool isHex = false;
             if (str.ToLower().StartsWith("0x"))
@@ -58,7 +58,7 @@ namespace SharedControls.MessageEditor
             else
                 value = ulong.Parse(str);
 
-            return util.ConvertType((object)value, type);
+            return util.ConvertType(value, type);
         }
 
         /// <summary>

@@ -380,7 +380,7 @@ namespace SharedControls.MessageEditor
 
                     msgStructure = (IMessagePart)Activator.CreateInstance(msgIsRequest ? desc.RequestType : desc.ResponseType);
 
-                    ((IPackable)msgStructure).Unpack(new BigEndianBinaryReader(strm));
+                    msgStructure.Unpack(new BigEndianBinaryReader(strm));
                 }
                 catch
                 {

@@ -216,7 +216,7 @@ namespace SharedControls.MessageEditor
                 }
 
                 // Assumes every field also implements IDescribed; otherwise the cast throws.
-                return string.Format("Type: {0}{1}\r\n{2}", typeString, idString, ((IDescribed)Field).Description);
+                return string.Format("Type: {0}{1}\r\n{2}", typeString, idString, Field.Description);
             }
         }
 

@@ -512,7 +512,7 @@ namespace SharedControls.MessageMutator
         private void MacAddress_ValueChanged(object sender, EventArgs e)
         {
             MacAddressEditor mac = (MacAddressEditor)sender;
-            MessageElement part = (MessageElement)((FrameworkElement)mac).Tag;
+            MessageElement part = (MessageElement)mac.Tag;
             part.Value = mac.Value;
             OnMessageChanged();
         }
@@ -520,7 +520,7 @@ namespace SharedControls.MessageMutator
         private void Ipv4_ValueChanged(object sender, EventArgs e)
         {
             IpAddressBox ipv4 = (IpAddressBox)sender;
-            MessageElement part = (MessageElement)((FrameworkElement)ipv4).Tag;
+            MessageElement part = (MessageElement)ipv4.Tag;
             part.Value = ipv4.Value;
             OnMessageChanged();
         }
@@ -528,7 +528,7 @@ namespace SharedControls.MessageMutator
         private void Ipv6_ValueChanged(object sender, EventArgs e)
         {
             Ipv6AddressBox ipv6 = (Ipv6AddressBox)sender;
-            MessageElement part = (MessageElement)((FrameworkElement)ipv6).Tag;
+            MessageElement part = (MessageElement)ipv6.Tag;
             part.Value = ipv6.Value;
             OnMessageChanged();
         }
@@ -536,7 +536,7 @@ namespace SharedControls.MessageMutator
         private void VlanTagValueChanged(object sender, EventArgs e) {
             
             IntegerBox value = (IntegerBox)sender;
-            MessageElement part = (MessageElement)((FrameworkElement)value).Tag;
+            MessageElement part = (MessageElement)value.Tag;
             part.Value = new VlanTag ((ushort) value.Value);
             OnMessageChanged();
         
@@ -545,7 +545,7 @@ namespace SharedControls.MessageMutator
         private void Bitmap_ValueChanged(object sender, EventArgs e)
         {
             BitmapEditor bitmap = (BitmapEditor)sender;
-            MessageElement part = (MessageElement)((FrameworkElement)bitmap).Tag;
+            MessageElement part = (MessageElement)bitmap.Tag;
             part.Value = bitmap.Value;
             OnMessageChanged();
         }
@@ -633,7 +633,7 @@ namespace SharedControls.MessageMutator
         private void Integer_ValueChanged(object sender, EventArgs e)
         {
             IntegerBox ib = (IntegerBox)sender;
-            MessageElement part = (MessageElement)((FrameworkElement)ib).Tag;
+            MessageElement part = (MessageElement)ib.Tag;
             // IntegerBox works in decimal; the value is converted back to the field's own numeric
             // type before storing.
             part.Value = Utilities.util.ConvertType(ib.Value, part.Type);

@@ -368,12 +368,12 @@ namespace SharedControls.MessageMutator
 
     private void UpdateResponseMessageBytes()
     {
-      hexResp.Value = ((IBytePackable)ctrlResponse.CurrentMessage).Pack();
+      hexResp.Value = ctrlResponse.CurrentMessage.Pack();
     }
 
     private void UpdateRequestMessageBytes()
     {
-      hexReq.Value = ((IBytePackable)ctrlRequest.CurrentMessage).Pack();
+      hexReq.Value = ctrlRequest.CurrentMessage.Pack();
     }
 
     private void ZeroResponseMessageBytes()

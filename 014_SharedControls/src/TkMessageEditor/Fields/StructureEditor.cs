@@ -30,7 +30,7 @@ namespace SharedControls.TkMessageEditor.Fields
         public override byte Priority
         {
             // 255 is the highest byte value, the strongest priority this property can give.
-            get { return (byte)255; }
+            get { return 255; }
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace SharedControls.Panels.Graphical.Glyph
         public Glyph this[int pIdx]
         {
             get { return ((Glyph)List[pIdx]); }
-            set { List[pIdx] = (Glyph)value; }
+            set { List[pIdx] = value; }
         }
         public void Add(Glyph pGlyph)
         {
