@@ -501,10 +501,10 @@ namespace PersMacChanger
 
 			// The first 16 bytes of the file are not covered by the CRC. The file must therefore
 			// be longer than 16 bytes, or the array size is negative.
-			byte[] buf = new byte[_defaultTkf.Length - 16];
+			byte[] buf = new byte[_defaultTkf.Length - Ixnedex.Utils.Internal.TkfHeader.Size];
 			for(int i = 0; i < buf.Length; i++)
 			{
-				buf[i] = _defaultTkf[i+16];
+				buf[i] = _defaultTkf[i+Ixnedex.Utils.Internal.TkfHeader.Size];
 			}
 
 			// These are offsets 87 and 93 with the 16-byte skip removed: 87 - 16 = 71 and 93 - 16

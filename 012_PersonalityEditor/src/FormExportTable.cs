@@ -591,7 +591,7 @@ namespace PersonalityEditor
       // Adds the 16-byte header (128 bits). Example: bit offset 21 gives 149 bits, which is 18
       // bytes with 5 bits left over, shown as "18:2". The bit part is 7 minus the leftover, so 7
       // is the first bit of the byte.
-      ulong tmpBitOffset = pn.Tree.GetBitOffset(pn) + 16 * 8;
+      ulong tmpBitOffset = pn.Tree.GetBitOffset(pn) + Ixnedex.Utils.Internal.TkfHeader.Size * 8;
       ulong numBytes = tmpBitOffset / 8;
       ulong remainderBits = tmpBitOffset % 8;
       return numBytes + (remainderBits == 0 ? "" : ":" + (7 - remainderBits));
@@ -629,7 +629,7 @@ namespace PersonalityEditor
         {
           // Whole bytes only, plus the same 16-byte header as GetOffsetString; any bit part is
           // dropped.
-          int offset = (int)(otherNode.Tree.GetBitOffset(otherNode) / 8) + 16;
+          int offset = (int)(otherNode.Tree.GetBitOffset(otherNode) / 8) + Ixnedex.Utils.Internal.TkfHeader.Size;
           return "See <a href='#" + otherNode.Path + "'>" + otherNode.Name + " (offset " + offset + ")</a>";
         }
       }

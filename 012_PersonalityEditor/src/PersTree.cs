@@ -436,7 +436,7 @@ namespace PersonalityEditor
             // The header is taken as exactly 16 bytes and is skipped from the current position
             // without being checked. Call ValidateTkfHeader first if the product ID, version or
             // load type matter.
-            stream.Seek(16, SeekOrigin.Current);
+            stream.Seek(Ixnedex.Utils.Internal.TkfHeader.Size, SeekOrigin.Current);
 
             this.SetBytesWithoutTkf(stream);
         }
