@@ -12,16 +12,15 @@ namespace PersonalityEditor
 
         public int ScrollPosH
         {
-            // Bar index 0 is the horizontal bar and 1 the vertical one.
-            get { try { return NativeFuncs.GetScrollPos(Handle, 0); } catch (EntryPointNotFoundException) { return 0; } }
+            get { try { return NativeFuncs.GetScrollPos(Handle, NativeFuncs.SB_HORZ); } catch (EntryPointNotFoundException) { return 0; } }
             // Posts a thumb-position scroll whose position sits in the high word, so 7 becomes 4 +
             // 7*65536; the scroll takes effect after this setter returns.
-            set { try { NativeFuncs.PostMessage(Handle, 0x114, 4 + 0x10000 * value, 0); } catch (EntryPointNotFoundException) { } }
+            set { try { NativeFuncs.PostMessage(Handle, NativeFuncs.WM_HSCROLL, NativeFuncs.SB_THUMBPOSITION + 0x10000 * value, 0); } catch (EntryPointNotFoundException) { } }
         }
         public int ScrollPosV
         {
-            get { try { return NativeFuncs.GetScrollPos(Handle, 1); } catch (EntryPointNotFoundException) { return 0; } }
-            set { try { NativeFuncs.PostMessage(Handle, 0x115, 4 + 0x10000 * value, 0); } catch (EntryPointNotFoundException) { } }
+            get { try { return NativeFuncs.GetScrollPos(Handle, NativeFuncs.SB_VERT); } catch (EntryPointNotFoundException) { return 0; } }
+            set { try { NativeFuncs.PostMessage(Handle, NativeFuncs.WM_VSCROLL, NativeFuncs.SB_THUMBPOSITION + 0x10000 * value, 0); } catch (EntryPointNotFoundException) { } }
         }
 
         private void OnScrolledH()
@@ -41,11 +40,11 @@ namespace PersonalityEditor
             // fires.
             base.WndProc(ref pMsg);
 
-            if (pMsg.Msg == 0x115) //WM_VSCROLL
+            if (pMsg.Msg == NativeFuncs.WM_VSCROLL)
             {
                 OnScrolledV();
             }
-            else if (pMsg.Msg == 0x114) //WM_HSCROLL
+            else if (pMsg.Msg == NativeFuncs.WM_HSCROLL)
             {
                 OnScrolledH();
             }

@@ -212,7 +212,7 @@ namespace SharedControls
                         }
                         // Setting Msg to zero and not calling base stops the default erase from
                         // painting over the filled areas and causing flicker.
-                        pM.Msg = 0;
+                        pM.Msg = (int)WM.WM_NULL;
                         break;
                     }
 
