@@ -366,7 +366,7 @@ namespace PersonalityEditor
             // The CRC covers everything from byte 16 to the end and is stored at bytes 4 to 7, so
             // it must be computed after all field writes.
             var crc = new Utilities.CRC32(Utilities.CRC32.MagicIxnedexCrcPoly);
-            byte[] crcBytes = crc.ComputeHash(bytes, 16, bytes.Length - 16);
+            byte[] crcBytes = crc.ComputeHash(bytes, Ixnedex.Utils.Internal.TkfHeader.Size, bytes.Length - Ixnedex.Utils.Internal.TkfHeader.Size);
             // Also records bytes 4 to 7 in oldBytes, which the CRC report below relies on.
             WriteValue(bytes, 4, crcBytes, oldBytes, !bigEndian);
 
