@@ -226,8 +226,8 @@ namespace PersMacChanger
 
 			// The EPON MAC is stored at file offset 87 and the user MAC at 93. Each one takes 6
 			// bytes, so they sit next to each other, and the file must be at least 99 bytes long.
-			InsertMac(_defaultTkf, 87, epon);
-			InsertMac(_defaultTkf, 93, user);
+			InsertMac(_defaultTkf, SerialOperations.EponMacOffset, epon);
+			InsertMac(_defaultTkf, SerialOperations.UserMacOffset, user);
 			// The profile is refreshed from the patched bytes before the serial send, so the
 			// profile and the file image agree.
 			_profile.SetBytesWithTkf(_defaultTkf);
@@ -286,8 +286,8 @@ namespace PersMacChanger
 
 			// Same file offsets as Update. The difference is that the whole personality is sent
 			// rather than just the addresses.
-			InsertMac(_defaultTkf, 87, epon);
-			InsertMac(_defaultTkf, 93, user);
+			InsertMac(_defaultTkf, SerialOperations.EponMacOffset, epon);
+			InsertMac(_defaultTkf, SerialOperations.UserMacOffset, user);
 			_profile.SetBytesWithTkf(_defaultTkf);
 
 			SerialOperations operations = new SerialOperations(_com, _profile);
