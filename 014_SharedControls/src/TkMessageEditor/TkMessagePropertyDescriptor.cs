@@ -217,11 +217,11 @@ namespace SharedControls.TkMessageEditor
                 switch (fieldEditor.EditorControlType)
                 {
                     case TkMessageEditorField.EditorControl.ModalDialog:
-                        return fieldEditor.PerformEdit(value, (Action<Form>)(f => edSvc.ShowDialog(f)));
+                        return fieldEditor.PerformEdit(value, f => edSvc.ShowDialog(f));
                     case TkMessageEditorField.EditorControl.FixedDropDown:
                     case TkMessageEditorField.EditorControl.ResizableDropDown:
                     case TkMessageEditorField.EditorControl.ComboBox:
-                        return fieldEditor.PerformEdit(value, (Action<Control>)(c => edSvc.DropDownControl(c)), edSvc.CloseDropDown);
+                        return fieldEditor.PerformEdit(value, c => edSvc.DropDownControl(c), edSvc.CloseDropDown);
                     default:
                         return value;
                 }
