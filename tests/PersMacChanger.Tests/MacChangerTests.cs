@@ -112,7 +112,7 @@ namespace PersMacChanger.Tests
                 Assert.Null(changer.Send("001122334455", "001122334466"));
                 Assert.Equal("Error validating MAC addresses: The EPON MAC address on the device is 001122334455, expected 001122334456",
                     changer.Verify("001122334456", "001122334466"));
-                Assert.Equal(changer.CalCrc("001122334455", "001122334466"), (long)Ixnedex.Utils.Internal.TkfHeader.Create(File.ReadAllBytes(store)).Crc32);
+                Assert.Equal(changer.CalCrc("001122334455", "001122334466"), Ixnedex.Utils.Internal.TkfHeader.Create(File.ReadAllBytes(store)).Crc32);
                 Assert.Null(changer.Disconnect());
             }
             finally
