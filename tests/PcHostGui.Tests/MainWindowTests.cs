@@ -233,7 +233,7 @@ namespace PcHostGui.Tests
             }
         }
 
-        #region Issue 36: OLT panels
+        #region OLT panels
 
         [Fact]
         public void ADropDownWeightsPanelShowsTheOltsWeightsWhenOpenedAndReopened()

@@ -246,8 +246,6 @@ namespace PcHostGui.Tests
             }
         }
 
-        // Issue 36, mends of 010 (helper D): cases of their own.
-
         [Fact]
         public void AGroupWithoutAStandbyOltIsPreProvisionedWhileLinksAreEnabledOnDiscovery()
         {
