@@ -363,11 +363,11 @@ namespace PcHostGui
                         ReportAlarmMessage alarm = (ReportAlarmMessage)message;
                         var reportedLabel = new PcHostGui.Templates.TaggedLabel(
                             alarm.Entity, session.Session.Olt.Context);
-                        // Only alarm id 163 on an EPON MAC entity of an EPON OLT port counts as
+                        // Only the NoReportsOnEponPort alarm (id 163) on an EPON OLT port counts as
                         // loss of signal. Every other autonomous message yields null and is
                         // ignored.
                         if (reportedLabel.Type == PcHostGui.Templates.TaggedLabelType.OltPort &&
-                            reportedLabel.PortType == PortType.Eponlt && (int)alarm.Alarm.AlarmId == 163)
+                            reportedLabel.PortType == PortType.Eponlt && alarm.Alarm.AlarmId == Alarm.NoReportsOnEponPort)
                         {
                             return new LosAlarmInfo(alarm.Alarm.AlarmState, reportedLabel.PortNumber);
                         }
