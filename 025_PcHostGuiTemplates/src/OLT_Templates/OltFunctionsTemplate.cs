@@ -177,7 +177,7 @@ namespace PcHostGui.Templates.OLT_Templates
             req.TestInfo.PayloadLen = frameSize;
             // Payload type and options are recast to the message enums through their numeric
             // values, byte for the payload type and ushort for the options.
-            req.TestInfo.PayloadType = (Ixnedex.Host.Messages.Tip.Structures.LoopbackPayloadType)(LoopbackPayloadType)(byte)payload;
+            req.TestInfo.PayloadType = (Ixnedex.Host.Messages.Tip.Structures.LoopbackPayloadType)(byte)payload;
             req.TestInfo.Vid = vid;
             req.TestInfo.Options = (LoopbackOption)(ushort)options;
 
