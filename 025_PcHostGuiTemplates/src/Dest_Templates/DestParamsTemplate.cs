@@ -268,8 +268,7 @@ namespace PcHostGui.Templates.Dest_Templates
 
             public DestinationLink ToMsgStructure()
             {
-                DestinationLink send = new DestinationLink(LinkMac ?? MacAddress.Default, Selector.Value, Paths.ConvertAll(p => p.ToMsgStructure()));
-                return send;
+                return new DestinationLink(LinkMac ?? MacAddress.Default, Selector.Value, Paths.ConvertAll(p => p.ToMsgStructure()));
             }
             public static DestLink FromMsgStructure(DestinationLink msgStruct)
             {

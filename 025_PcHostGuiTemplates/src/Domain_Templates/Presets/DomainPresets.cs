@@ -173,8 +173,7 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 		private static OltPath GetBroadcastPath(OltTemplate olt, ushort nniPort, ushort eponPort)
 		{
 			ushort pathID = GetBroadcastPathID(olt, nniPort, eponPort);
-			OltPath retVal = olt.Paths.GetPath(pathID);
-			return retVal;
+			return olt.Paths.GetPath(pathID);
 		}
 
 		/// <summary>
