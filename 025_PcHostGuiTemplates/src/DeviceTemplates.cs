@@ -27,14 +27,11 @@ namespace PcHostGui.Templates
 
         // The product IDs that can be used with this attribute.  
         // Default is all supported ONU and OLT products.
-        private OltProductIDs _oltChips = (OltProductIDs.TwoGig
-            | OltProductIDs.TwoGig | OltProductIDs.TwoGig |
-            OltProductIDs.TwoGigPlus | OltProductIDs.OneGig | OltProductIDs.OneGig);
+        private OltProductIDs _oltChips = (OltProductIDs.TwoGig |
+            OltProductIDs.TwoGigPlus | OltProductIDs.OneGig);
         public OltProductIDs OltIdsAllowed { get { return _oltChips; } }
 
-        private OnuProductIDs _onuChips = (OnuProductIDs.All
-            | OnuProductIDs.All | OnuProductIDs.All
-            | OnuProductIDs.All);
+        private OnuProductIDs _onuChips = OnuProductIDs.All;
         public OnuProductIDs OnuIdsAllowed { get { return _onuChips; } }
 
         // Default is all sets
@@ -170,33 +167,27 @@ namespace PcHostGui.Templates
     }
 
     /// <summary>
-    /// OLT, domain and destination attributes allow all four ONU base products and every vendor OAM
+    /// OLT, domain and destination attributes allow all ONU products and every vendor OAM
     /// set, so only the OLT list limits them.
     /// </summary>
     public class OltSettingsAttribute : DeviceSettingsAttribute
     {
         public OltSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.All |
-            OnuProductIDs.All | OnuProductIDs.All |
-            OnuProductIDs.All, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All, VendorOamTypes.All)
         { }
     }
 
     public class DomainSettingsAttribute : DeviceSettingsAttribute
     {
         public DomainSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.All |
-            OnuProductIDs.All | OnuProductIDs.All |
-            OnuProductIDs.All, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All, VendorOamTypes.All)
         { }
     }
 
     public class DestSettingsAttribute : DeviceSettingsAttribute
     {
         public DestSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.All |
-            OnuProductIDs.All | OnuProductIDs.All |
-            OnuProductIDs.All, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All, VendorOamTypes.All)
         { }
     }
 
@@ -217,12 +208,10 @@ namespace PcHostGui.Templates
     public class OltLinkSettingsAttribute : DeviceSettingsAttribute
     {
         /// <summary>
-        /// Adds the 0x80000 ONU product bit to the four base products.
+        /// Adds the 0x80000 ONU product bit to all ONU products.
         /// </summary>
         public OltLinkSettingsAttribute(string name, OltProductIDs allowOltChips)
-            : base(name, allowOltChips, OnuProductIDs.All |
-            OnuProductIDs.All | OnuProductIDs.All |
-            OnuProductIDs.All | (OnuProductIDs)0x80000, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All | (OnuProductIDs)0x80000, VendorOamTypes.All)
         { }
     }
 
@@ -243,9 +232,7 @@ namespace PcHostGui.Templates
     public class OltPortSettingsAttribute : DevicePortSettingsAttribute
     {
         public OltPortSettingsAttribute(string name, OltProductIDs allowOltChips, DevicePortTypes allowPortTypes)
-            : base(name, allowOltChips, OnuProductIDs.All |
-            OnuProductIDs.All | OnuProductIDs.All |
-            OnuProductIDs.All, allowPortTypes, VendorOamTypes.All)
+            : base(name, allowOltChips, OnuProductIDs.All, allowPortTypes, VendorOamTypes.All)
         { }
     }
 

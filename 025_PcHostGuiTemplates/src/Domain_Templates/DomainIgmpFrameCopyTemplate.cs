@@ -11,10 +11,7 @@ namespace PcHostGui.Templates.Domain_Templates
 {
     [DomainSettings("IGMP Frame Copy",
         OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
         OltProductIDs.TwoGigPlus |
-        OltProductIDs.OneGig |
         OltProductIDs.OneGig)]
     public class DomainIgmpFrameCopyTemplate : DomainSettingsTemplate
     {

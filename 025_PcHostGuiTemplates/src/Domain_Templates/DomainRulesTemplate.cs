@@ -13,7 +13,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.Domain_Templates
 {
-    [DomainSettings("Rules", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
+    [DomainSettings("Rules", OltProductIDs.All)]
     public class DomainRulesTemplate : DomainSettingsTemplate, ICanTearDown
     {
         /// <summary>

@@ -6,16 +6,12 @@ using Ixnedex.Utils.Internal;
 namespace PcHostGui.Templates.Link_Templates
 {
     /// <summary>
-    /// Link-level template; the ONU product list limits it to the two base ONU products named here.
+    /// Link-level template for the OLT and ONU products named here.
     /// </summary>
     [OnuLinkSettings("LACP Pass Through",
         OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
         OltProductIDs.TwoGigPlus |
-        OltProductIDs.OneGig |
         OltProductIDs.OneGig,
-        OnuProductIDs.All |
         OnuProductIDs.All
         )]
     public class LinkLacpPassThroughTemplate : FrameForwardingTemplate

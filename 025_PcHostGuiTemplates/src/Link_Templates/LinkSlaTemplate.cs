@@ -106,19 +106,19 @@ namespace PcHostGui.Templates.Link_Templates
         }
     }
 
-    [OltLinkSettings("Upstream Link SLA", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
+    [OltLinkSettings("Upstream Link SLA", OltProductIDs.All)]
     public class LinkUpstreamLinkSlaTemplate : LinkSlaTemplate
     {
         public LinkUpstreamLinkSlaTemplate() : base(SlaType.UpstreamLink) { }
     }
 
-    [OltLinkSettings("Upstream Queue SLA", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
+    [OltLinkSettings("Upstream Queue SLA", OltProductIDs.All)]
     public class LinkUpstreamQueueSlaTemplate : LinkSlaTemplate
     {
         public LinkUpstreamQueueSlaTemplate() : base(SlaType.UpstreamQueue) { }
     }
 
-    [OltLinkSettings("Downstream Queue SLA", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
+    [OltLinkSettings("Downstream Queue SLA", OltProductIDs.All)]
     public class LinkDownstreamQueueSlaTemplate : LinkSlaTemplate
     {
         public LinkDownstreamQueueSlaTemplate() : base(SlaType.DownstreamQueue) { }

@@ -5,7 +5,7 @@ using Ixnedex.Host.Messages.Tip.Structures;
 
 namespace PcHostGui.Templates.Link_Templates
 {
-    [OltLinkSettings("State", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
+    [OltLinkSettings("State", OltProductIDs.All)]
     public class LinkStateTemplate : LinkSettingsTemplate
     {
         public bool Enabled { get; set; }

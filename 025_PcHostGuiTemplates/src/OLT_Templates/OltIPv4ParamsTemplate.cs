@@ -13,10 +13,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// </summary>
     [OltSettings("IPv4 Params",
         OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
         OltProductIDs.TwoGigPlus |
-        OltProductIDs.OneGig |
         OltProductIDs.OneGig
         )]
     public class OltIPv4ParamsTemplate : OltSettingsTemplate

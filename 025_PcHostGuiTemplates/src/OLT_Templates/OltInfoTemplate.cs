@@ -16,10 +16,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// </summary>
     [OltSettings("Information", 
         OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
-        OltProductIDs.TwoGig |
         OltProductIDs.TwoGigPlus |
-        OltProductIDs.OneGig |
         OltProductIDs.OneGig)]
     public class OltInfoTemplate : OltSettingsTemplate
     {

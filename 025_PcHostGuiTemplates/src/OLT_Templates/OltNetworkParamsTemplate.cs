@@ -3,7 +3,7 @@ using Ixnedex.Host.Messages.Tip;
 
 namespace PcHostGui.Templates.OLT_Templates
 {
-    [OltSettings("NetworkParams", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All)]
+    [OltSettings("NetworkParams", OltProductIDs.All)]
     public class OltNetworkParamsTemplate : OltSettingsTemplate
     {
         public byte MinOamRate { get; set; }

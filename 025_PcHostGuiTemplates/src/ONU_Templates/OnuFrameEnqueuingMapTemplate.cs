@@ -13,7 +13,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// an input priority type.
     /// </summary>
     [OnuPortSettings("Frame Enqueuing Map", OltProductIDs.OneGig | OltProductIDs.TenGig | OltProductIDs.All,
-        OnuProductIDs.All | OnuProductIDs.All | OnuProductIDs.All,
+        OnuProductIDs.All,
         DevicePortTypes.AllUser)]
     public class OnuFrameEnqueuingMapTemplate : PortSettingsTemplate
     {

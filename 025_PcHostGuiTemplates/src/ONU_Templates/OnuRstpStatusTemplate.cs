@@ -9,7 +9,7 @@ using Ixnedex.Host.Messages.Tip.Structures;
 namespace PcHostGui.Templates.ONU_Templates
 {
 	[OnuSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.All)]
-	[OnuPortSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.All | OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Kt)]
+	[OnuPortSettings("RSTP Status", OltProductIDs.AllIxlaRixProducts, OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Kt)]
 	public class OnuRstpStatusTemplate : DeviceTemplate
     {
         /// <summary>

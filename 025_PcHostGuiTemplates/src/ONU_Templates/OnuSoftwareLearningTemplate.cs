@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Template for one terminal's switch flag that bypasses software address learning.
     /// </summary>
     [OnuSettings("Software Learning", OltProductIDs.OneGig | OltProductIDs.TenGig | OltProductIDs.All,
-        OnuProductIDs.All | OnuProductIDs.All | OnuProductIDs.All)]
+        OnuProductIDs.All)]
     public class OnuSoftwareLearningTemplate : OnuSettingsTemplate
     {
         public bool BypassSoftwareLearning

@@ -12,7 +12,7 @@ using TransmitVendorOamPduResponse = Ixnedex.Host.Messages.Tip.TransmitVendorOam
 
 namespace PcHostGui.Templates.ONU_Templates.IPN
 {
-    [OnuSettings("IPN Cross Connect", OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All | OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Ixnedex)]
+    [OnuSettings("IPN Cross Connect", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Ixnedex)]
     public class OnuIpnCrossConnectTemplate : OnuSettingsTemplate
     {
         /// <summary>
