@@ -10,7 +10,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.Dest_Templates
 {
-    [DestSettings("Rules", (OltProductIDs)63)]
+    [DestSettings("Rules", OltProductIDs.All)]
     public class DestRulesTemplate : DestSettingsTemplate, ICanTearDown
     {
         /// <summary>

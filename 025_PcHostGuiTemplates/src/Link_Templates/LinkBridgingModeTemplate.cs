@@ -8,7 +8,7 @@ using Utilities;
 
 namespace PcHostGui.Templates.Link_Templates
 {
-    [OltLinkSettings("Bridging Mode", (OltProductIDs)63)]
+    [OltLinkSettings("Bridging Mode", OltProductIDs.All)]
   public class LinkBridgingModeTemplate : LinkSettingsTemplate
   {
     //This is the canonical WDM upstream eponport.

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// This template handles getting and setting OLT bridging params.
     /// </summary>
-    [OltSettings("Bridging Params", (OltProductIDs)63)]
+    [OltSettings("Bridging Params", OltProductIDs.All)]
     public class OltBridgingParamsTemplate : OltSettingsTemplate
     {
         /// <summary>

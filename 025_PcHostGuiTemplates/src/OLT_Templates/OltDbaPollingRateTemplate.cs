@@ -8,7 +8,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// Per port DBA Polling rate settings.
     /// </summary>
-    [OltPortSettings("Polling Rate", (OltProductIDs)63, DevicePortTypes.Epon)]
+    [OltPortSettings("Polling Rate", OltProductIDs.All, DevicePortTypes.Epon)]
     public class OltDbaPollingRateTemplate : PortSettingsTemplate
     {
         /// <summary>

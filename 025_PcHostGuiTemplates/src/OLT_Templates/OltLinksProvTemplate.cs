@@ -10,7 +10,7 @@ using OltCommunicationLib;
 namespace PcHostGui.Templates.OLT_Templates
 {
     [OltSettings("Link Provisioning",
-       (OltProductIDs)63)]
+       OltProductIDs.All)]
     public class OltLinksProvTemplate : OltSettingsTemplate
     {
         #region Properties

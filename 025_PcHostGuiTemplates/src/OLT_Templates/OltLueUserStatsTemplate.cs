@@ -5,7 +5,7 @@ using Ixnedex.Utils.Internal;
 namespace PcHostGui.Templates.OLT_Templates
 {
     [OltSettings("LUE User Stats",
-                 (OltProductIDs)63)]
+                 OltProductIDs.All)]
     public class OltLueUserStatsTemplate : OltSettingsTemplate
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// <summary>
     /// This template handles getting ipv4 parameters for an OLT port.
     /// </summary>
-    [OltPortSettings("IPv4 Params", (OltProductIDs)63, DevicePortTypes.AllUser)]
+    [OltPortSettings("IPv4 Params", OltProductIDs.All, DevicePortTypes.AllUser)]
     public class OltPortIPv4ParamsTemplate : PortSettingsTemplate
     {
         /// <summary>

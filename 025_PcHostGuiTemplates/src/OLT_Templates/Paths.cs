@@ -14,7 +14,7 @@ namespace PcHostGui.Templates.OLT_Templates
     /// Local copy of the path table of the central unit; Paths is kept sorted by PathID.
     /// </summary>
     [OltSettings("Paths",
-                (OltProductIDs)63)]
+                OltProductIDs.All)]
     public class OltPathsTemplate : OltSettingsTemplate
     {
         #region Properties

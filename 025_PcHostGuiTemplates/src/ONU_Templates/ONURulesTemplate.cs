@@ -7,7 +7,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// Registered under the Rules name like the destination template, but holds no settings of its
     /// own.
     /// </summary>
-    [OnuSettings("Rules", (OltProductIDs)63, (OnuProductIDs)509951)]
+    [OnuSettings("Rules", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuRulesTemplate : OnuSettingsTemplate
     {
         public OnuRulesTemplate()

@@ -14,7 +14,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// This is used to configure 10G specific ONUs' upstream VLAN-link queue mappings.
     /// </summary>
-    [OnuPortSettings("10G VLAN-LLID Mapping", (OltProductIDs)63, (OnuProductIDs)16384, DevicePortTypes.AllUser)]
+    [OnuPortSettings("10G VLAN-LLID Mapping", OltProductIDs.All, OnuProductIDs.TenGig, DevicePortTypes.AllUser)]
     public class Onu10GVlanLlidMappingTemplate : PortSettingsTemplate
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// One queue number per downstream port; the list is passed to the unit as is, so its length
     /// and order are taken to be the unit's port count and order.
     /// </summary>
-    [OnuSettings("Broacast Queue", OltProductIDs.All, (OnuProductIDs)509951)]
+    [OnuSettings("Broacast Queue", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuBroadcastQueueTemplate : OnuSettingsTemplate
     {
 

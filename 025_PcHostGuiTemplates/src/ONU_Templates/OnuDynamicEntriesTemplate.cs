@@ -9,7 +9,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// Port Dynamic Entries template. Gets and clears learned MAC addresses by ONU ports.
     /// </summary>
-    [OnuPortSettings("Dynamic Entries", (OltProductIDs)63, (OnuProductIDs)509951, DevicePortTypes.AllUser)]
+    [OnuPortSettings("Dynamic Entries", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser)]
     public class OnuDynamicEntriesTemplate : PortSettingsTemplate
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// <summary>
     /// This <see cref="ExtensibleObject"/> contains IGMP Snooping configuration.
     /// </summary>
-    [OnuSettings("IGMP Snooping Params", (OltProductIDs)63, (OnuProductIDs)509951)]
+    [OnuSettings("IGMP Snooping Params", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuIgmpSnoopingParamsTemplate : OnuSettingsTemplate
     {
         /// <summary>

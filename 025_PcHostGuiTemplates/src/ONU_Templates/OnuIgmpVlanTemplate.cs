@@ -7,7 +7,7 @@ using Utilities.ExtensibleObject;
 
 namespace PcHostGui.Templates.ONU_Templates
 {
-    [OnuSettings("IGMP VLAN", (OltProductIDs)63, (OnuProductIDs)509951)]
+    [OnuSettings("IGMP VLAN", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuIgmpVlanTemplate : OnuSettingsTemplate
     {
         #region Nested class

@@ -6,7 +6,7 @@ namespace PcHostGui.Templates.ONU_Templates
     /// The product ids are cast from raw numbers, so this template is offered only where those ids
     /// match.
     /// </summary>
-    [OnuSettings("Ixnedex Hardware", (OltProductIDs)63, (OnuProductIDs)509951)]
+    [OnuSettings("Ixnedex Hardware", OltProductIDs.All, OnuProductIDs.All)]
     public class OnuIxnedexHardwareTemplate : OnuSettingsTemplate
     {
         #region Constructor

@@ -12,8 +12,8 @@ namespace PcHostGui.Templates.ONU_Templates.KT
     /// Registers this template as the vendor-specific statistics page for the listed central-unit
     /// and subscriber-unit product IDs and the given OAM type.
     /// </summary>
-    [OnuSettings("KT Statistics", (OltProductIDs)63,
-        (OnuProductIDs)509951,
+    [OnuSettings("KT Statistics", OltProductIDs.All,
+        OnuProductIDs.All,
         VendorOamTypes.Kt)]
     public class OnuKtStatsTemplate : OnuSettingsTemplate
     {

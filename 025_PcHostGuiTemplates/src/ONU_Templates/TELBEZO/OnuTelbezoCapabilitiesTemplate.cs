@@ -12,7 +12,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Read-only: there is no apply, only a revert that loads capabilities in the format matching
     /// the unit's reported TELBEZO version.
     /// </summary>
-    [OnuSettings("Onu Capabilities", OltProductIDs.All, (OnuProductIDs)509951, VendorOamTypes.Telbezo)]
+    [OnuSettings("Onu Capabilities", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoCapabilitiesTemplate : OnuSettingsTemplate
     {
         #region Exposed Properties

@@ -12,8 +12,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO {
     /// read.
     /// </summary>
     [OnuPortSettings("TELBEZO Multicast VLANs", 
-                     (OltProductIDs)63,
-                     (OnuProductIDs)509951,
+                     OltProductIDs.All,
+                     OnuProductIDs.All,
                      DevicePortTypes.AllUser, VendorOamTypes.Telbezo
     ) ]
     public class OnuTelbezoMulticastVlansTemplate : PortSettingsTemplate {

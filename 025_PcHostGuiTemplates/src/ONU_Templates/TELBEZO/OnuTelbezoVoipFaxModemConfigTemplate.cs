@@ -8,8 +8,8 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
     /// Fax/modem mode for voice ports on units speaking the TELBEZO vendor OAM.
     /// </summary>
     [OnuSettings("TELBEZO Fax/Modem Configuration",
-        (OltProductIDs)63,
-        (OnuProductIDs)509951,
+        OltProductIDs.All,
+        OnuProductIDs.All,
         VendorOamTypes.Telbezo
     )]
     public class OnuTelbezoVoipFaxModemConfigTemplate : OnuSettingsTemplate

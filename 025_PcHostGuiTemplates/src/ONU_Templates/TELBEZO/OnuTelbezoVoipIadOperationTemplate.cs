@@ -4,7 +4,7 @@ using Ixnedex.Utils.Internal;
 
 namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 {
-    [OnuSettings("TELBEZO IAD Operation", (OltProductIDs)63, (OnuProductIDs)509951, VendorOamTypes.Telbezo)]
+    [OnuSettings("TELBEZO IAD Operation", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Telbezo)]
     public class OnuTelbezoVoipIadOperationTemplate : OnuSettingsTemplate
     {
         public Telbezo21IadOperationStatus OperationStatus { get; set; }

@@ -9,7 +9,7 @@ using PcHostGui.Templates.Common_Templates;
 
 namespace PcHostGui.Templates.ONU_Templates.Velbenex
 {
-    [OnuPortSettings("Velbenex Port VLAN", (OltProductIDs)63, (OnuProductIDs)509951, DevicePortTypes.AllUser, VendorOamTypes.Velbenex)]
+    [OnuPortSettings("Velbenex Port VLAN", OltProductIDs.All, OnuProductIDs.All, DevicePortTypes.AllUser, VendorOamTypes.Velbenex)]
     public class OnuVelbenexPortVlanTemplate : PortSettingsTemplate
     {
         public ushort Pvid { get; set; }

@@ -10,7 +10,7 @@ namespace PcHostGui.Templates.ONU_Templates.Velbenex
     /// Per-port traffic counters read through vendor-specific management messages; this is a
     /// read-and-clear view with no apply or revert.
     /// </summary>
-    [OnuSettings("Velbenex Statistics", OltProductIDs.All, (OnuProductIDs)509951, VendorOamTypes.Velbenex)]
+    [OnuSettings("Velbenex Statistics", OltProductIDs.All, OnuProductIDs.All, VendorOamTypes.Velbenex)]
     public class OnuVelbenexStatsTemplate : OnuSettingsTemplate
     {
         #region Exposed Types
