@@ -252,7 +252,7 @@ namespace PcHostGui
             sm.Logs.HostCopiedFrameLog.EntryAdded += (s, e) => Log("Frame copied to host from {0} ({1} bytes)", e.Item.Entity.GetFullLabel(), e.Item.Frame.Length);
 
             Templates.OltConnection conn = session.Connection;
-            conn.AutonomousMessageSeen += (s, e) => LogMessage("AUTO", ((IMessagePart)e.Message).MessageID, null);
+            conn.AutonomousMessageSeen += (s, e) => LogMessage("AUTO", e.Message.MessageID, null);
             conn.BytesTransmittedRaw += (s, e) => LogRaw("TX", e.Bytes);
             conn.BytesReceivedRaw += (s, e) => LogRaw("RX", e.Bytes);
             session.BatchChangesStarted += (s, e) => BeginInvoke(new MethodInvoker(() => LockSessionForms(session, true)));

@@ -48,7 +48,7 @@ namespace PcHostGui.CustomStats
                 return new Selection
                 {
                     Mode = Mode,
-                    Label = (TaggedLabel)CloneLabel(Label),
+                    Label = CloneLabel(Label),
                     Group = Group,
                     OltMac = OltMac == null ? null : new MacAddress(OltMac),
                     Elements = new List<byte>(Elements)

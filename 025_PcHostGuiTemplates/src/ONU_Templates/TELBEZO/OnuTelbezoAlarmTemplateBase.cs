@@ -232,7 +232,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
             {
                 // When the ONU reports no TELBEZO version, TelbezoVersion.Telbezo21 is used to build the port
                 // label.
-                get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
+                get { return Port.Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
             }
 
             #endregion Properties
@@ -277,7 +277,7 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
 
             public TelbezoVersion TelbezoVersion
             {
-                get { return ((OnuPortTemplate)Port).Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
+                get { return Port.Onu.Info.Info.TelbezoVersion ?? TelbezoVersion.Telbezo21; }
             }
 
             #endregion Properties
