@@ -1,4 +1,4 @@
-// Stand-in for the old Tamir.IPLib capture library: the packet types 013_PlaybackEditor reads.
+// Stand-in for the old Tamir.IPLib capture library: the packet types PlaybackEditor reads.
 // Frames are decoded by PacketDotNet (NuGet).
 using Utilities;
 using Dot = PacketDotNet;

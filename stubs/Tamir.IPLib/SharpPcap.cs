@@ -1,5 +1,5 @@
 // Stand-in for the old Tamir.IPLib capture library (SharpPcap 1.x/2.x API), which no package
-// feed serves: only the types and members 013_PlaybackEditor calls, written from those callers.
+// feed serves: only the types and members PlaybackEditor calls, written from those callers.
 // The capture work is handed on to SharpPcap 6.3.1 (LibPcap devices) and PacketDotNet from NuGet.
 using System;
 using System.Collections.Generic;
