@@ -15,7 +15,7 @@ namespace Ixnedex.Host.Messages.Tip
         public const ushort GetOnuLueFieldSelectors = 0x9b;
     }
     
-#if NEVER_DEFINED_019_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
     /// <summary>
     /// Describes the set message so generic tooling can show, edit and convert it without knowing
     /// the concrete request and response types.

@@ -9,7 +9,7 @@ namespace Ixnedex.Host.Messages
 	using Ixnedex.Host.Messages.Oam;
 	using Ixnedex.Host.Messages.Oam.Structures;
 
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
 	/// <summary>
 	/// The numeric values are the byte values used by the action descriptor below. Renumbering them
 	/// changes what is encoded.

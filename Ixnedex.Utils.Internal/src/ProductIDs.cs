@@ -17,11 +17,11 @@ namespace Ixnedex.Utils.Internal
         TK4721 = 0x08,
         TK4730 = 0x10,
         TK4731 = 0x20,
-        // Products OnuRuleCommon (014) tests for; no product code maps to these bits, so Is() is
+        // Products OnuRuleCommon (SharedControls) tests for; no product code maps to these bits, so Is() is
         // false for them, and All leaves them out.
         XPON = 0x40,
         FPON = 0x80,
-        // OLT products whose application loads FirmwareUpgradeControl (014) reads load notes from;
+        // OLT products whose application loads FirmwareUpgradeControl (SharedControls) reads load notes from;
         // own bits outside All, like the two above.
         C330My = 0x100,
         C600D = 0x200,
@@ -81,13 +81,13 @@ namespace Ixnedex.Utils.Internal
         TK8115 = 0x020000,
         TK81D5 = 0x040000,
         TK3401 = 0x080000,
-        // Boards 012 tests for (OnuQueueConfig, PersTree); no product code maps to these bits, so
+        // Boards PersonalityEditor tests for (OnuQueueConfig, PersTree); no product code maps to these bits, so
         // Is() is false for them, and All leaves them out.
         X800_905APC1P4C2 = 0x100000,
         X800_809A1P4C2 = 0x200000,
         X800_909A1P4C2 = 0x400000,
         XG_OCTANE = 0x800000,
-        // ONU families OnuRuleCommon (014) tests for; no product code maps to these bits, so Is()
+        // ONU families OnuRuleCommon (SharedControls) tests for; no product code maps to these bits, so Is()
         // is false for them, and All leaves them out.
         Ixnedex_As01 = 0x1000000,
         Ixnedex_As05 = 0x2000000,

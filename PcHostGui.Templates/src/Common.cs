@@ -251,7 +251,7 @@ namespace PcHostGui.Templates
         RequiresOltTelbezoMode = 0x0004,
         RequiresOltDhcpSnoopingEnabled = 0x0008,
         RequiresOltPppoeEnabled = 0x0010,
-        // Names 010's batch engine uses for the same options.
+        // Names PcHostGui's batch engine uses for the same options.
         LeavePreExisting = Skip, ResetAfterApply = ResetDeviceAfterApply, VendorExtsRequired = RequiresOltTelbezoMode,
         RequireDhcpSnooping = RequiresOltDhcpSnoopingEnabled, RequirePppoeSnooping = RequiresOltPppoeEnabled
     }

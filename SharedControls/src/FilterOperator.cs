@@ -2,7 +2,7 @@ namespace SharedControls
 {
     /// <summary>
     /// Comparison of a rule clause. The values are those of the OLT rule operator on the wire
-    /// (018 OltRuleOp, 007 FilterOperators), so the two convert by a plain cast.
+    /// (Ixnedex.Host.Messages' OltRuleOp, OltMessages' FilterOperators), so the two convert by a plain cast.
     /// </summary>
     public enum FilterOperator : byte
     {

@@ -33,7 +33,7 @@ namespace Utilities
         OLT_4730 = 0x00100000,
         UnknownOnuType = 0x00200000,
         /// <summary>
-        /// Chip names 007 uses (ManagementOnu.OnuMaxLinks). TK3713 and TK3723 are the same chips
+        /// Chip names OltMessages uses (ManagementOnu.OnuMaxLinks). TK3713 and TK3723 are the same chips
         /// as ASIC_3713 and ASIC_3723; the others are bits of their own, above UnknownOnuType,
         /// which is why the enum is 64-bit.
         /// </summary>

@@ -30,7 +30,7 @@ namespace Utilities
 		IgnoreLoadInfo = 0x02
 	}
 	
-#if NEVER_DEFINED_026_PACKATTRIBUTES // duplicate of AutoPacker.PackAttributes (001), which every reader uses
+#if NEVER_DEFINED_PACKATTRIBUTES // duplicate of AutoPacker.PackAttributes, which every reader uses
 	[Flags]
 	public enum PackAttributes : int
 	{

@@ -19,14 +19,14 @@ namespace Utilities
         NetworkEnable = EnableOlt | RegisterLinks | EnableAllLinkSlas,
 
         /// <summary>
-        /// Names 007 uses for the two steps above: waiting for the links to register, and
+        /// Names OltMessages uses for the two steps above: waiting for the links to register, and
         /// enabling every link.
         /// </summary>
         WaitForDiscover = RegisterLinks,
         EnableAllOnus = EnableAllLinkSlas,
 
         /// <summary>
-        /// Per-network steps 007 names as the pre/post operations of port, bridge and layer-3
+        /// Per-network steps OltMessages names as the pre/post operations of port, bridge and layer-3
         /// changes. Each is a bit of its own; ManagementOlt.PerformNetworkOperations acts only on
         /// the four bits above, so these run no step there.
         /// </summary>

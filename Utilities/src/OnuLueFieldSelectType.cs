@@ -18,7 +18,7 @@ namespace Utilities
         Ipv6ExHdrOptionsAndpadding,
 
         /// <summary>
-        /// Presets 007's UtilityOnuLueFieldSelectors maps to a layer, dword, bit and width.
+        /// Presets OltMessages' UtilityOnuLueFieldSelectors maps to a layer, dword, bit and width.
         /// </summary>
         IPv4TOS = Ipv4Tos,
         IPv6Priority = 14,

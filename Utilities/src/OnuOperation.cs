@@ -17,7 +17,7 @@ namespace Utilities
         ResetNvsOnuAndReregister = ResetNvs | ResetAndReregister,
 
         /// <summary>
-        /// Names 007's ManagementOnu.PerformOnuOperation uses for the three steps above.
+        /// Names OltMessages' ManagementOnu.PerformOnuOperation uses for the three steps above.
         /// </summary>
         WriteDefaults = ResetNvs,
         Reset = ResetOnu,

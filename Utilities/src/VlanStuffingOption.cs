@@ -12,7 +12,7 @@ namespace Utilities
         Disable = 0,
         Default = 2,
         /// <summary>
-        /// 007's name for Enable: insert VLAN tags.
+        /// OltMessages' name for Enable: insert VLAN tags.
         /// </summary>
         Insert = Enable
     }

@@ -13,7 +13,7 @@ namespace OltStandIn
 {
     /// <summary>
     /// The ONUs' side of the vendor OAM PDUs that a
-    /// TransmitVendorOamPdu request carries, with 018's OAM classes. A vendor-extended set is
+    /// TransmitVendorOamPdu request carries, with Ixnedex.Host.Messages' OAM classes. A vendor-extended set is
     /// kept per ONU, object context and attribute, and answered with a set response; a
     /// vendor-extended get is answered with a get response holding, for each attribute asked
     /// for, the value a set kept for the same context (or the attribute type's empty value).

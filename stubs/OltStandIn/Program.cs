@@ -1,8 +1,8 @@
 // STAND-IN, not part of the product: plays one OLT for the programs of this tree (PcHostGui and
 // its templates, the optical-monitoring plugin, PersonalityEditor's OLT path, the TFTP upgrade).
 // It listens on UDP at 127.0.0.1 (port 14113, or the port given on the command line or in
-// OltStandIn.ini) and answers each host request with the project's own classes: 017's
-// MessageHeader frames it, 018's Tip message set gives the request and response types by message
+// OltStandIn.ini) and answers each host request with the project's own classes: Ixnedex.Host's
+// MessageHeader frames it, Ixnedex.Host.Messages' Tip message set gives the request and response types by message
 // ID, and the answer carries the request's correlation tag.
 //   get            the values a set/add kept for the same ID fields (matched by field name), or
 //                  the response type's defaults; a get naming a MAC that is neither one of its

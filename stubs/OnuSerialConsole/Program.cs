@@ -1,5 +1,5 @@
 // STAND-IN, not part of the product: plays the serial console of an ONU for the Personality
-// Editor (012, SerialOperations) and PersMacChanger (011). It opens a pseudo-terminal (Unix),
+// Editor (SerialOperations) and PersMacChanger. It opens a pseudo-terminal (Unix),
 // prints the path of its device file, and answers the console commands on it:
 //   version                 "Product ID: xxxx", "Personality Version: xxxx"
 //   rf <off> <count>        hex dump of the personality image in RAM (TKF header included)

@@ -1,4 +1,4 @@
-// Test-only stand-in for WindowsFormsIntegration (Mono has no WPF): the one member 013 calls.
+// Test-only stand-in for WindowsFormsIntegration (Mono has no WPF): the one member PlaybackEditor calls.
 namespace System.Windows.Forms.Integration
 {
     /// <summary>

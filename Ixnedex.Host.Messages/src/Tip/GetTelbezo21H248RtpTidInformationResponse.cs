@@ -358,7 +358,7 @@ namespace Ixnedex.Host.Messages.Tip
             parent.NumRtpTids = value;
         }
     }
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
     /// <summary>
     /// SetValue goes through the response setter, so a list whose bounds are not 32/32 is rejected
     /// with ArgumentException.

@@ -174,7 +174,7 @@ namespace PcHostGui.Panels.OLT_Panels
 		{
 			switch (mode)
 			{
-#if NEVER_DEFINED_OLD_DHCP_MODE_BITS // these DHCP mode names belong to another version of OltIPv4DhcpModeBits (018 has none of them)
+#if NEVER_DEFINED_OLD_DHCP_MODE_BITS // these DHCP mode names belong to another version of OltIPv4DhcpModeBits (Ixnedex.Host.Messages has none of them)
 				case OltIPv4DhcpModeBits.Disabled:
 				case OltIPv4DhcpModeBits.Reserved21:
 				case OltIPv4DhcpModeBits.Reserved22:

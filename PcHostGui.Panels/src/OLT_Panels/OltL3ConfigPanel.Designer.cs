@@ -582,7 +582,7 @@ namespace PcHostGui.Panels.OLT_Panels
       {
          switch( mode )
          {
-#if NEVER_DEFINED_OLD_L3_MODES // these layer-3 mode names belong to another version of SharedLayer3Modes (025 has none of them)
+#if NEVER_DEFINED_OLD_L3_MODES // these layer-3 mode names belong to another version of SharedLayer3Modes (PcHostGui.Templates has none of them)
             case SharedLayer3Modes.Layer3Enable:
                return new SharedLayer3Modes[] { };
 

@@ -48,7 +48,7 @@ namespace PcHostGui
 					// added.
 					switch (val)
 					{
-#if NEVER_DEFINED_OTHER_FAMILY_ALARMS // alarms of other OLT families, not in 018 Alarm
+#if NEVER_DEFINED_OTHER_FAMILY_ALARMS // alarms of other OLT families, not in Ixnedex.Host.Messages' Alarm
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.LCPDyingGasp:
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.LCPLoopback:
 						case Ixnedex.Host.Messages.Tip.Structures.Alarm.LCP_PPOE_To_Raw_Ethernet_OVERFLOW:

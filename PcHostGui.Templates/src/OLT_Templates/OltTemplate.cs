@@ -29,7 +29,7 @@ namespace PcHostGui.Templates.OLT_Templates
             /// </summary>
             Discovering,
             Discovered,
-            // Names 010 uses for the same states.
+            // Names PcHostGui uses for the same states.
             Disconnected = Offline,
             ConnectedSynced = Discovered
         }

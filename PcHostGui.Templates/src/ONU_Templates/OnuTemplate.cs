@@ -157,7 +157,7 @@ namespace PcHostGui.Templates.ONU_Templates
 
 		#endregion
 
-		public enum States {Offline, Discovering, Discovered, Ready = Discovered /* 010's name */};
+		public enum States {Offline, Discovering, Discovered, Ready = Discovered /* PcHostGui's name */};
 
 		//Properties
 		[ExtensibleField(ExtensibleFieldBehaviors.Syncable)]

@@ -10,7 +10,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
 {
   #region Structures
 
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
   /// <summary>
   /// Exposes the pause-receive attribute's Value to the message framework so a generic editor can
   /// read and write it; GetHasValue lets the framework hide or skip the field whenever the owning

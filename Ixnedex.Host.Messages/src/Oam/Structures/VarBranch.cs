@@ -3,7 +3,7 @@ using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Oam.Structures
 {
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
     /// <summary>
     /// Helper class defining the scope of an extended OAM variable
     /// </summary>

@@ -4,7 +4,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     using System.Collections.Generic;
     using Ixnedex.Host.MessageFramework;
 
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
     /// <summary>
     /// Flags for the ClassificationRuleDef structure (8bit)
     /// </summary>

@@ -4,7 +4,7 @@ namespace Ixnedex.Host.Messages.Tip.Structures
     using System.Collections.Generic;
     using Ixnedex.Host.MessageFramework;
 
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
     /// <summary>
     /// IGMP options for OltSetIgmpOptions command (16bit)
     /// </summary>

@@ -3,7 +3,7 @@ using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip.Structures
 {
-#if NEVER_DEFINED_018_DUPLICATE
+#if NEVER_DEFINED_DUPLICATE
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     public enum TelbezoOnuPortVlanMode : byte
     {
