@@ -1,359 +1,543 @@
 using System;
+using System.Collections.Generic;
 using Ixnedex.Host.MessageFramework;
-using OltCommunicationLib;
+using Utilities;
 
 namespace Ixnedex.Host.Messages.Tip
 {
-    #region Request Message Class
-
     /// <summary>
-    /// Request for message 169. Its only payload is the six-byte hardware address of the subscriber
-    /// unit being queried.
+    /// Describes message 0x00a9, which sends only the ONU MAC and gets back that MAC plus a version
+    /// and CRC for each of the five firmware loads: boot, personality, first app, second app and
+    /// diagnostic.
     /// </summary>
-    public sealed class GetOnuLoadInformationRequest : PackableBase, IMessageRequest, ICloneable, IEquatable<GetOnuLoadInformationRequest>
+    internal sealed class GetOnuLoadInformationDescriptor : MessageDescriptor
     {
-        private Utilities.MacAddress onuMac;
+        public override Type RequestType
+        {
+            get { return typeof(GetOnuLoadInformationRequest); }
+        }
+        public override Type ResponseType
+        {
+            get { return typeof(GetOnuLoadInformationResponse); }
+        }
+        public override ushort MessageID
+        {
+            // This ID must stay unique among the message descriptors, since it is what links this
+            // descriptor to the request and response types.
+            get { return 0x00a9; }
+        }
+        public override string ShortName
+        {
+            get { return "GetOnuLoadInformation"; }
+        }
+        public override string LongName
+        {
+            get { return "Get ONU Load Information"; }
+        }
+        public override string Description
+        {
+            get { return "Gathers information about the firmware loads on the ONU"; }
+        }
+        public override ICategory Category
+        {
+            get { return Categories.OnuManagement; }
+        }
+        public override IEnumerable<IMessageConverter> RequestConverters
+        {
+            // No converters are supplied. A fresh empty array is returned on each call, so callers
+            // cannot share or change one list between them.
+            get { return new IMessageConverter[0]; }
+        }
+        public override IEnumerable<IMessageConverter> ResponseConverters
+        {
+            get { return new IMessageConverter[0]; }
+        }
         /// <summary>
-        /// Starts with a fresh MacAddress so that OnuMac is never null, even before it is assigned
-        /// or unpacked.
+        /// The full field set in display order. The ONU MAC comes first, then each load's version
+        /// followed by its CRC. It must list the same fields as GetResponseFields, because every
+        /// field is carried in the response.
         /// </summary>
-        public GetOnuLoadInformationRequest()
+        public override IEnumerable<IFieldDescriptor> GetAllFields()
         {
-            this.onuMac = new Utilities.MacAddress();
+            return new IFieldDescriptor[] {
+                new OnuMacIDFieldDescriptor(),
+                new BootVerResponseFieldDescriptor(),
+                new BootCrcResponseFieldDescriptor(),
+                new PersVerResponseFieldDescriptor(),
+                new PersCrcResponseFieldDescriptor(),
+                new App0VerResponseFieldDescriptor(),
+                new App0CrcResponseFieldDescriptor(),
+                new App1VerResponseFieldDescriptor(),
+                new App1CrcResponseFieldDescriptor(),
+                new DiagVerResponseFieldDescriptor(),
+                new DiagCrcResponseFieldDescriptor(),
+            };
+        }
+        /// <summary>
+        /// The ONU MAC is the only field that identifies an instance of this message. It is shared
+        /// by both request and response, so the two can be matched on it.
+        /// </summary>
+        public override IEnumerable<IFieldDescriptor> GetIDFields()
+        {
+            return new IFieldDescriptor[] {
+                new OnuMacIDFieldDescriptor(),
+            };
+        }
+        /// <summary>
+        /// The request carries only the ONU MAC; all the load details come back in the response.
+        /// </summary>
+        public override IEnumerable<IFieldDescriptor> GetRequestFields()
+        {
+            return new IFieldDescriptor[] {
+                new OnuMacIDFieldDescriptor(),
+            };
+        }
+        /// <summary>
+        /// Keep this list in step with GetAllFields. Adding a load here but not there, or there but
+        /// not here, would leave the two field sets describing different messages.
+        /// </summary>
+        public override IEnumerable<IFieldDescriptor> GetResponseFields()
+        {
+            return new IFieldDescriptor[] {
+                new OnuMacIDFieldDescriptor(),
+                new BootVerResponseFieldDescriptor(),
+                new BootCrcResponseFieldDescriptor(),
+                new PersVerResponseFieldDescriptor(),
+                new PersCrcResponseFieldDescriptor(),
+                new App0VerResponseFieldDescriptor(),
+                new App0CrcResponseFieldDescriptor(),
+                new App1VerResponseFieldDescriptor(),
+                new App1CrcResponseFieldDescriptor(),
+                new DiagVerResponseFieldDescriptor(),
+                new DiagCrcResponseFieldDescriptor(),
+            };
         }
 
-        public GetOnuLoadInformationRequest(Utilities.MacAddress onuMac)
-            : this()
+        /// <summary>
+        /// This is the only field here that both the request and the response hold, so its getter
+        /// and setter accept either type.
+        /// </summary>
+        private class OnuMacIDFieldDescriptor : FieldDescriptor<MacAddress>
         {
-            this.OnuMac = onuMac;
-        }
-
-        public Utilities.MacAddress OnuMac
-        {
-            get { return this.onuMac; }
-            // Null is rejected, so Pack, Unpack, Equals and Clone can call OnuMac without checking
-            // for null.
-            set
+            public override string ShortName
             {
-                if (value == null)
-                    throw new ArgumentNullException();
-                this.onuMac = value;
+                get { return "OnuMac"; }
+            }
+            public override string LongName
+            {
+                get { return "ONU MAC"; }
+            }
+            public override string Description
+            {
+                get { return "ONU to gather information about"; }
+            }
+            /// <summary>
+            /// Throws ArgumentNullException for a null parent and ArgumentException for any type
+            /// other than the request or response. Because IsAssignableFrom is used, a subclass of
+            /// either type would also be accepted.
+            /// </summary>
+            public override MacAddress GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                // The request is tested before the response. The two types are distinct, so this
+                // order never changes which branch a given object takes.
+                if (parent != null && typeof(GetOnuLoadInformationRequest).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationRequest)parent).OnuMac;
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).OnuMac;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            /// <summary>
+            /// Follows the same type rules as GetValue. The MAC object is stored as given and is
+            /// not copied.
+            /// </summary>
+            public override void SetValue(object parent, MacAddress value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationRequest).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationRequest)parent).OnuMac = value;
+                    return;
+                }
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).OnuMac = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
             }
         }
 
-        ushort IMessagePart.MessageID
-        {
-            get { return 169; }
-        }
-
         /// <summary>
-        /// Each overload supplies a new, empty response instance for the transport to fill. The
-        /// overloads differ only in the timeout they pass on.
+        /// The response-only fields below all follow one pattern. They throw ArgumentNullException
+        /// for a null parent and ArgumentException for any parent not assignable to
+        /// GetOnuLoadInformationResponse, which includes the request.
         /// </summary>
-        public SendResult Send(OltCommunication olt)
+        private class BootVerResponseFieldDescriptor : FieldDescriptor<UInt16>
         {
-            return new SendResult(olt.Send(this, new GetOnuLoadInformationResponse()));
-        }
-
-        public SendResult Send(OltCommunication olt, TimeSpan timeout)
-        {
-            return new SendResult(olt.Send(this, new GetOnuLoadInformationResponse(), timeout));
-        }
-
-        public SendResult Send(OltCommunication olt, int timeoutMs)
-        {
-            return new SendResult(olt.Send(this, new GetOnuLoadInformationResponse(), timeoutMs));
-        }
-
-        /// <summary>
-        /// Wraps the transport result with strongly typed Request and Response accessors.
-        /// </summary>
-        public sealed class SendResult : SendMessageResponse
-        {
-            internal SendResult(SendMessageResponse result)
-                : base(result)
+            public override string ShortName
             {
-                // The address is checked only on success. The reply must echo the requested
-                // address, otherwise IDFieldMismatchException is thrown. This keeps a reply from
-                // another unit from being taken as the answer to this request.
-                if (this.IsSuccess && !this.Request.OnuMac.Equals(this.Response.OnuMac))
-                    throw new IDFieldMismatchException(string.Format("ID field mismatch! OnuMac value was {0}, is now {1}", this.Request.OnuMac, this.Response.OnuMac));
+                get { return "BootVer"; }
             }
-            public new GetOnuLoadInformationRequest Request
+            public override string LongName
             {
-                get { return (GetOnuLoadInformationRequest)base.Request; }
+                get { return "Boot Ver"; }
             }
-            public new GetOnuLoadInformationResponse Response
+            public override string Description
             {
-                get { return (GetOnuLoadInformationResponse)base.Response; }
+                get { return "Version number of the boot load"; }
+            }
+            /// <summary>
+            /// Versions are shown in hex; for example a BootVer of 258 displays as 0x0102. This
+            /// matches how the CRC fields are displayed.
+            /// </summary>
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt16 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).BootVer;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt16 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).BootVer = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
             }
         }
 
         /// <summary>
-        /// Equality depends only on the address, because that is the request's only field.
+        /// The CRC is a 32-bit unsigned value, which is twice the width of the 16-bit version field
+        /// beside it.
         /// </summary>
-        public bool Equals(GetOnuLoadInformationRequest other)
+        private class BootCrcResponseFieldDescriptor : FieldDescriptor<UInt32>
         {
-            if ((object)other == null) return false;
-            return this.OnuMac.Equals(other.OnuMac);
+            public override string ShortName
+            {
+                get { return "BootCrc"; }
+            }
+            public override string LongName
+            {
+                get { return "Boot Crc"; }
+            }
+            public override string Description
+            {
+                get { return "CRC of the boot load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt32 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).BootCrc;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt32 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).BootCrc = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
         }
 
-        public override void Pack(System.IO.BinaryWriter writer)
+        private class PersVerResponseFieldDescriptor : FieldDescriptor<UInt16>
         {
-            this.OnuMac.Pack(writer);
+            public override string ShortName
+            {
+                get { return "PersVer"; }
+            }
+            public override string LongName
+            {
+                get { return "Pers Ver"; }
+            }
+            public override string Description
+            {
+                get { return "Version number of the personality load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt16 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).PersVer;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt16 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).PersVer = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
         }
 
-        public override void Unpack(System.IO.BinaryReader reader)
+        private class PersCrcResponseFieldDescriptor : FieldDescriptor<UInt32>
         {
-            this.OnuMac.Unpack(reader);
+            public override string ShortName
+            {
+                get { return "PersCrc"; }
+            }
+            public override string LongName
+            {
+                get { return "Pers Crc"; }
+            }
+            public override string Description
+            {
+                get { return "CRC of the personality load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt32 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).PersCrc;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt32 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).PersCrc = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
         }
 
-        /// <summary>
-        /// Six bytes for the hardware address. This must stay equal to what Pack writes.
-        /// </summary>
-        public int GetByteLength()
+        private class App0VerResponseFieldDescriptor : FieldDescriptor<UInt16>
         {
-            int byteLength = 0;
-            byteLength += 6;
-            return byteLength;
+            public override string ShortName
+            {
+                get { return "App0Ver"; }
+            }
+            public override string LongName
+            {
+                get { return "App0 Ver"; }
+            }
+            public override string Description
+            {
+                get { return "Version number of the first app load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt16 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).App0Ver;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt16 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).App0Ver = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
         }
 
-        /// <summary>
-        /// The address is cloned so that the copy and the original do not share a mutable
-        /// MacAddress.
-        /// </summary>
-        public new GetOnuLoadInformationRequest Clone()
+        private class App0CrcResponseFieldDescriptor : FieldDescriptor<UInt32>
         {
-            GetOnuLoadInformationRequest clone = new GetOnuLoadInformationRequest();
-            clone.OnuMac = this.OnuMac.Clone();
-            return clone;
+            public override string ShortName
+            {
+                get { return "App0Crc"; }
+            }
+            public override string LongName
+            {
+                get { return "App0 Crc"; }
+            }
+            public override string Description
+            {
+                get { return "CRC of the first app load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt32 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).App0Crc;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt32 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).App0Crc = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
         }
-        object ICloneable.Clone()
+
+        private class App1VerResponseFieldDescriptor : FieldDescriptor<UInt16>
         {
-            return this.Clone();
+            public override string ShortName
+            {
+                get { return "App1Ver"; }
+            }
+            public override string LongName
+            {
+                get { return "App1 Ver"; }
+            }
+            public override string Description
+            {
+                get { return "Version number of the second app load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt16 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).App1Ver;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt16 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).App1Ver = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
         }
+
+        private class App1CrcResponseFieldDescriptor : FieldDescriptor<UInt32>
+        {
+            public override string ShortName
+            {
+                get { return "App1Crc"; }
+            }
+            public override string LongName
+            {
+                get { return "App1 Crc"; }
+            }
+            public override string Description
+            {
+                get { return "CRC of the second app load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt32 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).App1Crc;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt32 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).App1Crc = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+        }
+
+        private class DiagVerResponseFieldDescriptor : FieldDescriptor<UInt16>
+        {
+            public override string ShortName
+            {
+                get { return "DiagVer"; }
+            }
+            public override string LongName
+            {
+                get { return "Diag Ver"; }
+            }
+            public override string Description
+            {
+                get { return "Version number of the diagnostic load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt16 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).DiagVer;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt16 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).DiagVer = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+        }
+
+        private class DiagCrcResponseFieldDescriptor : FieldDescriptor<UInt32>
+        {
+            public override string ShortName
+            {
+                get { return "DiagCrc"; }
+            }
+            public override string LongName
+            {
+                get { return "Diag Crc"; }
+            }
+            public override string Description
+            {
+                get { return "CRC of the diagnostic load"; }
+            }
+            public override FieldDisplayMode DisplayMode
+            {
+                get { return FieldDisplayMode.Hexadecimal; }
+            }
+            public override UInt32 GetValue(object parent)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType())) return ((GetOnuLoadInformationResponse)parent).DiagCrc;
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+            public override void SetValue(object parent, UInt32 value)
+            {
+                if (parent == null) throw new ArgumentNullException("parent");
+                if (parent != null && typeof(GetOnuLoadInformationResponse).IsAssignableFrom(parent.GetType()))
+                {
+                    ((GetOnuLoadInformationResponse)parent).DiagCrc = value;
+                    return;
+                }
+                throw new ArgumentException("parent was not of correct type for this field");
+            }
+        }
+
     }
-    #endregion
-
-    #region Response Message Class
-
-    /// <summary>
-    /// Response for message 169. It holds the echoed address, then a version and CRC pair for each
-    /// of the five loads.
-    /// </summary>
-    public sealed class GetOnuLoadInformationResponse : PackableBase, IMessageResponse, ICloneable, IEquatable<GetOnuLoadInformationResponse>
-    {
-        private Utilities.MacAddress onuMac;
-        private ushort bootVer;
-        private uint bootCrc;
-        private ushort persVer;
-        private uint persCrc;
-        private ushort app0Ver;
-        private uint app0Crc;
-        private ushort app1Ver;
-        private uint app1Crc;
-        private ushort diagVer;
-        private uint diagCrc;
-
-        /// <summary>
-        /// Every number starts at zero and the address starts empty, so an unfilled response has a
-        /// known state.
-        /// </summary>
-        public GetOnuLoadInformationResponse()
-        {
-            this.onuMac = new Utilities.MacAddress();
-            this.bootVer = 0;
-            this.bootCrc = 0;
-            this.persVer = 0;
-            this.persCrc = 0;
-            this.app0Ver = 0;
-            this.app0Crc = 0;
-            this.app1Ver = 0;
-            this.app1Crc = 0;
-            this.diagVer = 0;
-            this.diagCrc = 0;
-        }
-
-        public Utilities.MacAddress OnuMac
-        {
-            get { return this.onuMac; }
-            set
-            {
-                if (value == null)
-                    throw new ArgumentNullException();
-                this.onuMac = value;
-            }
-        }
-
-        public ushort BootVer
-        {
-            get { return this.bootVer; }
-            set { this.bootVer = value; }
-        }
-
-        public uint BootCrc
-        {
-            get { return this.bootCrc; }
-            set { this.bootCrc = value; }
-        }
-
-        public ushort PersVer
-        {
-            get { return this.persVer; }
-            set { this.persVer = value; }
-        }
-
-        public uint PersCrc
-        {
-            get { return this.persCrc; }
-            set { this.persCrc = value; }
-        }
-
-        public ushort App0Ver
-        {
-            get { return this.app0Ver; }
-            set { this.app0Ver = value; }
-        }
-
-        public uint App0Crc
-        {
-            get { return this.app0Crc; }
-            set { this.app0Crc = value; }
-        }
-
-        public ushort App1Ver
-        {
-            get { return this.app1Ver; }
-            set { this.app1Ver = value; }
-        }
-
-        public uint App1Crc
-        {
-            get { return this.app1Crc; }
-            set { this.app1Crc = value; }
-        }
-
-        public ushort DiagVer
-        {
-            get { return this.diagVer; }
-            set { this.diagVer = value; }
-        }
-
-        public uint DiagCrc
-        {
-            get { return this.diagCrc; }
-            set { this.diagCrc = value; }
-        }
-
-        ushort IMessagePart.MessageID
-        {
-            get { return 169; }
-        }
-
-        /// <summary>
-        /// Compares every field in wire order and returns false at the first difference. Two
-        /// responses are equal only if the address and all ten values match.
-        /// </summary>
-        public bool Equals(GetOnuLoadInformationResponse other)
-        {
-            if ((object)other == null) return false;
-            if (!this.OnuMac.Equals(other.OnuMac)) return false;
-            if (!this.BootVer.Equals(other.BootVer)) return false;
-            if (!this.BootCrc.Equals(other.BootCrc)) return false;
-            if (!this.PersVer.Equals(other.PersVer)) return false;
-            if (!this.PersCrc.Equals(other.PersCrc)) return false;
-            if (!this.App0Ver.Equals(other.App0Ver)) return false;
-            if (!this.App0Crc.Equals(other.App0Crc)) return false;
-            if (!this.App1Ver.Equals(other.App1Ver)) return false;
-            if (!this.App1Crc.Equals(other.App1Crc)) return false;
-            if (!this.DiagVer.Equals(other.DiagVer)) return false;
-            if (!this.DiagCrc.Equals(other.DiagCrc)) return false;
-            return true;
-        }
-
-        /// <summary>
-        /// The write order is the wire layout. Unpack must read in exactly the same order, and
-        /// GetByteLength must add up the same sizes. BinaryWriter writes little-endian.
-        /// </summary>
-        public override void Pack(System.IO.BinaryWriter writer)
-        {
-            this.OnuMac.Pack(writer);
-            writer.Write(this.BootVer);
-            writer.Write(this.BootCrc);
-            writer.Write(this.PersVer);
-            writer.Write(this.PersCrc);
-            writer.Write(this.App0Ver);
-            writer.Write(this.App0Crc);
-            writer.Write(this.App1Ver);
-            writer.Write(this.App1Crc);
-            writer.Write(this.DiagVer);
-            writer.Write(this.DiagCrc);
-        }
-
-        /// <summary>
-        /// Reads fields in the same order Pack writes them. A short stream throws
-        /// EndOfStreamException partway through and leaves some fields already overwritten.
-        /// </summary>
-        public override void Unpack(System.IO.BinaryReader reader)
-        {
-            this.OnuMac.Unpack(reader);
-            this.BootVer = reader.ReadUInt16();
-            this.BootCrc = reader.ReadUInt32();
-            this.PersVer = reader.ReadUInt16();
-            this.PersCrc = reader.ReadUInt32();
-            this.App0Ver = reader.ReadUInt16();
-            this.App0Crc = reader.ReadUInt32();
-            this.App1Ver = reader.ReadUInt16();
-            this.App1Crc = reader.ReadUInt32();
-            this.DiagVer = reader.ReadUInt16();
-            this.DiagCrc = reader.ReadUInt32();
-        }
-
-        /// <summary>
-        /// 6 for the address, plus five loads at 2 + 4 bytes each: 6 + 5 × 6 = 36 bytes.
-        /// </summary>
-        public int GetByteLength()
-        {
-            int byteLength = 0;
-            byteLength += 6;
-            byteLength += 2;
-            byteLength += 4;
-            byteLength += 2;
-            byteLength += 4;
-            byteLength += 2;
-            byteLength += 4;
-            byteLength += 2;
-            byteLength += 4;
-            byteLength += 2;
-            byteLength += 4;
-            return byteLength;
-        }
-
-        /// <summary>
-        /// Copies the private onuMac field through its clone. This gives the same result as OnuMac
-        /// because the setter only stores the value. The value-type fields are copied directly.
-        /// </summary>
-        public new GetOnuLoadInformationResponse Clone()
-        {
-            GetOnuLoadInformationResponse clone = new GetOnuLoadInformationResponse();
-            clone.OnuMac = this.onuMac.Clone();
-            clone.BootVer = this.BootVer;
-            clone.BootCrc = this.BootCrc;
-            clone.PersVer = this.PersVer;
-            clone.PersCrc = this.PersCrc;
-            clone.App0Ver = this.App0Ver;
-            clone.App0Crc = this.App0Crc;
-            clone.App1Ver = this.App1Ver;
-            clone.App1Crc = this.App1Crc;
-            clone.DiagVer = this.DiagVer;
-            clone.DiagCrc = this.DiagCrc;
-            return clone;
-        }
-        object ICloneable.Clone()
-        {
-            return this.Clone();
-        }
-    }
-    #endregion
-
 }
