@@ -40,5 +40,18 @@ namespace OltMessagesTests
             Assert.Equal(MessageCorellatorState.Complete, correlator.State);
             Assert.Equal(parts[2].Take(10).Concat(new byte[] { 1, 2, 3, 4 }).ToArray(), correlator.GetFullBytes());
         }
+
+        [Fact]
+        public void HostIfDestination_SetPacksTheDomainBeforeTheLinkCountAndItsLinks()
+        {
+            var msg = new OltMessages.HostIfDestination { destId = new DestinationId(0x0102), domainId = new DomainId(0x0304) };
+            OltMessages.ICanGetSetLengthHelper.SetLength(msg, "linkCount", 1);
+            msg.SetToSetMessage();
+
+            byte[] body = msg.Pack(1).Skip(6).ToArray();
+
+            Assert.Single(msg.links);
+            Assert.Equal(new byte[] { 0x01, 0x02, 0x03, 0x04, 0x01 }, body.Take(5).ToArray());
+        }
     }
 }

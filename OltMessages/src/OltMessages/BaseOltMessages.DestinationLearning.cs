@@ -287,10 +287,10 @@ namespace OltMessages
     {
         [MessageField(PackAttributes.WILDCARD_UNPACK)]
         public Utilities.DestinationId destId = new Utilities.DestinationId();
-        [MessageField(PackAttributes.DONT_RESPOND | PackAttributes.NO_PACK)]
-        public byte linkCount = 0;
         [MessageField(PackAttributes.DONT_RESPOND)]
         public Utilities.DomainId domainId = new Utilities.DomainId();
+        [MessageField(PackAttributes.DONT_RESPOND | PackAttributes.NO_PACK)]
+        public byte linkCount = 0;
         [MessageField(PackAttributes.DONT_RESPOND)]
         public DestLink[] links = new DestLink[0];
 
