@@ -53,5 +53,20 @@ namespace OltMessagesTests
             Assert.Single(msg.links);
             Assert.Equal(new byte[] { 0x01, 0x02, 0x03, 0x04, 0x01 }, body.Take(5).ToArray());
         }
+
+        [Fact]
+        public void FiltersMessages_DeleteAndGetAreSizedToOneFilterList()
+        {
+            var onu = new OltMessages.BetterOnuFiltersMessage();
+            var olt = new OltMessages.BetterOltFiltersMessage();
+
+            onu.SetToDeleteMessage();
+            olt.SetToGetMessage();
+
+            Assert.Equal(1, onu.filterCount);
+            Assert.Single(onu.filters);
+            Assert.Equal(1, olt.filterCount);
+            Assert.Single(olt.filters);
+        }
     }
 }

@@ -11,14 +11,13 @@ namespace OltMessages
     {
         [MessageField(PackAttributes.Default)]
         public TaggedLabel entity = new OltTaggedLogicalLinkLabel(new MacAddress(0));
-        [MessageField(PackAttributes.GetSet)]
-        public BetterFilterList[] filters = new BetterFilterList[0];
-
         /// <summary>
         /// Packed only for get; it states how many filter lists are carried.
         /// </summary>
-        [MessageField(PackAttributes.Get)]
+        [MessageField(PackAttributes.Get | PackAttributes.Count)]
         public ushort filterCount = 0;
+        [MessageField(PackAttributes.GetSet)]
+        public BetterFilterList[] filters = new BetterFilterList[0];
 
         /// <summary>
         /// Delete and get both set filterCount and the filters array length to 1 before the type is

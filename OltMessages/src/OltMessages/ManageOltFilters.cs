@@ -13,14 +13,13 @@ namespace OltMessages
     {
         [MessageField(PackAttributes.Default)]
         public TaggedLabel entity =  new OltTaggedLogicalLinkLabel (new MacAddress(0));
-        [MessageField(PackAttributes.GetSet)]
-        public BetterFilterList[] filters = new BetterFilterList[0];
-
         /// <summary>
         /// Only packed for get; it gives the number of filter lists.
         /// </summary>
-        [MessageField(PackAttributes.Get)]
+        [MessageField(PackAttributes.Get | PackAttributes.Count)]
         public ushort filterCount = 0;
+        [MessageField(PackAttributes.GetSet)]
+        public BetterFilterList[] filters = new BetterFilterList[0];
 
         /// <summary>
         /// Delete and get fix filterCount and the array length at 1, so only a single filter is
