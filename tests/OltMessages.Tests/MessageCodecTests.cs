@@ -68,5 +68,23 @@ namespace OltMessagesTests
             Assert.Equal(1, olt.filterCount);
             Assert.Single(olt.filters);
         }
+
+        [Fact]
+        public void IgmpHostCopyStatistics_ByDirGivesTheCountersOfThatDirection()
+        {
+            ushort id = (ushort)OltMessages.MessageIds.GetIgmpFrameCopyStats;
+            var reply = new byte[6 + 2 + 4 + 192];
+            reply[0] = (byte)(id >> 8); reply[1] = (byte)id; reply[5] = 198;
+            reply[11] = 1;
+            reply[15] = 7;
+            reply[31] = 9;
+            var msg = new OltMessages.IgmpHostCopyStatistics();
+            msg.SetToGetMessage();
+
+            msg.Unpack(reply);
+
+            Assert.Equal(7u, msg.perVlan[0].generated.ByDir(OltMessages.Directions.Downstream).reportFrames);
+            Assert.Equal(9u, msg.perVlan[0].generated.ByDir(OltMessages.Directions.Upstream).reportFrames);
+        }
     }
 }

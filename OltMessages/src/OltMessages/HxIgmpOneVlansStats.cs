@@ -24,11 +24,11 @@ namespace OltMessages
 		{
 			if (d == Directions.Downstream)
 			{
-				return up;
+				return down;
 			}
 			else
 			{
-				return down;
+				return up;
 			}
 		}
 
