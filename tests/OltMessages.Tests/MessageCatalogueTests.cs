@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using AutoPacker;
 using MeldeRo;
 using OltCommunicationLib;
@@ -137,6 +140,42 @@ namespace OltMessagesTests
             Assert.Equal(new byte[] { 0x00, 0x0D, 0xB6 }, msg.IEEEOui);
             Assert.Equal(0x3721, msg.chipType);
             Assert.Equal(2, msg.numEpon);
+        }
+
+        [Fact]
+        public void PortStats_OnuPonPortDownstream_ReportsFrameCheckErrorsAsCrc32Errors()
+        {
+            using (var olt = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        IPEndPoint from = null;
+                        MessageHeader h = MessageHeader.UnpackTx(olt.Receive(ref from));
+                        var reply = new MemoryStream();
+                        new MessageHeader { MessageID = h.MessageID, CorrelationTag = h.CorrelationTag, MessageLength = 83 }.Pack(reply);
+                        reply.Write(new byte[83], 0, 83);
+                        olt.Send(reply.ToArray(), (int)reply.Length, from);
+                    }
+                });
+                OltMessaging connection = OltCommAccessPoint.GetOltConnection(0);
+                connection.SetConnectionInfo(new ConnectionInfo(new IpAddress("127.0.0.1"), 0, new IpAddress("127.0.0.1"), ((IPEndPoint)olt.Client.LocalEndPoint).Port));
+                connection.Connect();
+                try
+                {
+                    var stats = new PortStatsMessage(new PortLabel(new MacAddress("00:0D:B6:01:02:03"), 0), Directions.Downstream);
+                    foreach (StatisticsField field in stats.statFields)
+                        field.val = field.id.grpAndId == StatsGrpAndId.OnuEponRxFcsErrors ? 9UL : 0UL;
+
+                    Assert.Equal(9UL, stats.CRC32Errors);
+                    Assert.Equal(0UL, stats.Collisions);
+                }
+                finally
+                {
+                    connection.Disconnect();
+                }
+            }
         }
 
         [Fact]
