@@ -97,6 +97,16 @@ namespace OltMessagesTests
         }
 
         [Fact]
+        public void TkOnuMulticastDomains_PacksASetRequest()
+        {
+            var msg = new VelvaLin.Igmp.TkOnuMulticastDomains();
+
+            byte[] packed = TkMessagePacker.PackRequest(msg, MessageTypes.SetMessage, 0x55);
+
+            Assert.Equal(new byte[] { 0x07, 0x32 }, new[] { packed[0], packed[1] });
+        }
+
+        [Fact]
         public void MeldeRoClassifier_FindsTheClassAndKindOfAMessageId()
         {
             Assert.Equal(typeof(TkOltFieldSelectors), TkMessageClassifierAttribute.GetMessageType(0x01CC));

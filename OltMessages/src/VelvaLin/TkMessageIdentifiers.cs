@@ -154,6 +154,7 @@ namespace VelvaLin.Igmp
         HmGetCfgInd4 = 0x0724,
         HmGetCfgInd6 = 0x0726,
         HmSetCfgInd1 = 0x0731,
+        HmSetCfgInd2 = 0x0732,
         HmSetCfgInd3 = 0x0733,
         HmSetCfgInd4 = 0x0734,
         HmSetCfgInd7 = 0x0737,

@@ -94,6 +94,7 @@ namespace VelvaLin.Igmp
     
     [TkMessageClassifier(((ushort)ConversationTypes.HmOnuGetCfgReq2), ((MessageTypes)MessageTypes.RequestMessage | MessageTypes.ConfigMessage))]
     [TkMessageClassifier(((ushort)ConversationTypes.HmGetCfgCfm2), ((MessageTypes)MessageTypes.ConfirmMessage))]
+    [TkMessageClassifier(((ushort)ConversationTypes.HmSetCfgInd2), ((MessageTypes)MessageTypes.SetMessage))]
     [Comment("Manage ONU Multicast Domains")]
     public class TkOnuMulticastDomains : TkMessage
     {
