@@ -149,9 +149,9 @@ namespace OltMessages
                             }
                         }
                     }
-                    // Reaching the time limit throws even if the last pass emptied the missing
-                    // list.
-                    if (DateTime.Now >= maxTime)
+                    // Reaching the time limit while registrations are still queued throws even if
+                    // the last pass emptied the missing list; otherwise the missing links are named.
+                    if (DateTime.Now >= maxTime && ams.NumCaptured != 0)
                         throw new Exception("Saw continuous registration for 10 minutes.  Assuming there is a problem with the network and aborting");
                     if (missing.Count > 0)
                     {
