@@ -72,6 +72,30 @@ namespace OltMessagesTests
         }
 
         [Fact]
+        public void L3BridgingReplies_ReadTheCountedLinksAndEntries()
+        {
+            byte[] link = { 0x00, 0x0D, 0xB6, 0x01, 0x02, 0x03 };
+            byte[] entry = { 10, 0, 0, 5, 0x02, 0, 0, 0, 0, 7, 0, 100, 0, 0, 0, 60, 0, 0, 0, 1 };
+            var all = new List<byte> { 0x00, (byte)MessageIds.GetAllLayer3DhcpEntries, 0, 1, 0, 0, 0, 0, 0, 0, 1 };
+            all.AddRange(link);
+            all.AddRange(new byte[] { 0, 1 });
+            all.AddRange(entry);
+            all[5] = (byte)(all.Count - 6);
+            var statics = new List<byte> { 0x00, (byte)MessageIds.GetLayer3DhcpStaticEntries, 0, 2, 0, 0, 0, 0, 0, 0, 0, 1 };
+            statics.AddRange(link);
+            statics.AddRange(entry);
+            statics[5] = (byte)(statics.Count - 6);
+            var getAll = new HostIfGetAllL3IpBridgingEntries();
+            var getStatic = new HostIfGetL3StaticEntries();
+
+            getAll.Unpack(all.ToArray());
+            getStatic.Unpack(statics.ToArray());
+
+            Assert.Equal(100, getAll.links[0].DhcpEntries[0].VlanId);
+            Assert.Equal(100, getStatic.entries[0].VlanId);
+        }
+
+        [Fact]
         public void Message_FailedReturnCodeInTheReplyThrows()
         {
             var msg = new ResetOnuDefaults(new MacAddress("00:0D:B6:01:02:03"));

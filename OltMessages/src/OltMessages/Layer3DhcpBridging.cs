@@ -43,7 +43,7 @@ namespace OltMessages
 		[MessageField(PackAttributes.Client | PackAttributes.E16Bit)]
 		public ushort NumDhcpEntries;
 
-		[MessageField(PackAttributes.Client)]
+		[MessageField(PackAttributes.Client, SizeBasedOnFieldName = "NumDhcpEntries")]
 		public DhcpEntry[] DhcpEntries = new DhcpEntry[] { };
 
 		public LinkEntry()
@@ -100,7 +100,7 @@ namespace OltMessages
 		[MessageField(PackAttributes.Client)]
 		public MacAddress link = MacAddress.Default;
 
-		[MessageField(PackAttributes.Client | PackAttributes.E8Bit)]
+		[MessageField(PackAttributes.Client | PackAttributes.E8Bit, SizeBasedOnFieldName = "entryCount")]
 		public DhcpEntry[] entries = new DhcpEntry[] { };
 
 		public HostIfGetL3StaticEntries()
@@ -129,7 +129,7 @@ namespace OltMessages
 		[MessageField(PackAttributes.Client | PackAttributes.E16Bit)]
 		public byte linkCount = 0;
 
-		[MessageField(PackAttributes.Client | PackAttributes.E8Bit)]
+		[MessageField(PackAttributes.Client | PackAttributes.E8Bit, SizeBasedOnFieldName = "linkCount")]
 		public LinkEntry[] links = new LinkEntry[] { };
 
 		public HostIfGetAllL3IpBridgingEntries()
