@@ -47,6 +47,9 @@ namespace ComtrolControl
       //Check for too many
       if (Count == MaxSize)
       {
+        //Take the value back off, so the buffer is left as it was before the failed Add
+        lineBufEnd--;
+
         //Report the error
         throw new IndexOutOfRangeException(" > " + MaxSize + " added");
       }

@@ -104,6 +104,33 @@ namespace ComtrolControl.Tests
             }
         }
 
+        // A line too long for the 32768-byte buffer is flushed once, and the byte that found the
+        // buffer full starts the next line.
+        [Fact]
+        public void SerialPortFlushesAnOverlongLineWithoutRepeatingAByte()
+        {
+            using (LoopbackBox box = new LoopbackBox())
+            {
+                ComtrolSerialPort port = ComtrolServer.GetComtrolSerialPort(box.EndPoint);
+                List<string> lines = new List<string>();
+                port.RxLine += line => { lock (lines) lines.Add(line.Line); };
+                try
+                {
+                    port.Open();
+                    box.Accept();
+
+                    box.Send(new string('a', 32767) + "b\n");
+                    WaitFor(() => { lock (lines) return lines.Count == 2; });
+
+                    Assert.Equal(new[] { new string('a', 32767), "b" }, lines);
+                }
+                finally
+                {
+                    ComtrolServer.Remove(port);
+                }
+            }
+        }
+
         [Fact]
         public void SavedPortIsRestoredFromXml()
         {
