@@ -58,7 +58,6 @@ namespace FrameLib
         {
             //retrieve type
             long savePos = b.BaseStream.Position;
-            b.ReadByte();
             var type = (FlIpv6ExtHdrRoutingType)(b.ReadByte());
             b.BaseStream.Position = savePos;//reset position
 

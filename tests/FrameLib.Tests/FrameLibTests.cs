@@ -135,6 +135,23 @@ namespace FrameLib.Tests
             Assert.Equal(24, parsed.Ipv6.Ipv6.Header.PayloadLength);
         }
 
+        // A type 0 routing header with one segment left: the type is read from its own byte and
+        // the address follows the reserved word.
+        [Fact]
+        public void RoutingHeaderWithSegmentsLeftUnpacks()
+        {
+            byte[] bytes = Bytes("333300000001 001122334455 86DD"
+                + "60000000 0018 2B 40 FE800000000000000000000000000001 FF020000000000000000000000000001"
+                + "3B 02 00 01 00000000 20010DB8000000000000000000000002");
+
+            FlFrame parsed = new FlFrame(bytes);
+
+            FlIpv6ExtHdrRoutingHeader routing = Assert.IsType<FlIpv6ExtHdrRoutingHeader>(parsed.Ipv6.Ipv6.ExtHdrs.Single());
+            FlIpv6ExtHdrRoutingHeaderType0 type0 = Assert.IsType<FlIpv6ExtHdrRoutingHeaderType0>(routing.Data);
+            Assert.Equal(1, type0.SegmentsLeft);
+            Assert.Equal(new Ipv6Address("2001:db8::2"), type0.Addresses.Single());
+        }
+
         // PPPoE discovery offer: the tags come back with their types and the payload length.
         [Fact]
         public void PppoeOfferCarriesServiceAndConcentratorNames()
