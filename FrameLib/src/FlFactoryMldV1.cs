@@ -52,7 +52,7 @@ namespace FrameLib
             f.Ipv6.MldV1.MldV1.Group = grp;
             // The MLD fields are filled first, and then the IPv6 fields from the finished MLD
             // layer. Padding comes last, once every length is known.
-            f.Ipv6.MldV1.MldV1.FillDynamicFields();
+            f.Ipv6.MldV1.MldV1.FillDynamicFields(f.Ipv6.Ipv6);
             f.Ipv6.Ipv6.FillDynamicFields(f.Ipv6.MldV1.MldV1);
             f.FixPadding();
             return f;
@@ -63,7 +63,7 @@ namespace FrameLib
             FlFrame f = Common(sa, Ipv6Address.Factory.Mld);
             f.Ipv6.MldV1.MldV1.Type = FlMldV1Type.Done;
             f.Ipv6.MldV1.MldV1.Group = grp;
-            f.Ipv6.MldV1.MldV1.FillDynamicFields();
+            f.Ipv6.MldV1.MldV1.FillDynamicFields(f.Ipv6.Ipv6);
             f.Ipv6.Ipv6.FillDynamicFields(f.Ipv6.MldV1.MldV1);
             f.FixPadding();
             return f;
@@ -75,7 +75,7 @@ namespace FrameLib
             // be unspecified.
             FlFrame f = Common(sa, Ipv6Address.Factory.AllHosts);
             f.Ipv6.MldV1.MldV1.Type = FlMldV1Type.Query;
-            f.Ipv6.MldV1.MldV1.FillDynamicFields();
+            f.Ipv6.MldV1.MldV1.FillDynamicFields(f.Ipv6.Ipv6);
             f.Ipv6.Ipv6.FillDynamicFields(f.Ipv6.MldV1.MldV1);
             f.FixPadding();
             return f;
@@ -86,7 +86,7 @@ namespace FrameLib
             FlFrame f = Common(sa, Ipv6Address.Factory.AllHosts);
             f.Ipv6.MldV1.MldV1.Type = FlMldV1Type.Query;
             f.Ipv6.MldV1.MldV1.Group = grp;
-            f.Ipv6.MldV1.MldV1.FillDynamicFields();
+            f.Ipv6.MldV1.MldV1.FillDynamicFields(f.Ipv6.Ipv6);
             f.Ipv6.Ipv6.FillDynamicFields(f.Ipv6.MldV1.MldV1);
             f.FixPadding();
             return f;

@@ -49,7 +49,7 @@ namespace FrameLib
 
         public override void FillDynamicFields()
         {
-            MldV1.FillDynamicFields();
+            MldV1.FillDynamicFields(((FlFrameIpv6)Parent).Ipv6);
         }
     }
 }

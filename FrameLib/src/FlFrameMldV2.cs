@@ -44,7 +44,7 @@ namespace FrameLib
 
         public override void FillDynamicFields()
         {
-            MldV2.FillDynamicFields();
+            MldV2.FillDynamicFields(((FlFrameIpv6)Parent).Ipv6);
         }
     }
 }

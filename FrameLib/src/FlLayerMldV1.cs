@@ -104,18 +104,21 @@ namespace FrameLib
         /// <summary>
         /// Fills all dynamic fields such as checksums
         /// </summary>
-        public void FillDynamicFields()
+        /// <param name="ipv6">IPv6 layer carrying the message, for the pseudo-header</param>
+        public void FillDynamicFields(FlLayerIpv6 ipv6)
         {
-            // This stores the checksum that GenerateChecksum works out over this message only.
-            Checksum = GenerateChecksum();
+            // This stores the checksum that GenerateChecksum works out over the IPv6 pseudo-header
+            // and this message.
+            Checksum = GenerateChecksum(ipv6);
         }
 
 
         /// <summary>
         /// Calculates the layer checksum but does not fill in the property
         /// </summary>
+        /// <param name="ipv6">IPv6 layer carrying the message, for the pseudo-header</param>
         /// <returns></returns>
-        public ushort GenerateChecksum()
+        public ushort GenerateChecksum(FlLayerIpv6 ipv6)
         {
             var origCs = Checksum;
             // The checksum field is zero while the sum is taken, and the old value is restored
@@ -123,9 +126,15 @@ namespace FrameLib
             Checksum = 0;
             var stream = new MemoryStream();
             var writer = new BigEndianBinaryWriter(stream);
+            // The sum covers the IPv6 pseudo-header (source, destination, the 32-bit message length,
+            // three zero bytes and next header 58) and then these 24 bytes.
+            ipv6.Header.Source.Pack(writer);
+            ipv6.Header.Destination.Pack(writer);
+            writer.Write((uint)GetLength());
+            writer.Write(new byte[3]);
+            writer.Write((byte)IpProtocol.IcmpV6);
             Pack(writer);
             writer.Close();
-            // The sum covers only these 24 bytes; no IPv6 pseudo-header is included.
             var cs = IPV4HeaderCheckSum.CalculateIpV4HeaderChecksum(stream.ToArray());
             Checksum = origCs;
             return cs;

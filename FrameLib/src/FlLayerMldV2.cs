@@ -6,7 +6,8 @@ namespace FrameLib
 {
     /// <summary>
     /// MLDv2 message: the ICMPv6 type byte, followed by a query or a report body. The checksum is
-    /// computed over the message the same way as for MLDv1 (FlLayerMldV1.GenerateChecksum).
+    /// computed over the IPv6 pseudo-header and the message the same way as for MLDv1
+    /// (FlLayerMldV1.GenerateChecksum).
     /// </summary>
     [TypeDescriptionProvider(typeof(CustomTypeDescriptionProvider))]
     public class FlLayerMldV2 : FlLayer
@@ -68,20 +69,25 @@ namespace FrameLib
         /// <summary>
         /// Fills the checksum.
         /// </summary>
-        public void FillDynamicFields()
+        public void FillDynamicFields(FlLayerIpv6 ipv6)
         {
-            data.Checksum = GenerateChecksum();
+            data.Checksum = GenerateChecksum(ipv6);
         }
 
         /// <summary>
         /// Calculates the checksum (with a zero checksum field) but does not store it.
         /// </summary>
-        public ushort GenerateChecksum()
+        public ushort GenerateChecksum(FlLayerIpv6 ipv6)
         {
             ushort origCs = data.Checksum;
             data.Checksum = 0;
             MemoryStream stream = new MemoryStream();
             BigEndianBinaryWriter writer = new BigEndianBinaryWriter(stream);
+            ipv6.Header.Source.Pack(writer);
+            ipv6.Header.Destination.Pack(writer);
+            writer.Write((uint)GetLength());
+            writer.Write(new byte[3]);
+            writer.Write((byte)IpProtocol.IcmpV6);
             Pack(writer);
             writer.Close();
             ushort cs = IPV4HeaderCheckSum.CalculateIpV4HeaderChecksum(stream.ToArray());

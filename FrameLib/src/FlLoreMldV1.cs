@@ -56,7 +56,7 @@ namespace FrameLib
         /// </summary>
         public bool HasValidChecksum(FlFrame f)
         {
-            return IsMldV1(f) && f.Ipv6.MldV1.MldV1.Checksum == f.Ipv6.MldV1.MldV1.GenerateChecksum();
+            return IsMldV1(f) && f.Ipv6.MldV1.MldV1.Checksum == f.Ipv6.MldV1.MldV1.GenerateChecksum(f.Ipv6.Ipv6);
         }
 
         public bool HasMaxResponseDelay(FlFrame f, ushort maxResponseDelay)

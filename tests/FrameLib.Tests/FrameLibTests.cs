@@ -135,6 +135,36 @@ namespace FrameLib.Tests
             Assert.Equal(24, parsed.Ipv6.Ipv6.Header.PayloadLength);
         }
 
+        // MLDv1 (from the factory) and MLDv2 (filled by the frame) checksums cover the IPv6
+        // pseudo-header, as for any ICMPv6 message.
+        [Fact]
+        public void MldChecksumsCoverThePseudoHeader()
+        {
+            Ipv6Address src = new Ipv6Address("FE80::1");
+            Ipv6Address group = new Ipv6Address("FF0E::1:2");
+            byte[] join = new FlFactoryMldV1().Join(new FlUtilSourceIpv6(HostMac, src), group).ToBytes();
+            FlFrame query = new FlFrame();
+            query.Eth.Type = EthTypes.Ipv6;
+            query.Ipv6 = new FlFrameIpv6(new FlLayerIpv6());
+            query.Ipv6.Ipv6.Header.Source = src;
+            query.Ipv6.Ipv6.Header.Destination = Ipv6Address.Factory.AllHosts;
+            query.Ipv6.Ipv6.Header.NextType = IpProtocol.IcmpV6;
+            query.Ipv6.MldV2 = new FlFrameMldV2();
+            query.FillDynamicFields();
+
+            // The 24-byte MLDv1 report follows Ethernet (14), IPv6 (40) and hop-by-hop (8) headers;
+            // the 28-byte MLDv2 query follows Ethernet and IPv6.
+            byte[] pseudo = src.ToArray().Concat(group.ToArray())
+                .Concat(new byte[] { 0, 0, 0, 24, 0, 0, 0, 58 })
+                .Concat(join.Skip(62).Take(24)).ToArray();
+            Assert.Equal(0, IPV4HeaderCheckSum.CalculateIpV4HeaderChecksum(pseudo));
+            Assert.True(lore.MldV1.HasValidChecksum(new FlFrame(join)));
+            pseudo = src.ToArray().Concat(Ipv6Address.Factory.AllHosts.ToArray())
+                .Concat(new byte[] { 0, 0, 0, 28, 0, 0, 0, 58 })
+                .Concat(query.ToBytes().Skip(54).Take(28)).ToArray();
+            Assert.Equal(0, IPV4HeaderCheckSum.CalculateIpV4HeaderChecksum(pseudo));
+        }
+
         // A type 0 routing header with one segment left: the type is read from its own byte and
         // the address follows the reserved word.
         [Fact]
