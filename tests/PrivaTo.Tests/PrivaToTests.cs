@@ -90,6 +90,24 @@ namespace PrivaTo.Tests
             Assert.IsType<BeltaraVariableSetReqEnd>(parsed.vars[2]);
         }
 
+        // A rule spec: the condition count comes before the 4-byte param, and the conditions
+        // follow the param.
+        [Fact]
+        public void RuleSpecReadsAsManyConditionsAsItsCountAfterTheParam()
+        {
+            byte[] spec = Bytes("01 00 00 05 01 01 0A0B0C0D 01 02 1122334455667788");
+            BigEndianBinaryReader reader = new BigEndianBinaryReader(new MemoryStream(spec));
+
+            BeltaraAdvRuleSpecTlv parsed = (BeltaraAdvRuleSpecTlv)SendingUtil.Default.AutoUnpackByClassification(
+                typeof(BeltaraAdvRuleSpecTlv), reader, MessageTypes.GetMessage, MessageTypes.OnlyUnpack);
+
+            Assert.Equal(Bytes("0A0B0C0D"), parsed.param);
+            OamNewRuleCondition cond = Assert.Single(parsed.cond);
+            Assert.Equal((OamRuleOp)2, cond.op);
+            Assert.Equal(Bytes("1122334455667788"), cond.val);
+            Assert.Equal(spec.Length, reader.BaseStream.Position);
+        }
+
         // A Telbezo (OUI 11-11-11) extended variable response: the container's width byte bounds
         // the firmware version value.
         [Fact]

@@ -36,15 +36,15 @@ namespace PrivaTo
 
         /// <summary>
         /// numConds comes before the 4-byte param, not directly before cond. Keep param between the
-        /// count and its array.
+        /// count and its array; cond names its count with CountFieldPrior.
         /// </summary>
-        [MessageField(0x120BC)]
+        [MessageField(0x20BC)]
         public byte numConds;
 
         [MessageField(0x20BC)]
         public byte[] param = new byte[4];
 
-        [MessageField(0x20BC)]
+        [MessageField(0x20BC), CountFieldPrior("numConds")]
         public OamNewRuleCondition[] cond = new OamNewRuleCondition[0];
     }
 }
