@@ -108,6 +108,39 @@ namespace PrivaTo.Tests
             Assert.Equal(spec.Length, reader.BaseStream.Position);
         }
 
+        // IGMP config: the ports follow their count; the forwarding and option fields come last and
+        // a response may leave them out.
+        [Fact]
+        public void IgmpConfigPortsFollowTheirCountAndTheOptionalFieldsComeLast()
+        {
+            // Beltara opcode 4 (set response), action 0x0097 width 7: robustness 2, last member 3,
+            // two ports, no forwarding or options; then width 8 with one port, forwarding 2, options 1.
+            BeltaraVarSetResp parsed = Assert.IsType<BeltaraVarSetResp>(Unpack(Bytes(Header
+                + "FE 000DB6 04 09 0097 07 02 03 02 0400 0801 09 0097 08 02 03 01 0400 0002 01 00")));
+
+            BeltaraVarSetRespActionGetIgmpConfig bare = Assert.IsType<BeltaraVarSetRespActionGetIgmpConfig>(parsed.vars[0]);
+            Assert.Equal(new byte[] { 4, 8 }, System.Array.ConvertAll(bare.ports, p => p.numberOfIgmpGroups));
+            Assert.Equal(1, bare.ports[1].relativeQueueForClassification);
+            BeltaraVarSetRespActionGetIgmpConfig full = Assert.IsType<BeltaraVarSetRespActionGetIgmpConfig>(parsed.vars[1]);
+            Assert.Equal(4, Assert.Single(full.ports).numberOfIgmpGroups);
+            Assert.Equal((ForwardingQualifer)2, full.grpForward);
+            Assert.Equal((SnoopingOpts)1, full.options);
+
+            BeltaraVarSetReqActionSetIgmpConfig set = new BeltaraVarSetReqActionSetIgmpConfig();
+            set.branch = BeltaraBranch.OamBeltaraBranchAction;
+            set.act = BeltaraActions.OamExtActSetIgmpConfig;
+            set.length = 8;
+            set.robustnessCount = 2;
+            set.lastMemberQueryCount = 3;
+            set.numberOfPorts = 1;
+            set.ports = new[] { new SnoopingPortConfig(4, 0) };
+            set.grpForward = (ForwardingQualifer)2;
+            set.options = (SnoopingOpts)1;
+            MemoryStream ms = new MemoryStream();
+            set.Pack(new BigEndianBinaryWriter(ms), MessageTypes.SetMessage);
+            Assert.Equal(Bytes("09 0096 08 02 03 01 0400 0002 01"), ms.ToArray());
+        }
+
         // A Telbezo (OUI 11-11-11) extended variable response: the container's width byte bounds
         // the firmware version value.
         [Fact]

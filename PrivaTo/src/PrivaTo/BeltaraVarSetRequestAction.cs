@@ -18,14 +18,14 @@ namespace PrivaTo
         [MessageField(0x120BC)]
         public byte numberOfPorts;
 
+        [MessageField(0x20BC)]
+        public SnoopingPortConfig[] ports = new SnoopingPortConfig[0];
+
         [MessageField(0x20BC), MessageContinueOnlyIfDataLeft(2)]
         public ForwardingQualifer grpForward;
 
         [MessageField(0x20BC), MessageContinueOnlyIfDataLeft(1)]
         public SnoopingOpts options;
-
-        [MessageField(0x20BC)]
-        public SnoopingPortConfig[] ports = new SnoopingPortConfig[0];
     }
 
     /// <summary>

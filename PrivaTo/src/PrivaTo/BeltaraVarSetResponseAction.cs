@@ -38,6 +38,9 @@ namespace PrivaTo
         [MessageField(0x120BC)]
         public byte numberOfPorts;
 
+        [MessageField(0x20BC)]
+        public SnoopingPortConfig[] ports = new SnoopingPortConfig[0];
+
         /// <summary>
         /// grpForward and options are guarded, so a response may end before them.
         /// </summary>
@@ -46,8 +49,5 @@ namespace PrivaTo
 
         [MessageField(0x20BC), MessageContinueOnlyIfDataLeft(1)]
         public SnoopingOpts options;
-
-        [MessageField(0x20BC)]
-        public SnoopingPortConfig[] ports = new SnoopingPortConfig[0];
     }
 }
