@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Oam;
@@ -141,6 +142,24 @@ namespace Ixnedex.Host.Messages.Tests
                 values[i].Unpack(bytes[i]);
                 Assert.Equal(bytes[i], ((PackableBase)((ICloneable)values[i]).Clone()).Pack());
             }
+        }
+
+        [Fact]
+        public void RuleWithANewUnknownClause_UnpacksBackToTheSameClause()
+        {
+            var value = Enumerable.Range(1, 16).Select(i => (byte)i).ToList();
+            var rule = new TelbezoRule(1, 2, 3, new TelbezoOnuClassifClauseUnknown(value, TelbezoOnuClassifOperator.Equal));
+            var back = new TelbezoRule();
+
+            back.Unpack(rule.Pack());
+
+            Assert.IsType<TelbezoOnuClassifClauseUnknown>(back.Clauses.Single());
+            Assert.Equal(rule.Pack(), back.Pack());
+
+            // The TIP copy of the clause builds the same way.
+            var tipClause = new Tip.Structures.TelbezoOnuClassifClauseUnknown(value, Tip.Structures.TelbezoOnuClassifOperator.Equal);
+            var tipBack = Tip.Structures.TelbezoOnuClassifClauseBase.StaticUnpack(new BinaryReader(new MemoryStream(tipClause.Pack())));
+            Assert.IsType<Tip.Structures.TelbezoOnuClassifClauseUnknown>(tipBack);
         }
 
         [Fact]

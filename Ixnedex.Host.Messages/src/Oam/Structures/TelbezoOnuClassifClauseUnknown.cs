@@ -29,8 +29,9 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // has no override that locks it.
             op = TelbezoOnuClassifOperator.NeverMatch; /* assign default to not break INotifyPropertyChanged linking */
             
-            // set the static classified fields
-            Field = TelbezoOnuClassifField.Da;
+            // set the static classified fields: a code no known clause uses, so the 16-byte body
+            // packs and unpacks as an unknown clause
+            Field = (TelbezoOnuClassifField)0xFF;
         }
 
         public TelbezoOnuClassifClauseUnknown(IList<byte> val, TelbezoOnuClassifOperator op) : this()

@@ -27,10 +27,11 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             // Bounds of 16 and 16 give a fixed size, so Pack, GetSpecificByteLength and
             // UnpackClassifiedFields can all rely on Val.Count being 16.
             val = new BoundedList<byte>(16, 16);
-            // A fresh clause starts as NeverMatch on field Da; unpacking or the parameterised
-            // constructor then overwrites these.
+            // A fresh clause starts as NeverMatch on a field code no known clause uses, so it packs
+            // and unpacks as an unknown clause; unpacking or the parameterised constructor then
+            // overwrites the code or the operator.
             op = TelbezoOnuClassifOperator.NeverMatch;
-            base.Field = TelbezoOnuClassifField.Da;
+            base.Field = (TelbezoOnuClassifField)0xFF;
         }
 
         /// <summary>
