@@ -106,6 +106,7 @@ namespace Ixnedex.Host.Messages.Tests
             var empty = new TekEmptyVarContainerUnknown { Branch = TekBranch.Attribute };
             var action = new TelbezoActionValueUnknown { Leaf = VarLeafAction.MacInit };
             var telbezoAttribute = new TelbezoAttributeValueUnknown { Leaf = VarLeafAttribute.MacId };
+            var clause = new TelbezoOnuClassifClauseUnknown { Field = (TelbezoOnuClassifField)0x13 };
 
             Assert.Equal(attribute.Pack(), attribute.CloneSpecific().Pack());
             Assert.Equal(linkEvent.Pack(), linkEvent.CloneSpecific().Pack());
@@ -122,6 +123,7 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.Equal(empty.Pack(), empty.CloneSpecific().Pack());
             Assert.Equal(action.Pack(), action.CloneSpecific().Pack());
             Assert.Equal(telbezoAttribute.Pack(), telbezoAttribute.CloneSpecific().Pack());
+            Assert.Equal(clause.Pack(), clause.CloneSpecific().Pack());
 
             var values = new PackableBase[]
             {

@@ -127,6 +127,7 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             TelbezoOnuClassifClauseUnknown clone = new TelbezoOnuClassifClauseUnknown();
 
+            clone.Field = Field;
             clone.Val = Val.Clone();
             clone.Op = Op;
 
