@@ -403,7 +403,7 @@ namespace PersonalityEditor
         {
             get
             {
-                if (ProductIDs.Is(ProductId, OnuProductIDs.X800_809A1P4C2))
+                if (ProductIDs.Is(ProductId, OnuProductIDs.X800_905APC1P4C2))
                 {
                     return 5;
                 }
