@@ -131,14 +131,15 @@ namespace PcHostGui.Panels.Domain_Panels {
 
     /// <summary>
     /// Loads the domain's multicast settings only on the first view; later views reuse them. The
-    /// overlay is updated before the dirty check so the notice reflects the loaded Enabled state.
+    /// overlay is updated after the dirty check, whose revert can reload the Enabled state, so the
+    /// notice reflects the Enabled state that is shown.
     /// </summary>
     public override void UserViewStarted() {
       base.UserViewStarted();
       if (!template.Domain.Igmp.HasRevertedAtLeastOnce)
         template.Domain.Igmp.Revert();
-      UpdateOverlay();
       RevertIfDirty();
+      UpdateOverlay();
     }
 
     public override void DoApply() {
