@@ -260,6 +260,26 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void TheMiscOptionsChosenInTheSwitchingPanelReachTheOlt()
+        {
+            using (new StandInOlt())
+            using (MainForm form = StartMainWindow())
+            {
+                OltTemplate olt = form.Sessions[0].Olt;
+                DeviceForm device = form.OpenDevice(form.Sessions[0], olt);
+                device.SelectSetting(olt.SwitchingParams);
+                var options = (SharedControls.EnumBitmapLinkEditor)device.ActivePanel.Controls.Find("lnkMiscOpts", true).Single();
+
+                options.Value = OltSwitchingMiscOptions.UseBinaryStandbyRam;
+                device.Apply();
+
+                olt.SwitchingParams.MiscOptions = OltSwitchingMiscOptions.None;
+                Assert.True(olt.SwitchingParams.Revert());
+                Assert.Equal(OltSwitchingMiscOptions.UseBinaryStandbyRam, olt.SwitchingParams.MiscOptions);
+            }
+        }
+
+        [Fact]
         public void AFieldSetIntoAnEmptyFieldEditorKeepsItsWordOffsetAndWidth()
         {
             using (var editor = new PcHostGui.Panels.OLT_Panels.OltFieldsControl())

@@ -152,6 +152,7 @@ namespace PcHostGui.Panels.OLT_Panels
 			this.lnkMiscOpts.Size = new System.Drawing.Size(354, 16);
 			this.lnkMiscOpts.TabIndex = 7;
 			this.lnkMiscOpts.TabStop = true;
+			this.lnkMiscOpts.ValueChanged += new System.EventHandler(this.lnkMiscOpts_ValueChanged);
 			// 
 			// lblMiscOptions
 			// 
@@ -337,6 +338,13 @@ namespace PcHostGui.Panels.OLT_Panels
             if (this.suspendEvents > 0) return;
 
             template.AclRulePrecedence = (byte)numRulePrec.Value;
+        }
+
+        private void lnkMiscOpts_ValueChanged(object sender, EventArgs e)
+        {
+            if (this.suspendEvents > 0) return;
+
+            template.MiscOptions = (OltSwitchingMiscOptions)lnkMiscOpts.Value;
         }
 
         private int suspendEvents;
