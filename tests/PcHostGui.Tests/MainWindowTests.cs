@@ -169,6 +169,16 @@ namespace PcHostGui.Tests
             }
         }
 
+        [Fact]
+        public void TypingInALinkDhcpPanelWithoutItsSettingOnlyShowsTheStatus()
+        {
+            using (var panel = new PcHostGui.Panels.Link_Panels.LinkDhcpPanel())
+            {
+                Find(panel, "ByteStringBoxMain").Text = "0102";
+                Assert.Equal("Enabled", Find(panel, "LabelStatus").Text);
+            }
+        }
+
         #endregion
 
         [Fact]

@@ -181,7 +181,7 @@ namespace PcHostGui.Panels.Link_Panels
             // The status is updated before the suspend check, so it stays correct while reverting.
             // An empty box shows Disabled.
             LabelStatus.Text = ByteStringBoxMain.Text == "" ? "Disabled" : "Enabled";
-            if (_suspendEvents)
+            if (_suspendEvents || _t == null)
                 return;
 
             // A new list is made from the box's bytes, so the template does not share the array
