@@ -96,6 +96,37 @@ namespace PcHostGui.Tests
         }
 
         [Fact]
+        public void TheOnuPacketLossPresetAsksForTheOnusEponCountersAndItsUniQueues()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                Session session = Connect(standIn);
+                try
+                {
+                    var onu = session.Olt.GetAllOnus().First();
+                    // One queue on the first user port.
+                    Assert.True(onu.QueueConfig.Revert());
+                    onu.QueueConfig.Ports.Clear();
+                    onu.QueueConfig.Ports.Add(new PcHostGui.Templates.ONU_Templates.OnuQueueConfigTemplate.Entry(new byte[] { 8 }));
+                    Assert.True(onu.QueueConfig.Apply());
+                    var preset = new PcHostGui.CustomStats.OnuPacketLossDebugSystemPreset();
+                    // As the ONU selection dialog leaves it when confirmed.
+                    preset.GetType().GetProperty("Onus").SetValue(preset, new List<PcHostGui.Templates.ONU_Templates.OnuTemplate> { onu });
+                    var categories = ((IEnumerable<PcHostGui.CustomStats.StatCategory>)preset.GetType().GetMethod("GetCategories",
+                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(preset, null)).ToList();
+
+                    Assert.Contains(categories, c => c.Selection.Group == StatisticGroup.OnuEponRx);
+                    Assert.Contains(categories, c => c.Selection.Group == StatisticGroup.OnuEponTx);
+                    Assert.Equal(onu.UserPorts.Count, categories.Count(c => c.Selection.Group == StatisticGroup.UniRx));
+                }
+                finally
+                {
+                    session.Disconnect();
+                }
+            }
+        }
+
+        [Fact]
         public void AnAlarmTheOltReportsIsActiveUntilItIsCleared()
         {
             using (var standIn = new StandInOlt())

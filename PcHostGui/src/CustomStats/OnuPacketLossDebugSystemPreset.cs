@@ -215,15 +215,15 @@ namespace PcHostGui.CustomStats
 		{
 			foreach (OnuTemplate onu in Onus)
 			{
-				for (ushort port_index = 0; port_index < onu.Info.Info.NumUserPorts; ++port_index)
+				for (ushort port_index = 0; port_index < onu.Info.Info.NumEponPorts; ++port_index)
 				{
-					var port_label = onu.UserPorts[port_index].Label;
+					var port_label = onu.EponPorts[port_index].Label;
 					StatIDSelector.Selection port =
 						new StatIDSelector.Selection
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = port_label,
-							Group = StatisticGroup.UniRx,
+							Group = StatisticGroup.OnuEponRx,
 							OltMac = onu.Olt.Mac,
 						};
 					yield return new StatCategory(port);
@@ -233,7 +233,7 @@ namespace PcHostGui.CustomStats
 						{
 							Mode = StatIDSelector.ElementMode.AllNonZero,
 							Label = port_label,
-							Group = StatisticGroup.UniTx,
+							Group = StatisticGroup.OnuEponTx,
 							OltMac = onu.Olt.Mac,
 						};
 					yield return new StatCategory(port_extended);
