@@ -118,6 +118,8 @@ namespace PcHostGui.Tests
                     Assert.Contains(categories, c => c.Selection.Group == StatisticGroup.OnuEponRx);
                     Assert.Contains(categories, c => c.Selection.Group == StatisticGroup.OnuEponTx);
                     Assert.Equal(onu.UserPorts.Count, categories.Count(c => c.Selection.Group == StatisticGroup.UniRx));
+                    var queue = categories.Single(c => c.Selection.Label.Type == TaggedLabelType.OnuPortQueue);
+                    Assert.Equal(onu.UserPorts[0].RawPortNum, queue.Selection.Label.PortLabel.GetOnuAbsolutePortNumber(onu.Olt.Context));
                 }
                 finally
                 {

@@ -264,7 +264,7 @@ namespace PcHostGui.CustomStats
 								{
 									Type = TaggedLabelType.OnuPortQueue,
 									Mac = onu.Mac,
-									PortLabel = PortLabel.FromOnuAbsolutePortNumber(port_index, onu.Olt.Context),
+									PortLabel = new PortLabel(Ixnedex.Utils.Internal.PortType.User, port_index),
 									QueueNumber = queue_index,
 								},
 								Group = StatisticGroup.OnuQueue,
