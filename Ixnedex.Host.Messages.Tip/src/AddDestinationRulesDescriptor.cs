@@ -283,12 +283,12 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// Describes each list entry with this same descriptor type, passing null for the other
-            /// list parameters.
+            /// Gives LinksCount as the list's count field, passing null for the other list
+            /// parameters.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
-                return new ListFieldInfo<DestRulesLink>(null, null, new LinksResponseFieldDescriptor(), null);
+                return new ListFieldInfo<DestRulesLink>(null, null, new LinksCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<DestRulesLink> GetValue(object parent)

@@ -222,12 +222,12 @@ namespace Ixnedex.Host.Messages.Tip
                 get { return "Learned MAC addresses"; }
             }
             /// <summary>
-            /// Each entry is described by a new instance of this same descriptor. The other list
-            /// details are passed as null.
+            /// MacsCount is given as the list's count field. The other list details are passed as
+            /// null.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
-                return new ListFieldInfo<MacAddress>(null, null, new MacsRequestFieldDescriptor(), null);
+                return new ListFieldInfo<MacAddress>(null, null, new MacsCountRequestFieldDescriptor(), null);
             }
 
             public override BoundedList<MacAddress> GetValue(Object parent)

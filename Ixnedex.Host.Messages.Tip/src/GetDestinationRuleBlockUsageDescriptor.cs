@@ -141,14 +141,14 @@ namespace Ixnedex.Host.Messages.Tip {
 		}
 
 		/// <summary>
-		/// Holds one DestinationRuleBlockUsageLink per upstream link. The list field info points
-		/// back at this same descriptor for its items.
+		/// Holds one DestinationRuleBlockUsageLink per upstream link. The list field info gives
+		/// UpstreamLinksCount as its count field.
 		/// </summary>
 		private class UpstreamLinksResponseFieldDescriptor : FieldDescriptor<BoundedList<DestinationRuleBlockUsageLink>> {
 			public override string ShortName { get { return "UpstreamLinks"; } }
 			public override string LongName { get { return "Upstream Links"; } }
 			public override string Description { get { return "LUE block usage per link (upstream)"; } }
-			public override IListFieldInfo GetListInfo() { return new ListFieldInfo<DestinationRuleBlockUsageLink>(null, null, new UpstreamLinksResponseFieldDescriptor(), null); }
+			public override IListFieldInfo GetListInfo() { return new ListFieldInfo<DestinationRuleBlockUsageLink>(null, null, new UpstreamLinksCountResponseFieldDescriptor(), null); }
 			public override BoundedList<DestinationRuleBlockUsageLink> GetValue(object parent) {
 				if (parent == null) { throw new ArgumentNullException("parent"); }
 				if (parent is GetDestinationRuleBlockUsageResponse) { return ((GetDestinationRuleBlockUsageResponse)parent).UpstreamLinks; }

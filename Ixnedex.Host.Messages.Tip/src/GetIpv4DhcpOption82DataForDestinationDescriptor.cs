@@ -196,9 +196,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // The same descriptor is handed in as the list-item descriptor; the null arguments
-                // leave the other list settings unset.
-                return new ListFieldInfo<byte>(null, null, new DataResponseFieldDescriptor(), null);
+                // DataCount is handed in as the list's count field; the null arguments leave the
+                // other list settings unset.
+                return new ListFieldInfo<byte>(null, null, new DataCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<byte> GetValue(object parent)
