@@ -177,12 +177,12 @@ namespace Ixnedex.Host.Messages.Tip
 			public override string Description { get { return "Per-group entries"; } }
 
 			/// <summary>
-			/// The element descriptor is a fresh instance of this same class, and the other list
-			/// settings are left null.
+			/// EntriesCount is given as the list's count field, and the other list settings are
+			/// left null.
 			/// </summary>
 			public override IListFieldInfo GetListInfo()
 			{
-				return new ListFieldInfo<OltIgmpPerGroupRangeEntry>(null, null, new EntriesResponseFieldDescriptor(), null);
+				return new ListFieldInfo<OltIgmpPerGroupRangeEntry>(null, null, new EntriesCountResponseFieldDescriptor(), null);
 			}
 			public override BoundedList<OltIgmpPerGroupRangeEntry> GetValue(object parent)
 			{

@@ -109,12 +109,12 @@ namespace Ixnedex.Host.Messages.Tip
             public override String Description { get { return "Per-group entries"; } }
 
             /// <summary>
-            /// The two null bounds are passed as they stand; the element descriptor given here is a
-            /// new instance of this same descriptor.
+            /// The two null bounds are passed as they stand; the count field given here is
+            /// EntriesCount.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
-                return new ListFieldInfo<OltIgmpPerGroupEntry>(null, null, new EntriesResponseFieldDescriptor());
+                return new ListFieldInfo<OltIgmpPerGroupEntry>(null, null, new EntriesCountResponseFieldDescriptor());
             }
 
             public override BoundedList<OltIgmpPerGroupEntry> GetValue(Object parent)

@@ -265,12 +265,12 @@ namespace Ixnedex.Host.Messages.Tip
             }
             
             /// <summary>
-            /// The list info is built with this descriptor as its element descriptor and every
-            /// other argument null. It is created anew on each call.
+            /// The list info is built with EntriesCount as its count field and every other
+            /// argument null. It is created anew on each call.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
-                return new ListFieldInfo<OltIgmpPerGroupEntry>(null, null, new EntriesResponseFieldDescriptor(), null);
+                return new ListFieldInfo<OltIgmpPerGroupEntry>(null, null, new EntriesCountResponseFieldDescriptor(), null);
             }
             
             public override BoundedList<OltIgmpPerGroupEntry> GetValue(object parent)

@@ -328,9 +328,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // Each element is described by a new instance of this same descriptor. The null
-                // arguments are passed through as-is to ListFieldInfo.
-                return new ListFieldInfo<OnuMulticastGroupConfig>(null, null, new GroupsResponseFieldDescriptor(), null);
+                // GroupsCount is given as the list's count field. The null arguments are passed
+                // through as-is to ListFieldInfo.
+                return new ListFieldInfo<OnuMulticastGroupConfig>(null, null, new GroupsCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<OnuMulticastGroupConfig> GetValue(object parent)
