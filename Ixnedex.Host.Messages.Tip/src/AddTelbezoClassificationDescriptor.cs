@@ -181,14 +181,14 @@ namespace Ixnedex.Host.Messages.Tip
 
         /// <summary>
         /// Exposes the bounded rule list on the three message types that carry rules; the list info
-        /// hands back a fresh descriptor of this same kind for the element field.
+        /// hands back RulesCount as the list's count field.
         /// </summary>
         private class RulesResponseFieldDescriptor : FieldDescriptor<BoundedList<TelbezoOnuClassifRule>>
         {
             public override string ShortName { get { return "Rules"; } }
             public override string LongName { get { return "Rules"; } }
             public override string Description { get { return "Classification rules"; } }
-            public override IListFieldInfo GetListInfo(){ return new ListFieldInfo<TelbezoOnuClassifRule>(null, null, new RulesResponseFieldDescriptor(), null); }
+            public override IListFieldInfo GetListInfo(){ return new ListFieldInfo<TelbezoOnuClassifRule>(null, null, new RulesCountResponseFieldDescriptor(), null); }
 
             public override BoundedList<TelbezoOnuClassifRule> GetValue(object parent)
             {

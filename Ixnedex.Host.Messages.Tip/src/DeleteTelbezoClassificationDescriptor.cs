@@ -341,9 +341,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // Both bounds are null, so tools are given no entry limits here. The element
-                // descriptor is another RulesResponseFieldDescriptor.
-                return new ListFieldInfo<TelbezoOnuClassifRule>( null, null, new RulesResponseFieldDescriptor(), null );
+                // Both bounds are null, so tools are given no entry limits here. The count field
+                // is RulesCount.
+                return new ListFieldInfo<TelbezoOnuClassifRule>( null, null, new RulesCountResponseFieldDescriptor(), null );
             }
 
             public override BoundedList<TelbezoOnuClassifRule> GetValue(Object parent)

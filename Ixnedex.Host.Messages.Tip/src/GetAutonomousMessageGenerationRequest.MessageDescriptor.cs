@@ -106,10 +106,9 @@ namespace Ixnedex.Host.Messages.Tip
             public override string LongName { get { return "Entries"; } }
             public override string Description { get { return "Per-message generation options"; } }
             /// <summary>
-            /// The element descriptor passed in is this same entries descriptor, so element
-            /// handling is delegated back to it.
+            /// The count field passed in is EntriesCount, which holds the length of this list.
             /// </summary>
-            public override IListFieldInfo GetListInfo() => new ListFieldInfo<Structures.AutoMsgGenerationEntry>(null, null, new EntriesResponseFieldDescriptor(), null);
+            public override IListFieldInfo GetListInfo() => new ListFieldInfo<Structures.AutoMsgGenerationEntry>(null, null, new EntriesCountResponseFieldDescriptor(), null);
 
             public override BoundedList<Structures.AutoMsgGenerationEntry> GetValue(object parent)
             {

@@ -222,12 +222,12 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// The element descriptor passed here is this list descriptor itself, not a descriptor
-            /// for a single DomainSelectorValue.
+            /// The count field passed here is SelectorValuesCount, which holds the length of this
+            /// list.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
-                return new ListFieldInfo<DomainSelectorValue>(null, null, new SelectorValuesResponseFieldDescriptor(), null);
+                return new ListFieldInfo<DomainSelectorValue>(null, null, new SelectorValuesCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<DomainSelectorValue> GetValue(object parent)
