@@ -107,6 +107,7 @@ namespace Ixnedex.Host.Messages.Tests
             var action = new TelbezoActionValueUnknown { Leaf = VarLeafAction.MacInit };
             var telbezoAttribute = new TelbezoAttributeValueUnknown { Leaf = VarLeafAttribute.MacId };
             var clause = new TelbezoOnuClassifClauseUnknown { Field = (TelbezoOnuClassifField)0x13 };
+            var vendorOam = new VendorExtendedOamUnknown(1, 2) { Oui = WellKnownOui.Kt };
 
             Assert.Equal(attribute.Pack(), attribute.CloneSpecific().Pack());
             Assert.Equal(linkEvent.Pack(), linkEvent.CloneSpecific().Pack());
@@ -124,6 +125,7 @@ namespace Ixnedex.Host.Messages.Tests
             Assert.Equal(action.Pack(), action.CloneSpecific().Pack());
             Assert.Equal(telbezoAttribute.Pack(), telbezoAttribute.CloneSpecific().Pack());
             Assert.Equal(clause.Pack(), clause.CloneSpecific().Pack());
+            Assert.Equal(vendorOam.Pack(), vendorOam.CloneSpecific().Pack());
 
             var values = new PackableBase[]
             {

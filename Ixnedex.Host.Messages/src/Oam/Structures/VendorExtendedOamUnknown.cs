@@ -35,8 +35,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
             // that are also unbounded.
             unknown = new BoundedList<Byte>();
 
-            // The OUI is set in the default constructor, so every instance, clones included,
-            // starts with it.
+            // The OUI is set in the default constructor, so every new instance starts with it;
+            // a clone then takes the source's OUI.
             Oui = WellKnownOui.Tek;
         }
 
@@ -146,8 +146,8 @@ namespace Ixnedex.Host.Messages.Oam.Structures
         {
             VendorExtendedOamUnknown clone = new VendorExtendedOamUnknown();
 
-            // The clone gets its own copy of the byte list; other base fields keep whatever the
-            // constructor set.
+            // The clone gets the source's OUI and its own copy of the byte list.
+            clone.Oui = Oui;
             clone.Unknown = Unknown.Clone();
 
             return clone;
