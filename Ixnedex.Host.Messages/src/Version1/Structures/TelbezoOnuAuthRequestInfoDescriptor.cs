@@ -4,7 +4,7 @@ using Ixnedex.Host.MessageFramework;
 
 namespace Ixnedex.Host.Messages.Version1.Structures {
 	/// <summary>
-	/// Chooses the request-info sub-structure from the Type field; only LoidOnly and NakOnly have
+	/// Chooses the request-info sub-structure from the Type field; only LoidPassword and Nak have
 	/// one listed.
 	/// </summary>
 	class TelbezoOnuAuthRequestInfoDescriptor : ClassifiedStructureDescriptor<TelbezoOnuAuthRequestInfo, TelbezoOnuAuthenticationType> {
@@ -21,8 +21,8 @@ namespace Ixnedex.Host.Messages.Version1.Structures {
 		}
 		public override IEnumerable<SubStructureDescriptor<TelbezoOnuAuthenticationType>> GetSubStructures() {
 			SubStructureDescriptor<TelbezoOnuAuthenticationType>[] ret = new SubStructureDescriptor<TelbezoOnuAuthenticationType>[2];
-			ret[0] = new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoLoid), TelbezoOnuAuthenticationType.LoidOnly);
-			ret[1] = new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoNak), TelbezoOnuAuthenticationType.NakOnly);
+			ret[0] = new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoLoid), TelbezoOnuAuthenticationType.LoidPassword);
+			ret[1] = new SubStructureDescriptor<TelbezoOnuAuthenticationType>(typeof(TelbezoOnuAuthRequestInfoNak), TelbezoOnuAuthenticationType.Nak);
 			return ret;
 		}
 	}
