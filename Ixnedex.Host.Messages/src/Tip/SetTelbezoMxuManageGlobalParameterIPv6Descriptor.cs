@@ -90,10 +90,6 @@ new MessageConverter<SetTelbezoMxuManageGlobalParameterIPv6Response, GetTelbezoM
 
 //Start with Request fields
 
-new GetTelbezoMxuManageGlobalParameterIPv6_Request_LinkMacFieldDescriptor(),
-
-//Add Response fields
-
 new GetTelbezoMxuManageGlobalParameterIPv6_Response_LinkMacFieldDescriptor(),
 
 new GetTelbezoMxuManageGlobalParameterIPv6_Response_MngIpAddrIpv6FieldDescriptor(),
@@ -107,6 +103,10 @@ new GetTelbezoMxuManageGlobalParameterIPv6_Response_MngDataCVlanFieldDescriptor(
 new GetTelbezoMxuManageGlobalParameterIPv6_Response_MngDataSVlanFieldDescriptor(),
 
 new GetTelbezoMxuManageGlobalParameterIPv6_Response_MngDataPriorityFieldDescriptor(),
+
+//Add Response fields
+
+new GetTelbezoMxuManageGlobalParameterIPv6_Request_LinkMacFieldDescriptor(),
 
 
             };
