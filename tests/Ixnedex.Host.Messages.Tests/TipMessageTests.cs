@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using Ixnedex.Host.MessageFramework;
 using Ixnedex.Host.Messages.Tip;
+using Ixnedex.Host.Messages.Tip.Persistent;
 using Ixnedex.Host.Messages.Tip.Structures;
 using OltCommunicationLib;
 using Utilities;
@@ -96,6 +97,31 @@ namespace Ixnedex.Host.Messages.Tests
             var request = new SetIpv4DhcpOption82DataForDestinationRequest(7, new byte[300]);
 
             Assert.Throws<OverflowException>(() => request.Pack());
+        }
+
+        [Fact]
+        public void UtilsWithTwoLists_UnpackTheBytesTheyPackIntoBothLists()
+        {
+            var oamSets = new GetOamExtensionSetSupportUtil { Target = new TaggedOltPathLabel(0x0102) };
+            oamSets.RequestOamSets.Add(new OamExtensionSetInfoTrimmed(OamExtensionSetType.Telbezo, 2));
+            oamSets.OamSets.Add(new OamExtensionSetInfo { Type = OamExtensionSetType.Telbezo, Length = 2, Version = 3, State = OamExtensionSetState.Enabled });
+            var stats = new GetStatisticsUtil { Target = new TaggedOltPathLabel(0x0102) };
+            stats.RequestStatIDs.Add(new StatId(new StatElemNniRx(), StatFlags.None));
+            stats.ResultStats.Add(new StatisticValue(new StatId(new StatElemNniRx(), StatFlags.None), 42));
+            var multi = new TestMultiResponseUtil();
+            multi.ResponseLengths.Add(64);
+            multi.RecData.Add(0xAA);
+
+            var oamSetsCopy = new GetOamExtensionSetSupportUtil();
+            oamSetsCopy.Unpack(oamSets.Pack());
+            var statsCopy = new GetStatisticsUtil();
+            statsCopy.Unpack(stats.Pack());
+            var multiCopy = new TestMultiResponseUtil();
+            multiCopy.Unpack(multi.Pack());
+
+            Assert.True(oamSets.Equals(oamSetsCopy));
+            Assert.True(stats.Equals(statsCopy));
+            Assert.True(multi.Equals(multiCopy));
         }
 
         [Fact]

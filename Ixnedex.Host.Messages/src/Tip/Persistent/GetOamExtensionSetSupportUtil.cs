@@ -155,13 +155,15 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
                 && this.OamSets.EntriesEqual(other.OamSets);
         }
         /// <summary>
-        /// Writes no counts or separators. The lists are written back to back, and Unpack relies on
-        /// the stream ending to find where they stop.
+        /// Each list is written as a one-byte count followed by its entries, so Unpack knows where
+        /// the query list stops and the answer list starts.
         /// </summary>
         public override void Pack(BinaryWriter writer)
         {
             this.Target.Pack(writer);
+            writer.Write((Byte)this.RequestOamSets.Count);
             for (int i = 0; i < this.RequestOamSets.Count; i++) this.RequestOamSets[i].Pack(writer);
+            writer.Write((Byte)this.OamSets.Count);
             for (int i = 0; i < this.OamSets.Count; i++) this.OamSets[i].Pack(writer);
         }
         public override void Unpack(BinaryReader reader)
@@ -176,13 +178,20 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
                 // layout failed to decode.
                 throw new MessageUnpackException("Target", ex.FailurePath);
             }
+            Byte requestOamSetsCount = 0;
+            try
+            {
+                requestOamSetsCount = reader.ReadByte();
+            }
+            catch (Exception)
+            {
+                throw new MessageUnpackException("RequestOamSetsCount");
+            }
             try
             {
                 this.RequestOamSets.Clear();
-                // Reads until the stream ends. Because of this, RequestOamSets takes every
-                // remaining entry and OamSets is left empty after a round trip through Pack and
-                // Unpack.
-                while (reader.BaseStream.Position < reader.BaseStream.Length)
+                // Reads as many entries as the count byte before them says.
+                while (this.RequestOamSets.Count < requestOamSetsCount)
                 {
                     OamExtensionSetInfoTrimmed tmp = new OamExtensionSetInfoTrimmed();
                     tmp.Unpack(reader);
@@ -193,10 +202,19 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
             {
                 throw new MessageUnpackException("RequestOamSets", ex.FailurePath);
             }
+            Byte oamSetsCount = 0;
+            try
+            {
+                oamSetsCount = reader.ReadByte();
+            }
+            catch (Exception)
+            {
+                throw new MessageUnpackException("OamSetsCount");
+            }
             try
             {
                 this.OamSets.Clear();
-                while (reader.BaseStream.Position < reader.BaseStream.Length)
+                while (this.OamSets.Count < oamSetsCount)
                 {
                     OamExtensionSetInfo tmp = new OamExtensionSetInfo();
                     tmp.Unpack(reader);

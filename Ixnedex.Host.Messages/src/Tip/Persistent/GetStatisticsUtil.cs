@@ -156,18 +156,20 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
         #endregion
 
         /// <summary>
-        /// Requests and results are written back to back with no counts, so Unpack cannot tell
-        /// where the stat IDs end.
+        /// Requests and results are each written as a two-byte count followed by the entries, so
+        /// Unpack can tell where the stat IDs end.
         /// </summary>
         public override void Pack(BinaryWriter writer)
         {
             Target.Pack(writer);
 
+            writer.Write((ushort)RequestStatIDs.Count);
             for (int i = 0; i < RequestStatIDs.Count; i++)
             {
                 RequestStatIDs[i].Pack(writer);
             }
 
+            writer.Write((ushort)ResultStats.Count);
             for (int i = 0; i < ResultStats.Count; i++)
             {
                 ResultStats[i].Pack(writer);
@@ -185,12 +187,22 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
                 throw new MessageUnpackException("Target", ex.FailurePath);
             }
 
+            ushort requestStatIDsCount = 0;
+            try
+            {
+                requestStatIDsCount = reader.ReadUInt16();
+            }
+            catch (Exception)
+            {
+                throw new MessageUnpackException("RequestStatIDsCount");
+            }
+
             try
             {
                 RequestStatIDs.Clear();
-                // This loop reads to the end of the stream, so the results loop that follows
-                // always sees an exhausted stream.
-                while (reader.BaseStream.Position < reader.BaseStream.Length)
+                // This loop reads only as many stat IDs as the count before them says, so the
+                // results loop that follows starts at the results.
+                while (RequestStatIDs.Count < requestStatIDsCount)
                 {
                     StatId @in = new StatId();
                     @in.Unpack(reader);
@@ -202,10 +214,20 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
                 throw new MessageUnpackException("RequestStatIDs", ex.FailurePath);
             }
 
+            ushort resultStatsCount = 0;
+            try
+            {
+                resultStatsCount = reader.ReadUInt16();
+            }
+            catch (Exception)
+            {
+                throw new MessageUnpackException("ResultStatsCount");
+            }
+
             try
             {
                 ResultStats.Clear();
-                while (reader.BaseStream.Position < reader.BaseStream.Length)
+                while (ResultStats.Count < resultStatsCount)
                 {
                     StatisticValue @in = new StatisticValue();
                     @in.Unpack(reader);

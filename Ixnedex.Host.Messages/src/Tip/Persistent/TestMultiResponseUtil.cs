@@ -136,19 +136,20 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 		#region Pack/Unpack
 
 		/// <summary>
-		/// Lengths then data, with no count or separator between them.
+		/// Lengths then data, each list after a two-byte count of its entries.
 		/// </summary>
 		public override void Pack(BinaryWriter writer)
 		{
+			writer.Write((UInt16)this.ResponseLengths.Count);
 			for (int i = 0; i < this.ResponseLengths.Count; i++)
 				writer.Write(this.ResponseLengths[i]);
+			writer.Write((UInt16)this.RecData.Count);
 			for (int i = 0; i < this.RecData.Count; i++)
 				writer.Write(this.RecData[i]);
 		}
 
 		/// <summary>
-		/// The first loop reads to the end of the stream, so the second loop finds nothing left; a
-		/// packed object comes back with all its bytes in ResponseLengths.
+		/// Each loop reads as many entries as the count before its list says.
 		/// </summary>
 		public override void Unpack(BinaryReader reader)
 		{
@@ -156,7 +157,8 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 			try
 			{
 				this.ResponseLengths.Clear();
-				while (reader.BaseStream.Position < reader.BaseStream.Length)
+				UInt16 count = reader.ReadUInt16();
+				while (this.ResponseLengths.Count < count)
 				{
 					UInt16 tmp = reader.ReadUInt16();
 					this.ResponseLengths.Add(tmp);
@@ -171,7 +173,8 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 			try
 			{
 				this.RecData.Clear();
-				while (reader.BaseStream.Position < reader.BaseStream.Length)
+				UInt16 count = reader.ReadUInt16();
+				while (this.RecData.Count < count)
 				{
 					Byte tmp = reader.ReadByte();
 					this.RecData.Add(tmp);
