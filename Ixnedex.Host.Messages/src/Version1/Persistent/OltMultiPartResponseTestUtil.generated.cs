@@ -237,15 +237,17 @@ namespace Ixnedex.Host.Messages.Version1.Persistent
 		/// <param name="writer">The writer to write with</param>
 		public override void Pack(System.IO.BinaryWriter writer)
 		{
-			// Loop and pack the array
+			// Pack the count, then loop and pack the array
+			writer.Write((ushort)ResponseLengths.Count);
 			for (int n = 0; n < ResponseLengths.Count; n++)
 			{
-				// Each length is written as two bytes with no count prefix, so the reader must
-				// work out where the list ends.
+				// Each length is written as two bytes after the two-byte count, so the reader
+				// knows where the list ends.
 				writer.Write(ResponseLengths[n]);
 			}
 	
-			// Loop and pack the array
+			// Pack the count, then loop and pack the array
+			writer.Write((ushort)RecData.Count);
 			for (int n = 0; n < RecData.Count; n++)
 			{
 				writer.Write(RecData[n]);
@@ -266,16 +268,13 @@ namespace Ixnedex.Host.Messages.Version1.Persistent
 			{
 				// Clear the array
 				ResponseLengths.Clear();
+				ushort count = reader.ReadUInt16();
 		
-				// While there is length available
-				while (reader.BaseStream.Position < reader.BaseStream.Length)
+				// While the count is not reached
+				while (ResponseLengths.Count < count)
 				{
 					// Read the data and add it to the array
 					ushort _ResponseLengths = reader.ReadUInt16();
-					// This loop reads until the stream ends, so ResponseLengths takes every
-					// remaining byte and RecData below is always left empty after Unpack. With an
-					// odd number of bytes left, the last ReadUInt16 fails and is reported as a
-					// ResponseLengths failure.
 					ResponseLengths.Add(_ResponseLengths);
 				}
 			}
@@ -293,13 +292,13 @@ namespace Ixnedex.Host.Messages.Version1.Persistent
 			{
 				// Clear the array
 				RecData.Clear();
+				ushort count = reader.ReadUInt16();
 		
-				// While there is length available
-				while (reader.BaseStream.Position < reader.BaseStream.Length)
+				// While the count is not reached
+				while (RecData.Count < count)
 				{
 					// Read the data and add it to the array
 					byte _RecData = reader.ReadByte();
-					// Runs only if bytes remain, which the loop above prevents unless it threw.
 					RecData.Add(_RecData);
 				}
 			}
