@@ -522,10 +522,10 @@ namespace Ixnedex.Host.Messages.Tip
 				{ get { return "IPv4 DHCP Bindings"; } }
 			public override IListFieldInfo GetListInfo()
 			{
-				// Describes each list element with this same field descriptor; the null arguments
-				// leave the other list settings unset.
+				// Gives BindingsCount as the list's count field; the null arguments leave the
+				// other list settings unset.
 				return new ListFieldInfo<IPv4DhcpDynamicBinding>(null, null,
-								new BindingsResponseFieldDescriptor(), null);
+								new BindingsCountResponseFieldDescriptor(), null);
 			}
 
 			public override BoundedList<IPv4DhcpDynamicBinding> GetValue(object parent)

@@ -700,9 +700,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // Describes each list element for the tool using this same descriptor type, with
-                // the other list options left null.
-                return new ListFieldInfo<OltIgmpPerGroupEntry>(null, null, new EntriesResponseFieldDescriptor(), null);
+                // Gives the tool EntriesCount as the list's count field, with the other list
+                // options left null.
+                return new ListFieldInfo<OltIgmpPerGroupEntry>(null, null, new EntriesCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<OltIgmpPerGroupEntry> GetValue(object parent)

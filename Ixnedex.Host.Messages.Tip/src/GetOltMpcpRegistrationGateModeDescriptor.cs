@@ -175,9 +175,9 @@ private class GatesResponseFieldDescriptor : FieldDescriptor<BoundedList<MpcpGat
 
 	public override IListFieldInfo GetListInfo()
 	{
-		// Per-entry access for list tooling reuses this same descriptor. The null arguments are
+		// List tooling is given GatesCount as the list's count field. The null arguments are
 		// left as they stand.
-		return new ListFieldInfo<MpcpGateInfo>(null, null, new GatesResponseFieldDescriptor(), null);
+		return new ListFieldInfo<MpcpGateInfo>(null, null, new GatesCountResponseFieldDescriptor(), null);
 	}
 
 	public override BoundedList<MpcpGateInfo> GetValue(object parent)

@@ -221,15 +221,14 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// Describes the list for editing; the entries are handled through this same descriptor
-            /// type.
+            /// Describes the list for editing; GroupsCount is given as the list's count field.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
                 return new ListFieldInfo<OnuMulticastGroupConfig>(
                     null,
                     null,
-                    new GroupsResponseFieldDescriptor(),
+                    new GroupsCountResponseFieldDescriptor(),
                     null);
             }
 
