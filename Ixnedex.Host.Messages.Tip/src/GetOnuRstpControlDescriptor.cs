@@ -616,12 +616,12 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// Supplies list metadata so editors can edit the entries. Only the field descriptor
-            /// argument is set, and the other three are left null.
+            /// Supplies list metadata so editors can edit the entries. Only the count field
+            /// argument is set, to PortsCount, and the other three are left null.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
-                return new ListFieldInfo<OnuRstpControlPort>(null, null, new PortsResponseFieldDescriptor(), null);
+                return new ListFieldInfo<OnuRstpControlPort>(null, null, new PortsCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<OnuRstpControlPort> GetValue(object parent)

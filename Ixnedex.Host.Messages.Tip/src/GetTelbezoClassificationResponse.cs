@@ -206,10 +206,10 @@ namespace Ixnedex.Host.Messages.Tip {
 		    public override string LongName { get { return "Rules"; } }
 		    public override string Description { get { return "Classification rules"; } }
 			/// <summary>
-			/// The list has no uniform element length and no fixed maximum, because each rule's
-			/// packed size is given by its own GetByteLength.
+			/// The list has no fixed minimum or maximum length; RulesCount is given as its count
+			/// field.
 			/// </summary>
-			public override IListFieldInfo GetListInfo() { return new ListFieldInfo<TelbezoOnuClassifRule>(uniformLength:null, maximumEntries:null, elementInfo:new RulesResponseFieldDescriptor()); }
+			public override IListFieldInfo GetListInfo() { return new ListFieldInfo<TelbezoOnuClassifRule>(minLength:null, maxLength:null, countField:new RulesCountResponseFieldDescriptor()); }
 			public override BoundedList<TelbezoOnuClassifRule> GetValue(object parent) {
 				if(parent == null) throw new ArgumentNullException("parent");
 				if(parent != null && typeof(GetTelbezoClassificationResponse).IsAssignableFrom(parent.GetType())) { return ((GetTelbezoClassificationResponse)parent).Rules; }

@@ -748,9 +748,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // Each list entry is described by another instance of this descriptor; the other
-                // list settings are left null.
-                return new ListFieldInfo<OamExtensionSetPrecedenceRecord>(null, null, new PrecedenceRecordsResponseFieldDescriptor(), null);
+                // PrecedenceRecordsCount is given as the list's count field; the other list
+                // settings are left null.
+                return new ListFieldInfo<OamExtensionSetPrecedenceRecord>(null, null, new PrecedenceRecordsCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<OamExtensionSetPrecedenceRecord> GetValue(object parent)

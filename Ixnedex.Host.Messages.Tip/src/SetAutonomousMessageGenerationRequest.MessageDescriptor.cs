@@ -101,9 +101,9 @@ namespace Ixnedex.Host.Messages.Tip
             public override string LongName { get { return "Entries"; } }
             public override string Description { get { return "Per-message generation options"; } }
             /// <summary>
-            /// The element descriptor is this same entries descriptor, matching the get side.
+            /// The count field is EntriesCount, matching the get side.
             /// </summary>
-            public override IListFieldInfo GetListInfo() => new ListFieldInfo<Structures.AutoMsgGenerationEntry>(null, null, new EntriesResponseFieldDescriptor(), null);
+            public override IListFieldInfo GetListInfo() => new ListFieldInfo<Structures.AutoMsgGenerationEntry>(null, null, new EntriesCountResponseFieldDescriptor(), null);
 
             public override BoundedList<Structures.AutoMsgGenerationEntry> GetValue(object parent)
             {

@@ -306,9 +306,9 @@ namespace Ixnedex.Host.Messages.Tip {
 
             /// <inheritdoc />
             public override IListFieldInfo GetListInfo() {
-                // Passes a fresh instance of this same descriptor as the element descriptor. The
-                // null arguments leave the other list options unset.
-                return new ListFieldInfo<byte>(null, null, new DataResponseFieldDescriptor(), null);
+                // Passes DataCount as the list's count field. The null arguments leave the other
+                // list options unset.
+                return new ListFieldInfo<byte>(null, null, new DataCountResponseFieldDescriptor(), null);
             }
 
             /// <inheritdoc />
