@@ -63,10 +63,9 @@ namespace Ixnedex.Host.Messages.Tip
 								}
 						public override IListFieldInfo GetListInfo()
 						{
-								// The element descriptor passed here is this list's own
-								// descriptor, so the list's elements are described the same way
-								// the list is.
-								return new ListFieldInfo<OltFieldSelector>(null, null, new FieldsResponseFieldDescriptor(), null);
+								// The count field passed here is FieldsCount, which holds the
+								// length of this list.
+								return new ListFieldInfo<OltFieldSelector>(null, null, new FieldsCountResponseFieldDescriptor(), null);
 								}
 						public override BoundedList<OltFieldSelector> GetValue(Object parent)
 						{

@@ -189,12 +189,12 @@ namespace Ixnedex.Host.Messages.Tip
 			public override string Description { get { return "Downstream broadcast queue per port"; } }
 			
 			/// <summary>
-			/// The list's element descriptor is a new instance of this same descriptor. The other
-			/// list settings are left null.
+			/// QueuesCount is given as the list's count field. The other list settings are left
+			/// null.
 			/// </summary>
 			public override IListFieldInfo GetListInfo()
 			{
-				return new ListFieldInfo<byte>( null, null, new QueuesResponseFieldDescriptor(), null );
+				return new ListFieldInfo<byte>( null, null, new QueuesCountResponseFieldDescriptor(), null );
 			}
 			
 			public override BoundedList< byte > GetValue( object parent )

@@ -314,12 +314,12 @@ namespace Ixnedex.Host.Messages.Tip
 
 			
 			/// <summary>
-			/// The list info reuses a fresh TablesResponseFieldDescriptor as the element editor and
-			/// passes null for the other three arguments.
+			/// The list info gives TablesCount as the list's count field and passes null for the
+			/// other three arguments.
 			/// </summary>
 			public override IListFieldInfo GetListInfo()
 			{
-				return new ListFieldInfo<OnuPortCosTable>(null, null, new TablesResponseFieldDescriptor(), null);
+				return new ListFieldInfo<OnuPortCosTable>(null, null, new TablesCountResponseFieldDescriptor(), null);
 			}
 
 			public override BoundedList<OnuPortCosTable> GetValue(object parent)

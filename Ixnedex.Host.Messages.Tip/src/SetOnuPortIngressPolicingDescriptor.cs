@@ -237,9 +237,9 @@ namespace Ixnedex.Host.Messages.Tip
 
             public override IListFieldInfo GetListInfo()
             {
-                // The list info reuses this descriptor as the element descriptor, and its other
+                // The list info gives RatesCount as the list's count field, and its other
                 // arguments are null.
-                return new ListFieldInfo<OnuIngressRateLevel>(null, null, new RatesResponseFieldDescriptor(), null);
+                return new ListFieldInfo<OnuIngressRateLevel>(null, null, new RatesCountResponseFieldDescriptor(), null);
             }
 
             public override BoundedList<OnuIngressRateLevel> GetValue(Object parent)
