@@ -587,15 +587,14 @@ namespace Ixnedex.Host.Messages.Tip
             }
 
             /// <summary>
-            /// Describes the list elements to the framework, passing a fresh descriptor of this
-            /// same class as the element field descriptor.
+            /// Describes the list to the framework, passing VlansCount as the list's count field.
             /// </summary>
             public override IListFieldInfo GetListInfo()
             {
                 return new ListFieldInfo<OnuPortVlanSingle>(
                     null,
                     null,
-                    new VlansResponseFieldDescriptor(),
+                    new VlansCountResponseFieldDescriptor(),
                     null);
             }
 

@@ -839,9 +839,9 @@ namespace Ixnedex.Host.Messages.Tip
 
 			public override IListFieldInfo GetListInfo()
 			{
-				// The item descriptor handed to the list info is a new instance of this descriptor
-				// type.
-				return new ListFieldInfo<OnuRstpControlPort>(null, null, new PortsResponseFieldDescriptor(), null);
+				// The count field handed to the list info is PortsCount, which holds the length of
+				// this list.
+				return new ListFieldInfo<OnuRstpControlPort>(null, null, new PortsCountResponseFieldDescriptor(), null);
 			}
 
 			public override BoundedList<OnuRstpControlPort> GetValue(object parent)

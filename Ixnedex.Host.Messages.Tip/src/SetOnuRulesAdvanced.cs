@@ -329,9 +329,9 @@ namespace Ixnedex.Host.Messages.Tip
 			public override String LongName { get  { return ("Rules"); } }
 			public override String Description { get  { return ("ONU rule entries"); } }
 			/// <summary>
-			/// Entries are described by this same descriptor type, with no extra settings passed.
+			/// RulesCount is given as the list's count field, with no extra settings passed.
 			/// </summary>
-			public override IListFieldInfo GetListInfo() { return (new ListFieldInfo<OnuRuleEntry>(null, null, new RulesResponseFieldDescriptor())); }
+			public override IListFieldInfo GetListInfo() { return (new ListFieldInfo<OnuRuleEntry>(null, null, new RulesCountResponseFieldDescriptor())); }
 			public override BoundedList<OnuRuleEntry> GetValue(Object parent)
 			{
 				if (parent == null)
