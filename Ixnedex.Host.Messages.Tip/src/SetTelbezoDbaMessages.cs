@@ -635,14 +635,14 @@ namespace Ixnedex.Host.Messages.Tip
 			}
 
 			/// <summary>
-			/// The list element descriptor is built from this same class.
+			/// The list's count field is QSetsCount, which holds the length of this list.
 			/// </summary>
 			public override IListFieldInfo GetListInfo()
 			{
 				return new ListFieldInfo<TelbezoDbaQueueSet>(
 					null,
 					null,
-					new QSetsResponseFieldDescriptor(),
+					new QSetsCountResponseFieldDescriptor(),
 					null);
 			}
 

@@ -277,9 +277,8 @@ namespace Ixnedex.Host.Messages.Tip.Structures
             public override IListFieldInfo GetListInfo()
             {
                 // The list is capped at two queue labels. The null first argument leaves the
-                // minimum unset, and a fresh descriptor for this same field describes each
-                // element.
-                return new ListFieldInfo<OltQueueLabel>(null, 2, new QueuesFieldDescriptor());
+                // minimum unset, and QueuesCount is given as the list's count field.
+                return new ListFieldInfo<OltQueueLabel>(null, 2, new QueuesCountFieldDescriptor());
             }
 
             public override BoundedList<OltQueueLabel> GetValue(object parent)

@@ -148,10 +148,10 @@ namespace Ixnedex.Host.Messages.Tip.Structures
 
 			public override IListFieldInfo GetListInfo()
 			{
-				// The list holds up to 1000 entries and each entry is described by another
-				// QueueSizesFieldDescriptor.
+				// The list holds up to 1000 entries and QueueSizesCount is given as its count
+				// field.
 				return new ListFieldInfo<ushort>(null, 1000,
-					new QueueSizesFieldDescriptor(),
+					new QueueSizesCountFieldDescriptor(),
 					null);
 			}
 
