@@ -33,5 +33,26 @@ namespace PcHostGui.Templates.Tests
             var link = Assert.Single(domain.Params.MulticastLinks);
             Assert.Equal((ushort?)2, Assert.Single(link.FloodingPaths).PathID);
         }
+
+        [Fact]
+        public void TranslatedPresetSwapsTheNetworkVidForTheEponVidDownstream()
+        {
+            var olt = new OltTemplate();
+            olt.Info.ProductCode = 0x3723;
+            olt.Info.NumEponPorts = 1;
+            olt.Info.NumNniPorts = 1;
+            olt.UpdatePortTemplates();
+            olt.Paths.Paths.Add(new OltPath { PathID = 2, Params = OltPathParams.GetDefaultUnicast(0, 0) });
+
+            // Defaults: network VID 1, EPON VID 2.
+            DomainTemplate domain = new DomainPresets.BridgingModeTranslated().GetDomain(12, olt);
+
+            // The old tag goes before the EPON VID tag is added, so frames leave single-tagged.
+            var rule = Assert.Single(domain.Rules.DownRules);
+            Assert.Equal(2, rule.Actions.Count);
+            Assert.Equal(OltRuleCmd.DeleteVlanTag, rule.Actions[0].Result);
+            Assert.Equal(OltRuleCmd.AddVlanTag, rule.Actions[1].Result);
+            Assert.Equal((ushort)2, rule.Actions[1].Param.Vid);
+        }
     }
 }

@@ -1199,6 +1199,11 @@ namespace PcHostGui.Templates.Domain_Templates.Presets
 				});
 				retVal.Actions.Add(new OltAdvFilterAction
 				{
+					Result = OltRuleCmd.DeleteVlanTag,
+					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1 },
+				});
+				retVal.Actions.Add(new OltAdvFilterAction
+				{
 					Result = OltRuleCmd.AddVlanTag,
 					Param = new OltAdvFilterActionParam { VlanLayerBitmap = 1, VlanEtherType = 0x8100, Vid = newVid },
 				});
