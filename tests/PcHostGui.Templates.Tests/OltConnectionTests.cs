@@ -11,6 +11,7 @@ using PcHostGui.Templates.OLT_Templates;
 using PcHostGui.Templates.ONU_Templates;
 using PcHostGui.Templates.ONU_Templates.IPN;
 using PcHostGui.Templates.ONU_Templates.TELBEZO;
+using SharedControls.Panels;
 using Utilities;
 using Xunit;
 
@@ -109,6 +110,37 @@ namespace PcHostGui.Templates.Tests
                 Assert.True(cross.Revert());
                 Assert.Equal((byte?)2, cross.GetSingleUserConnection(1));
                 Assert.Null(cross.GetSingleManagementConnection());
+            }
+        }
+
+        [Fact]
+        public void OnuPortRulesCanBeSetAgainAfterTheyWereRemovedOrCleared()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                var onu = new OnuTemplate(Connect(standIn));
+                onu.SetMac(new MacAddress("020000002000"));
+                onu.UpdatePortTemplates(1, 2);
+                var rules = (IDictionary<ushort, IOnuRuleList>)onu;
+                IOnuRuleList one = rules[2];
+                one.Add(new OnuPortRulesTemplate.Rule());
+
+                Assert.True(rules.Remove(1));
+                Assert.False(rules.ContainsKey(1));
+                rules[1] = one;
+                Assert.Single(rules[1]);
+
+                rules.Clear();
+                Assert.Empty(rules.Keys);
+                rules.Add(2, one);
+                ((IOnuRuleCollection)onu).Add(0, new List<IOnuRule>());
+                Assert.Equal(new ushort[] { 0, 2 }, rules.Keys);
+                Assert.Single(rules[2]);
+
+                // A port without rules writes none and reads back what the ONU has.
+                Assert.True(onu.Ports[1].Rules.Apply());
+                Assert.True(onu.Ports[1].Rules.Revert());
+                Assert.Empty(rules[1]);
             }
         }
 

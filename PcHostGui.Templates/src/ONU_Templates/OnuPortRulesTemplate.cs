@@ -21,14 +21,15 @@ namespace PcHostGui.Templates.ONU_Templates
         #region Members
         /// <summary>
         /// Stored as RuleList so the same storage is also exposed as IOnuRuleList. The setter
-        /// copies the given list, so later changes to the caller's list are not seen.
+        /// copies the given list, so later changes to the caller's list are not seen; null (the
+        /// port's rules removed) stays null.
         /// </summary>
         RuleList rules = new RuleList();
         public List<Rule> Rules
         {
             set
             {
-                rules = new RuleList(value);
+                rules = value == null ? null : new RuleList(value);
             }
             get
             {
@@ -67,7 +68,8 @@ namespace PcHostGui.Templates.ONU_Templates
         {
             SetOnuRulesAdvancedRequest send = new SetOnuRulesAdvancedRequest();
             send.OnuPort = Port.Label.ToPortLabel(FirstClassDevice.Olt.Context);
-            foreach (Rule r in Rules)
+            // A port whose rules were removed sends none.
+            foreach (Rule r in Rules ?? new List<Rule>())
             {
                 send.Rules.Add(r.ToMsgRule());
             }
@@ -92,6 +94,8 @@ namespace PcHostGui.Templates.ONU_Templates
             if (resp.IsSuccess == false) return false;
 
             // Cleared only after a successful read, so a failed revert keeps the old rules.
+            if (Rules == null)
+                Rules = new List<Rule>();
             Rules.Clear();
             foreach (OnuRuleEntry r in resp.Response.Rules)
             {

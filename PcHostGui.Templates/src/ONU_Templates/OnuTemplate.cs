@@ -484,11 +484,15 @@ namespace PcHostGui.Templates.ONU_Templates
 		{
 			// The dictionary key is the port index. An out-of-range key throws, because Add does
 			// not check for duplicates or bounds.
+			if (Ports[key].Rules.Rules == null)
+				Ports[key].Rules.Rules = new List<OnuPortRulesTemplate.Rule>();
 			SetValues(Ports[key].Rules.Rules, value.TryConvert<IOnuRule, OnuPortRulesTemplate.Rule>());
 		}
 
 		void IDictionary<ushort, IOnuRuleList>.Add(ushort key, IOnuRuleList value)
 		{
+			if (Ports[key].Rules.Rules == null)
+				Ports[key].Rules.Rules = new List<OnuPortRulesTemplate.Rule>();
 			SetValues(Ports[key].Rules.Rules, ((IList<IOnuRule>)value).TryConvert<IOnuRule, OnuPortRulesTemplate.Rule>());
 		}
 
@@ -565,6 +569,8 @@ namespace PcHostGui.Templates.ONU_Templates
 			}
 			set
 			{
+				if (Ports[key].Rules.Rules == null)
+					Ports[key].Rules.Rules = new List<OnuPortRulesTemplate.Rule>();
 				SetValues(Ports[key].Rules.Rules, ((IList<IOnuRule>)value).TryConvert<IOnuRule, OnuPortRulesTemplate.Rule>());
 			}
 		}
