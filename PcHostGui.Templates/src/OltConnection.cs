@@ -92,14 +92,14 @@ namespace PcHostGui.Templates
         public bool IsConnected { get { return comm.IsConnected; } }
 
         /// <summary>
-        /// Compares microseconds, so the limit is 500 us since the last autonomous message; a
-        /// connection that has received nothing counts from a zero baseline.
+        /// Compares microseconds against a limit of 500 ms (500000 us) since the last autonomous
+        /// message; a connection that has received nothing counts from a zero baseline.
         /// </summary>
         public bool IsTimedOut
         {
             get
             {
-                return stopWatch.Ticks_us - ticksAtLastReceive > 500;
+                return stopWatch.Ticks_us - ticksAtLastReceive > 500000;
             }
         }
 

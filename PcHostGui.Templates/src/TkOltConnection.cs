@@ -30,9 +30,9 @@ namespace PcHostGui.Templates
 
         public override bool TimedOut
         {
-            // Counts as timed out once more than 500 microseconds pass since the last reply or
+            // Counts as timed out once more than 500 ms (500000 us) pass since the last reply or
             // autonomous message.
-            get { return stopWatch.Ticks_us - ticksAtLastReceive > 500; }
+            get { return stopWatch.Ticks_us - ticksAtLastReceive > 500000; }
         }
         
         //used to determine if the connection has timed out

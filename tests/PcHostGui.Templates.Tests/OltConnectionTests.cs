@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Ixnedex.Host.Messages.Tip;
 using Ixnedex.Host.Messages.Tip.Structures;
+using OltCommunicationLib;
 using PcHostGui.Templates.Common_Templates;
 using PcHostGui.Templates.Domain_Templates;
 using PcHostGui.Templates.Link_Templates;
@@ -86,6 +87,24 @@ namespace PcHostGui.Templates.Tests
                 for (int i = 0; i < 50 && Volatile.Read(ref discoveries) < 4; i++)
                     Thread.Sleep(100);
                 Assert.Equal(4, Volatile.Read(ref discoveries));
+            }
+        }
+
+        [Fact]
+        public void AConnectionIsNotTimedOutJustAfterAnAutonomousMessage()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                standIn.Connection.Connect();
+                Thread.Sleep(600);
+                Assert.True(standIn.Connection.IsTimedOut);
+
+                byte[] body = new OltGpioChangeAlertMessage { Port = 3, State = true }.Pack();
+                var header = new MessageHeader { MessageID = 0x8004, CorrelationTag = 0 };
+                header.MessageLength = (ushort)(body.Length + header.GetHeaderSize() - 4);
+                standIn.Connection.SpoofMessage(header.Pack().Concat(body).ToArray());
+                Thread.Sleep(10);
+                Assert.False(standIn.Connection.IsTimedOut);
             }
         }
 
