@@ -201,7 +201,21 @@ namespace Utilities
 			{ }
 			
 			catch (SocketException)
-            { }
+            {
+				// A failed receive (a port-unreachable report for an earlier send, a datagram larger
+				// than the buffer) loses only that datagram: receiving starts again for every comm.
+				try
+				{
+					lock (sinfo)
+					{
+						sinfo.Socket.BeginReceiveFrom(sinfo.Buffer, 0, sinfo.Buffer.Length, SocketFlags.None, ref sinfo.RemoteEndPoint, AnySocketRx, sinfo);
+					}
+				}
+				catch (ObjectDisposedException)
+				{ }
+				catch (SocketException)
+				{ }
+			}
 
 		}
 
