@@ -119,7 +119,7 @@ namespace Utilities
 			else if (type.IsClass)
 			{
 				StringBuilder localStringBuilder = new StringBuilder();
-				MethodInfo toString = type.GetMethod("ToString", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				MethodInfo toString = type.GetMethod("ToString", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 
 				// A ToString declared on the type itself wins over recursing into its members; an
 				// inherited ToString is ignored.

@@ -58,6 +58,14 @@ namespace Utilites.Tests
         }
 
         [Fact]
+        public void ClassPrinterUsesTheParameterlessToStringOfAFieldsClass()
+        {
+            // TkfHeader declares ToString() and ToString(string).
+            TkfHeader header = new TkfHeader { id = ChipLoadIds.Tk3721, version = 0x0102 };
+            Assert.Contains("Version: 0x0102", ClassPrinter.WriteObject(new[] { header }));
+        }
+
+        [Fact]
         public void LaunchedProgramOutputBeyondPipeBufferIsReturned()
         {
             string output = ProgramLauncher.LaunchApplication("/bin/sh", "-c \"yes | head -c 200000\"", false, null, 10);
