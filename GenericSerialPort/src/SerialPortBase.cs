@@ -752,6 +752,8 @@ namespace GenericSerialPort
                             }
                         }
                         Thread.Sleep(300);
+                        // holders added meanwhile are checked on the next pass
+                        count = GetTriggerCount();
                     }
                 } 
             }

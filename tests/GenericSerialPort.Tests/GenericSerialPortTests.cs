@@ -81,6 +81,18 @@ namespace GenericSerialPort.Tests
         }
 
         [Fact]
+        public void ShortWaitTimesOutWhileALongerWaitIsPending()
+        {
+            Task<bool> longWait = Task.Run(() => port.SendAndWaitForResponseAutoNewLine("ver", "OK", 3000));
+            Thread.Sleep(200);
+
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.False(port.SendAndWaitForResponseAutoNewLine("ver", "OK", 400));
+            Assert.True(watch.ElapsedMilliseconds < 1500, "timed out after " + watch.ElapsedMilliseconds + " ms");
+            Assert.False(longWait.Result);
+        }
+
+        [Fact]
         public void HistoryKeepsTheNewestLinesUpToItsMaximum()
         {
             port.MaximumLinesOfHistory = 2;
