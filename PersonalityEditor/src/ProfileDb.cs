@@ -83,10 +83,11 @@ namespace PersonalityEditor
 					// Case-sensitive match, so ".TKP" files are not indexed.
 					if (filename.EndsWith(".tkp"))
 					{
-						PersTree tree = PersTree.FromXml(f, true);
 						try
 						{
-							// A profile whose ID or version won't convert to ushort is skipped.
+							// A profile that cannot be read, or whose ID or version won't convert
+							// to ushort, is skipped.
+							PersTree tree = PersTree.FromXml(f, true);
 							ushort id = Convert.ToUInt16(tree.ProductID);
 							ushort version = Convert.ToUInt16(tree.PersVersion);
 							object hashKey = Hash(id, version);

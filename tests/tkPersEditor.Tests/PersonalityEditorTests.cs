@@ -31,6 +31,25 @@ namespace tkPersEditor.Tests
         }
 
         [Fact]
+        public void ProfileDbSkipsAnUnreadableProfileAndIndexesTheRest()
+        {
+            string dir = TestFiles.NewDir();
+            foreach (string name in new[] { "a.tkp", "b.tkp", "c.tkp" })
+                TestFiles.WriteProfile(dir, name);
+            string[] files = Directory.GetFiles(dir);
+            // The file the folder lists first cannot be read; the other two are ID 36E1, versions 1 and 2.
+            File.WriteAllText(files[0], "<?xml version=\"1.0\"?><pers><id>");
+            File.WriteAllText(files[1], File.ReadAllText(files[1]).Replace("<version>F<", "<version>1<"));
+            File.WriteAllText(files[2], File.ReadAllText(files[2]).Replace("<version>F<", "<version>2<"));
+
+            ProfileDb db = new ProfileDb();
+            db.Refresh(dir);
+
+            Assert.Equal(files[1], db[0x36E1, 1]);
+            Assert.Equal(files[2], db[0x36E1, 2]);
+        }
+
+        [Fact]
         public void TkfPacksFieldsMostSignificantBitFirstAndReadsThemBack()
         {
             string tkp = TestFiles.WriteProfile(TestFiles.NewDir(), "p.tkp", TestFiles.DefaultProfile());
