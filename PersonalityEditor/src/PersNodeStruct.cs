@@ -128,9 +128,9 @@ namespace PersonalityEditor
             foreach (PersNode member in _children)
             {
                 PersNode m = member.Clone();
-                // Cloned children point at the new collection, but their Parent still comes from
-                // the original child.
+                // Cloned children belong to the clone: new collection and new Parent.
                 m.ParentCollection = struc.Children;
+                m.Parent = struc;
                 struc.Children.Add(m);
             }
             return struc;

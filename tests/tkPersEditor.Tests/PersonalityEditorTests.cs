@@ -69,6 +69,15 @@ namespace tkPersEditor.Tests
         }
 
         [Fact]
+        public void ClonedTreeNodesLeadUpToTheClone()
+        {
+            PersTree tree = PersTree.FromXml(TestFiles.WriteProfile(TestFiles.NewDir(), "c.tkp", TestFiles.DefaultProfile()));
+            PersTree copy = tree.Clone();
+
+            Assert.Same(copy, Field(copy, "cfg.speed").Tree);
+        }
+
+        [Fact]
         public void DiffOfTwoProfilesMarksChangedAddedAndDeletedNodes()
         {
             string dir = TestFiles.NewDir();
