@@ -779,6 +779,8 @@ namespace PersonalityEditor
                 rightNode.ParentCollection = newTree._children;
                 newTree._children.Add(rightNode);
             }
+            // The cloned fields resolved their links while still placed in this tree.
+            RecalculateLinks(newTree.Children);
 
             return newTree;
         }

@@ -71,10 +71,12 @@ namespace tkPersEditor.Tests
         [Fact]
         public void ClonedTreeNodesLeadUpToTheClone()
         {
-            PersTree tree = PersTree.FromXml(TestFiles.WriteProfile(TestFiles.NewDir(), "c.tkp", TestFiles.DefaultProfile()));
+            PersTree tree = PersTree.FromXml(TestFiles.WriteProfile(TestFiles.NewDir(), "c.tkp", TestFiles.DefaultProfile(),
+                TestFiles.Field("Linked", "lnk", 8, "0", "<type>link</type><path>cfg.speed</path>")));
             PersTree copy = tree.Clone();
 
             Assert.Same(copy, Field(copy, "cfg.speed").Tree);
+            Assert.Same(Field(copy, "cfg.speed"), Field(copy, "lnk").LinkedNode);
         }
 
         [Fact]
