@@ -137,6 +137,7 @@ namespace AutoPacker
 			List<FieldInfo> fi = new List<FieldInfo>(FieldGetter.GetFieldsInDeclareOrder(o.GetType()));
 
 			BinaryReader prev = null;
+			bool halted = false;
 			Debug(info, "Entered: AutoUnpackByClassification");
 			try
 			{
@@ -197,9 +198,12 @@ namespace AutoPacker
 				// The halt check runs after any type switch, so it calls the method on the current
 				// object.
 				if (HaltRequired(f, o))
+				{
+					halted = true;
 					break;
 				}
-				if (prev!=null)
+				}
+				if (prev!=null && !halted)
 				{
 					// Every byte of the TLV body must be consumed, unless the loop stopped early
 					// through the halt check.

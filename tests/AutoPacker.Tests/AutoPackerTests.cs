@@ -77,6 +77,21 @@ namespace AutoPacker.Tests
         public byte[] rest = new byte[0];
     }
 
+    // A length-prefixed body whose status field stops unpacking when it reports a failure.
+    public class StatusReport : AutoPackable
+    {
+        [MessageField, FieldIsTlvLength(0)]
+        public byte length;
+
+        [MessageField, ClassifyStopIfError("IsFailure")]
+        public byte status;
+
+        [MessageField]
+        public ushort value;
+
+        public bool IsFailure() { return status != 0; }
+    }
+
     public class AutoPackerTests
     {
         static byte[] PackSet(AutoPackable message)
@@ -151,6 +166,15 @@ namespace AutoPacker.Tests
 
             Assert.Equal(42, Assert.IsType<Circle>(circle).radius);
             Assert.Equal(new byte[] { 0x33 }, Assert.IsType<OtherShape>(other).rest);
+        }
+
+        [Fact]
+        public void AFailureStatusStopsUnpackingInsideALengthPrefixedBody()
+        {
+            object got = SendingUtil.Default.AutoUnpackByClassification(typeof(StatusReport),
+                new BigEndianBinaryReader(new MemoryStream(new byte[] { 3, 1, 0x00, 0x00 })), MessageTypes.GetMessage, MessageTypes.OnlyUnpack);
+
+            Assert.Equal(1, Assert.IsType<StatusReport>(got).status);
         }
 
         [Fact]
