@@ -79,6 +79,9 @@ namespace FrameLib
 
             FlLayerIcmpV6DataNDRouterAdvertise advertise = new FlLayerIcmpV6DataNDRouterAdvertise();
             advertise.AddOption(sourceAddrOption);
+            // The prefix goes out as a /64, on-link and for autoconfiguration, with RFC 4861's
+            // default valid and preferred lifetimes.
+            advertise.AddOption(new FlIcmpV6NdPrefixInfoOption(64, FlIcmpV6OnOff.On, FlIcmpV6OnOff.On, 2592000, 604800, prefix));
 
             FlLayerIcmpV6 icmpLayer = new FlLayerIcmpV6();
             icmpLayer.RouterAdvertisement = advertise;

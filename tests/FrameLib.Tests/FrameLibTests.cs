@@ -135,6 +135,21 @@ namespace FrameLib.Tests
             Assert.Equal(24, parsed.Ipv6.Ipv6.Header.PayloadLength);
         }
 
+        // A router advertisement from the ICMPv6 factory carries the prefix it is given, for
+        // clients to autoconfigure from.
+        [Fact]
+        public void RouterAdvertisementCarriesThePrefixForAutoconfiguration()
+        {
+            Ipv6Address prefix = new Ipv6Address("2001:DB8:1::");
+            FlFrame frame = new FlFactoryIcmpV6().RouterAdvertisement(ServerMac, new Ipv6Address("FE80::1"), HostMac, new Ipv6Address("FE80::2"), prefix);
+
+            FlFrame parsed = new FlFrame(frame.ToBytes());
+            FlIcmpV6NdPrefixInfoOption option = parsed.Ipv6.IcmpV6.IcmpV6.RouterAdvertisement.Options.OfType<FlIcmpV6NdPrefixInfoOption>().Single();
+            Assert.Equal(prefix, option.Prefix);
+            Assert.Equal(64, option.PrefixLength);
+            Assert.Equal(FlIcmpV6OnOff.On, option.AutonomousConfigFlag);
+        }
+
         // MLDv1 (from the factory) and MLDv2 (filled by the frame) checksums cover the IPv6
         // pseudo-header, as for any ICMPv6 message.
         [Fact]
