@@ -30,9 +30,8 @@ namespace FrameLib
             base.Unpack(b);
             this.Identifier = b.ReadUInt16();
             this.SequenceNumber = b.ReadUInt16();
-            // Payload length less the 8-byte ICMPv6 echo header gives the data size; the cast to
-            // Byte keeps only the low eight bits of that count.
-            Byte count = (Byte)(ipv6.Header.PayloadLength - 8);
+            // Payload length less the 8-byte ICMPv6 echo header gives the data size.
+            int count = ipv6.Header.PayloadLength - 8;
             this.MessageData = new List<byte>(b.ReadBytes(count)); 
         }
 

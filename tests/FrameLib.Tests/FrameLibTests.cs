@@ -135,6 +135,25 @@ namespace FrameLib.Tests
             Assert.Equal(24, parsed.Ipv6.Ipv6.Header.PayloadLength);
         }
 
+        // An echo request with more than 255 data bytes keeps all of them when parsed back, and its
+        // checksum covers the pseudo-header with ICMPv6's next-header value.
+        [Fact]
+        public void LongIcmpV6EchoKeepsItsDataAndChecksumCoversThePseudoHeader()
+        {
+            Ipv6Address src = new Ipv6Address("FE80::1");
+            Ipv6Address dst = new Ipv6Address("FE80::2");
+            FlFrame frame = new FlFactoryIcmpV6().EchoRequest(HostMac, ServerMac, src, dst, 7, 1);
+            frame.Ipv6.IcmpV6.IcmpV6.EchoRequest.MessageData = Enumerable.Repeat((byte)0x5A, 300).ToList();
+            frame.Ipv6.FillDynamicFields();
+
+            byte[] bytes = frame.ToBytes();
+            byte[] pseudo = src.ToArray().Concat(dst.ToArray())
+                .Concat(new byte[] { 0, 0, 0x01, 0x34, 0, 0, 0, 58 })
+                .Concat(bytes.Skip(54).Take(308)).ToArray();
+            Assert.Equal(0, IPV4HeaderCheckSum.CalculateIpV4HeaderChecksum(pseudo));
+            Assert.Equal(300, new FlFrame(bytes).Ipv6.IcmpV6.IcmpV6.EchoRequest.MessageData.Count);
+        }
+
         // A router advertisement from the ICMPv6 factory carries the prefix it is given, for
         // clients to autoconfigure from.
         [Fact]
