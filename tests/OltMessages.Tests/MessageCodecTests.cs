@@ -55,6 +55,18 @@ namespace OltMessagesTests
         }
 
         [Fact]
+        public void OnuIgmpSnoopingParameters_SetPacksThePortsDirectlyAfterTheirCount()
+        {
+            var msg = new OltMessages.HostIfOnuIgmpSnoopingParameters { robustnessCount = 2, lastMemberQueryCount = 3, numberOfPorts = 1,
+                ports = new[] { new OltMessages.IgmpSnoopingPortConfig(4, 0) }, grpForward = (OltMessages.OnuForwardingQualifer)2, options = (OltMessages.IgmpSnoopingOptions)1 };
+            msg.SetToSetMessage();
+
+            byte[] body = msg.Pack(1).Skip(6).ToArray();
+
+            Assert.Equal(new byte[] { 0x02, 0x03, 0x01, 0x04, 0x00, 0x00, 0x02, 0x01 }, body.Skip(body.Length - 8).ToArray());
+        }
+
+        [Fact]
         public void FiltersMessages_DeleteAndGetAreSizedToOneFilterList()
         {
             var onu = new OltMessages.BetterOnuFiltersMessage();

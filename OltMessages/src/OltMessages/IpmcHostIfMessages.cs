@@ -319,6 +319,12 @@ namespace OltMessages
         public byte numberOfPorts;
 
         /// <summary>
+        /// The ports follow their count directly, ahead of the two optional fields.
+        /// </summary>
+        [MessageField((PackAttributes)0x20BC)]
+        public IgmpSnoopingPortConfig[] ports = new IgmpSnoopingPortConfig[0];
+
+        /// <summary>
         /// The field is read only when at least 2 bytes remain, so a shorter reply leaves it at its
         /// default.
         /// </summary>
@@ -333,13 +339,6 @@ namespace OltMessages
         [MessageContinueOnlyIfDataLeft(1)]
         [MessageField((PackAttributes)0x20BC)]
         public IgmpSnoopingOptions options;   
-
-        /// <summary>
-        /// This array follows the two optional fields in declaration order. Moving it would change
-        /// the wire layout.
-        /// </summary>
-        [MessageField((PackAttributes)0x20BC)]
-        public IgmpSnoopingPortConfig[] ports = new IgmpSnoopingPortConfig[0];
 
 
         public void SetToGetMessage()
