@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -93,6 +94,19 @@ namespace OltMessagesTests
 
             Assert.Equal(100, getAll.links[0].DhcpEntries[0].VlanId);
             Assert.Equal(100, getStatic.entries[0].VlanId);
+        }
+
+        [Fact]
+        public void DhcpBindingsRequests_SendTheDestinationIdFirst()
+        {
+            var dynamic = new HostIfDestGetIpv4DynamicBindings { destId = new DestinationId(0x0102) };
+            var statics = new HostIfDestGetIpv4StaticBindings { destId = new DestinationId(0x0102) };
+
+            byte[] dynamicPacked = dynamic.Pack(1);
+            byte[] staticPacked = statics.Pack(1);
+
+            Assert.Equal(new byte[] { 1, 2 }, new[] { dynamicPacked[6], dynamicPacked[7] });
+            Assert.Equal(new byte[] { 1, 2 }, new[] { staticPacked[6], staticPacked[7] });
         }
 
         [Fact]

@@ -119,10 +119,10 @@ namespace OltMessages {
     /// </summary>
     public class HostIfDestGetIpv4DynamicBindings : AutoPackMessage
     {
-        [MessageField(PackAttributes.DONT_RESPOND | PackAttributes.NO_PACK)]
-        public UInt16 entryCount;
         [MessageField(PackAttributes.WILDCARD_UNPACK)]
         public Utilities.DestinationId destId = new Utilities.DestinationId();
+        [MessageField(PackAttributes.DONT_RESPOND | PackAttributes.NO_PACK)]
+        public UInt16 entryCount;
         [MessageField(PackAttributes.DONT_RESPOND)]
         public Ipv4DhcpBinding[] bindings = new Ipv4DhcpBinding[0];
 
@@ -150,10 +150,10 @@ namespace OltMessages {
 
     public class HostIfDestGetIpv4StaticBindings : AutoPackMessage
     {
-        [MessageField(PackAttributes.DONT_RESPOND | PackAttributes.NO_PACK)]
-        public UInt16 entryCount;
         [MessageField(PackAttributes.WILDCARD_UNPACK)]
         public Utilities.DestinationId destId = new Utilities.DestinationId();
+        [MessageField(PackAttributes.DONT_RESPOND | PackAttributes.NO_PACK)]
+        public UInt16 entryCount;
         [MessageField(PackAttributes.DONT_RESPOND)]
         public Ipv4DhcpStaticBinding[] bindings = new Ipv4DhcpStaticBinding[0];
 
