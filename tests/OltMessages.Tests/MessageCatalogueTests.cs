@@ -110,6 +110,33 @@ namespace OltMessagesTests
         }
 
         [Fact]
+        public void AlarmsForEntity_ReadsTheEntityCountBeforeTheEntities()
+        {
+            var msg = new HostIfAlarmsForEntity();
+            msg.SetToGetMessage();
+            msg.numEntities = 1;
+            msg.entities = new[] { new AlarmsForSingleEntity() };
+            var read = new HostIfAlarmsForEntity();
+            read.SetToGetMessage();
+
+            read.Unpack(AsReply(msg.Pack(1)));
+
+            Assert.Equal(1u, read.numEntities);
+            Assert.Single(read.entities);
+        }
+
+        /// <summary>
+        /// A packed request as the OLT's reply: a zero return code after the header.
+        /// </summary>
+        static byte[] AsReply(byte[] packed)
+        {
+            var reply = new List<byte>(packed);
+            reply.InsertRange(6, new byte[] { 0, 0 });
+            reply[5] += 2;
+            return reply.ToArray();
+        }
+
+        [Fact]
         public void Message_FailedReturnCodeInTheReplyThrows()
         {
             var msg = new ResetOnuDefaults(new MacAddress("00:0D:B6:01:02:03"));

@@ -11,14 +11,13 @@ namespace OltMessages
     {
         [MessageField(PackAttributes.ComparisonHard)]
         public TaggedLabel entityToGetFor = new OltTaggedLogicalLinkLabel(MacAddress.Default);
-        [MessageField(PackAttributes.DisplayField)]
-        public AlarmsForSingleEntity[] entities = new AlarmsForSingleEntity[0];
-
         /// <summary>
-        /// Counter for the entities array above.
+        /// Counter for the entities array below.
         /// </summary>
         [MessageField(PackAttributes.CounterField)]
         public uint numEntities;
+        [MessageField(PackAttributes.DisplayField)]
+        public AlarmsForSingleEntity[] entities = new AlarmsForSingleEntity[0];
 
         public void SetToGetMessage()
         {
