@@ -125,6 +125,28 @@ namespace OltMessagesTests
             Assert.Single(read.entities);
         }
 
+        [Fact]
+        public void OamExtensionSetPrecedence_SendsAndReadsTheCountBeforeTheRecords()
+        {
+            var msg = new HostIfOltOamExtensionSetPrecedence();
+            msg.SetToSetMessage();
+            msg.recordCount = 2;
+            msg.precedenceRecords = new[]
+            {
+                new OamExtensionSetPrecedenceRecord { type = OamExtensionSetType.Telbezo, precedence = 1 },
+                new OamExtensionSetPrecedenceRecord { type = OamExtensionSetType.Kt, precedence = 2 },
+            };
+            byte[] packed = msg.Pack(1);
+            var read = new HostIfOltOamExtensionSetPrecedence();
+            read.SetToGetMessage();
+
+            read.Unpack(AsReply(packed));
+
+            Assert.Equal(new byte[] { 2, 2, 1, 4, 2 }, packed.Skip(packed.Length - 5).ToArray());
+            Assert.Equal(2, read.precedenceRecords.Length);
+            Assert.Equal(OamExtensionSetType.Kt, read.precedenceRecords[1].type);
+        }
+
         /// <summary>
         /// A packed request as the OLT's reply: a zero return code after the header.
         /// </summary>

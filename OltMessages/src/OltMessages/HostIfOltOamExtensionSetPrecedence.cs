@@ -26,18 +26,18 @@ namespace OltMessages
         public TaggedLabel target = new TaggedOltLabel(new MacAddress());
 
         /// <summary>
+        /// Packed before the array and sizes it when a reply is read; keep it equal to
+        /// precedenceRecords.Length when building a set.
+        /// </summary>
+        [MessageField(PackAttributes.MarshalAsIndexedByte | PackAttributes.NoMarshal | PackAttributes.CountField)]
+        public byte recordCount;
+
+        /// <summary>
         /// Starts as an empty array rather than null, so packing an unfilled message gives zero
         /// records.
         /// </summary>
         [MessageField(PackAttributes.NoMarshal)]
         public OamExtensionSetPrecedenceRecord[] precedenceRecords = new OamExtensionSetPrecedenceRecord[0];
-
-        /// <summary>
-        /// Packed separately from the array; keep it equal to precedenceRecords.Length when
-        /// building a set.
-        /// </summary>
-        [MessageField(PackAttributes.MarshalAsIndexedByte | PackAttributes.NoMarshal)]
-        public byte recordCount;
 
         public void SetToGetMessage()
         {
