@@ -147,6 +147,24 @@ namespace OltMessagesTests
             Assert.Equal(OamExtensionSetType.Kt, read.precedenceRecords[1].type);
         }
 
+        [Fact]
+        public void OltPortLinkRules_SendsAndReadsTheCountBeforeTheRules()
+        {
+            var msg = new HostIfOltPortLinkRules();
+            msg.SetToSetMessage();
+            msg.ruleCount = 1;
+            msg.rules = new[] { new OltRule(5, new OltRuleAction[0], new OltClause[0]) };
+            byte[] packed = msg.Pack(1);
+            var read = new HostIfOltPortLinkRules();
+            read.SetToGetMessage();
+
+            read.Unpack(AsReply(packed));
+
+            Assert.Equal(new byte[] { 1, 5, 0, 0 }, packed.Skip(packed.Length - 4).ToArray());
+            Assert.Single(read.rules);
+            Assert.Equal(5, read.rules[0].precedence);
+        }
+
         /// <summary>
         /// A packed request as the OLT's reply: a zero return code after the header.
         /// </summary>

@@ -6,8 +6,8 @@ using Utilities;
 namespace OltMessages
 {
     /// <summary>
-    /// Rules for one terminal port or link. The rule count is sent separately from the array and is
-    /// not derived from it here.
+    /// Rules for one terminal port or link. The rule count is sent before the array and sizes it when
+    /// a reply is read, but is not derived from it here.
     /// </summary>
     public class HostIfOltPortLinkRules : AutoPackMessage, IGetMessage, ISetMessage, IDeleteMessage
     {
@@ -27,10 +27,10 @@ namespace OltMessages
         public TaggedLabel oltPortOrLink = new OltTaggedPortLabel(PortLabel.Default);
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT)]
         public OltRuleGlobalFlags flags;
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.CountField)]
+        public byte ruleCount;
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER)]
         public OltRule[] rules = new OltRule[0];
-        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER)]
-        public byte ruleCount;
                
     }
     public class OltDomainLinkPathRules : AutoPackable
