@@ -165,6 +165,22 @@ namespace OltMessagesTests
             Assert.Equal(5, read.rules[0].precedence);
         }
 
+        [Fact]
+        public void OltPortLinkRules_ReadsARulesClausesByTheClauseCount()
+        {
+            var msg = new HostIfOltPortLinkRules();
+            msg.SetToGetMessage();
+            msg.ruleCount = 1;
+            msg.rules = new[] { new OltRule(5, new OltRuleAction[0], new[] { new OltClause(OltRuleFieldSelect.DestMac, 0, 47, 0x0102, OltRuleOperator.Equal) }) };
+            var read = new HostIfOltPortLinkRules();
+            read.SetToGetMessage();
+
+            read.Unpack(AsReply(msg.Pack(1)));
+
+            Assert.Empty(read.rules[0].actions);
+            Assert.Equal(0x0102UL, read.rules[0].clauses.Single().matchValue);
+        }
+
         /// <summary>
         /// A packed request as the OLT's reply: a zero return code after the header.
         /// </summary>

@@ -1024,8 +1024,8 @@ namespace OltMessages
    }
 
    /// <summary>
-   /// A single rule: a precedence, then the action and clause counts as list prefixes, then the
-   /// actions and clauses. Both counts are bytes and must agree with their arrays.
+   /// A single rule: a precedence, then the actions and the clauses, each list after its count as
+   /// a prefix. Both counts are bytes and must agree with their arrays.
    /// </summary>
    public class OltRule : AutoPackable
    {
@@ -1034,10 +1034,10 @@ namespace OltMessages
       public byte precedence;
       [MessageField(PackAttributes.IsList | PackAttributes.ListCountPrefix)]
       public byte actionCount;
-      [MessageField(PackAttributes.IsList | PackAttributes.ListCountPrefix)]
-      public byte clauseCount;
       [MessageField(PackAttributes.IsList)]
       public OltRuleAction[] actions = new OltRuleAction[0];
+      [MessageField(PackAttributes.IsList | PackAttributes.ListCountPrefix)]
+      public byte clauseCount;
       [MessageField(PackAttributes.IsList)]
       public OltClause[] clauses = new OltClause[0];
       #endregion
