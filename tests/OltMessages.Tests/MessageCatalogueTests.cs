@@ -181,6 +181,30 @@ namespace OltMessagesTests
             Assert.Equal(0x0102UL, read.rules[0].clauses.Single().matchValue);
         }
 
+        [Fact]
+        public void OltDomainAndDestinationRules_SendAndReadEachCountBeforeItsList()
+        {
+            var domain = new HostIfOltDomainRules { domainId = 3, downstreamRuleCount = 1, upstreamRuleCount = 1 };
+            domain.SetToSetMessage();
+            domain.downstreamRules = new[] { new OltRule(1, new OltRuleAction[0], new OltClause[0]) };
+            domain.upstreamRules = new[] { new OltRule(2, new OltRuleAction[0], new OltClause[0]) };
+            var dest = new HostIfOltDestinationRules { linkCount = 1 };
+            dest.SetToGetMessage();
+            dest.links = new[] { new DestRulesLink(7, new[] { new DestRulesOffsetPath(9, new OltRule[0], domain.upstreamRules) }) };
+            byte[] packed = domain.Pack(1);
+            var readDomain = new HostIfOltDomainRules();
+            readDomain.SetToGetMessage();
+            var readDest = new HostIfOltDestinationRules();
+            readDest.SetToGetMessage();
+
+            readDomain.Unpack(AsReply(packed));
+            readDest.Unpack(AsReply(dest.Pack(1)));
+
+            Assert.Equal(new byte[] { 0, 3, 0, 1, 1, 0, 0, 1, 2, 0, 0, 0 }, packed.Skip(6).ToArray());
+            Assert.Equal(2, readDomain.upstreamRules.Single().precedence);
+            Assert.Equal(2, readDest.links.Single().pathRules.Single().upRules.Single().precedence);
+        }
+
         /// <summary>
         /// A packed request as the OLT's reply: a zero return code after the header.
         /// </summary>

@@ -110,16 +110,16 @@ namespace OltMessages
         public ushort domainId;
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT)]
         public OltRuleGlobalFlags flags;
-        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT)]
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.CountField)]
         public byte downstreamRuleCount;
-        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT)]
-        public byte upstreamRuleCount;
-        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT)]
-        public byte linkCount;
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER)]
         public OltRule[] downstreamRules = new OltRule[0];
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.CountField)]
+        public byte upstreamRuleCount;
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER)]
         public OltRule[] upstreamRules = new OltRule[0];
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.CountField)]
+        public byte linkCount;
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER)]
         public DomainMulticastLinkRules[] links = new DomainMulticastLinkRules[0];
 
@@ -129,7 +129,7 @@ namespace OltMessages
     {
         [MessageField(PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.OUTPUT)]
         public ushort linkOffset;
-        [MessageField(PackAttributes.OUTPUT)]
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.CountField)]
         public byte pathCount;
         [MessageField(PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.OUTPUT)]
         public DestRulesOffsetPath[] pathRules = new DestRulesOffsetPath[0];
@@ -178,12 +178,12 @@ namespace OltMessages
     {
         [MessageField(PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.OUTPUT)]
         public ushort pathOffset;
-        [MessageField(PackAttributes.OUTPUT)]
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.CountField)]
         public byte dnRuleCount;
-        [MessageField(PackAttributes.OUTPUT)]
-        public byte upRuleCount;
         [MessageField(PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.OUTPUT)]
         public OltRule[] dnRules = new OltRule[0];
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.CountField)]
+        public byte upRuleCount;
         [MessageField(PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.OUTPUT)]
         public OltRule[] upRules = new OltRule[0];
         public DestRulesOffsetPath()
@@ -253,7 +253,7 @@ namespace OltMessages
         public DestinationId destId = new DestinationId();
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT)]
         public OltRuleGlobalFlags flags;
-        [MessageField(PackAttributes.OUTPUT | PackAttributes.NETWORK_BYTE_ORDER)]
+        [MessageField(PackAttributes.OUTPUT | PackAttributes.NETWORK_BYTE_ORDER | PackAttributes.CountField)]
         public byte linkCount;
         [MessageField(PackAttributes.OUTPUT | PackAttributes.INPUT | PackAttributes.NETWORK_BYTE_ORDER)]
         public DestRulesLink[] links = new DestRulesLink[0];
