@@ -111,6 +111,9 @@ namespace Ixnedex.Host.Messages.Tests
             var multi = new TestMultiResponseUtil();
             multi.ResponseLengths.Add(64);
             multi.RecData.Add(0xAA);
+            var labels = new TestTaggedLabelsUtil { MismatchedLabelType = 2 };
+            labels.Output.Add(0x11);
+            labels.OltResponse.Add(0x22);
 
             var oamSetsCopy = new GetOamExtensionSetSupportUtil();
             oamSetsCopy.Unpack(oamSets.Pack());
@@ -118,10 +121,13 @@ namespace Ixnedex.Host.Messages.Tests
             statsCopy.Unpack(stats.Pack());
             var multiCopy = new TestMultiResponseUtil();
             multiCopy.Unpack(multi.Pack());
+            var labelsCopy = new TestTaggedLabelsUtil();
+            labelsCopy.Unpack(labels.Pack());
 
             Assert.True(oamSets.Equals(oamSetsCopy));
             Assert.True(stats.Equals(statsCopy));
             Assert.True(multi.Equals(multiCopy));
+            Assert.True(labels.Equals(labelsCopy));
         }
 
         [Fact]

@@ -156,6 +156,7 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 		{
 			writer.Write((byte)KindToTest);
 			writer.Write(MismatchedLabelType);
+			writer.Write((ushort)Output.Count);
 			for (int index = 0; index < Output.Count; index++)
 				writer.Write(Output[index]);
 			for (int index = 0; index < OltResponse.Count; index++)
@@ -183,7 +184,8 @@ namespace Ixnedex.Host.Messages.Tip.Persistent
 			try
 			{
 				Output.Clear();
-				while (reader.BaseStream.Position < reader.BaseStream.Length)
+				ushort count = reader.ReadUInt16();
+				while (Output.Count < count)
 				{
 					byte entry = reader.ReadByte();
 					Output.Add(entry);
