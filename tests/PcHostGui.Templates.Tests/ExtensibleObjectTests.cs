@@ -122,6 +122,18 @@ namespace PcHostGui.Templates.Tests
         }
 
         [Fact]
+        public void LegacyLinkInformationWithFewerThanTwoPortsStillHasOneUserPort()
+        {
+            foreach (byte numPorts in new byte[] { 0, 1 })
+            {
+                var msg = new Msg.Structures.LegacyLinkInformationBase { TekExtensions = new Msg.Structures.LegacyOnuInfoExtensionIxnedex { NumPorts = numPorts } };
+                var info = new LinkInfoStructure();
+                info.Revert(new MacAddress("020000001001"), msg);
+                Assert.Equal(1, info.NumUserPorts);
+            }
+        }
+
+        [Fact]
         public void PendingQueueActionsKeepTheirQueueThroughTheEditorForm()
         {
             var setPending = (Msg.Structures.OltRuleActionSetQueuePending)OltAdvFilterAction.FromMsgAction(

@@ -283,6 +283,11 @@ namespace PcHostGui.Templates.Common_Templates
                 MaxLinks = 1;
                 BaseMac = linkMac;
             }
+
+            if (TotalNumPorts != null && TotalNumPorts < 2)
+            {
+                TotalNumPorts = 2;
+            }
         }
 
         /// <summary>
