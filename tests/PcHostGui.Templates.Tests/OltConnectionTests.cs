@@ -164,6 +164,30 @@ namespace PcHostGui.Templates.Tests
         }
 
         [Fact]
+        public void TelbezoPortVlanRevertReadsTheTrunkModesOwnEtherTypeAndTag()
+        {
+            using (var standIn = new StandInOlt())
+            {
+                var onu = new OnuTemplate(Connect(standIn));
+                onu.SetMac(new MacAddress("020000002000"));
+                onu.UpdatePortTemplates(1, 2);
+                OnuTelbezoPortVlanTemplate vlan = onu.UserPorts[0].TelbezoPortVlan;
+                vlan.Mode = TelbezoOnuPortVlanModes.Trunk;
+                vlan.EtherType = 0x88A8;
+                vlan.VlanTag = 100;
+                vlan.Trunks.Add(new TelbezoPortVlanTrunk { EtherType = 0x8100, VlanTag = 200 });
+                Assert.True(vlan.Apply());
+
+                vlan.EtherType = 0;
+                vlan.VlanTag = 0;
+                Assert.True(vlan.Revert());
+                Assert.Equal(0x88A8, vlan.EtherType);
+                Assert.Equal(100, vlan.VlanTag);
+                Assert.Equal(200, Assert.Single(vlan.Trunks).VlanTag);
+            }
+        }
+
+        [Fact]
         public void TearDownDeletesTheRulesOfADomainWithAMulticastLink()
         {
             using (var standIn = new StandInOlt())

@@ -234,11 +234,13 @@ namespace PcHostGui.Templates.ONU_Templates.TELBEZO
                 return true;
             }
 
-            // Trunk reads only the trunk table; EtherType and VlanTag are left as they were,
-            // although Apply does send them in this mode.
             if (result.Response.Config is TelbezoOnuPortVlanTrunk)
             {
                 TelbezoOnuPortVlanTrunk config = (TelbezoOnuPortVlanTrunk) result.Response.Config;
+
+                EtherType = config.EtherType;
+                VlanTag = config.VlanTag.ToU16();
+
                 Trunks.Clear();
                 foreach (TelbezoOnuPortVlanTrunkTable trunk in config.Trunk)
                 {
